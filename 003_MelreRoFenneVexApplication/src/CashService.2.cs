@@ -1,0 +1,101 @@
+using MelreRo.FenneVex.Application;
+using MelreRo.FenneVex.Common;
+using MelreRo.FenneVex.Common.Config;
+using MelreRo.FenneVex.Domain;
+using MelreRo.FenneVex.Domain.Enum;
+using MelreRo.FenneVex.Domain.Model;
+using MelreRo.FenneVex.Domain.Model.Setting;
+using MelreRo.FenneVex.Domain.Model.Setting.ProgramMode;
+using MelreRo.FenneVex.Domain.Ref.Service;
+using MelreRo.FenneVex.Infrastructure;
+using System;
+
+namespace MelreRo.FenneVex.Application
+{
+    public partial class CashService : ICashService, ICashWaterService, IService
+    {
+        /// <summary>
+        /// Queries the gateway for one order and reports Success only when the reply has status
+        /// "10000" and paystatus 1. Every other outcome, including a paid order whose reply lacks
+        /// status "10000", comes back as Fail with null Data.
+        /// </summary>
+        public ResultModel<OrderStatus> GetOrderStatus(string orderId, PayTypeEnum payType = PayTypeEnum.Alipay, string payService = "")
+        {
+            // The program key and secret key are passed twice, in two separate argument positions.
+            dynamic requestApi_ = _orderRepository.NewWhileQuery_Order(GlobalCacheService.Instance.ProgramConfig.Key, GlobalCacheService.Instance.ProgramConfig.SecretKey, payService, orderId, GlobalCacheService.Instance.ProgramConfig.Key, GlobalCacheService.Instance.ProgramConfig.SecretKey, "", "");
+            dynamic requestApiObj = JsonHelper.Deserialize(requestApi_);
+            // Besides null, any status other than "10000" skips the parsing and falls through to
+            // Fail.
+            if (requestApiObj != null && requestApiObj.status == "10000")
+            {
+                OrderStatus orderStatus = new OrderStatus();
+                orderStatus.OrderId = requestApiObj.orderid.ToString();
+                orderStatus.TradeNo = requestApiObj.trade_no.ToString();
+                // A missing field here or below makes ToString throw on the null dynamic value. A
+                // non-numeric value makes Parse throw. Neither is caught, so the exception reaches
+                // the caller instead of a Fail result.
+                orderStatus.PayStatus = int.Parse(requestApiObj.paystatus.ToString());
+                // float.Parse uses the current culture, so the decimal separator the gateway sends
+                // must match that culture.
+                orderStatus.PayMoney = float.Parse(requestApiObj.paymoney.ToString());
+                orderStatus.Pri_PayMoney = float.Parse(requestApiObj.pri_paymoney.ToString());
+                orderStatus.AddTime = int.Parse(requestApiObj.order_time.ToString());
+                orderStatus.Buyer_Account = requestApiObj.buyer_account.ToString();
+                orderStatus.CouponDiscount = float.Parse(requestApiObj.coupon_fee.ToString());
+                orderStatus.PayTime = int.Parse(requestApiObj.paytime.ToString());
+                orderStatus.StoreDiscount = float.Parse(requestApiObj.storediscount.ToString());
+                orderStatus.RefundMoney = float.Parse(requestApiObj.refundmoney.ToString());
+                orderStatus.TotalMoney = float.Parse(requestApiObj.receipt_amount.ToString());
+                #region 支持切换支付通道
+                if (!string.IsNullOrEmpty(payService))
+                {
+                    // payService is expected as "channel.subchannel". Text with no dot throws
+                    // IndexOutOfRange when the second part is read.
+                    string[] paySplit = payService.Split('.');
+                    string payChannel = paySplit[0];
+                    string paySubChannel = paySplit[1];
+                    orderStatus.m_paytype = paySubChannel;
+                }
+                // The numeric codes are not sequential: Wallet maps to 9. Any other payType leaves
+                // payType at its default.
+                switch (payType)
+                {
+                    case PayTypeEnum.Alipay:
+                        orderStatus.payType = 1;
+                        break;
+                    case PayTypeEnum.Wechat:
+                        orderStatus.payType = 2;
+                        break;
+                    case PayTypeEnum.UnionPay:
+                        orderStatus.payType = 3;
+                        break;
+                    case PayTypeEnum.PayPal:
+                        orderStatus.payType = 4;
+                        break;
+                    case PayTypeEnum.Wallet:
+                        orderStatus.payType = 9;
+                        break;
+                    default:
+                        break;
+                }
+                #endregion
+                //支付成功 
+                if (orderStatus != null && orderStatus.PayStatus == 1)
+                {
+                    return new ResultModel<OrderStatus>
+                    {
+                        Result = ResultCode.Success,
+                        Data = orderStatus,
+                        Message = "订单已支付成功！"
+                    };
+                }
+            }
+            return new ResultModel<OrderStatus>
+            {
+                Result = ResultCode.Fail,
+                Data = null,
+                Message = "订单支付失败！"
+            };
+        }
+    }
+}

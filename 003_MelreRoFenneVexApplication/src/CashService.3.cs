@@ -1,0 +1,102 @@
+using MelreRo.FenneVex.Common;
+using MelreRo.FenneVex.Domain.Entity;
+using MelreRo.FenneVex.Domain.Enum;
+using MelreRo.FenneVex.Domain.Model;
+using MelreRo.FenneVex.Domain.Param;
+using MelreRo.FenneVex.Infrastructure.Extensions;
+using MelreRo.FenneVex.Infrastructure.Repository;
+using System;
+using MelreRo.FenneVex.Domain;
+using MelreRo.FenneVex.Infrastructure.Cache;
+using System.Windows.Forms;
+
+namespace MelreRo.FenneVex.Application
+{
+    public partial class CashService : ICashService, ICashWaterService, IService
+    {
+        /// <summary>
+        /// Returns Success only when the gateway answers status "10000" and the parsed pay status
+        /// is 1; any other reply, including a null parse, yields Failed with no data.
+        /// </summary>
+        public ResultModel<OrderStatus> GetPreOrderStatus(string orderId, PayTypeEnum payType = PayTypeEnum.WxPay, string payService = "")
+        {
+                var result = _orderRepository.Query_PreOrder(GlobalCacheService.Instance.ProgramConfig.Key, GlobalCacheService.Instance.ProgramConfig.SecretKey, payService, orderId, "", "");
+                var ret = JsonHelper.Deserialize(result);
+                if (ret != null && ret.status == "10000")
+                {
+                    var t = new OrderStatus();
+                    t.OrderId = ret.orderid.ToString();
+                    t.TradeNo = ret.trade_no.ToString();
+                    // The int.Parse and float.Parse calls throw if a field is missing or not
+                    // numeric, and nothing here catches them.
+                    t.PayStatus = int.Parse(ret.paystatus.ToString());
+                    // float.Parse follows the current culture, so a decimal point in the reply
+                    // depends on the machine's locale.
+                    t.PayMoney = float.Parse(ret.paymoney.ToString());
+                    t.Pri_PayMoney = float.Parse(ret.pri_paymoney.ToString());
+                    t.AddTime = int.Parse(ret.order_time.ToString());
+                    t.PayTime = int.Parse(ret.paytime.ToString());
+                    // TotalMoney is filled from paymoney, the same field as PayMoney, so the two
+                    // always match here.
+                    t.TotalMoney = float.Parse(ret.paymoney.ToString());
+                    t.pretime = ret.pretime.ToString();
+                    t.is_pre = ret.is_pre.ToString();
+                    t.Buyer_Account = ret.buyer_account.ToString();
+                    t.buyer_account = ret.buyer_account.ToString();
+
+                    string[] arr;
+                    if(!string.IsNullOrEmpty(payService))
+                    {
+                        // payService is read as "channel.type"; a value without a dot makes arr[1]
+                        // throw IndexOutOfRangeException.
+                        arr = payService.Split('.');
+                        string paychannel = arr[0];
+                        string paytype = arr[1];
+                        t.m_paytype = paytype;
+                    }
+                    // ALlType, like any value not listed, leaves payType at its default.
+                    switch(payType)
+                    {
+                        case PayTypeEnum.WxPay:
+                            t.payType = 1;
+                            break;
+                        case PayTypeEnum.AliPay:
+                            t.payType = 2;
+                            break;
+                        case PayTypeEnum.UnionPay:
+                            t.payType = 3;
+                            break;
+                        case PayTypeEnum.Bank:
+                            t.payType = 4;
+                            break;
+                        case PayTypeEnum.QPay:
+                            t.payType = 9;
+                            break;
+                        case PayTypeEnum.ALlType:
+                            break;
+                    }
+
+                    if (t != null)
+                    {
+                        // Only pay status 1 counts as paid; every other value falls through to the
+                        // failure result.
+                        if (t.PayStatus == 1 && t.PayStatus != null)
+                        {
+                            return new ResultModel<OrderStatus>()
+                            {
+                                Result = ResultCode.Success,
+                                Data = t,
+                                Message = "订单已支付成功！",
+                            };
+                        }
+                    }
+                }
+                return new ResultModel<OrderStatus>()
+                {
+                    Result = ResultCode.Failed,
+                    Data = null,
+                    Message = "订单支付失败！",
+                };
+        }
+    }
+}

@@ -1,0 +1,353 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Linq;
+using System.Threading;
+using MelreRo.FenneVex.Common;
+using MelreRo.FenneVex.Common.PrintHelper;
+using MelreRo.FenneVex.Domain;
+using MelreRo.FenneVex.Domain.Config;
+using MelreRo.FenneVex.Domain.Enum;
+using MelreRo.FenneVex.Domain.Model;
+
+namespace MelreRo.FenneVex.Application
+{
+    public partial class CashService : ICashService, ICashWaterService, IService
+    {
+        /// <summary>
+        /// 取消验证当前订单状态
+        /// </summary>
+        public void CancelOrderStatus()
+        {
+            // Clearing this flag stops the ongoing order status check.
+            _validateOrderStatusSymbol = false;
+        }
+
+        /// <summary>
+        /// 下单支付
+        /// </summary>
+        /// <param name="money">金额</param>
+        /// <param name="dynamicId">动态码，没有则传null</param>
+        /// <param name="strJsonGoodDetail">json</param>
+        /// <param name="payType">支付方式</param> 
+        public ResultModel<SimplyOrderInfo> PayOrder(string money, string dynamicId = null,string strJsonGoodDetail="", PayTypeEnum payType = PayTypeEnum.ALL)
+        {
+            // An empty or null dynamic code means a scan-code (QR) payment; otherwise the code is
+            // a customer barcode and a barcode payment is started.
+            var response = string.IsNullOrEmpty(dynamicId) ?
+                _orderRepository.QrCodePay(GlobalCacheService.Instance.ProgramConfig.Key, GlobalCacheService.Instance.ProgramConfig.SecretKey, money, GlobalCacheService.Instance.GuidValue, strJsonGoodDetail, payType, GlobalCacheService.Instance.Session.Id) :
+                _orderRepository.BarCodePay(GlobalCacheService.Instance.ProgramConfig.Key, GlobalCacheService.Instance.ProgramConfig.SecretKey, money, dynamicId, GlobalCacheService.Instance.GuidValue, strJsonGoodDetail, payType, GlobalCacheService.Instance.Session.Id);
+
+            if (response.Result != RepositoryCode.Success)
+            {
+                return new ResultModel<SimplyOrderInfo> { Result = ResultCode.Fail, Message = response.Info };
+            }
+            // Status 1 means paid and status 2 means still paying, and both carry order data; any
+            // other status is returned as NeedPay with the server message.
+            switch (response.Status)
+            {
+                case 1:
+                    return new ResultModel<SimplyOrderInfo> { Result = ResultCode.Success, Data = JsonHelper.Deserialize<SimplyOrderInfo>(response.Data) };
+                case 2:
+                    return new ResultModel<SimplyOrderInfo> { Result = ResultCode.Paying, Data = JsonHelper.Deserialize<SimplyOrderInfo>(response.Data) };
+                default:
+                    return new ResultModel<SimplyOrderInfo> { Result = ResultCode.NeedPay, Message = response.Info };
+            }
+        }
+        public string NewPayOrder(string service, string apikey, string money, string dynamicId = null, string nonce_str = "", string sign = "", PayTypeEnum payType = PayTypeEnum.自定义支付, string strJsonGoodDetail = "")
+        {
+            string UseDiscount = "0";
+            // The discount flag is sent as the string "1" or "0"; it stays "0" when there is no
+            // program config.
+            if (GlobalCacheService.Instance.ProgramConfig != null && GlobalCacheService.Instance.ProgramConfig.UseDiscount)
+            {
+                UseDiscount = "1";
+            }
+            // The payType argument is ignored here, because both calls always pass the custom
+            // payment type; the raw repository response is returned as a string.
+            var response = string.IsNullOrEmpty(dynamicId) ?
+                _orderRepository.NewQrCodePay(GlobalCacheService.Instance.ProgramConfig.Key, GlobalCacheService.Instance.ProgramConfig.SecretKey, service, apikey, money, nonce_str, sign, PayTypeEnum.自定义支付, strJsonGoodDetail, GlobalCacheService.Instance.Session.Id, GlobalCacheService.Instance.GuidValue, UseDiscount) :
+                _orderRepository.NewBarCodePay(GlobalCacheService.Instance.ProgramConfig.Key, GlobalCacheService.Instance.ProgramConfig.SecretKey, service, apikey, money, dynamicId, nonce_str, sign, PayTypeEnum.自定义支付, strJsonGoodDetail, GlobalCacheService.Instance.Session.Id, GlobalCacheService.Instance.GuidValue, UseDiscount);
+            return response.ToString();
+        }
+        public string PrePayOrder(string service, string apikey, string money, string dynamicId = null, string nonce_str = "", string sign = "", string remark="")
+        {
+            // Prepayment follows the same rule: no dynamic code means a QR-code prepayment,
+            // otherwise a barcode prepayment.
+            var response = string.IsNullOrEmpty(dynamicId)?
+                _orderRepository.PrePayQrCodePay(GlobalCacheService.Instance.ProgramConfig.Key, GlobalCacheService.Instance.ProgramConfig.SecretKey, service, apikey, money, GlobalCacheService.Instance.Session.Id, remark):
+                _orderRepository.PerPayBarCodePay(GlobalCacheService.Instance.ProgramConfig.Key, GlobalCacheService.Instance.ProgramConfig.SecretKey, service, apikey, money, dynamicId, nonce_str, sign, GlobalCacheService.Instance.Session.Id, remark);
+            return response.ToString();
+        }
+        /// <summary>
+        /// 重新发起支付
+        /// </summary>
+        /// <param name="orderId"></param>
+        /// <param name="payType">PayTypeEnum.AliPay return liveQrCode,PayTypeEnum.WxPay return codeUrl</param>
+        /// <returns></returns>
+        public ResultModel<SimplyOrderInfo> RepayOrder(string orderId, PayTypeEnum payType = PayTypeEnum.ALL)
+        {
+            var result = _orderRepository.QrCodeRepay(GlobalCacheService.Instance.ProgramConfig.Key, GlobalCacheService.Instance.ProgramConfig.SecretKey, orderId, payType, GlobalCacheService.Instance.Session.Id);
+            // Only an explicit Fail is mapped to Fail here; other repository codes go on to the
+            // status check.
+            if (result.Result == RepositoryCode.Fail)
+            {
+                return new ResultModel<SimplyOrderInfo> { Result = ResultCode.Fail, Message = result.Info };
+            }
+            if (result.Status == 1)
+            {
+                var data = JsonHelper.Deserialize<SimplyOrderInfo>(result.Data);
+                // Status 1 with data that cannot be deserialized returns Paying with a retry
+                // message instead of Success without data.
+                if (data == null)
+                {
+                    return new ResultModel<SimplyOrderInfo>
+                    {
+                        Result = ResultCode.Paying,
+                        Message = "获取付款条码失败，请重新操作！"
+                    };
+                }
+                return new ResultModel<SimplyOrderInfo> { Result = ResultCode.Success, Data = data };
+            }
+            return new ResultModel<SimplyOrderInfo> { Result = ResultCode.NeedPay, Message = result.Info };
+
+        }
+
+        /// <summary>
+        /// Adds a payment status line only when PayStatus has a value; unknown codes print the
+        /// label with an empty status.
+        /// </summary>
+        private void AddPayStatus(ref List<ContentProperty> printSource, OrderItem orderItem)
+        {
+            if (orderItem == null)
+            {
+                return;
+            }
+            if (orderItem.PayStatus != null && printSource != null)
+            {
+                var pay_status = string.Empty;
+                // 0 means awaiting payment, 1 paid and 2 failed; any other value leaves the status
+                // text empty.
+                switch (orderItem.PayStatus.GetValueOrDefault())
+                {
+                    case 0:
+                        pay_status = "待付款";
+                        break;
+                    case 1:
+                        pay_status = "支付成功";
+                        break;
+                    case 2:
+                        pay_status = "支付失败";
+                        break;
+                }
+                printSource.Add(new ContentProperty()
+                {
+                    ContentType = ContentTypeEnum.文字,//图片文字混合时要分行打印不同格式，这里必须加入
+                    Content = string.Format("付款状态：{0}", pay_status),
+                    Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, FontStyle.Regular),
+                    Brush = new SolidBrush(Color.Black)
+                });
+            }
+        }
+        /// <summary>
+        /// Adds a settlement status line only when is_pre is set; "0" means unsettled, "1" settled
+        /// and "2" revoked, and any other value prints an empty status.
+        /// </summary>
+        private void AddPrePayStatus(ref List<ContentProperty> printSource, OrderItem orderItem)
+        {
+            if (orderItem != null)
+            {
+                if (orderItem.is_pre != null && printSource != null)
+                {
+                    var is_pre = string.Empty;
+                    switch (orderItem.is_pre)
+                    {
+                        case "0":
+                            is_pre = "未结算";
+                            break;
+                        case "1":
+                            is_pre = "已结算";
+                            break;
+                        case "2":
+                            is_pre = "已撤销";
+                            break;
+                    }
+                    printSource.Add(new ContentProperty()
+                    {
+                        ContentType = ContentTypeEnum.文字,//图片文字混合时要分行打印不同格式，这里必须加入
+                        Content = string.Format("结算状态：{0}", is_pre),
+                        Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, FontStyle.Regular),
+                        Brush = new SolidBrush(Color.Black)
+                    });
+                }
+            }
+        }
+        /// <summary>
+        /// 打印
+        /// </summary>
+        /// <param name="orderItem"></param>
+        /// <param name="printType"></param>
+        /// <param name="isRePrint">是否重新打印</param>
+        /// <param name="isCashPluginFrm">是否插件页面打印</param>
+        public ResultModel<string> PrintVoucher(OrderItem orderItem, PrintTypeEnum printType, Dictionary<string, Image> imageDic, bool isRePrint = false, bool ispre = false, bool isCashPluginFrm = false)
+        {
+            if (orderItem == null)
+            {
+                return new ResultModel<string>
+                {
+                    Result = ResultCode.Fail,
+                    Message = "打印数据为空"
+                };
+            }
+            //打印小票
+            PrintConfig printConfig = GlobalCacheService.Instance.PrintConfig;
+            // A printer name equal to the off marker, or an empty one, means printing is turned
+            // off; this returns NeedPay rather than Fail so callers can tell it apart from missing
+            // data.
+            if (printConfig.PrintName == "关闭打印功能" || string.IsNullOrEmpty(printConfig.PrintName))
+            {
+                return new ResultModel<string>
+                {
+                    Result = ResultCode.NeedPay,
+                    Message = "打印功能被关闭,请开启动打印功能"
+                };
+            }
+            try
+            {
+                List<ContentProperty> printSource = CreatePrintSource(orderItem, printType, printConfig, imageDic, isRePrint, ispre,isCashPluginFrm);
+                PrintUtil printUtil = null;
+                // Only "80" and "58" create a printer helper; any other paper width leaves
+                // printUtil null, so a non-empty source throws and is reported as a printer
+                // failure by the catch below.
+                if (GlobalCacheService.Instance.ProgramConfig.PaperWidth == "80")
+                {
+                    // 348 is used for 80 mm paper and 252 for 58 mm paper, and the paper size enum
+                    // is set to match.
+                    printUtil = new PrintUtil(348);
+                    printUtil.PaperSizeEnum = PrinterSize.Width80mm;
+                }
+                if (GlobalCacheService.Instance.ProgramConfig.PaperWidth == "58")
+                {
+                    printUtil = new PrintUtil(252);
+                    printUtil.PaperSizeEnum = PrinterSize.Width58mm;
+
+                }
+                // An empty print source is not sent to the printer but still counts as success.
+                if (printSource.Count > 0)
+                {
+                    printUtil.Print(printConfig.PrintName, printSource.ToArray());
+                }
+                return new ResultModel<string>
+                {
+                    Result = ResultCode.Success
+                };
+            }
+            catch (Exception ex)
+            {
+                LogUtil.BehaviorLog(string.Format("打印失败,请检查您的打印机"), ex);
+                return new ResultModel<string>
+                {
+                    Result = ResultCode.NeedPay,
+                    Message = "打印失败,请检查您的打印机"
+                };
+            }
+        }
+
+        /// <summary>
+        /// 单独打印标题
+        /// </summary>
+        /// <param name="orderItem"></param>
+        /// <param name="printType"></param>
+        /// <returns></returns>
+        public ResultModel<string> PrintTitle(OrderItem orderItem, PrintTypeEnum printType, Dictionary<string, Image> imageDic,bool ispre= false)
+        {
+            if (orderItem == null)
+            {
+                return new ResultModel<string>
+                {
+                    Result = ResultCode.Fail,
+                    Message = "打印数据为空"
+                };
+            }
+            //打印小票
+            PrintConfig printConfig = GlobalCacheService.Instance.PrintConfig;
+            if (printConfig.PrintName == "关闭打印功能" || string.IsNullOrEmpty(printConfig.PrintName))
+            {
+                return new ResultModel<string>
+                {
+                    Result = ResultCode.NeedPay,
+                    Message = "打印功能被关闭,请开启动打印功能"
+                };
+            }
+            try
+            {
+                List<ContentProperty> printSource = CreatePrintSource(orderItem, printType, printConfig, imageDic, false, ispre, false);
+                if (printSource.Count > 0)
+                {
+                    PrintUtil printUtil = null;
+                    if (GlobalCacheService.Instance.ProgramConfig.PaperWidth == "80")
+                    {
+                        printUtil = new PrintUtil(348);
+                        printUtil.PaperSizeEnum = PrinterSize.Width80mm;
+                    }
+                    if (GlobalCacheService.Instance.ProgramConfig.PaperWidth == "58")
+                    {
+                        printUtil = new PrintUtil(252);
+                        printUtil.PaperSizeEnum = PrinterSize.Width58mm;
+
+                    }
+                    if (printConfig.IsPrintHeader)
+                    {
+                        // Only member top-up and member consumption receipts get a separate header
+                        // print; for every other print type this method builds the source but
+                        // prints nothing and still reports success.
+                        if (printType == PrintTypeEnum.会员充值 || printType == PrintTypeEnum.会员消费)//会员模块的现有单打 
+                        {
+                            var headerIndex = 0;
+                            if (!string.IsNullOrEmpty(printSource[0].Content))
+                            {
+                                headerIndex = 0;
+                            }
+                            else
+                            {
+                                headerIndex = 1;
+                            }
+                            // Only slot 0 or 1 is replaced, so the list keeps its length and
+                            // layout; when slot 0 has empty content the header goes into slot 1
+                            // instead.
+                            printSource[headerIndex] = new ContentProperty()
+                            {
+                                ContentType = ContentTypeEnum.文字,
+                                Content = printConfig.PrintHeaderContent,
+                                Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 12, FontStyle.Regular),
+                                Brush = new SolidBrush(Color.Black)
+                            };
+                            // The one-second pause comes before the header-only print; removing it
+                            // changes the timing relative to any earlier print job sent to the
+                            // same printer.
+                            Thread.Sleep(1000);
+                            printUtil.Print(printConfig.PrintName, printSource.ToArray());
+                        }
+
+                    }
+                }
+
+
+                return new ResultModel<string>
+                {
+                    Result = ResultCode.Success
+                };
+            }
+            catch (Exception ex)
+            {
+                LogUtil.BehaviorLog(string.Format("打印失败,请检查您的打印机"), ex);
+                return new ResultModel<string>
+                {
+                    Result = ResultCode.NeedPay,
+                    Message = "打印失败,请检查您的打印机"
+                };
+            }
+        }
+
+    }
+}

@@ -1,0 +1,9 @@
+namespace MelreRo.FenneVex.Common
+{
+   public class FileHelper
+    {
+        public void DirCopy(string souch,string tagblack) {
+            
+        }
+    }
+}
