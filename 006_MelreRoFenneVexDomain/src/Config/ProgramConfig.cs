@@ -1,4 +1,3 @@
-using MelreRo.FenneVex.Application;
 using MelreRo.FenneVex.Common;
 using System.Collections.Generic;
 using System.Windows.Forms;

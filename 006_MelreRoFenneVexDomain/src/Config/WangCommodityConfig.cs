@@ -1,6 +1,4 @@
 using MelreRo.FenneVex.Domain.Model;
-using MelreRo.FenneVex.Common.Helper;
-using MelreRo.FenneVex.Application;
 
 namespace MelreRo.FenneVex.Domain.Config
 {
