@@ -131,7 +131,7 @@ namespace MelreRo.FenneVex.App
         var resultModel = _userService.StaffEdit(lblStore,newpassword);
         // The form may be closed while the call runs; in that case no UI update is attempted.
         if (this == null || this.IsDisposed) return;
-        if (resultModel.Result == ResultCode.成功)
+        if (resultModel.Result == ResultCode.Success)
         {
           // The code runs off the UI thread, so label and close calls go through Invoke. On
           // success the message shows for about 500 ms before closing.

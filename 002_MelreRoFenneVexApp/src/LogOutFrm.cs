@@ -289,7 +289,7 @@ namespace MelreRo.FenneVex.App
             // On success the steps run in order: settle, hide the main window's overlay, clear the
             // previous clerk's data, then close. On failure the dialog stays open with the input
             // kept.
-            if (userTemp.Result == Domain.Enum.ResultCode.成功)
+            if (userTemp.Result == Domain.Enum.ResultCode.Success)
             {
                 // Settlement happens only when a "CashPlugInFrm" handle is registered and
                 // non-zero; otherwise the switch still proceeds without settling.

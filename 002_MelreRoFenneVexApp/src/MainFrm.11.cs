@@ -460,7 +460,7 @@ namespace MelreRo.FenneVex.App
                             // subscription. A failed print shows a modal box, so the popup below
                             // waits until it is closed.
                             var msg = fixeServer.PrintFixedQRcodVoucher(item);
-                            if (msg.Result != ResultCode.Successful)
+                            if (msg.Result != ResultCode.Success)
                             {
                                 LFMessageBox.Show(msg.Message, "提示", MessageBoxButtons.OK);
                             }

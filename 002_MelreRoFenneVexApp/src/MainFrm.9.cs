@@ -401,7 +401,7 @@ namespace MelreRo.FenneVex.App
 
                 //从服务端拿一次该条订单数据
                 var orderResult = orderItem != null ? cashService.GetOrderStatus(orderItem.OrderId.ToString(), GetPayTypeEnum(orderItem.Payment), "") : null;
-                if (orderResult != null && orderResult.Result == ResultCode.Sucess && orderResult.Data != null)
+                if (orderResult != null && orderResult.Result == ResultCode.Success && orderResult.Data != null)
                 {
                     var orderStatus = orderResult.Data;
                     if (orderStatus.OrderId == orderItem.OrderId)
@@ -498,7 +498,7 @@ namespace MelreRo.FenneVex.App
                         if (GlobalCacheService.Instance.PrintConfig.IsShoper)
                         {
                             var result = cashService.PrintVoucher(orderItem, PrintTypeEnum.Shoper, dicPrintLogo,false,false,false);
-                            shoperSucess = result.Result == ResultCode.Sucess;
+                            shoperSucess = result.Result == ResultCode.Success;
                         }
 
                         if (GlobalCacheService.Instance.PrintConfig.IsCustomer)

@@ -85,7 +85,7 @@ namespace MelreRo.FenneVex.Application
             {
                 return new ResultModel<CouponInfoList>()
                 {
-                    Result = ResultCode.Failure,
+                    Result = ResultCode.Fail,
                     Message = "无法获取信息列表，请再次获取！"
                 };
             }
@@ -96,7 +96,7 @@ namespace MelreRo.FenneVex.Application
             {
                 return new ResultModel<CouponInfoList>()
                 {
-                    Result = ResultCode.Failure,
+                    Result = ResultCode.Fail,
                     Message = responseModel.Info
                 };
             }
@@ -107,7 +107,7 @@ namespace MelreRo.FenneVex.Application
             {
                 return new ResultModel<CouponInfoList>()
                 {
-                    Result = ResultCode.ClientFaile,
+                    Result = ResultCode.Fail,
                     Message = responseModel.Info
                 };
             }
@@ -118,7 +118,7 @@ namespace MelreRo.FenneVex.Application
             {
                 return new ResultModel<CouponInfoList>()
                 {
-                    Result = ResultCode.ServerFaile,
+                    Result = ResultCode.Fail,
                     Message = "无法获取信息列表，请再次获取！"
                 };
             }
@@ -151,7 +151,7 @@ namespace MelreRo.FenneVex.Application
             {
                 return new ResultModel<CouponInfoList>()
                 {
-                    Result = ResultCode.Failure,
+                    Result = ResultCode.Fail,
                     Message = "无法获取信息列表，请再次获取!"
                 };
             }
@@ -160,7 +160,7 @@ namespace MelreRo.FenneVex.Application
             {
                 return new ResultModel<CouponInfoList>()
                 {
-                    Result = ResultCode.Failure,
+                    Result = ResultCode.Fail,
                     Message = responseModel.Info
                 };
             }
@@ -169,7 +169,7 @@ namespace MelreRo.FenneVex.Application
             {
                 return new ResultModel<CouponInfoList>()
                 {
-                    Result = ResultCode.ClientFaile,
+                    Result = ResultCode.Fail,
                     Message = responseModel.Info
                 };
             }
@@ -179,7 +179,7 @@ namespace MelreRo.FenneVex.Application
             {
                 return new ResultModel<CouponInfoList>()
                 {
-                    Result = ResultCode.ServerFaile,
+                    Result = ResultCode.Fail,
                     Message = "无法获取信息列表，请再次获取!"
                 };
             }
@@ -210,7 +210,7 @@ namespace MelreRo.FenneVex.Application
             {
                 return new ResultModel<CouponInfoList>()
                 {
-                    Result = ResultCode.Failure,
+                    Result = ResultCode.Fail,
                     Message = "无法获取信息列表，请再次获取!"
                 };
             }
@@ -219,7 +219,7 @@ namespace MelreRo.FenneVex.Application
             {
                 return new ResultModel<CouponInfoList>()
                 {
-                    Result = ResultCode.Failure,
+                    Result = ResultCode.Fail,
                     Message = responseModel.Info
                 };
             }
@@ -228,7 +228,7 @@ namespace MelreRo.FenneVex.Application
             {
                 return new ResultModel<CouponInfoList>()
                 {
-                    Result = ResultCode.ClientFaile,
+                    Result = ResultCode.Fail,
                     Message = responseModel.Info
                 };
             }
@@ -238,7 +238,7 @@ namespace MelreRo.FenneVex.Application
             {
                 return new ResultModel<CouponInfoList>()
                 {
-                    Result = ResultCode.ServerFaile,
+                    Result = ResultCode.Fail,
                     Message = "无法获取信息列表，请再次获取!"
                 };
             }
@@ -269,7 +269,7 @@ namespace MelreRo.FenneVex.Application
             {
                 return new ResultModel<CouponInfoList>()
                 {
-                    Result = ResultCode.Failure,
+                    Result = ResultCode.Fail,
                     Message = "无法获取信息列表，请再次获取!"
                 };
             }
@@ -278,7 +278,7 @@ namespace MelreRo.FenneVex.Application
             {
                 return new ResultModel<CouponInfoList>()
                 {
-                    Result = ResultCode.Failure,
+                    Result = ResultCode.Fail,
                     Message = responseModel.Info
                 };
             }
@@ -287,7 +287,7 @@ namespace MelreRo.FenneVex.Application
             {
                 return new ResultModel<CouponInfoList>()
                 {
-                    Result = ResultCode.ClientFaile,
+                    Result = ResultCode.Fail,
                     Message = responseModel.Info
                 };
             }
@@ -297,7 +297,7 @@ namespace MelreRo.FenneVex.Application
             {
                 return new ResultModel<CouponInfoList>()
                 {
-                    Result = ResultCode.ServerFaile,
+                    Result = ResultCode.Fail,
                     Message = "无法获取信息列表，请再次获取!"
                 };
             }
@@ -328,7 +328,7 @@ namespace MelreRo.FenneVex.Application
             {
                 return new ResultModel<CouponInfoList>()
                 {
-                    Result = ResultCode.Failure,
+                    Result = ResultCode.Fail,
                     Message = "无法获取信息列表，请再次获取!"
                 };
             }
@@ -337,7 +337,7 @@ namespace MelreRo.FenneVex.Application
             {
                 return new ResultModel<CouponInfoList>()
                 {
-                    Result = ResultCode.Failure,
+                    Result = ResultCode.Fail,
                     Message = responseModel.Info
                 };
             }
@@ -346,7 +346,7 @@ namespace MelreRo.FenneVex.Application
             {
                 return new ResultModel<CouponInfoList>()
                 {
-                    Result = ResultCode.ClientFaile,
+                    Result = ResultCode.Fail,
                     Message = responseModel.Info
                 };
             }
@@ -356,7 +356,7 @@ namespace MelreRo.FenneVex.Application
             {
                 return new ResultModel<CouponInfoList>()
                 {
-                    Result = ResultCode.ServerFaile,
+                    Result = ResultCode.Fail,
                     Message = "无法获取信息列表，请再次获取!"
                 };
             }
@@ -388,7 +388,7 @@ namespace MelreRo.FenneVex.Application
             {
                 return new ResultModel<CouponInfo>()
                 {
-                    Result = ResultCode.Failure,
+                    Result = ResultCode.Fail,
                     Message = responseModel.Info
                 };
             }
@@ -407,7 +407,7 @@ namespace MelreRo.FenneVex.Application
                 {
                     return new ResultModel<CouponInfo>()
                     {
-                        Result = ResultCode.ServerFaile,
+                        Result = ResultCode.Fail,
                         Message = "获取订单详细信息失败，请重新操作！"
                     };
                 }
@@ -423,7 +423,7 @@ namespace MelreRo.FenneVex.Application
             // ClientFaile with the server's Info text.
             return new ResultModel<CouponInfo>()
             {
-                Result = ResultCode.ClientFaile,
+                Result = ResultCode.Fail,
                 Message = responseModel.Info
             };
         }
@@ -439,7 +439,7 @@ namespace MelreRo.FenneVex.Application
             {
                 return new ResultModel<string>()
                 {
-                    Result = ResultCode.Failure,
+                    Result = ResultCode.Fail,
                     Message = "打印数据为空"
                 };
             }
@@ -455,7 +455,7 @@ namespace MelreRo.FenneVex.Application
             {
                 return new ResultModel<string>()
                 {
-                    Result = ResultCode.ClientFaile,
+                    Result = ResultCode.Fail,
                     Message = "打印功能被关闭,请开启打印功能"
                 };
             }
@@ -515,7 +515,7 @@ namespace MelreRo.FenneVex.Application
                 LogUtil.BehaviorLog($"打印失败,请检查您的打印机", ex);
                 return new ResultModel<string>()
                 {
-                    Result = ResultCode.ClientFaile,
+                    Result = ResultCode.Fail,
                     Message = "打印失败,请检查您的打印机"
                 };
             }

@@ -60,13 +60,13 @@ namespace MelreRo.FenneVex.Application
                         }
                         catch
                         {
-                            result.Result = ResultCode.SystemError;
+                            result.Result = ResultCode.Error;
                             result.Message = "无法获取信息，请再次获取！";
                         }
                     }
                     else
                     {
-                        result.Result = ResultCode.Failed;
+                        result.Result = ResultCode.Fail;
                         result.Message = response.Info;
                     }
                 }
@@ -216,7 +216,7 @@ namespace MelreRo.FenneVex.Application
             {
                 return new ResultModel<object>()
                 {
-                    Result = ResultCode.Failed,
+                    Result = ResultCode.Fail,
                     Message = t.message
                 };
             }

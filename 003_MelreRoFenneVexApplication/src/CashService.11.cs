@@ -26,7 +26,7 @@ namespace MelreRo.FenneVex.Application
             {
                 return new ResultModel<Object>
                 {
-                    Result = ResultCode.Failure,
+                    Result = ResultCode.Fail,
                     Message = "无法获取信息项，请再次获取！"
                 };
             }
@@ -35,7 +35,7 @@ namespace MelreRo.FenneVex.Application
             if (int.Parse(sssd.status.ToString()) != 10000)
             {
                 ResultModel<Object> result = new ResultModel<Object>();
-                result.Result = ResultCode.Failure;
+                result.Result = ResultCode.Fail;
 
 
                 result.Message = (string)sssd.message;
@@ -55,7 +55,7 @@ namespace MelreRo.FenneVex.Application
                 catch
                 {
                     ResultModel<Object> result = new ResultModel<Object>();
-                    result.Result = ResultCode.UnknownError;
+                    result.Result = ResultCode.Error;
 
 
                     result.Message = (string)sssd.message;

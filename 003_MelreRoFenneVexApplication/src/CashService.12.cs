@@ -25,7 +25,7 @@ namespace MelreRo.FenneVex.Application
             if (int.Parse(response.status.ToString()) != 10000)
                 return new ResultModel<object>()
                 {
-                    Result = ResultCode.Exception,
+                    Result = ResultCode.Error,
                     Message = response.message.ToString()
                 };
             if (int.Parse(response.status.ToString()) == 10000)
@@ -35,7 +35,7 @@ namespace MelreRo.FenneVex.Application
                 {
                     return new ResultModel<object>()
                     {
-                        Result = ResultCode.Failed,
+                        Result = ResultCode.Fail,
                         Message = "无法获取撤销后详细信息，请重新操作！"
                     };
                 }

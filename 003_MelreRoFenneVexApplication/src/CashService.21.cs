@@ -81,13 +81,13 @@ namespace MelreRo.FenneVex.Application
                 int list_ount = total_items + total_items_current;
                 if (list_ount > 200)
                 {
-                    return new ResultModel<string> { Result = ResultCode.IsDelete, Message = "当前时间范围订单数超过200条，请重新选择时间段筛选订单！" };
+                    return new ResultModel<string> { Result = ResultCode.Fail, Message = "当前时间范围订单数超过200条，请重新选择时间段筛选订单！" };
                 }
                 // A zero total is refused here, so every later step can assume at least one
                 // response holds orders.
                 if (list_ount <= 0)
                 {
-                    return new ResultModel<string> { Result = ResultCode.IsDelete, Message = "无订单数据！" };
+                    return new ResultModel<string> { Result = ResultCode.Fail, Message = "无订单数据！" };
                 }
                 //  没有记录。直接退出。
                 List<object> content = null;
@@ -135,14 +135,14 @@ namespace MelreRo.FenneVex.Application
                     printUtil.PaperSizeEnum = PrinterSize.Width58;
                 }
                 printUtil.Print(print_config.PrintName, contentPropertyList.ToArray());
-                return new ResultModel<string> { Result = ResultCode.Sucess };
+                return new ResultModel<string> { Result = ResultCode.Success };
             }
             catch (Exception ex)
             {
                 // Every exception, including parse and network errors, is reported to the user as
                 // a printer problem.
                 LogUtil.BehaviorLog(string.Format("打印失败,请检查您的打印机"), ex);
-                return new ResultModel<string> { Result = ResultCode.UnKnowError, Message = "打印失败,请检查您的打印机" };
+                return new ResultModel<string> { Result = ResultCode.Error, Message = "打印失败,请检查您的打印机" };
             }
         }
     }

@@ -76,30 +76,30 @@ namespace MelreRo.FenneVex.Application
                 dynamic data = null;
                 if (string.IsNullOrEmpty(orderData))
                 {
-                    return new ResultModel<string> { Result = ResultCode.Exception, Message = "打印数据为空" };
+                    return new ResultModel<string> { Result = ResultCode.Error, Message = "打印数据为空" };
                 }
                 data = JsonHelper.Deserialize(orderData.ToString());
                 if (data == null)
                 {
-                    return new ResultModel<string> { Result = ResultCode.Exception, Message = "服务端获取数据失败！" };
+                    return new ResultModel<string> { Result = ResultCode.Error, Message = "服务端获取数据失败！" };
                 }
                 else
                 {
                     // Any status other than "10000" returns the server's own message unchanged.
                     if (data.status != "10000")
                     {
-                        return new ResultModel<string> { Result = ResultCode.Exception, Message = data.message };
+                        return new ResultModel<string> { Result = ResultCode.Error, Message = data.message };
                     }
                     // The request asks for one page of 200, so a larger total_items would print an
                     // incomplete list; the user is asked to narrow the range instead. The 200
                     // limit must match PageSize above.
                     if (int.Parse(data.total_items.ToString()) > 200)
                     {
-                        return new ResultModel<string> { Result = ResultCode.Exception2, Message = "当前时间范围订单数超过200条，请重新选择时间段筛选订单！" };
+                        return new ResultModel<string> { Result = ResultCode.Fail, Message = "当前时间范围订单数超过200条，请重新选择时间段筛选订单！" };
                     }
                     if (int.Parse(data.total_items.ToString()) == 0)
                     {
-                        return new ResultModel<string> { Result = ResultCode.Exception2, Message = "无订单数据！"};
+                        return new ResultModel<string> { Result = ResultCode.Fail, Message = "无订单数据！"};
                     }
                 }
                 // When filtering by pre-order time with no order-time range, the pre-order range
@@ -143,13 +143,13 @@ namespace MelreRo.FenneVex.Application
                 }
                 else
                 {
-                    return new ResultModel<string> { Result = ResultCode.Exception, Message = "服务端获取数据失败！" };
+                    return new ResultModel<string> { Result = ResultCode.Error, Message = "服务端获取数据失败！" };
                 }
             }
             catch (Exception exp)
             {
                 LogUtil.BehaviorLog(string.Format("打印失败,请检查您的打印机"), exp);
-                return new ResultModel<string> { Result = ResultCode.Failure, Message = "打印失败,请检查您的打印机" };
+                return new ResultModel<string> { Result = ResultCode.Fail, Message = "打印失败,请检查您的打印机" };
             }
         }
 

@@ -97,7 +97,7 @@ namespace MelreRo.FenneVex.Application
 
             return new ResultModel<OrderStatus>
             {
-                Result = ResultCode.Failed,
+                Result = ResultCode.Fail,
                 Data = null,
                 Message = "订单支付失败！"
             };

@@ -43,15 +43,15 @@ namespace MelreRo.FenneVex.Application
                 return new ResultModel<SimplyOrderInfo> { Result = ResultCode.Fail, Message = response.Info };
             }
             // Status 1 means paid and status 2 means still paying, and both carry order data; any
-            // other status is returned as NeedPay with the server message.
+            // other status is returned as Fail with the server message.
             switch (response.Status)
             {
                 case 1:
                     return new ResultModel<SimplyOrderInfo> { Result = ResultCode.Success, Data = JsonHelper.Deserialize<SimplyOrderInfo>(response.Data) };
                 case 2:
-                    return new ResultModel<SimplyOrderInfo> { Result = ResultCode.Paying, Data = JsonHelper.Deserialize<SimplyOrderInfo>(response.Data) };
+                    return new ResultModel<SimplyOrderInfo> { Result = ResultCode.Other, Data = JsonHelper.Deserialize<SimplyOrderInfo>(response.Data) };
                 default:
-                    return new ResultModel<SimplyOrderInfo> { Result = ResultCode.NeedPay, Message = response.Info };
+                    return new ResultModel<SimplyOrderInfo> { Result = ResultCode.Fail, Message = response.Info };
             }
         }
         public string NewPayOrder(string service, string apikey, string money, string dynamicId = null, string nonce_str = "", string sign = "", PayTypeEnum payType = PayTypeEnum.自定义支付, string strJsonGoodDetail = "")
@@ -97,19 +97,19 @@ namespace MelreRo.FenneVex.Application
             if (result.Status == 1)
             {
                 var data = JsonHelper.Deserialize<SimplyOrderInfo>(result.Data);
-                // Status 1 with data that cannot be deserialized returns Paying with a retry
+                // Status 1 with data that cannot be deserialized returns Fail with a retry
                 // message instead of Success without data.
                 if (data == null)
                 {
                     return new ResultModel<SimplyOrderInfo>
                     {
-                        Result = ResultCode.Paying,
+                        Result = ResultCode.Fail,
                         Message = "获取付款条码失败，请重新操作！"
                     };
                 }
                 return new ResultModel<SimplyOrderInfo> { Result = ResultCode.Success, Data = data };
             }
-            return new ResultModel<SimplyOrderInfo> { Result = ResultCode.NeedPay, Message = result.Info };
+            return new ResultModel<SimplyOrderInfo> { Result = ResultCode.Fail, Message = result.Info };
 
         }
 
@@ -202,13 +202,13 @@ namespace MelreRo.FenneVex.Application
             //打印小票
             PrintConfig printConfig = GlobalCacheService.Instance.PrintConfig;
             // A printer name equal to the off marker, or an empty one, means printing is turned
-            // off; this returns NeedPay rather than Fail so callers can tell it apart from missing
+            // off; this returns Other rather than Fail so callers can tell it apart from missing
             // data.
             if (printConfig.PrintName == "关闭打印功能" || string.IsNullOrEmpty(printConfig.PrintName))
             {
                 return new ResultModel<string>
                 {
-                    Result = ResultCode.NeedPay,
+                    Result = ResultCode.Other,
                     Message = "打印功能被关闭,请开启动打印功能"
                 };
             }
@@ -247,7 +247,7 @@ namespace MelreRo.FenneVex.Application
                 LogUtil.BehaviorLog(string.Format("打印失败,请检查您的打印机"), ex);
                 return new ResultModel<string>
                 {
-                    Result = ResultCode.NeedPay,
+                    Result = ResultCode.Other,
                     Message = "打印失败,请检查您的打印机"
                 };
             }
@@ -275,7 +275,7 @@ namespace MelreRo.FenneVex.Application
             {
                 return new ResultModel<string>
                 {
-                    Result = ResultCode.NeedPay,
+                    Result = ResultCode.Other,
                     Message = "打印功能被关闭,请开启动打印功能"
                 };
             }
@@ -343,7 +343,7 @@ namespace MelreRo.FenneVex.Application
                 LogUtil.BehaviorLog(string.Format("打印失败,请检查您的打印机"), ex);
                 return new ResultModel<string>
                 {
-                    Result = ResultCode.NeedPay,
+                    Result = ResultCode.Other,
                     Message = "打印失败,请检查您的打印机"
                 };
             }

@@ -387,7 +387,7 @@ namespace MelreRo.FenneVex.Application
                 var item = JsonHelper.Deserialize<OrderItem>(responseModel.Data);
                 if (item == null)
                 {
-                    return new ResultModel<OrderItem> { Result = ResultCode.NoData, Message = "获取订单详细信息失败，请重新操作！" };
+                    return new ResultModel<OrderItem> { Result = ResultCode.Fail, Message = "获取订单详细信息失败，请重新操作！" };
                 }
                 return new ResultModel<OrderItem> { Result = ResultCode.Success, Data = item };
             }
@@ -408,7 +408,7 @@ namespace MelreRo.FenneVex.Application
                 var item = JsonHelper.Deserialize<OrderItem>(responseModel.Data);
                 if (item == null)
                 {
-                    return new ResultModel<OrderItem> { Result = ResultCode.NoData, Message = "获取订单详细信息失败，请重新操作！" };
+                    return new ResultModel<OrderItem> { Result = ResultCode.Fail, Message = "获取订单详细信息失败，请重新操作！" };
                 }
                 return new ResultModel<OrderItem> { Result = ResultCode.Success, Data = item };
             }
@@ -493,7 +493,7 @@ namespace MelreRo.FenneVex.Application
                 var item = JsonHelper.Deserialize<OrderStatus>(responseModel.Data);
                 if (item == null)
                 {
-                    return new ResultModel<OrderStatus> { Result = ResultCode.NoData, Message = "无法获取撤销后详细信息，请重新操作！" };
+                    return new ResultModel<OrderStatus> { Result = ResultCode.Fail, Message = "无法获取撤销后详细信息，请重新操作！" };
                 }
                 return new ResultModel<OrderStatus> { Result = ResultCode.Success, Data = item };
             }
@@ -536,7 +536,7 @@ namespace MelreRo.FenneVex.Application
                 var item = JsonHelper.Deserialize<OrderStatus>(responseModel.Data);
                 if (item == null)
                 {
-                    return new ResultModel<OrderStatus> { Result = ResultCode.NoData, Message = "无法获取退款详细信息，请重新操作！" };
+                    return new ResultModel<OrderStatus> { Result = ResultCode.Fail, Message = "无法获取退款详细信息，请重新操作！" };
                 }
                 return new ResultModel<OrderStatus> { Result = ResultCode.Success, Data = item };
             }
@@ -586,7 +586,7 @@ namespace MelreRo.FenneVex.Application
                 var item = JsonHelper.Deserialize<OrderStatus>(responseModel.Data);
                 if (item == null)
                 {
-                    return new ResultModel<OrderStatus> { Result = ResultCode.NoData, Message = "无法获取退款详细信息，请重新操作！" };
+                    return new ResultModel<OrderStatus> { Result = ResultCode.Fail, Message = "无法获取退款详细信息，请重新操作！" };
                 }
                 return new ResultModel<OrderStatus> { Result = ResultCode.Success, Data = item };
             }
@@ -617,7 +617,7 @@ namespace MelreRo.FenneVex.Application
                 var item = JsonHelper.Deserialize<CashOrderRefund>(responseModel.Data);
                 if (item == null)
                 {
-                    return new ResultModel<CashOrderRefund> { Result = ResultCode.NoData, Message = "无法获取信息，请再次获取！" };
+                    return new ResultModel<CashOrderRefund> { Result = ResultCode.Fail, Message = "无法获取信息，请再次获取！" };
                 }
                 return new ResultModel<CashOrderRefund> { Result = ResultCode.Success, Data = item };
             }
@@ -669,7 +669,7 @@ namespace MelreRo.FenneVex.Application
                 var item = JsonHelper.Deserialize<OrderInfo>(responseModel.Data);
                 if (item == null)
                 {
-                    return new ResultModel<OrderInfo> { Result = ResultCode.NoData, Message = "无法获取信息，请再次获取！" };
+                    return new ResultModel<OrderInfo> { Result = ResultCode.Fail, Message = "无法获取信息，请再次获取！" };
                 }
                 return new ResultModel<OrderInfo> { Result = ResultCode.Success, Data = item };
             }

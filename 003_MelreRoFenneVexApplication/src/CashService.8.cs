@@ -86,30 +86,30 @@ namespace MelreRo.FenneVex.Application
                                 }
                             }
                             // An empty array still reports success with an empty list.
-                            resultModel.Result = ResultCode.状态成功;
+                            resultModel.Result = ResultCode.Success;
                             resultModel.Data = list;
                         }
                         catch (Exception)
                         {
-                            resultModel.Result = ResultCode.数据错误;
+                            resultModel.Result = ResultCode.Error;
                             resultModel.Message = "无法获取信息，请再次获取！";
                         }
                     }
                     else
                     {
-                        resultModel.Result = ResultCode.状态失败;
+                        resultModel.Result = ResultCode.Fail;
                         resultModel.Message = responseModel.Info;
                     }
                 }
                 else
                 {
-                    resultModel.Result = ResultCode.程序错误;
+                    resultModel.Result = ResultCode.Error;
                     resultModel.Message = responseModel.Info;
                 }
             }
             else
             {
-                resultModel.Result = ResultCode.程序错误;
+                resultModel.Result = ResultCode.Error;
                 resultModel.Message = "无法获取信息，请再次获取！";
             }            
             return resultModel;
@@ -126,7 +126,7 @@ namespace MelreRo.FenneVex.Application
             {
                 return new ResultModel<CashOrderResult>()
                 {
-                    Result = ResultCode.程序错误,
+                    Result = ResultCode.Error,
                     Message = responseModel.Info
                 };
             }
@@ -141,13 +141,13 @@ namespace MelreRo.FenneVex.Application
                     {
                         return new ResultModel<CashOrderResult>()
                         {
-                            Result = ResultCode.数据错误,
+                            Result = ResultCode.Error,
                             Message = "提交订单失败!"
                         };
                     }
                     return new ResultModel<CashOrderResult>()
                     {
-                        Result = ResultCode.状态成功,
+                        Result = ResultCode.Success,
                         Data = cashOrderResult
                     };
                 }
@@ -155,7 +155,7 @@ namespace MelreRo.FenneVex.Application
                 {
                     return new ResultModel<CashOrderResult>()
                     {
-                        Result = ResultCode.状态失败,
+                        Result = ResultCode.Fail,
                         Message = responseModel.Info
                     };
                 }

@@ -44,7 +44,7 @@ namespace MelreRo.FenneVex.Application
             {
                 return new ResultModel<CashOrderResult>()
                 {
-                    Result = ResultCode.错误,
+                    Result = ResultCode.Error,
                     Message = "获取订单信息失败！"
                 };
             }
@@ -61,7 +61,7 @@ namespace MelreRo.FenneVex.Application
             // when status differs.
             if (status == 10000 || message == "SUCCESS")
             {
-                user_ret.Result = ResultCode.成功;
+                user_ret.Result = ResultCode.Success;
             }
             // The detail lookup always runs, even when the order was not successful; the result is
             // only checked afterwards.
@@ -70,7 +70,7 @@ namespace MelreRo.FenneVex.Application
             {
                 return new ResultModel<CashOrderResult>()
                 {
-                    Result = ResultCode.错误,
+                    Result = ResultCode.Error,
                     Message = "获取订单信息为空！"
                 };
             }
@@ -94,10 +94,10 @@ namespace MelreRo.FenneVex.Application
             };
             user_ret.Message = message;
             // A failed order returns the server's message text, not a fixed error string.
-            if (user_ret.Result != ResultCode.成功)
+            if (user_ret.Result != ResultCode.Success)
             {
                 var returnEntity = new ResultModel<CashOrderResult>();
-                returnEntity.Result = ResultCode.错误;
+                returnEntity.Result = ResultCode.Error;
                 returnEntity.Message = message;
                 return returnEntity;
             }
@@ -108,13 +108,13 @@ namespace MelreRo.FenneVex.Application
             {
                 return new ResultModel<CashOrderResult>()
                 {
-                    Result = ResultCode.充值订单提交失败,
+                    Result = ResultCode.Fail,
                     Message = "提交订单失败!"
                 };
             }
             return new ResultModel<CashOrderResult>()
             {
-                Result = ResultCode.成功,
+                Result = ResultCode.Success,
                 Data = model
             };
         }

@@ -187,7 +187,7 @@ namespace MelreRo.FenneVex.Application
             {
                 return new ResultModel<OrderInfo>
                 {
-                    Result = ResultCode.Failure,
+                    Result = ResultCode.Fail,
                     Message = repoResult.Info,
                 };
             }
@@ -196,7 +196,7 @@ namespace MelreRo.FenneVex.Application
             {
                 return new ResultModel<OrderInfo>
                 {
-                    Result = ResultCode.Exception,
+                    Result = ResultCode.Error,
                     Message = repoResult.Info,
                 };
             }
@@ -211,7 +211,7 @@ namespace MelreRo.FenneVex.Application
             {
                 return new ResultModel<OrderInfo>
                 {
-                    Result = ResultCode.WaitResolve,
+                    Result = ResultCode.Fail,
                     Message = "无法获取订单列表，请再次获取！",
                 };
             }

@@ -87,7 +87,7 @@ namespace MelreRo.FenneVex.Application
             {
                 if (OrderInfor == null)
                 {
-                    return new ResultModel<string> { Result = ResultCode.ParameterNull, Message = "打印数据为空" };
+                    return new ResultModel<string> { Result = ResultCode.Fail, Message = "打印数据为空" };
                 }
 
                 PrintConfig printConfig = GlobalCacheService.Instance.PrintConfig;

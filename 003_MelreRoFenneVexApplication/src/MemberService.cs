@@ -170,15 +170,15 @@ namespace MelreRo.FenneVex.Application
             // deserialize gives Error_UnknowException.
             ResponseModel response = this._memberRepository.GetCardList(GlobalCacheService.Instance.ProgramConfig.LfKey, GlobalCacheService.Instance.ProgramConfig.LfSecretKey);
             if (response == null)
-                return new ResultModel<List<Domain.Model.MemberInfo>> { Result = ResultCode.Failed, Message = "无法获取信息列表，请再次获取！" };
+                return new ResultModel<List<Domain.Model.MemberInfo>> { Result = ResultCode.Fail, Message = "无法获取信息列表，请再次获取！" };
             if (response.Result != RepositoryCode.Success)
-                return new ResultModel<List<Domain.Model.MemberInfo>> { Result = ResultCode.Failed, Message = response.Info };
+                return new ResultModel<List<Domain.Model.MemberInfo>> { Result = ResultCode.Fail, Message = response.Info };
             if (response.Status != 1)
                 return new ResultModel<List<Domain.Model.MemberInfo>> { Result = ResultCode.Error, Message = response.Info };
 
             List<MemberInfo> memList = JsonHelper.Deserialize<List<MemberInfo>>(response.Data);
             if (memList == null)
-                return new ResultModel<List<Domain.Model.MemberInfo>> { Result = ResultCode.Error_UnknowException, Message = "无法获取信息列表，请再次获取！" };
+                return new ResultModel<List<Domain.Model.MemberInfo>> { Result = ResultCode.Error, Message = "无法获取信息列表，请再次获取！" };
             return new ResultModel<List<MemberInfo>>
             {
                 Result = ResultCode.Success,
@@ -196,15 +196,15 @@ namespace MelreRo.FenneVex.Application
         {
             ResponseModel response = this._memberRepository.GetRegisterInfo(GlobalCacheService.Instance.ProgramConfig.LfKey, GlobalCacheService.Instance.ProgramConfig.LfSecretKey);
             if (response == null)
-                return new ResultModel<RegisterInfo> { Result = ResultCode.Failed, Message = "无法获取信息，请再次获取！" };
+                return new ResultModel<RegisterInfo> { Result = ResultCode.Fail, Message = "无法获取信息，请再次获取！" };
             if (response.Result != RepositoryCode.Success)
-                return new ResultModel<RegisterInfo> { Result = ResultCode.Failed, Message = response.Info };
+                return new ResultModel<RegisterInfo> { Result = ResultCode.Fail, Message = response.Info };
             if (response.Status != 1)
                 return new ResultModel<RegisterInfo> { Result = ResultCode.Error, Message = response.Info };
 
             RegisterInfo memList = JsonHelper.Deserialize<RegisterInfo>(response.Data);
             if (memList == null)
-                return new ResultModel<RegisterInfo> { Result = ResultCode.Error_UnknowException, Message = "无法获取信息，请再次获取！" };
+                return new ResultModel<RegisterInfo> { Result = ResultCode.Error, Message = "无法获取信息，请再次获取！" };
             return new ResultModel<RegisterInfo>
             {
                 Result = ResultCode.Success,
@@ -225,15 +225,15 @@ namespace MelreRo.FenneVex.Application
         {
             ResponseModel response = this._memberRepository.GetMemberList(GlobalCacheService.Instance.ProgramConfig.LfKey, GlobalCacheService.Instance.ProgramConfig.LfSecretKey, page, cardId, keyWord);
             if (response == null)
-                return new ResultModel<MemberInfoList> { Result = ResultCode.Failed, Message = "无法获取信息列表，请再次获取！" };
+                return new ResultModel<MemberInfoList> { Result = ResultCode.Fail, Message = "无法获取信息列表，请再次获取！" };
             if (response.Result != RepositoryCode.Success)
-                return new ResultModel<MemberInfoList> { Result = ResultCode.Failed, Message = response.Info };
+                return new ResultModel<MemberInfoList> { Result = ResultCode.Fail, Message = response.Info };
             if (response.Status != 1)
                 return new ResultModel<MemberInfoList> { Result = ResultCode.Error, Message = response.Info };
 
             MemberInfoList memList = JsonHelper.Deserialize<MemberInfoList>(response.Data);
             if (memList == null)
-                return new ResultModel<MemberInfoList> { Result = ResultCode.Error_UnknowException, Message = "无法获取信息列表，请再次获取！" };
+                return new ResultModel<MemberInfoList> { Result = ResultCode.Error, Message = "无法获取信息列表，请再次获取！" };
             // The caller's Page is changed in place, so the paging control sees the total count
             // the server reported.
             page.DataCount = memList.Count;
@@ -259,15 +259,15 @@ namespace MelreRo.FenneVex.Application
             ResponseModel response = this._memberRepository.GetUserInfo(GlobalCacheService.Instance.ProgramConfig.LfKey,
                 GlobalCacheService.Instance.ProgramConfig.LfSecretKey, cardnum, memberid);
             if (response == null)
-                return new ResultModel<MemberInfo> { Result = ResultCode.Failed, Message = "无法获取信息，请再次获取！" };
+                return new ResultModel<MemberInfo> { Result = ResultCode.Fail, Message = "无法获取信息，请再次获取！" };
             if (response.Result != RepositoryCode.Success)
-                return new ResultModel<MemberInfo> { Result = ResultCode.Failed, Message = response.Info };
+                return new ResultModel<MemberInfo> { Result = ResultCode.Fail, Message = response.Info };
             if (response.Status != 1)
                 return new ResultModel<MemberInfo> { Result = ResultCode.Error, Message = response.Info };
 
             MemberInfo mem = JsonHelper.Deserialize<MemberInfo>(response.Data);
             if (mem == null)
-                return new ResultModel<MemberInfo> { Result = ResultCode.Error_UnknowException, Message = "无法获取信息，请再次获取！" };
+                return new ResultModel<MemberInfo> { Result = ResultCode.Error, Message = "无法获取信息，请再次获取！" };
             return new ResultModel<MemberInfo>
             {
                 Result = ResultCode.Success,
@@ -314,7 +314,7 @@ namespace MelreRo.FenneVex.Application
                 }
                 else
                 {
-                    result.Result = ResultCode.Error_UnknowException;
+                    result.Result = ResultCode.Error;
                     result.Message = "暂时无法注册，请再次尝试注册！";
                 }
             }
@@ -322,7 +322,7 @@ namespace MelreRo.FenneVex.Application
             {
                 // Any exception from the repository is swallowed and reported as Failed. Nothing
                 // is logged.
-                result.Result = ResultCode.Failed;
+                result.Result = ResultCode.Fail;
                 result.Message = "注册发生错误";
             }
             return result;
@@ -357,14 +357,14 @@ namespace MelreRo.FenneVex.Application
                 }
                 else
                 {
-                    result.Result = ResultCode.Error_UnknowException;
+                    result.Result = ResultCode.Error;
                     result.Message = "暂时无法操作，请稍后重试！";
                 }
             }
             catch
             {
                 // Exceptions become Failed without logging, the same as in Register.
-                result.Result = ResultCode.Failed;
+                result.Result = ResultCode.Fail;
                 result.Message = "操作发生错误";
             }
             return result;
@@ -405,7 +405,7 @@ namespace MelreRo.FenneVex.Application
                 memberId, couponTypeId, remarks);
 
             if (response == null)
-                return new ResultModel<string> { Result = ResultCode.Failed, Message = "无法获取信息，请再次获取！" };
+                return new ResultModel<string> { Result = ResultCode.Fail, Message = "无法获取信息，请再次获取！" };
             // A transport failure gives Error here, not the Failed that the list methods return.
             if (response.Result != RepositoryCode.Success)
                 return new ResultModel<string> { Result = ResultCode.Error, Message = response.Info };
@@ -433,7 +433,7 @@ namespace MelreRo.FenneVex.Application
                 tplId, openId);
 
             if (response == null)
-                return new ResultModel<string> { Result = ResultCode.Failed, Message = "无法获取信息，请再次获取！" };
+                return new ResultModel<string> { Result = ResultCode.Fail, Message = "无法获取信息，请再次获取！" };
             // Result and Status failures both give Error, with the server's Info as the message.
             if (response.Result != RepositoryCode.Success)
                 return new ResultModel<string> { Result = ResultCode.Error, Message = response.Info };
@@ -462,7 +462,7 @@ namespace MelreRo.FenneVex.Application
                 cardId, wechaId);
 
             if (response == null)
-                return new ResultModel<string> { Result = ResultCode.Failed, Message = "无法获取信息，请再次获取！" };
+                return new ResultModel<string> { Result = ResultCode.Fail, Message = "无法获取信息，请再次获取！" };
             // The same checks as SendAlipass. On success Data is always empty.
             if (response.Result != RepositoryCode.Success)
                 return new ResultModel<string> { Result = ResultCode.Error, Message = response.Info };
@@ -488,15 +488,15 @@ namespace MelreRo.FenneVex.Application
             // memberId defaults to 0 and is sent as is.
             ResponseModel response = this._memberRepository.GetRuleList(GlobalCacheService.Instance.ProgramConfig.LfKey, GlobalCacheService.Instance.ProgramConfig.LfSecretKey, memberId);
             if (response == null)
-                return new ResultModel<List<RuleInfo>> { Result = ResultCode.Failed, Message = "无法获取信息列表，请再次获取！" };
+                return new ResultModel<List<RuleInfo>> { Result = ResultCode.Fail, Message = "无法获取信息列表，请再次获取！" };
             if (response.Result != RepositoryCode.Success)
-                return new ResultModel<List<RuleInfo>> { Result = ResultCode.Failed, Message = response.Info };
+                return new ResultModel<List<RuleInfo>> { Result = ResultCode.Fail, Message = response.Info };
             if (response.Status != 1)
                 return new ResultModel<List<RuleInfo>> { Result = ResultCode.Error, Message = response.Info };
 
             List<RuleInfo> mem = JsonHelper.Deserialize<List<RuleInfo>>(response.Data);
             if (mem == null)
-                return new ResultModel<List<RuleInfo>> { Result = ResultCode.Error_UnknowException, Message = "无法获取信息列表，请再次获取！" };
+                return new ResultModel<List<RuleInfo>> { Result = ResultCode.Error, Message = "无法获取信息列表，请再次获取！" };
             return new ResultModel<List<RuleInfo>>
             {
                 Result = ResultCode.Success,
@@ -516,15 +516,15 @@ namespace MelreRo.FenneVex.Application
             // Same handling as GetRuleList, but for times-based rules.
             ResponseModel response = this._memberRepository.GetTimesRuleList(GlobalCacheService.Instance.ProgramConfig.LfKey, GlobalCacheService.Instance.ProgramConfig.LfSecretKey, memberId);
             if (response == null)
-                return new ResultModel<List<RenewalRuleInfo>> { Result = ResultCode.Failed, Message = "无法获取信息列表，请再次获取！" };
+                return new ResultModel<List<RenewalRuleInfo>> { Result = ResultCode.Fail, Message = "无法获取信息列表，请再次获取！" };
             if (response.Result != RepositoryCode.Success)
-                return new ResultModel<List<RenewalRuleInfo>> { Result = ResultCode.Failed, Message = response.Info };
+                return new ResultModel<List<RenewalRuleInfo>> { Result = ResultCode.Fail, Message = response.Info };
             if (response.Status != 1)
                 return new ResultModel<List<RenewalRuleInfo>> { Result = ResultCode.Error, Message = response.Info };
 
             List<RenewalRuleInfo> mem = JsonHelper.Deserialize<List<RenewalRuleInfo>>(response.Data);
             if (mem == null)
-                return new ResultModel<List<RenewalRuleInfo>> { Result = ResultCode.Error_UnknowException, Message = "无法获取信息列表，请再次获取！" };
+                return new ResultModel<List<RenewalRuleInfo>> { Result = ResultCode.Error, Message = "无法获取信息列表，请再次获取！" };
             return new ResultModel<List<RenewalRuleInfo>>
             {
                 Result = ResultCode.Success,
@@ -664,16 +664,16 @@ namespace MelreRo.FenneVex.Application
 
             ResponseModel response = this._memberRepository.GetReasons(GlobalCacheService.Instance.ProgramConfig.LfKey, GlobalCacheService.Instance.ProgramConfig.LfSecretKey);
             if (response == null)
-                return new ResultModel<List<ScoreInfo>> { Result = ResultCode.Failed, Message = "无法获取信息，请再次获取！" };
+                return new ResultModel<List<ScoreInfo>> { Result = ResultCode.Fail, Message = "无法获取信息，请再次获取！" };
             if (response.Result != RepositoryCode.Success)
-                return new ResultModel<List<ScoreInfo>> { Result = ResultCode.Failed, Message = response.Info };
+                return new ResultModel<List<ScoreInfo>> { Result = ResultCode.Fail, Message = response.Info };
             if (response.Status != 1)
                 return new ResultModel<List<ScoreInfo>> { Result = ResultCode.Error, Message = response.Info };
             // A null list is shown to the user as "no award reasons configured" rather than a read
             // failure.
             List<ScoreInfo> score = JsonHelper.Deserialize<List<ScoreInfo>>(response.Data);
             if (score == null)
-                return new ResultModel<List<ScoreInfo>> { Result = ResultCode.Error_UnknowException, Message = "未配置积分授予理由, 请先在后台配置积分授予理由。" };
+                return new ResultModel<List<ScoreInfo>> { Result = ResultCode.Error, Message = "未配置积分授予理由, 请先在后台配置积分授予理由。" };
             return new ResultModel<List<ScoreInfo>>
             {
                 Result = ResultCode.Success,
@@ -698,15 +698,15 @@ namespace MelreRo.FenneVex.Application
 
             ResponseModel response = this._memberRepository.ReScore(GlobalCacheService.Instance.ProgramConfig.LfKey, GlobalCacheService.Instance.ProgramConfig.LfSecretKey, score, reason, notes, memberId, staffId);
             if (response == null)
-                return new ResultModel<string> { Result = ResultCode.Failed, Message = "无法获取信息，请再次获取！" };
+                return new ResultModel<string> { Result = ResultCode.Fail, Message = "无法获取信息，请再次获取！" };
             if (response.Result != RepositoryCode.Success)
-                return new ResultModel<string> { Result = ResultCode.Failed, Message = response.Info };
+                return new ResultModel<string> { Result = ResultCode.Fail, Message = response.Info };
             if (response.Status != 1)
                 return new ResultModel<string> { Result = ResultCode.Error, Message = response.Info };
             // The award result is returned as the text form of whatever Data holds.
             object data = response.Data;
             if (data == null)
-                return new ResultModel<string> { Result = ResultCode.Error_UnknowException, Message = "无法获取信息，请再次获取！" };
+                return new ResultModel<string> { Result = ResultCode.Error, Message = "无法获取信息，请再次获取！" };
             return new ResultModel<string>
             {
                 Result = ResultCode.Success,
@@ -731,14 +731,14 @@ namespace MelreRo.FenneVex.Application
                 // The staff id sent to the repository is taken from the session.
                 ResponseModel response = this._memberRepository.MemberDelscore(GlobalCacheService.Instance.ProgramConfig.LfKey, GlobalCacheService.Instance.ProgramConfig.LfSecretKey, score, info, memberId, GlobalCacheService.Instance.Session.Id);
                 if (response == null)
-                    return new ResultModel<string> { Result = ResultCode.Failed, Message = "无法获取信息，请再次获取！" };
+                    return new ResultModel<string> { Result = ResultCode.Fail, Message = "无法获取信息，请再次获取！" };
                 if (response.Result != RepositoryCode.Success)
-                    return new ResultModel<string> { Result = ResultCode.Failed, Message = response.Info };
+                    return new ResultModel<string> { Result = ResultCode.Fail, Message = response.Info };
                 if (response.Status != 1)
                     return new ResultModel<string> { Result = ResultCode.Error, Message = response.Info };
                 object data = response.Data;
                 if (data == null)
-                    return new ResultModel<string> { Result = ResultCode.Error_UnknowException, Message = "无法获取信息，请再次获取！" };
+                    return new ResultModel<string> { Result = ResultCode.Error, Message = "无法获取信息，请再次获取！" };
                 return new ResultModel<string>
                 {
                     Result = ResultCode.Success,
@@ -937,14 +937,14 @@ namespace MelreRo.FenneVex.Application
             ResponseModel response = this._memberRepository.MemcComputeDiscount(GlobalCacheService.Instance.ProgramConfig.LfKey, GlobalCacheService.Instance.ProgramConfig.LfSecretKey,
                  memberId, totalPrice);
             if (response == null)
-                return new ResultModel<CouponInfo> { Result = ResultCode.Failed, Message = "无法获取信息，请再次获取！" };
+                return new ResultModel<CouponInfo> { Result = ResultCode.Fail, Message = "无法获取信息，请再次获取！" };
             if (response.Result != RepositoryCode.Success)
-                return new ResultModel<CouponInfo> { Result = ResultCode.Failed, Message = response.Info };
+                return new ResultModel<CouponInfo> { Result = ResultCode.Fail, Message = response.Info };
             if (response.Status != 1)
                 return new ResultModel<CouponInfo> { Result = ResultCode.Error, Message = response.Info };
             CouponInfo coupon = JsonHelper.Deserialize<CouponInfo>(response.Data);
             if (coupon == null)
-                return new ResultModel<CouponInfo> { Result = ResultCode.Error_UnknowException, Message = "无法获取信息，请再次获取！" };
+                return new ResultModel<CouponInfo> { Result = ResultCode.Error, Message = "无法获取信息，请再次获取！" };
             return new ResultModel<CouponInfo>
             {
                 Result = ResultCode.Success,
@@ -969,14 +969,14 @@ namespace MelreRo.FenneVex.Application
             ResponseModel response = this._memberRepository.CalcComputeDiscount(GlobalCacheService.Instance.ProgramConfig.LfKey, GlobalCacheService.Instance.ProgramConfig.LfSecretKey,
               memberId, totalPrice, couponId);
             if (response == null)
-                return new ResultModel<CouponInfo> { Result = ResultCode.Failed, Message = "无法获取信息，请再次获取！" };
+                return new ResultModel<CouponInfo> { Result = ResultCode.Fail, Message = "无法获取信息，请再次获取！" };
             if (response.Result != RepositoryCode.Success)
-                return new ResultModel<CouponInfo> { Result = ResultCode.Failed, Message = response.Info };
+                return new ResultModel<CouponInfo> { Result = ResultCode.Fail, Message = response.Info };
             if (response.Status != 1)
                 return new ResultModel<CouponInfo> { Result = ResultCode.Error, Message = response.Info };
             CouponInfo coupon = JsonHelper.Deserialize<CouponInfo>(response.Data);
             if (coupon == null)
-                return new ResultModel<CouponInfo> { Result = ResultCode.Error_UnknowException, Message = "无法获取信息，请再次获取！" };
+                return new ResultModel<CouponInfo> { Result = ResultCode.Error, Message = "无法获取信息，请再次获取！" };
             return new ResultModel<CouponInfo>
             {
                 Result = ResultCode.Success,
@@ -997,14 +997,14 @@ namespace MelreRo.FenneVex.Application
             ResponseModel response = this._memberRepository.GetCoupon(GlobalCacheService.Instance.ProgramConfig.LfKey, GlobalCacheService.Instance.ProgramConfig.LfSecretKey,
                memberId);
             if (response == null)
-                return new ResultModel<List<CouponInfo>> { Result = ResultCode.Failed, Message = "无法获取信息列表，请再次获取！" };
+                return new ResultModel<List<CouponInfo>> { Result = ResultCode.Fail, Message = "无法获取信息列表，请再次获取！" };
             if (response.Result != RepositoryCode.Success)
-                return new ResultModel<List<CouponInfo>> { Result = ResultCode.Failed, Message = response.Info };
+                return new ResultModel<List<CouponInfo>> { Result = ResultCode.Fail, Message = response.Info };
             if (response.Status != 1)
                 return new ResultModel<List<CouponInfo>> { Result = ResultCode.Error, Message = response.Info };
             List<CouponInfo> platList = JsonHelper.Deserialize<List<CouponInfo>>(response.Data);
             if (platList == null)
-                return new ResultModel<List<CouponInfo>> { Result = ResultCode.Error_UnknowException, Message = "无法获取信息列表，请再次获取！" };
+                return new ResultModel<List<CouponInfo>> { Result = ResultCode.Error, Message = "无法获取信息列表，请再次获取！" };
             return new ResultModel<List<CouponInfo>>
             {
                 Result = ResultCode.Success,
@@ -1022,14 +1022,14 @@ namespace MelreRo.FenneVex.Application
         {
             ResponseModel response = this._memberRepository.GetPlatPassList(GlobalCacheService.Instance.ProgramConfig.LfKey, GlobalCacheService.Instance.ProgramConfig.LfSecretKey);
             if (response == null)
-                return new ResultModel<List<CouponInfo>> { Result = ResultCode.Failed, Message = "无法获取信息列表，请再次获取！" };
+                return new ResultModel<List<CouponInfo>> { Result = ResultCode.Fail, Message = "无法获取信息列表，请再次获取！" };
             if (response.Result != RepositoryCode.Success)
-                return new ResultModel<List<CouponInfo>> { Result = ResultCode.Failed, Message = response.Info };
+                return new ResultModel<List<CouponInfo>> { Result = ResultCode.Fail, Message = response.Info };
             if (response.Status != 1)
                 return new ResultModel<List<CouponInfo>> { Result = ResultCode.Error, Message = response.Info };
             List<CouponInfo> platList = JsonHelper.Deserialize<List<CouponInfo>>(response.Data);
             if (platList == null)
-                return new ResultModel<List<CouponInfo>> { Result = ResultCode.Error_UnknowException, Message = "无法获取信息列表，请再次获取！" };
+                return new ResultModel<List<CouponInfo>> { Result = ResultCode.Error, Message = "无法获取信息列表，请再次获取！" };
             return new ResultModel<List<CouponInfo>>
             {
                 Result = ResultCode.Success,
@@ -1047,14 +1047,14 @@ namespace MelreRo.FenneVex.Application
         {
             ResponseModel response = this._memberRepository.GetAlipassList(GlobalCacheService.Instance.ProgramConfig.LfKey, GlobalCacheService.Instance.ProgramConfig.LfSecretKey);
             if (response == null)
-                return new ResultModel<List<CouponInfo>> { Result = ResultCode.Failed, Message = "无法获取信息列表，请再次获取！" };
+                return new ResultModel<List<CouponInfo>> { Result = ResultCode.Fail, Message = "无法获取信息列表，请再次获取！" };
             if (response.Result != RepositoryCode.Success)
-                return new ResultModel<List<CouponInfo>> { Result = ResultCode.Failed, Message = response.Info };
+                return new ResultModel<List<CouponInfo>> { Result = ResultCode.Fail, Message = response.Info };
             if (response.Status != 1)
                 return new ResultModel<List<CouponInfo>> { Result = ResultCode.Error, Message = response.Info };
             List<CouponInfo> platList = JsonHelper.Deserialize<List<CouponInfo>>(response.Data);
             if (platList == null)
-                return new ResultModel<List<CouponInfo>> { Result = ResultCode.Error_UnknowException, Message = "无法获取信息列表，请再次获取！" };
+                return new ResultModel<List<CouponInfo>> { Result = ResultCode.Error, Message = "无法获取信息列表，请再次获取！" };
             return new ResultModel<List<CouponInfo>>
             {
                 Result = ResultCode.Success,
@@ -1072,14 +1072,14 @@ namespace MelreRo.FenneVex.Application
         {
             ResponseModel response = this._memberRepository.GetWxpassList(GlobalCacheService.Instance.ProgramConfig.LfKey, GlobalCacheService.Instance.ProgramConfig.LfSecretKey);
             if (response == null)
-                return new ResultModel<List<CouponInfo>> { Result = ResultCode.Failed, Message = "无法获取信息列表，请再次获取！" };
+                return new ResultModel<List<CouponInfo>> { Result = ResultCode.Fail, Message = "无法获取信息列表，请再次获取！" };
             if (response.Result != RepositoryCode.Success)
-                return new ResultModel<List<CouponInfo>> { Result = ResultCode.Failed, Message = response.Info };
+                return new ResultModel<List<CouponInfo>> { Result = ResultCode.Fail, Message = response.Info };
             if (response.Status != 1)
                 return new ResultModel<List<CouponInfo>> { Result = ResultCode.Error, Message = response.Info };
             List<CouponInfo> wxList = JsonHelper.Deserialize<List<CouponInfo>>(response.Data);
             if (wxList == null)
-                return new ResultModel<List<CouponInfo>> { Result = ResultCode.Error_UnknowException, Message = "无法获取信息列表，请再次获取！" };
+                return new ResultModel<List<CouponInfo>> { Result = ResultCode.Error, Message = "无法获取信息列表，请再次获取！" };
             return new ResultModel<List<CouponInfo>>
             {
                 Result = ResultCode.Success,
@@ -1107,9 +1107,9 @@ namespace MelreRo.FenneVex.Application
                 memberId, passwordString);
 
             if (response == null)
-                return new ResultModel<string> { Result = ResultCode.Failed, Message = "无法获取信息，请再次获取！" };
+                return new ResultModel<string> { Result = ResultCode.Fail, Message = "无法获取信息，请再次获取！" };
             if (response.Result != RepositoryCode.Success)
-                return new ResultModel<string> { Result = ResultCode.Failed, Message = response.Info };
+                return new ResultModel<string> { Result = ResultCode.Fail, Message = response.Info };
             if (response.Status != 1)
                 return new ResultModel<string> { Result = ResultCode.Error, Message = response.Info };
             // Success only means the server accepted the digest. No data comes back.
@@ -1133,7 +1133,7 @@ namespace MelreRo.FenneVex.Application
                 return new ResultModel<string> { Result = ResultCode.Success };
             }
             if (dicItem == null || dicItem.Count == 0)
-                return new ResultModel<string> { Result = ResultCode.Failed, Message = "打印数据为空" };
+                return new ResultModel<string> { Result = ResultCode.Fail, Message = "打印数据为空" };
             Domain.Config.MemberConfig config = Instance.MemberConfig;
             string printName = config.PrintName;
             if (printName == "关闭打印功能" || string.IsNullOrEmpty(printName))
@@ -1202,7 +1202,7 @@ namespace MelreRo.FenneVex.Application
             // Exactly the one copy named by printType is printed, and isRePrint adds "(重打)" to its
             // title.
             if (dicItem == null || dicItem.Count == 0)
-                return new ResultModel<string> { Result = ResultCode.Failed, Message = "打印数据为空" };
+                return new ResultModel<string> { Result = ResultCode.Fail, Message = "打印数据为空" };
             Domain.Config.MemberConfig config = Instance.MemberConfig;
             string printName = config.PrintName;
             if (printName == "关闭打印功能" || string.IsNullOrEmpty(printName))
@@ -1401,14 +1401,14 @@ namespace MelreRo.FenneVex.Application
             ResponseModel response = this._memberRepository.GetMemberExpenseLog(GlobalCacheService.Instance.ProgramConfig.LfKey, GlobalCacheService.Instance.ProgramConfig.LfSecretKey,
                  keyWord, page);
             if (response == null)
-                return new ResultModel<MemberRecordInfo> { Result = ResultCode.Failed, Message = "无法获取信息列表，请再次获取！" };
+                return new ResultModel<MemberRecordInfo> { Result = ResultCode.Fail, Message = "无法获取信息列表，请再次获取！" };
             if (response.Result != RepositoryCode.Success)
-                return new ResultModel<MemberRecordInfo> { Result = ResultCode.Failed, Message = response.Info };
+                return new ResultModel<MemberRecordInfo> { Result = ResultCode.Fail, Message = response.Info };
             if (response.Status != 1)
                 return new ResultModel<MemberRecordInfo> { Result = ResultCode.Error, Message = response.Info };
             MemberRecordInfo mem = JsonHelper.Deserialize<MemberRecordInfo>(response.Data);
             if (mem == null)
-                return new ResultModel<MemberRecordInfo> { Result = ResultCode.Error_UnknowException, Message = "无法获取信息列表，请再次获取！" };
+                return new ResultModel<MemberRecordInfo> { Result = ResultCode.Error, Message = "无法获取信息列表，请再次获取！" };
             // The Page passed in is updated in place with the server's Count.
             page.DataCount = mem.Count;
 
@@ -1435,14 +1435,14 @@ namespace MelreRo.FenneVex.Application
             ResponseModel response = this._memberRepository.GetMemberExpenseLog(starttime, endtime, GlobalCacheService.Instance.ProgramConfig.LfKey, GlobalCacheService.Instance.ProgramConfig.LfSecretKey,
                  keyWord, page);
             if (response == null)
-                return new ResultModel<MemberRecordInfo> { Result = ResultCode.Failed, Message = "无法获取信息列表，请再次获取！" };
+                return new ResultModel<MemberRecordInfo> { Result = ResultCode.Fail, Message = "无法获取信息列表，请再次获取！" };
             if (response.Result != RepositoryCode.Success)
-                return new ResultModel<MemberRecordInfo> { Result = ResultCode.Failed, Message = response.Info };
+                return new ResultModel<MemberRecordInfo> { Result = ResultCode.Fail, Message = response.Info };
             if (response.Status != 1)
                 return new ResultModel<MemberRecordInfo> { Result = ResultCode.Error, Message = response.Info };
             MemberRecordInfo mem = JsonHelper.Deserialize<MemberRecordInfo>(response.Data);
             if (mem == null)
-                return new ResultModel<MemberRecordInfo> { Result = ResultCode.Error_UnknowException, Message = "无法获取信息列表，请再次获取！" };
+                return new ResultModel<MemberRecordInfo> { Result = ResultCode.Error, Message = "无法获取信息列表，请再次获取！" };
             page.DataCount = mem.Count;
 
             return new ResultModel<MemberRecordInfo>
@@ -1466,14 +1466,14 @@ namespace MelreRo.FenneVex.Application
             ResponseModel response = this._memberRepository.GetMemberScoreLog(GlobalCacheService.Instance.ProgramConfig.LfKey, GlobalCacheService.Instance.ProgramConfig.LfSecretKey,
                  keyWord, page);
             if (response == null)
-                return new ResultModel<MemberRecordInfo> { Result = ResultCode.Failed, Message = "无法获取信息列表，请再次获取！" };
+                return new ResultModel<MemberRecordInfo> { Result = ResultCode.Fail, Message = "无法获取信息列表，请再次获取！" };
             if (response.Result != RepositoryCode.Success)
-                return new ResultModel<MemberRecordInfo> { Result = ResultCode.Failed, Message = response.Info };
+                return new ResultModel<MemberRecordInfo> { Result = ResultCode.Fail, Message = response.Info };
             if (response.Status != 1)
                 return new ResultModel<MemberRecordInfo> { Result = ResultCode.Error, Message = response.Info };
             MemberRecordInfo mem = JsonHelper.Deserialize<MemberRecordInfo>(response.Data);
             if (mem == null)
-                return new ResultModel<MemberRecordInfo> { Result = ResultCode.Error_UnknowException, Message = "无法获取信息列表，请再次获取！" };
+                return new ResultModel<MemberRecordInfo> { Result = ResultCode.Error, Message = "无法获取信息列表，请再次获取！" };
             page.DataCount = mem.Count;
 
             return new ResultModel<MemberRecordInfo>
@@ -1498,14 +1498,14 @@ namespace MelreRo.FenneVex.Application
             ResponseModel response = this._memberRepository.GetMemberScoreLog(starttime, endtime, GlobalCacheService.Instance.ProgramConfig.LfKey, GlobalCacheService.Instance.ProgramConfig.LfSecretKey,
                  keyWord, page);
             if (response == null)
-                return new ResultModel<MemberRecordInfo> { Result = ResultCode.Failed, Message = "无法获取信息列表，请再次获取！" };
+                return new ResultModel<MemberRecordInfo> { Result = ResultCode.Fail, Message = "无法获取信息列表，请再次获取！" };
             if (response.Result != RepositoryCode.Success)
-                return new ResultModel<MemberRecordInfo> { Result = ResultCode.Failed, Message = response.Info };
+                return new ResultModel<MemberRecordInfo> { Result = ResultCode.Fail, Message = response.Info };
             if (response.Status != 1)
                 return new ResultModel<MemberRecordInfo> { Result = ResultCode.Error, Message = response.Info };
             MemberRecordInfo mem = JsonHelper.Deserialize<MemberRecordInfo>(response.Data);
             if (mem == null)
-                return new ResultModel<MemberRecordInfo> { Result = ResultCode.Error_UnknowException, Message = "无法获取信息列表，请再次获取！" };
+                return new ResultModel<MemberRecordInfo> { Result = ResultCode.Error, Message = "无法获取信息列表，请再次获取！" };
             page.DataCount = mem.Count;
 
             return new ResultModel<MemberRecordInfo>
@@ -1529,14 +1529,14 @@ namespace MelreRo.FenneVex.Application
             ResponseModel response = this._memberRepository.GetMemberRechargeLog(GlobalCacheService.Instance.ProgramConfig.LfKey, GlobalCacheService.Instance.ProgramConfig.LfSecretKey,
                  keyWord, page);
             if (response == null)
-                return new ResultModel<MemberRecordInfo> { Result = ResultCode.Failed, Message = "无法获取信息列表，请再次获取！" };
+                return new ResultModel<MemberRecordInfo> { Result = ResultCode.Fail, Message = "无法获取信息列表，请再次获取！" };
             if (response.Result != RepositoryCode.Success)
-                return new ResultModel<MemberRecordInfo> { Result = ResultCode.Failed, Message = response.Info };
+                return new ResultModel<MemberRecordInfo> { Result = ResultCode.Fail, Message = response.Info };
             if (response.Status != 1)
                 return new ResultModel<MemberRecordInfo> { Result = ResultCode.Error, Message = response.Info };
             MemberRecordInfo mem = JsonHelper.Deserialize<MemberRecordInfo>(response.Data);
             if (mem == null)
-                return new ResultModel<MemberRecordInfo> { Result = ResultCode.Error_UnknowException, Message = "无法获取信息列表，请再次获取！" };
+                return new ResultModel<MemberRecordInfo> { Result = ResultCode.Error, Message = "无法获取信息列表，请再次获取！" };
             page.DataCount = mem.Count;
 
             return new ResultModel<MemberRecordInfo>
@@ -1560,14 +1560,14 @@ namespace MelreRo.FenneVex.Application
             ResponseModel response = this._memberRepository.GetMemberRechargeLog(starttime, endtime, GlobalCacheService.Instance.ProgramConfig.LfKey, GlobalCacheService.Instance.ProgramConfig.LfSecretKey,
                  keyWord, page);
             if (response == null)
-                return new ResultModel<MemberRecordInfo> { Result = ResultCode.Failed, Message = "无法获取信息列表，请再次获取！" };
+                return new ResultModel<MemberRecordInfo> { Result = ResultCode.Fail, Message = "无法获取信息列表，请再次获取！" };
             if (response.Result != RepositoryCode.Success)
-                return new ResultModel<MemberRecordInfo> { Result = ResultCode.Failed, Message = response.Info };
+                return new ResultModel<MemberRecordInfo> { Result = ResultCode.Fail, Message = response.Info };
             if (response.Status != 1)
                 return new ResultModel<MemberRecordInfo> { Result = ResultCode.Error, Message = response.Info };
             MemberRecordInfo mem = JsonHelper.Deserialize<MemberRecordInfo>(response.Data);
             if (mem == null)
-                return new ResultModel<MemberRecordInfo> { Result = ResultCode.Error_UnknowException, Message = "无法获取信息列表，请再次获取！" };
+                return new ResultModel<MemberRecordInfo> { Result = ResultCode.Error, Message = "无法获取信息列表，请再次获取！" };
             page.DataCount = mem.Count;
 
             return new ResultModel<MemberRecordInfo>
@@ -1591,14 +1591,14 @@ namespace MelreRo.FenneVex.Application
             ResponseModel response = this._memberRepository.UploadFile(GlobalCacheService.Instance.ProgramConfig.LfKey, GlobalCacheService.Instance.ProgramConfig.LfSecretKey,
                      fileName);
             if (response == null)
-                return new ResultModel<MemberInfo> { Result = ResultCode.Failed, Message = "无法获取信息，请再次获取！" };
+                return new ResultModel<MemberInfo> { Result = ResultCode.Fail, Message = "无法获取信息，请再次获取！" };
             if (response.Result != RepositoryCode.Success)
-                return new ResultModel<MemberInfo> { Result = ResultCode.Failed, Message = response.Info };
+                return new ResultModel<MemberInfo> { Result = ResultCode.Fail, Message = response.Info };
             if (response.Status != 1)
                 return new ResultModel<MemberInfo> { Result = ResultCode.Error, Message = response.Info };
             MemberInfo member = JsonHelper.Deserialize<MemberInfo>(response.Data);
             if (member == null)
-                return new ResultModel<MemberInfo> { Result = ResultCode.Error_UnknowException, Message = "无法获取信息，请再次获取！" };
+                return new ResultModel<MemberInfo> { Result = ResultCode.Error, Message = "无法获取信息，请再次获取！" };
             return new ResultModel<MemberInfo>
             {
                 Result = ResultCode.Success,
@@ -1722,9 +1722,9 @@ namespace MelreRo.FenneVex.Application
             // A null Data is rejected here together with a null response, before Result and Status
             // are looked at.
             if (response == null || response.Data == null)
-                return new ResultModel<List<RefereeInfo>> { Result = ResultCode.Failed, Message = "无法获取信息，请再次获取！" };
+                return new ResultModel<List<RefereeInfo>> { Result = ResultCode.Fail, Message = "无法获取信息，请再次获取！" };
             if (response.Result != RepositoryCode.Success)
-                return new ResultModel<List<RefereeInfo>> { Result = ResultCode.Failed, Message = response.Info };
+                return new ResultModel<List<RefereeInfo>> { Result = ResultCode.Fail, Message = response.Info };
             if (response.Status != 1)
                 return new ResultModel<List<RefereeInfo>> { Result = ResultCode.Error, Message = response.Info };
             List<RefereeInfo> memList = new List<RefereeInfo>();
@@ -1743,7 +1743,7 @@ namespace MelreRo.FenneVex.Application
             });
 
             if (memList == null)
-                return new ResultModel<List<RefereeInfo>> { Result = ResultCode.Error_UnknowException, Message = "无法获取信息，请再次获取！" };
+                return new ResultModel<List<RefereeInfo>> { Result = ResultCode.Error, Message = "无法获取信息，请再次获取！" };
             return new ResultModel<List<RefereeInfo>>
             {
                 Result = ResultCode.Success,

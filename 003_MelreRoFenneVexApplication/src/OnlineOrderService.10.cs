@@ -187,7 +187,7 @@ namespace MelreRo.FenneVex.Application
             {
                 return new ResultModel<OnlineOrderAllInfo>
                 {
-                    Result = ResultCode.UnknownError,
+                    Result = ResultCode.Error,
                     Message = "无法获取信息，请再次获取！"
                 };
             }
@@ -198,7 +198,7 @@ namespace MelreRo.FenneVex.Application
             {
                 return new ResultModel<OnlineOrderAllInfo>
                 {
-                    Result = ResultCode.UnknownError,
+                    Result = ResultCode.Error,
                     Message = responseModel.Info
                 };
             }
@@ -219,7 +219,7 @@ namespace MelreRo.FenneVex.Application
             {
                 return new ResultModel<OnlineOrderAllInfo>
                 {
-                    Result = ResultCode.DataError,
+                    Result = ResultCode.Error,
                     Message = "无法获取信息列表，请再次获取！"
                 };
             }
@@ -249,7 +249,7 @@ namespace MelreRo.FenneVex.Application
             {
                 return new ResultModel<OnlineOrderInfo>
                 {
-                    Result = ResultCode.UnknownError,
+                    Result = ResultCode.Error,
                     Message = "无法获取信息，请再次获取！"
                 };
             }
@@ -258,7 +258,7 @@ namespace MelreRo.FenneVex.Application
             {
                 return new ResultModel<OnlineOrderInfo>
                 {
-                    Result = ResultCode.UnknownError,
+                    Result = ResultCode.Error,
                     Message = responseModel.Info
                 };
             }
@@ -277,7 +277,7 @@ namespace MelreRo.FenneVex.Application
             {
                 return new ResultModel<OnlineOrderInfo>
                 {
-                    Result = ResultCode.DataError,
+                    Result = ResultCode.Error,
                     Message = "无法获取信息列表，请再次获取！"
                 };
             }

@@ -136,7 +136,7 @@ namespace MelreRo.FenneVex.Application
             {
                 return new ResultModel<OnlineOrderItem>
                 {
-                    Result = ResultCode.Failed,
+                    Result = ResultCode.Fail,
                     Message = "无法获取信息项，请再次获取！"
                 };
             }
@@ -144,7 +144,7 @@ namespace MelreRo.FenneVex.Application
             {
                 return new ResultModel<OnlineOrderItem>
                 {
-                    Result = ResultCode.Failed,
+                    Result = ResultCode.Fail,
                     Message = response.Info
                 };
             }
@@ -152,7 +152,7 @@ namespace MelreRo.FenneVex.Application
             {
                 return new ResultModel<OnlineOrderItem>
                 {
-                    Result = ResultCode.RequestFailed,
+                    Result = ResultCode.Fail,
                     Message = response.Info
                 };
             }
@@ -163,7 +163,7 @@ namespace MelreRo.FenneVex.Application
             {
                 return new ResultModel<OnlineOrderItem>
                 {
-                    Result = ResultCode.ParseFailed,
+                    Result = ResultCode.Fail,
                     Message = "无法获取信息项，请再次获取！"
                 };
             }
@@ -181,7 +181,7 @@ namespace MelreRo.FenneVex.Application
             {
                 return new ResultModel<OnlineOrderInfo>
                 {
-                    Result = ResultCode.Failed,
+                    Result = ResultCode.Fail,
                     Message = "无法获取信息项，请再次获取！"
                 };
             }
@@ -189,7 +189,7 @@ namespace MelreRo.FenneVex.Application
             {
                 return new ResultModel<OnlineOrderInfo>
                 {
-                    Result = ResultCode.Failed,
+                    Result = ResultCode.Fail,
                     Message = response.Info
                 };
             }
@@ -197,7 +197,7 @@ namespace MelreRo.FenneVex.Application
             {
                 return new ResultModel<OnlineOrderInfo>
                 {
-                    Result = ResultCode.RequestFailed,
+                    Result = ResultCode.Fail,
                     Message = response.Info
                 };
             }
@@ -206,7 +206,7 @@ namespace MelreRo.FenneVex.Application
             {
                 return new ResultModel<OnlineOrderInfo>
                 {
-                    Result = ResultCode.ParseFailed,
+                    Result = ResultCode.Fail,
                     Message = "无法获取信息项，请再次获取！"
                 };
             }
@@ -229,7 +229,7 @@ namespace MelreRo.FenneVex.Application
             {
                 return new ResultModel<string>
                 {
-                    Result = ResultCode.Failed,
+                    Result = ResultCode.Fail,
                     Message = "无法获取信息项，请再次获取！"
                 };
             }
@@ -237,7 +237,7 @@ namespace MelreRo.FenneVex.Application
             {
                 return new ResultModel<string>
                 {
-                    Result = ResultCode.Failed,
+                    Result = ResultCode.Fail,
                     Message = response.Info
                 };
             }
@@ -245,7 +245,7 @@ namespace MelreRo.FenneVex.Application
             {
                 return new ResultModel<string>
                 {
-                    Result = ResultCode.RequestFailed,
+                    Result = ResultCode.Fail,
                     Message = response.Info
                 };
             }
@@ -270,7 +270,7 @@ namespace MelreRo.FenneVex.Application
             {
                 return new ResultModel<string>
                 {
-                    Result = ResultCode.Failed,
+                    Result = ResultCode.Fail,
                     Message = "无法获取信息项，请再次获取！"
                 };
             }
@@ -278,7 +278,7 @@ namespace MelreRo.FenneVex.Application
             {
                 return new ResultModel<string>
                 {
-                    Result = ResultCode.Failed,
+                    Result = ResultCode.Fail,
                     Message = response.Info
                 };
             }
@@ -286,7 +286,7 @@ namespace MelreRo.FenneVex.Application
             {
                 return new ResultModel<string>
                 {
-                    Result = ResultCode.RequestFailed,
+                    Result = ResultCode.Fail,
                     Message = response.Info
                 };
             }
@@ -308,7 +308,7 @@ namespace MelreRo.FenneVex.Application
             {
                 return new ResultModel<List<OrderRefundInfo>>
                 {
-                    Result = ResultCode.Failed,
+                    Result = ResultCode.Fail,
                     Message = "无法获取信息项，请再次获取！"
                 };
             }
@@ -316,7 +316,7 @@ namespace MelreRo.FenneVex.Application
             {
                 return new ResultModel<List<OrderRefundInfo>>
                 {
-                    Result = ResultCode.Failed,
+                    Result = ResultCode.Fail,
                     Message = response.Info
                 };
             }
@@ -324,7 +324,7 @@ namespace MelreRo.FenneVex.Application
             {
                 return new ResultModel<List<OrderRefundInfo>>
                 {
-                    Result = ResultCode.RequestFailed,
+                    Result = ResultCode.Fail,
                     Message = response.Info
                 };
             }
@@ -363,7 +363,7 @@ namespace MelreRo.FenneVex.Application
             {
                 return new ResultModel<RefundLogInfo>
                 {
-                    Result = ResultCode.Failed,
+                    Result = ResultCode.Fail,
                     Message = "无法获取信息项，请再次获取！"
                 };
             }
@@ -371,7 +371,7 @@ namespace MelreRo.FenneVex.Application
             {
                 return new ResultModel<RefundLogInfo>
                 {
-                    Result = ResultCode.Failed,
+                    Result = ResultCode.Fail,
                     Message = response.Info
                 };
             }
@@ -379,7 +379,7 @@ namespace MelreRo.FenneVex.Application
             {
                 return new ResultModel<RefundLogInfo>
                 {
-                    Result = ResultCode.RequestFailed,
+                    Result = ResultCode.Fail,
                     Message = response.Info
                 };
             }
@@ -425,7 +425,7 @@ namespace MelreRo.FenneVex.Application
             {
                 return new ResultModel<RefundLogInfo>
                 {
-                    Result = ResultCode.RequestFailed,
+                    Result = ResultCode.Fail,
                     Message = response.Info
                 };
             }
@@ -440,7 +440,7 @@ namespace MelreRo.FenneVex.Application
             {
                 return new ResultModel<List<object>>
                 {
-                    Result = ResultCode.Failed,
+                    Result = ResultCode.Fail,
                     Message = "退款失败！"
                 };
             }
@@ -448,7 +448,7 @@ namespace MelreRo.FenneVex.Application
             {
                 return new ResultModel<List<object>>
                 {
-                    Result = ResultCode.Failed,
+                    Result = ResultCode.Fail,
                     Message = response.Info
                 };
             }
@@ -456,7 +456,7 @@ namespace MelreRo.FenneVex.Application
             {
                 return new ResultModel<List<object>>
                 {
-                    Result = ResultCode.RequestFailed,
+                    Result = ResultCode.Fail,
                     Message = response.Info
                 };
             }
@@ -477,7 +477,7 @@ namespace MelreRo.FenneVex.Application
             {
                 return new ResultModel<bool>
                 {
-                    Result = ResultCode.Failed,
+                    Result = ResultCode.Fail,
                     Message = "退款失败！"
                 };
             }
@@ -485,7 +485,7 @@ namespace MelreRo.FenneVex.Application
             {
                 return new ResultModel<bool>
                 {
-                    Result = ResultCode.Failed,
+                    Result = ResultCode.Fail,
                     Message = response.Info
                 };
             }
@@ -493,7 +493,7 @@ namespace MelreRo.FenneVex.Application
             {
                 return new ResultModel<bool>
                 {
-                    Result = ResultCode.RequestFailed,
+                    Result = ResultCode.Fail,
                     Message = response.Info
                 };
             }
@@ -526,7 +526,7 @@ namespace MelreRo.FenneVex.Application
             return new ResultModel<object>
             {
                 Message = "打印状态改变异常",
-                Result = ResultCode.RequestFailed
+                Result = ResultCode.Fail
             };
         }
 

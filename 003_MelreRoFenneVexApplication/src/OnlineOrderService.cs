@@ -60,7 +60,7 @@ namespace MelreRo.FenneVex.Application
             {
                 return new ResultModel<OnlineOrderInfo>()
                 {
-                    Result = ResultCode.Failure,
+                    Result = ResultCode.Fail,
                     Message = "无法获取信息列表，请再次获取！"
                 };
             }
@@ -70,7 +70,7 @@ namespace MelreRo.FenneVex.Application
             {
                 return new ResultModel<OnlineOrderInfo>()
                 {
-                    Result = ResultCode.Failure,
+                    Result = ResultCode.Fail,
                     Message = responseModel.Info
                 };
             }
@@ -92,7 +92,7 @@ namespace MelreRo.FenneVex.Application
             {
                 return new ResultModel<OnlineOrderInfo>()
                 {
-                    Result = ResultCode.Exception,
+                    Result = ResultCode.Error,
                     Message = "无法获取信息列表，请再次获取！"
                 };
             }
@@ -103,7 +103,7 @@ namespace MelreRo.FenneVex.Application
 
             return new ResultModel<OnlineOrderInfo>()
             {
-                Result = ResultCode.Successful,
+                Result = ResultCode.Success,
                 Data = ordeInfo
             };
         }
@@ -121,7 +121,7 @@ namespace MelreRo.FenneVex.Application
             {
                 return new ResultModel<OnlineOrderItem>()
                 {
-                    Result = ResultCode.Failure,
+                    Result = ResultCode.Fail,
                     Message = "无法获取信息，请再次获取！"
                 };
             }
@@ -131,7 +131,7 @@ namespace MelreRo.FenneVex.Application
             {
                 return new ResultModel<OnlineOrderItem>()
                 {
-                    Result = ResultCode.Failure,
+                    Result = ResultCode.Fail,
                     Message = responseModel.Info
                 };
             }
@@ -151,7 +151,7 @@ namespace MelreRo.FenneVex.Application
             {
                 return new ResultModel<OnlineOrderItem>()
                 {
-                    Result = ResultCode.Exception,
+                    Result = ResultCode.Error,
                     Message = "无法获取信息，请再次获取！"
                 };
             }
@@ -160,7 +160,7 @@ namespace MelreRo.FenneVex.Application
 
             return new ResultModel<OnlineOrderItem>()
             {
-                Result = ResultCode.Successful,
+                Result = ResultCode.Success,
                 Data = ordeInfo
             };
         }
@@ -189,7 +189,7 @@ namespace MelreRo.FenneVex.Application
             {
                 return new ResultModel<string>()
                 {
-                    Result = ResultCode.Failure,
+                    Result = ResultCode.Fail,
                     Message = "无法获取信息，请再次获取！"
                 };
             }
@@ -199,7 +199,7 @@ namespace MelreRo.FenneVex.Application
             {
                 return new ResultModel<string>()
                 {
-                    Result = ResultCode.Failure,
+                    Result = ResultCode.Fail,
                     Message = responseModel.Info
                 };
             }
@@ -219,7 +219,7 @@ namespace MelreRo.FenneVex.Application
             // was accepted.
             return new ResultModel<string>()
             {
-                Result = ResultCode.Successful
+                Result = ResultCode.Success
             };
         }
 
@@ -238,7 +238,7 @@ namespace MelreRo.FenneVex.Application
             {
                 return new ResultModel<string>()
                 {
-                    Result = ResultCode.Failure,
+                    Result = ResultCode.Fail,
                     Message = "无法获取信息，请再次获取！"
                 };
             }
@@ -248,7 +248,7 @@ namespace MelreRo.FenneVex.Application
             {
                 return new ResultModel<string>()
                 {
-                    Result = ResultCode.Failure,
+                    Result = ResultCode.Fail,
                     Message = responseModel.Info
                 };
             }
@@ -266,7 +266,7 @@ namespace MelreRo.FenneVex.Application
 
             return new ResultModel<string>()
             {
-                Result = ResultCode.Successful
+                Result = ResultCode.Success
             };
         }
 
@@ -279,7 +279,7 @@ namespace MelreRo.FenneVex.Application
             var result = new ResultModel<string>();
             if (orderItem == null)
             {
-                result.Result = ResultCode.Failure;
+                result.Result = ResultCode.Fail;
                 result.Message = "打印数据为空";
                 return result;
             }
@@ -478,7 +478,7 @@ namespace MelreRo.FenneVex.Application
 
                 // Successful is set even when no role was printed, for example when every Is* flag
                 // is false; isPrint is not checked here.
-                result.Result = ResultCode.Successful;
+                result.Result = ResultCode.Success;
             }
             catch (Exception ex)
             {

@@ -22,7 +22,7 @@ namespace MelreRo.FenneVex.Application
         {
             var repResult = _otherRespository.Behavior(mac, ver, platform, service);
             if (repResult == null)
-                return new ResultModel<string>() { Result = ResultCode.IllegalOperation, Message = "无法获取信息，请再次获取！" };
+                return new ResultModel<string>() { Result = ResultCode.Fail, Message = "无法获取信息，请再次获取！" };
             else
             {
                 if (repResult.Result == RepositoryCode.Success)
@@ -33,13 +33,13 @@ namespace MelreRo.FenneVex.Application
                     {
                         var data = repResult.Data;
                         if (data == null)
-                            return new ResultModel<string>() { Result = ResultCode.None, Message = "无法获取信息，请再次获取！" };
+                            return new ResultModel<string>() { Result = ResultCode.Fail, Message = "无法获取信息，请再次获取！" };
                         return new ResultModel<string> { Result = ResultCode.Success, Data = data.ToString() };
                     }
                     else
-                        return new ResultModel<string>() { Result = ResultCode.Failure, Message = repResult.Info };
+                        return new ResultModel<string>() { Result = ResultCode.Fail, Message = repResult.Info };
                 }
-                return new ResultModel<string>() { Result = ResultCode.IllegalOperation, Message = repResult.Info };
+                return new ResultModel<string>() { Result = ResultCode.Fail, Message = repResult.Info };
             }
         }
 
@@ -52,7 +52,7 @@ namespace MelreRo.FenneVex.Application
             {
                 var baseReponse = JsonHelper.Deserialize<NewBaseResponseModel>(repResult);
                 if (baseReponse == null)
-                    return new ResultModel<string>() { Result = ResultCode.IllegalOperation, Message = "无法获取信息，请再次获取！" };
+                    return new ResultModel<string>() { Result = ResultCode.Fail, Message = "无法获取信息，请再次获取！" };
                 else
                 {
                     // Status is compared as text, so only the exact string "10000" counts as
@@ -63,18 +63,18 @@ namespace MelreRo.FenneVex.Application
                         return new ResultModel<string> { Result = ResultCode.Success, Data = null };
                     }
                     else
-                        return new ResultModel<string>() { Result = ResultCode.Failure, Message = baseReponse.Message };
+                        return new ResultModel<string>() { Result = ResultCode.Fail, Message = baseReponse.Message };
                 }
             }
             // A null or empty response string ends here as Failure, not IllegalOperation.
-            return new ResultModel<string>() { Result = ResultCode.Failure, Message = "服务端返回内容为空！" };
+            return new ResultModel<string>() { Result = ResultCode.Fail, Message = "服务端返回内容为空！" };
         }
 
         public ResultModel<string> GetTime()
         {
             var repResult = _otherRespository.GetTime();
             if (repResult == null)
-                return new ResultModel<string>() { Result = ResultCode.IllegalOperation, Message = "无法获取信息，请再次获取！" };
+                return new ResultModel<string>() { Result = ResultCode.Fail, Message = "无法获取信息，请再次获取！" };
             else
             {
                 if (repResult.Result == RepositoryCode.Success)
@@ -84,13 +84,13 @@ namespace MelreRo.FenneVex.Application
                     {
                         var data = repResult.Data;
                         if (data == null)
-                            return new ResultModel<string>() { Result = ResultCode.None, Message = "无法获取信息，请再次获取！" };
+                            return new ResultModel<string>() { Result = ResultCode.Fail, Message = "无法获取信息，请再次获取！" };
                         return new ResultModel<string> { Result = ResultCode.Success, Data = data.ToString() };
                     }
                     else
-                        return new ResultModel<string>() { Result = ResultCode.Failure, Message = repResult.Info };
+                        return new ResultModel<string>() { Result = ResultCode.Fail, Message = repResult.Info };
                 }
-                return new ResultModel<string>() { Result = ResultCode.IllegalOperation, Message = repResult.Info };
+                return new ResultModel<string>() { Result = ResultCode.Fail, Message = repResult.Info };
             }
         }
     }

@@ -22,13 +22,13 @@ namespace MelreRo.FenneVex.Application
         {
             var repResult = _plugInRepository.GetPlugInList();
             if (repResult.Result != Domain.Enum.RepositoryCode.Success)
-                return new ResultModel<IList<PlugInModel>>() { Result = Domain.Enum.ResultCode.IllegalOperation, Message = repResult.Info };
+                return new ResultModel<IList<PlugInModel>>() { Result = Domain.Enum.ResultCode.Fail, Message = repResult.Info };
             if (repResult.Status != 1)
-                return new ResultModel<IList<PlugInModel>>() { Result = Domain.Enum.ResultCode.Failure, Message = repResult.Info };
+                return new ResultModel<IList<PlugInModel>>() { Result = Domain.Enum.ResultCode.Fail, Message = repResult.Info };
             // Data is JSON text describing a list of plugins.
             var data = JsonHelper.Deserialize<List<PlugInModel>>(repResult.Data);
             if (data == null)
-                return new ResultModel<IList<PlugInModel>>() { Result = Domain.Enum.ResultCode.None, Message = "无法获取插件列表,请刷新再次获取!" };
+                return new ResultModel<IList<PlugInModel>>() { Result = Domain.Enum.ResultCode.Fail, Message = "无法获取插件列表,请刷新再次获取!" };
             return new ResultModel<IList<PlugInModel>> { Result = Domain.Enum.ResultCode.Success, Data = data };
         }
     }

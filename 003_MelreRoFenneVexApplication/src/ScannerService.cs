@@ -25,11 +25,11 @@ namespace MelreRo.FenneVex.Application
         public ResultModel<MemberInfo> Scanner(string cardNum = "", string tel = "", string name = "", int sign = 1)
         {
             if (string.IsNullOrWhiteSpace(cardNum) && string.IsNullOrWhiteSpace(tel) && string.IsNullOrWhiteSpace(name))
-                return new ResultModel<MemberInfo>() { Result = Domain.Enum.ResultCode.IllegalOperation, Message = "会员卡号,手机号码或者姓名不能都为空！" };
+                return new ResultModel<MemberInfo>() { Result = Domain.Enum.ResultCode.Fail, Message = "会员卡号,手机号码或者姓名不能都为空！" };
 
             var repResult = _scannerRepository.Scanner(GlobalCacheService.Instance.ProgramConfig.LfKey, GlobalCacheService.Instance.ProgramConfig.LfSecretKey, cardNum, tel, name, sign);
             if (repResult == null)
-                return new ResultModel<MemberInfo>() { Result = Domain.Enum.ResultCode.IllegalOperation, Message = "无法获取信息，请再次获取！" };
+                return new ResultModel<MemberInfo>() { Result = Domain.Enum.ResultCode.Fail, Message = "无法获取信息，请再次获取！" };
             else
             {
                 if (repResult.Result == Domain.Enum.RepositoryCode.Success)
@@ -40,13 +40,13 @@ namespace MelreRo.FenneVex.Application
                         // maps to None.
                         var datas = JsonHelper.Deserialize<MemberInfo>(repResult.Data);
                         if (datas == null)
-                            return new ResultModel<MemberInfo>() { Result = Domain.Enum.ResultCode.None, Message = "无法获取信息，请再次获取！" };
+                            return new ResultModel<MemberInfo>() { Result = Domain.Enum.ResultCode.Fail, Message = "无法获取信息，请再次获取！" };
                         return new ResultModel<MemberInfo> { Result = Domain.Enum.ResultCode.Success, Data = datas };
                     }
                     else
-                        return new ResultModel<MemberInfo>() { Result = Domain.Enum.ResultCode.Failure, Message = repResult.Info };
+                        return new ResultModel<MemberInfo>() { Result = Domain.Enum.ResultCode.Fail, Message = repResult.Info };
                 }
-                return new ResultModel<MemberInfo>() { Result = Domain.Enum.ResultCode.IllegalOperation, Message = repResult.Info };
+                return new ResultModel<MemberInfo>() { Result = Domain.Enum.ResultCode.Fail, Message = repResult.Info };
             }
         }
 
@@ -58,7 +58,7 @@ namespace MelreRo.FenneVex.Application
         {
             var repResult = _scannerRepository.ScannerList(GlobalCacheService.Instance.ProgramConfig.LfKey, GlobalCacheService.Instance.ProgramConfig.LfSecretKey, truename, cardNum, tel, page, today);
             if (repResult == null)
-                return new ResultModel<List<MemberInfo>>() { Result = Domain.Enum.ResultCode.IllegalOperation, Message = "无法获取信息列表，请再次获取！" };
+                return new ResultModel<List<MemberInfo>>() { Result = Domain.Enum.ResultCode.Fail, Message = "无法获取信息列表，请再次获取！" };
             else
             {
                 if (repResult.Result == Domain.Enum.RepositoryCode.Success)
@@ -68,13 +68,13 @@ namespace MelreRo.FenneVex.Application
                         var datas = JsonHelper.Deserialize<List<MemberInfo>>(repResult.Data);
                         // Only null maps to None, so an empty list still returns Success.
                         if (datas == null)
-                            return new ResultModel<List<MemberInfo>>() { Result = Domain.Enum.ResultCode.None, Message = "无法获取信息列表，请再次获取！" };
+                            return new ResultModel<List<MemberInfo>>() { Result = Domain.Enum.ResultCode.Fail, Message = "无法获取信息列表，请再次获取！" };
                         return new ResultModel<List<MemberInfo>> { Result = Domain.Enum.ResultCode.Success, Data = datas };
                     }
                     else
-                        return new ResultModel<List<MemberInfo>>() { Result = Domain.Enum.ResultCode.Failure, Message = repResult.Info };
+                        return new ResultModel<List<MemberInfo>>() { Result = Domain.Enum.ResultCode.Fail, Message = repResult.Info };
                 }
-                return new ResultModel<List<MemberInfo>>() { Result = Domain.Enum.ResultCode.IllegalOperation, Message = repResult.Info };
+                return new ResultModel<List<MemberInfo>>() { Result = Domain.Enum.ResultCode.Fail, Message = repResult.Info };
             }
         }
     }

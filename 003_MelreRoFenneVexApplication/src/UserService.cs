@@ -30,7 +30,7 @@ namespace MelreRo.FenneVex.Application
             {
                 return new ResultModel<UserEntity>()
                 {
-                    Result = ResultCode.Exception,
+                    Result = ResultCode.Error,
                     Message = staffLogin.Info
                 };
             }
@@ -41,7 +41,7 @@ namespace MelreRo.FenneVex.Application
                 {
                     return new ResultModel<UserEntity>()
                     {
-                        Result = ResultCode.InterfaceException,
+                        Result = ResultCode.Error,
                         Message = "无法读取店员信息，请重新操作!"
                     };
                 }
@@ -80,7 +80,7 @@ namespace MelreRo.FenneVex.Application
             {
                 return new ResultModel<UserEntity>()
                 {
-                    Result = ResultCode.Exception,
+                    Result = ResultCode.Error,
                     Message = "服务器返回数据有误！"
                 };
             }
@@ -89,7 +89,7 @@ namespace MelreRo.FenneVex.Application
             {
                 return new ResultModel<UserEntity>()
                 {
-                    Result = ResultCode.Exception,
+                    Result = ResultCode.Error,
                     Message = "服务器返回数据转换失败！"
                 };
             }
@@ -119,7 +119,7 @@ namespace MelreRo.FenneVex.Application
             }
             return new ResultModel<UserEntity>()
             {
-                Result = ResultCode.Exception,
+                Result = ResultCode.Error,
                 Message = staffLogin.message
             };
         }
@@ -150,7 +150,7 @@ namespace MelreRo.FenneVex.Application
             {
                 return new ResultModel<UserEntity>()
                 {
-                    Result = ResultCode.Exception,
+                    Result = ResultCode.Error,
                     Message = staffLogin.Info
                 };
             }
@@ -161,7 +161,7 @@ namespace MelreRo.FenneVex.Application
                 {
                     return new ResultModel<UserEntity>()
                     {
-                        Result = ResultCode.InterfaceException,
+                        Result = ResultCode.Error,
                         Message = "无法读取店员信息，请重新操作!"
                     };
                 }
@@ -189,7 +189,7 @@ namespace MelreRo.FenneVex.Application
             {
                 return new ResultModel<string[]>()
                 {
-                    Result = ResultCode.Exception,
+                    Result = ResultCode.Error,
                     Message = res.Info
                 };
             }
@@ -210,7 +210,7 @@ namespace MelreRo.FenneVex.Application
             {
                 return new ResultModel<bool>()
                 {
-                    Result = ResultCode.Exception,
+                    Result = ResultCode.Error,
                     Message = res.Info
                 };
             }
@@ -238,7 +238,7 @@ namespace MelreRo.FenneVex.Application
             if (int.Parse(res.status.ToString()) != 10000)
             {
                 ResultModel<object> resultModel = new ResultModel<object>();
-                resultModel.Result = ResultCode.Exception;
+                resultModel.Result = ResultCode.Error;
                 resultModel.Message = res.message;
                 return resultModel;
             }

@@ -352,7 +352,7 @@ namespace MelreRo.FenneVex.Application
         public ResultModel<string> PrintVoucher(WangCommodityVerifyGoodRecord wangCommodityVerifyGoodRecord)
         {
             ResultModel<string> resultModel = new ResultModel<string>();
-            resultModel.Result = ResultCode.Failed;
+            resultModel.Result = ResultCode.Fail;
             resultModel.Message = "打印失败,请检查您的打印机";
             if (WangCommodityConfig.IsCustomer || WangCommodityConfig.IsShoper)
             {
@@ -390,7 +390,7 @@ namespace MelreRo.FenneVex.Application
                     catch (Exception ex)
                     {
                         LogUtil.BehaviorLog(string.Format("打印失败,请检查您的打印机"), ex);
-                        resultModel.Result = ResultCode.Failed;
+                        resultModel.Result = ResultCode.Fail;
                         resultModel.Message = "打印失败,请检查您的打印机";
                     }
                 }
@@ -405,7 +405,7 @@ namespace MelreRo.FenneVex.Application
         public ResultModel<string> PrintVoucher(WangCommodityVerifyGoodRecord wangCommodityVerifyGoodRecord, PrintTypeEnum printType)
         {
             ResultModel<string> resultModel = new ResultModel<string>();
-            resultModel.Result = ResultCode.Failed;
+            resultModel.Result = ResultCode.Fail;
             resultModel.Message = "打印失败,请检查您的打印机";
             var printName = WangCommodityConfig.PrintName;
 
@@ -451,7 +451,7 @@ namespace MelreRo.FenneVex.Application
                 catch (Exception ex)
                 {
                     LogUtil.BehaviorLog(string.Format("打印失败,请检查您的打印机"), ex);
-                    resultModel.Result = ResultCode.Failed;
+                    resultModel.Result = ResultCode.Fail;
                     resultModel.Message = "打印失败,请检查您的打印机";
                 }
             }

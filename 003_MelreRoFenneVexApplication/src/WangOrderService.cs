@@ -816,7 +816,7 @@ namespace MelreRo.FenneVex.Application
         public ResultModel<string> PrintVoucher(WangOrderRecord wangOrderRecord)
         {
             ResultModel<string> result = new ResultModel<string>();
-            result.Result = ResultCode.Failed;
+            result.Result = ResultCode.Fail;
             result.Message = "打印失败,请检查您的打印机";
             if (this.WangOrderConfig.IsPrintCustomer || this.WangOrderConfig.IsPrintShoper || this.WangOrderConfig.IsPrintKitchener)
             {
@@ -861,7 +861,7 @@ namespace MelreRo.FenneVex.Application
                     catch (Exception ex)
                     {
                         LogUtil.BehaviorLog("打印失败,请检查您的打印机", ex);
-                        result.Result = ResultCode.Failed;
+                        result.Result = ResultCode.Fail;
                         result.Message = "打印失败,请检查您的打印机";
                     }
                 }

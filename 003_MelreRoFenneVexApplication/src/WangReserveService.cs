@@ -495,7 +495,7 @@ namespace MelreRo.FenneVex.Application
         public ResultModel<string> PrintVoucher(WangReserveOrderRecord wangOrderRecord)
         {
             ResultModel<string> resultModel = new ResultModel<string>();
-            resultModel.Result = ResultCode.Failure;
+            resultModel.Result = ResultCode.Fail;
             resultModel.Message = "打印失败,请检查您的打印机";
             if (WangReserveConfig.IsPrintCustomer || WangReserveConfig.IsPrintShoper || WangReserveConfig.IsPrintKitchener)
             {
@@ -544,7 +544,7 @@ namespace MelreRo.FenneVex.Application
                 catch (Exception ex)
                 {
                     LogUtil.BehaviorLog(string.Format("打印失败,请检查您的打印机"), ex);
-                    resultModel.Result = ResultCode.Failure;
+                    resultModel.Result = ResultCode.Fail;
                     resultModel.Message = "打印失败,请检查您的打印机";
                     return resultModel;
                 }

@@ -489,14 +489,14 @@ namespace MelreRo.FenneVex.Module.MobilePay
                                 prints, isCloudPrint: false, isShowPrintMsg: true, isSuppPrintCustomer:false);
                     // hasSetPrintTip only reflects the most recent print stage. Each later stage
                     // overwrites it, and the final value is what the method returns.
-                    hasSetPrintTip = printResult.Result == ResultCode.Successful;
+                    hasSetPrintTip = printResult.Result == ResultCode.Success;
                     // The print calls run off the UI thread, so label updates go through Invoke.
                     // They are skipped once the control is disposed.
                     if (this != null && !IsDisposed)
                     {
                         this.Invoke(new Action(() =>
                         {
-                            if (printResult.Result == ResultCode.Successful)
+                            if (printResult.Result == ResultCode.Success)
                             {
                                 lblPayTypeResultDescription.Text = printConfig.IsCustomer ? string.Format("商户联打印完成,{0}秒后打印顾客联(按[Enter]直接打印)", GlobalCacheService.Instance.ProgramConfig.PayCompleteSecond) : string.Format("打印完成,{0}秒后自动关闭,按[Enter]直接关闭", GlobalCacheService.Instance.ProgramConfig.PayCompleteSecond);
                             }
@@ -515,12 +515,12 @@ namespace MelreRo.FenneVex.Module.MobilePay
                     if (hasSetPrintTip) StartSleepWait(new decimal(5));
                     var printResult = _cashService.PrintVoucher(orderItem, PrintTypeEnum.CustomerVoucher,
                                 prints, isCloudPrint: false, isShowPrintMsg: true, isSuppPrintCustomer:false);
-                    hasSetPrintTip = printResult.Result == ResultCode.Successful;
+                    hasSetPrintTip = printResult.Result == ResultCode.Success;
                     if (this != null && !IsDisposed)
                     {
                         this.Invoke(new Action(() =>
                         {
-                            if (printResult.Result == ResultCode.Successful)
+                            if (printResult.Result == ResultCode.Success)
                             {
                                 lblPayTypeResultDescription.Text = string.Format("打印完成,{0}秒后自动关闭,按[Enter]直接关闭", GlobalCacheService.Instance.ProgramConfig.PayCompleteSecond.ToString());
                             }
@@ -537,12 +537,12 @@ namespace MelreRo.FenneVex.Module.MobilePay
                     if (hasSetPrintTip) StartSleepWait(new decimal(5));
                     var printResult = _cashService.PrintTitle(orderItem, PrintTypeEnum.CustomerVoucher,
                                prints, true);
-                    hasSetPrintTip = printResult.Result == ResultCode.Successful;
+                    hasSetPrintTip = printResult.Result == ResultCode.Success;
                     if (this != null && !IsDisposed)
                     {
                         this.Invoke(new Action(() =>
                         {
-                            if (printResult.Result == ResultCode.Successful)
+                            if (printResult.Result == ResultCode.Success)
                             {
                                 lblPayTypeResultDescription.Text = "打印完成。";
                             }
