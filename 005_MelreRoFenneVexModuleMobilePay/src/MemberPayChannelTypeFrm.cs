@@ -193,7 +193,7 @@ namespace MelreRo.FenneVex.Module.MobilePay
             //panelExBalancePay点击支付
             panelExBalancePay.MouseEnter += (sender, e) =>
             {
-                if (ColorService.Instance.ColorType == ColorType.Red)
+                if (ColorService.Instance.ColorType == ColorType.orange)
                 {
                     panelExBalancePay.BackColor = ColorService.Instance.NormalColor;
                     label2.BackColor = ColorService.Instance.NormalColor;
@@ -201,7 +201,7 @@ namespace MelreRo.FenneVex.Module.MobilePay
                     panelExMobilePay.BackColor = ColorService.Instance.DisableColor;
                     label3.BackColor = ColorService.Instance.DisableColor;
                 }
-                else if (ColorService.Instance.ColorType == ColorType.Blue)
+                else if (ColorService.Instance.ColorType == ColorType.blue)
                 {
                     panelExBalancePay.BackColor = ColorService.Instance.NormalColor;
                     label2.BackColor = ColorService.Instance.NormalColor;
@@ -209,7 +209,7 @@ namespace MelreRo.FenneVex.Module.MobilePay
                     panelExMobilePay.BackColor = ColorService.Instance.DisableColor;
                     label3.BackColor = ColorService.Instance.DisableColor;
                 }
-                else if (ColorService.Instance.ColorType == ColorType.Green)
+                else if (ColorService.Instance.ColorType == ColorType.green)
                 {
                     panelExBalancePay.BackColor = ColorService.Instance.NormalColor;
                     label2.BackColor = ColorService.Instance.NormalColor;
@@ -226,30 +226,30 @@ namespace MelreRo.FenneVex.Module.MobilePay
             // Enter.
             panelExBalancePay.MouseLeave += (sender, e) =>
             {
-                if (ColorService.Instance.ColorType == ColorType.Red)
+                if (ColorService.Instance.ColorType == ColorType.orange)
                 {
                     panelExBalancePay.BackColor = ColorService.Instance.DisableColor;
                     label2.BackColor = ColorService.Instance.DisableColor;
                 }
-                else if (ColorService.Instance.ColorType == ColorType.Blue)
+                else if (ColorService.Instance.ColorType == ColorType.blue)
                 {
                     panelExBalancePay.BackColor = ColorService.Instance.DisableColor;
                     label2.BackColor = ColorService.Instance.DisableColor;
                 }
-                else if (ColorService.Instance.ColorType == ColorType.Green)
+                else if (ColorService.Instance.ColorType == ColorType.green)
                 {
                     panelExBalancePay.BackColor = ColorService.Instance.DisableColor;
                     label2.BackColor = ColorService.Instance.DisableColor;
                 }
-                if (ColorService.Instance.ColorType == ColorType.Red)
+                if (ColorService.Instance.ColorType == ColorType.orange)
                 {
                     panelExBalancePay.BackColor = ColorService.Instance.NormalColor;
                 }
-                else if (ColorService.Instance.ColorType == ColorType.Blue)
+                else if (ColorService.Instance.ColorType == ColorType.blue)
                 {
                     panelExBalancePay.BackColor = ColorService.Instance.NormalColor;
                 }
-                else if (ColorService.Instance.ColorType == ColorType.Green)
+                else if (ColorService.Instance.ColorType == ColorType.green)
                 {
                     panelExBalancePay.BackColor = ColorService.Instance.NormalColor;
                 }
@@ -259,17 +259,17 @@ namespace MelreRo.FenneVex.Module.MobilePay
             {
 
 
-                if (ColorService.Instance.ColorType == ColorType.Red)
+                if (ColorService.Instance.ColorType == ColorType.orange)
                 {
                     panelExBalancePay.BackColor = ColorService.Instance.NormalColor;
 
                 }
-                else if (ColorService.Instance.ColorType == ColorType.Blue)
+                else if (ColorService.Instance.ColorType == ColorType.blue)
                 {
                     panelExBalancePay.BackColor = ColorService.Instance.NormalColor;
 
                 }
-                else if (ColorService.Instance.ColorType == ColorType.Green)
+                else if (ColorService.Instance.ColorType == ColorType.green)
                 {
                     panelExBalancePay.BackColor = ColorService.Instance.NormalColor;
 
@@ -279,15 +279,15 @@ namespace MelreRo.FenneVex.Module.MobilePay
 
             panelExBalancePay.MouseUp += (sender, e) =>
             {
-                if (ColorService.Instance.ColorType == ColorType.Red)
+                if (ColorService.Instance.ColorType == ColorType.orange)
                 {
                     panelExBalancePay.BackColor = ColorService.Instance.NormalColor;
                 }
-                else if (ColorService.Instance.ColorType == ColorType.Blue)
+                else if (ColorService.Instance.ColorType == ColorType.blue)
                 {
                     panelExBalancePay.BackColor = ColorService.Instance.NormalColor;
                 }
-                else if (ColorService.Instance.ColorType == ColorType.Green)
+                else if (ColorService.Instance.ColorType == ColorType.green)
                 {
                     panelExBalancePay.BackColor = ColorService.Instance.NormalColor;
                 }
@@ -300,7 +300,7 @@ namespace MelreRo.FenneVex.Module.MobilePay
             //panelExMobilePay点击支付
             panelExMobilePay.MouseEnter += (sender, e) =>
             {
-                if (ColorService.Instance.ColorType == ColorType.Red)
+                if (ColorService.Instance.ColorType == ColorType.orange)
                 {
                     panelExMobilePay.BackColor = ColorService.Instance.NormalColor;
                     label3.BackColor = ColorService.Instance.NormalColor;
@@ -308,7 +308,7 @@ namespace MelreRo.FenneVex.Module.MobilePay
                     panelExBalancePay.BackColor = ColorService.Instance.DisableColor;
                     label2.BackColor = ColorService.Instance.DisableColor;
                 }
-                else if (ColorService.Instance.ColorType == ColorType.Blue)
+                else if (ColorService.Instance.ColorType == ColorType.blue)
                 {
                     panelExMobilePay.BackColor = ColorService.Instance.NormalColor;
                     label3.BackColor = ColorService.Instance.NormalColor;
@@ -316,7 +316,7 @@ namespace MelreRo.FenneVex.Module.MobilePay
                     panelExBalancePay.BackColor = ColorService.Instance.DisableColor;
                     label2.BackColor = ColorService.Instance.DisableColor;
                 }
-                else if (ColorService.Instance.ColorType == ColorType.Green)
+                else if (ColorService.Instance.ColorType == ColorType.green)
                 {
                     panelExMobilePay.BackColor = ColorService.Instance.NormalColor;
                     label3.BackColor = ColorService.Instance.NormalColor;
@@ -331,30 +331,30 @@ namespace MelreRo.FenneVex.Module.MobilePay
             };
             panelExMobilePay.MouseLeave += (sender, e) =>
             {
-                if (ColorService.Instance.ColorType == ColorType.Red)
+                if (ColorService.Instance.ColorType == ColorType.orange)
                 {
                     panelExMobilePay.BackColor = ColorService.Instance.DisableColor;
                     label3.BackColor = ColorService.Instance.DisableColor;
                 }
-                else if (ColorService.Instance.ColorType == ColorType.Blue)
+                else if (ColorService.Instance.ColorType == ColorType.blue)
                 {
                     panelExMobilePay.BackColor = ColorService.Instance.DisableColor;
                     label3.BackColor = ColorService.Instance.DisableColor;
                 }
-                else if (ColorService.Instance.ColorType == ColorType.Green)
+                else if (ColorService.Instance.ColorType == ColorType.green)
                 {
                     panelExMobilePay.BackColor = ColorService.Instance.DisableColor;
                     label3.BackColor = ColorService.Instance.DisableColor;
                 }
-                if (ColorService.Instance.ColorType == ColorType.Red)
+                if (ColorService.Instance.ColorType == ColorType.orange)
                 {
                     panelExMobilePay.BackColor = ColorService.Instance.NormalColor;
                 }
-                else if (ColorService.Instance.ColorType == ColorType.Blue)
+                else if (ColorService.Instance.ColorType == ColorType.blue)
                 {
                     panelExMobilePay.BackColor = ColorService.Instance.NormalColor;
                 }
-                else if (ColorService.Instance.ColorType == ColorType.Green)
+                else if (ColorService.Instance.ColorType == ColorType.green)
                 {
                     panelExMobilePay.BackColor = ColorService.Instance.NormalColor;
                 }
@@ -362,17 +362,17 @@ namespace MelreRo.FenneVex.Module.MobilePay
 
             panelExMobilePay.MouseDown += (sender, e) =>
             {
-                if (ColorService.Instance.ColorType == ColorType.Red)
+                if (ColorService.Instance.ColorType == ColorType.orange)
                 {
                     panelExMobilePay.BackColor = ColorService.Instance.NormalColor;
 
                 }
-                else if (ColorService.Instance.ColorType == ColorType.Blue)
+                else if (ColorService.Instance.ColorType == ColorType.blue)
                 {
                     panelExMobilePay.BackColor = ColorService.Instance.NormalColor;
 
                 }
-                else if (ColorService.Instance.ColorType == ColorType.Green)
+                else if (ColorService.Instance.ColorType == ColorType.green)
                 {
                     panelExMobilePay.BackColor = ColorService.Instance.NormalColor;
 
@@ -381,15 +381,15 @@ namespace MelreRo.FenneVex.Module.MobilePay
 
             panelExMobilePay.MouseUp += (sender, e) =>
             {
-                if (ColorService.Instance.ColorType == ColorType.Red)
+                if (ColorService.Instance.ColorType == ColorType.orange)
                 {
                     panelExMobilePay.BackColor = ColorService.Instance.NormalColor;
                 }
-                else if (ColorService.Instance.ColorType == ColorType.Blue)
+                else if (ColorService.Instance.ColorType == ColorType.blue)
                 {
                     panelExMobilePay.BackColor = ColorService.Instance.NormalColor;
                 }
-                else if (ColorService.Instance.ColorType == ColorType.Green)
+                else if (ColorService.Instance.ColorType == ColorType.green)
                 {
                     panelExMobilePay.BackColor = ColorService.Instance.NormalColor;
                 }
@@ -713,8 +713,8 @@ namespace MelreRo.FenneVex.Module.MobilePay
             // The header follows later theme changes through the shared ColorService instance.
             ColorService.Instance.OnAppColorChanged += Instance_OnAppColorChanged;
             // The balance panel starts highlighted, which makes balance the default for Enter. For
-            // a theme other than red, blue or green, neither panel is painted here.
-            if (ColorService.Instance.ColorType == ColorType.Red)
+            // a theme other than orange, blue or green, neither panel is painted here.
+            if (ColorService.Instance.ColorType == ColorType.orange)
             {
                 panelExBalancePay.BackColor = ColorService.Instance.NormalColor;
                 panelExMobilePay.BackColor = ColorService.Instance.DisableColor;
@@ -722,7 +722,7 @@ namespace MelreRo.FenneVex.Module.MobilePay
                 label2.BackColor = ColorService.Instance.NormalColor;
                 label3.BackColor = ColorService.Instance.DisableColor;
             }
-            else if (ColorService.Instance.ColorType == ColorType.Blue)
+            else if (ColorService.Instance.ColorType == ColorType.blue)
             {
                 panelExBalancePay.BackColor = ColorService.Instance.NormalColor;
                 panelExMobilePay.BackColor = ColorService.Instance.DisableColor;
@@ -730,7 +730,7 @@ namespace MelreRo.FenneVex.Module.MobilePay
                 label2.BackColor = ColorService.Instance.NormalColor;
                 label3.BackColor = ColorService.Instance.DisableColor;
             }
-            else if (ColorService.Instance.ColorType == ColorType.Green)
+            else if (ColorService.Instance.ColorType == ColorType.green)
             {
                 panelExBalancePay.BackColor = ColorService.Instance.NormalColor;
                 panelExMobilePay.BackColor = ColorService.Instance.DisableColor;

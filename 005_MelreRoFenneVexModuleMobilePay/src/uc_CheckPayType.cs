@@ -39,15 +39,15 @@ namespace MelreRo.FenneVex.Module.MobilePay {
         /// as they were, as in every painting method here.
         /// </summary>
         private void InitStyle() {
-            if (MelreRo.FenneVex.Application.ColorService.Instance.ColorType == ColorType.Blue) {
+            if (MelreRo.FenneVex.Application.ColorService.Instance.ColorType == ColorType.blue) {
                 this.pnlScanPayType.BackgroundImage = ImagesContainer.GetImage("blue.scan_normal.png");
                 this.pnlQrCodePayType.BackgroundImage = ImagesContainer.GetImage("blue.qrcode_normal.png");
                 this.cashPanel.BackgroundImage = ImagesContainer.GetImage("blue.cash_normal.png");
-            } else if (MelreRo.FenneVex.Application.ColorService.Instance.ColorType == ColorType.Orange) {
+            } else if (MelreRo.FenneVex.Application.ColorService.Instance.ColorType == ColorType.orange) {
                 this.pnlScanPayType.BackgroundImage = ImagesContainer.GetImage("orange.scan_normal.png");
                 this.pnlQrCodePayType.BackgroundImage = ImagesContainer.GetImage("orange.qrcode_normal.png");
                 this.cashPanel.BackgroundImage = ImagesContainer.GetImage("orange.cash_normal.png");
-            } else if (MelreRo.FenneVex.Application.ColorService.Instance.ColorType == ColorType.Green) {
+            } else if (MelreRo.FenneVex.Application.ColorService.Instance.ColorType == ColorType.green) {
                 this.pnlScanPayType.BackgroundImage = ImagesContainer.GetImage("green.scan_normal.png");
                 this.pnlQrCodePayType.BackgroundImage = ImagesContainer.GetImage("green.qrcode_normal.png");
                 this.cashPanel.BackgroundImage = ImagesContainer.GetImage("green.cash_normal.png");
@@ -60,33 +60,33 @@ namespace MelreRo.FenneVex.Module.MobilePay {
                 // The selected tile gets no hover image, so it keeps whatever it already shows.
                 if (_activeSetup != 0) {
 
-                    if (MelreRo.FenneVex.Application.ColorService.Instance.ColorType == ColorType.Blue)
+                    if (MelreRo.FenneVex.Application.ColorService.Instance.ColorType == ColorType.blue)
                         this.pnlScanPayType.BackgroundImage = ImagesContainer.GetImage("blue.scan_hover.png");
-                    else if (MelreRo.FenneVex.Application.ColorService.Instance.ColorType == ColorType.Orange)
+                    else if (MelreRo.FenneVex.Application.ColorService.Instance.ColorType == ColorType.orange)
                         this.pnlScanPayType.BackgroundImage = ImagesContainer.GetImage("orange.scan_hover.png");
-                    else if (MelreRo.FenneVex.Application.ColorService.Instance.ColorType == ColorType.Green)
+                    else if (MelreRo.FenneVex.Application.ColorService.Instance.ColorType == ColorType.green)
                         this.pnlScanPayType.BackgroundImage = ImagesContainer.GetImage("green.scan_hover.png");
                 }
             };
             this.pnlScanPayType.MouseLeave += (s, e) => {
                 if (_activeSetup != 0) {
 
-                    if (MelreRo.FenneVex.Application.ColorService.Instance.ColorType == ColorType.Blue)
+                    if (MelreRo.FenneVex.Application.ColorService.Instance.ColorType == ColorType.blue)
                         this.pnlScanPayType.BackgroundImage = ImagesContainer.GetImage("blue.scan_normal.png");
-                    else if (MelreRo.FenneVex.Application.ColorService.Instance.ColorType == ColorType.Orange)
+                    else if (MelreRo.FenneVex.Application.ColorService.Instance.ColorType == ColorType.orange)
                         this.pnlScanPayType.BackgroundImage = ImagesContainer.GetImage("orange.scan_normal.png");
-                    else if (MelreRo.FenneVex.Application.ColorService.Instance.ColorType == ColorType.Green)
+                    else if (MelreRo.FenneVex.Application.ColorService.Instance.ColorType == ColorType.green)
                         this.pnlScanPayType.BackgroundImage = ImagesContainer.GetImage("green.scan_normal.png");
 
                 } else {
                     // Leaving the selected tile repaints it active only while the picker is
                     // active; after UnActive it keeps its normal image.
                     if (_isActive) {
-                        if (MelreRo.FenneVex.Application.ColorService.Instance.ColorType == ColorType.Blue)
+                        if (MelreRo.FenneVex.Application.ColorService.Instance.ColorType == ColorType.blue)
                             this.pnlScanPayType.BackgroundImage = ImagesContainer.GetImage("blue.scan_active.png");
-                        else if (MelreRo.FenneVex.Application.ColorService.Instance.ColorType == ColorType.Orange)
+                        else if (MelreRo.FenneVex.Application.ColorService.Instance.ColorType == ColorType.orange)
                             this.pnlScanPayType.BackgroundImage = ImagesContainer.GetImage("orange.scan_active.png");
-                        else if (MelreRo.FenneVex.Application.ColorService.Instance.ColorType == ColorType.Green)
+                        else if (MelreRo.FenneVex.Application.ColorService.Instance.ColorType == ColorType.green)
                             this.pnlScanPayType.BackgroundImage = ImagesContainer.GetImage("green.scan_active.png");
                     }
                 }
@@ -95,21 +95,21 @@ namespace MelreRo.FenneVex.Module.MobilePay {
             // or not. Windows Forms captures the mouse on press, so the MouseUp below still fires,
             // and still selects the tile, when the button is released outside it.
             this.pnlScanPayType.MouseDown += (s, e) => {
-                if (MelreRo.FenneVex.Application.ColorService.Instance.ColorType == ColorType.Blue)
+                if (MelreRo.FenneVex.Application.ColorService.Instance.ColorType == ColorType.blue)
                     this.pnlScanPayType.BackgroundImage = ImagesContainer.GetImage("blue.scan_active.png");
-                else if (MelreRo.FenneVex.Application.ColorService.Instance.ColorType == ColorType.Orange)
+                else if (MelreRo.FenneVex.Application.ColorService.Instance.ColorType == ColorType.orange)
                     this.pnlScanPayType.BackgroundImage = ImagesContainer.GetImage("orange.scan_active.png");
-                else if (MelreRo.FenneVex.Application.ColorService.Instance.ColorType == ColorType.Green)
+                else if (MelreRo.FenneVex.Application.ColorService.Instance.ColorType == ColorType.green)
                     this.pnlScanPayType.BackgroundImage = ImagesContainer.GetImage("green.scan_active.png");
             };
             this.pnlScanPayType.MouseUp += (s, e) => {
                 if (_activeSetup != 0) {
 
-                    if (MelreRo.FenneVex.Application.ColorService.Instance.ColorType == ColorType.Blue)
+                    if (MelreRo.FenneVex.Application.ColorService.Instance.ColorType == ColorType.blue)
                         this.pnlScanPayType.BackgroundImage = ImagesContainer.GetImage("blue.scan_normal.png");
-                    else if (MelreRo.FenneVex.Application.ColorService.Instance.ColorType == ColorType.Orange)
+                    else if (MelreRo.FenneVex.Application.ColorService.Instance.ColorType == ColorType.orange)
                         this.pnlScanPayType.BackgroundImage = ImagesContainer.GetImage("orange.scan_normal.png");
-                    else if (MelreRo.FenneVex.Application.ColorService.Instance.ColorType == ColorType.Green)
+                    else if (MelreRo.FenneVex.Application.ColorService.Instance.ColorType == ColorType.green)
                         this.pnlScanPayType.BackgroundImage = ImagesContainer.GetImage("green.scan_normal.png");
                 }
                 // Set before the callback runs, so that Enter returns the tile just clicked when
@@ -128,50 +128,50 @@ namespace MelreRo.FenneVex.Module.MobilePay {
             this.pnlQrCodePayType.MouseEnter += (s, e) => {
                 if (_activeSetup != 1) {
 
-                    if (MelreRo.FenneVex.Application.ColorService.Instance.ColorType == ColorType.Blue)
+                    if (MelreRo.FenneVex.Application.ColorService.Instance.ColorType == ColorType.blue)
                         this.pnlQrCodePayType.BackgroundImage = ImagesContainer.GetImage("blue.qrcode_hover.png");
-                    else if (MelreRo.FenneVex.Application.ColorService.Instance.ColorType == ColorType.Orange)
+                    else if (MelreRo.FenneVex.Application.ColorService.Instance.ColorType == ColorType.orange)
                         this.pnlQrCodePayType.BackgroundImage = ImagesContainer.GetImage("orange.qrcode_hover.png");
-                    else if (MelreRo.FenneVex.Application.ColorService.Instance.ColorType == ColorType.Green)
+                    else if (MelreRo.FenneVex.Application.ColorService.Instance.ColorType == ColorType.green)
                         this.pnlQrCodePayType.BackgroundImage = ImagesContainer.GetImage("green.qrcode_hover.png");
                 }
             };
             this.pnlQrCodePayType.MouseLeave += (s, e) => {
                 if (_activeSetup != 1) {
 
-                    if (MelreRo.FenneVex.Application.ColorService.Instance.ColorType == ColorType.Blue)
+                    if (MelreRo.FenneVex.Application.ColorService.Instance.ColorType == ColorType.blue)
                         this.pnlQrCodePayType.BackgroundImage = ImagesContainer.GetImage("blue.qrcode_normal.png");
-                    else if (MelreRo.FenneVex.Application.ColorService.Instance.ColorType == ColorType.Orange)
+                    else if (MelreRo.FenneVex.Application.ColorService.Instance.ColorType == ColorType.orange)
                         this.pnlQrCodePayType.BackgroundImage = ImagesContainer.GetImage("orange.qrcode_normal.png");
-                    else if (MelreRo.FenneVex.Application.ColorService.Instance.ColorType == ColorType.Green)
+                    else if (MelreRo.FenneVex.Application.ColorService.Instance.ColorType == ColorType.green)
                         this.pnlQrCodePayType.BackgroundImage = ImagesContainer.GetImage("green.qrcode_normal.png");
                 } else {
                     if (_isActive) {
-                        if (MelreRo.FenneVex.Application.ColorService.Instance.ColorType == ColorType.Blue)
+                        if (MelreRo.FenneVex.Application.ColorService.Instance.ColorType == ColorType.blue)
                             this.pnlQrCodePayType.BackgroundImage = ImagesContainer.GetImage("blue.qrcode_active.png");
-                        else if (MelreRo.FenneVex.Application.ColorService.Instance.ColorType == ColorType.Orange)
+                        else if (MelreRo.FenneVex.Application.ColorService.Instance.ColorType == ColorType.orange)
                             this.pnlQrCodePayType.BackgroundImage = ImagesContainer.GetImage("orange.qrcode_active.png");
-                        else if (MelreRo.FenneVex.Application.ColorService.Instance.ColorType == ColorType.Green)
+                        else if (MelreRo.FenneVex.Application.ColorService.Instance.ColorType == ColorType.green)
                             this.pnlQrCodePayType.BackgroundImage = ImagesContainer.GetImage("green.qrcode_active.png");
                     }
                 }
             };
             this.pnlQrCodePayType.MouseDown += (s, e) => {
-                if (MelreRo.FenneVex.Application.ColorService.Instance.ColorType == ColorType.Blue)
+                if (MelreRo.FenneVex.Application.ColorService.Instance.ColorType == ColorType.blue)
                     this.pnlQrCodePayType.BackgroundImage = ImagesContainer.GetImage("blue.qrcode_active.png");
-                else if (MelreRo.FenneVex.Application.ColorService.Instance.ColorType == ColorType.Orange)
+                else if (MelreRo.FenneVex.Application.ColorService.Instance.ColorType == ColorType.orange)
                     this.pnlQrCodePayType.BackgroundImage = ImagesContainer.GetImage("orange.qrcode_active.png");
-                else if (MelreRo.FenneVex.Application.ColorService.Instance.ColorType == ColorType.Green)
+                else if (MelreRo.FenneVex.Application.ColorService.Instance.ColorType == ColorType.green)
                     this.pnlQrCodePayType.BackgroundImage = ImagesContainer.GetImage("green.qrcode_active.png");
             };
             this.pnlQrCodePayType.MouseUp += (s, e) => {
                 if (_activeSetup != 1) {
 
-                    if (MelreRo.FenneVex.Application.ColorService.Instance.ColorType == ColorType.Blue)
+                    if (MelreRo.FenneVex.Application.ColorService.Instance.ColorType == ColorType.blue)
                         this.pnlQrCodePayType.BackgroundImage = ImagesContainer.GetImage("blue.qrcode_normal.png");
-                    else if (MelreRo.FenneVex.Application.ColorService.Instance.ColorType == ColorType.Orange)
+                    else if (MelreRo.FenneVex.Application.ColorService.Instance.ColorType == ColorType.orange)
                         this.pnlQrCodePayType.BackgroundImage = ImagesContainer.GetImage("orange.qrcode_normal.png");
-                    else if (MelreRo.FenneVex.Application.ColorService.Instance.ColorType == ColorType.Green)
+                    else if (MelreRo.FenneVex.Application.ColorService.Instance.ColorType == ColorType.green)
                         this.pnlQrCodePayType.BackgroundImage = ImagesContainer.GetImage("green.qrcode_normal.png");
                 }
                 // Same order as the scan tile: set before the callback, so Enter returns 1 inside
@@ -185,50 +185,50 @@ namespace MelreRo.FenneVex.Module.MobilePay {
             this.cashPanel.MouseEnter += (s, e) => {
                 if (_activeSetup != 2) {
 
-                    if (MelreRo.FenneVex.Application.ColorService.Instance.ColorType == ColorType.Blue)
+                    if (MelreRo.FenneVex.Application.ColorService.Instance.ColorType == ColorType.blue)
                         this.cashPanel.BackgroundImage = ImagesContainer.GetImage("blue.cash_hover.png");
-                    else if (MelreRo.FenneVex.Application.ColorService.Instance.ColorType == ColorType.Orange)
+                    else if (MelreRo.FenneVex.Application.ColorService.Instance.ColorType == ColorType.orange)
                         this.cashPanel.BackgroundImage = ImagesContainer.GetImage("orange.cash_hover.png");
-                    else if (MelreRo.FenneVex.Application.ColorService.Instance.ColorType == ColorType.Green)
+                    else if (MelreRo.FenneVex.Application.ColorService.Instance.ColorType == ColorType.green)
                         this.cashPanel.BackgroundImage = ImagesContainer.GetImage("green.cash_hover.png");
                 }
             };
             this.cashPanel.MouseLeave += (s, e) => {
                 if (_activeSetup != 2) {
 
-                    if (MelreRo.FenneVex.Application.ColorService.Instance.ColorType == ColorType.Blue)
+                    if (MelreRo.FenneVex.Application.ColorService.Instance.ColorType == ColorType.blue)
                         this.cashPanel.BackgroundImage = ImagesContainer.GetImage("blue.cash_normal.png");
-                    else if (MelreRo.FenneVex.Application.ColorService.Instance.ColorType == ColorType.Orange)
+                    else if (MelreRo.FenneVex.Application.ColorService.Instance.ColorType == ColorType.orange)
                         this.cashPanel.BackgroundImage = ImagesContainer.GetImage("orange.cash_normal.png");
-                    else if (MelreRo.FenneVex.Application.ColorService.Instance.ColorType == ColorType.Green)
+                    else if (MelreRo.FenneVex.Application.ColorService.Instance.ColorType == ColorType.green)
                         this.cashPanel.BackgroundImage = ImagesContainer.GetImage("green.cash_normal.png");
                 } else {
                     if (_isActive) {
-                        if (MelreRo.FenneVex.Application.ColorService.Instance.ColorType == ColorType.Blue)
+                        if (MelreRo.FenneVex.Application.ColorService.Instance.ColorType == ColorType.blue)
                             this.cashPanel.BackgroundImage = ImagesContainer.GetImage("blue.cash_active.png");
-                        else if (MelreRo.FenneVex.Application.ColorService.Instance.ColorType == ColorType.Orange)
+                        else if (MelreRo.FenneVex.Application.ColorService.Instance.ColorType == ColorType.orange)
                             this.cashPanel.BackgroundImage = ImagesContainer.GetImage("orange.cash_active.png");
-                        else if (MelreRo.FenneVex.Application.ColorService.Instance.ColorType == ColorType.Green)
+                        else if (MelreRo.FenneVex.Application.ColorService.Instance.ColorType == ColorType.green)
                             this.cashPanel.BackgroundImage = ImagesContainer.GetImage("green.cash_active.png");
                     }
                 }
             };
             this.cashPanel.MouseDown += (s, e) => {
-                if (MelreRo.FenneVex.Application.ColorService.Instance.ColorType == ColorType.Blue)
+                if (MelreRo.FenneVex.Application.ColorService.Instance.ColorType == ColorType.blue)
                     this.cashPanel.BackgroundImage = ImagesContainer.GetImage("blue.cash_active.png");
-                else if (MelreRo.FenneVex.Application.ColorService.Instance.ColorType == ColorType.Orange)
+                else if (MelreRo.FenneVex.Application.ColorService.Instance.ColorType == ColorType.orange)
                     this.cashPanel.BackgroundImage = ImagesContainer.GetImage("orange.cash_active.png");
-                else if (MelreRo.FenneVex.Application.ColorService.Instance.ColorType == ColorType.Green)
+                else if (MelreRo.FenneVex.Application.ColorService.Instance.ColorType == ColorType.green)
                     this.cashPanel.BackgroundImage = ImagesContainer.GetImage("green.cash_active.png");
             };
             this.cashPanel.MouseUp += (s, e) => {
                 if (_activeSetup != 2) {
 
-                    if (MelreRo.FenneVex.Application.ColorService.Instance.ColorType == ColorType.Blue)
+                    if (MelreRo.FenneVex.Application.ColorService.Instance.ColorType == ColorType.blue)
                         this.cashPanel.BackgroundImage = ImagesContainer.GetImage("blue.cash_normal.png");
-                    else if (MelreRo.FenneVex.Application.ColorService.Instance.ColorType == ColorType.Orange)
+                    else if (MelreRo.FenneVex.Application.ColorService.Instance.ColorType == ColorType.orange)
                         this.cashPanel.BackgroundImage = ImagesContainer.GetImage("orange.cash_normal.png");
-                    else if (MelreRo.FenneVex.Application.ColorService.Instance.ColorType == ColorType.Green)
+                    else if (MelreRo.FenneVex.Application.ColorService.Instance.ColorType == ColorType.green)
                         this.cashPanel.BackgroundImage = ImagesContainer.GetImage("green.cash_normal.png");
                 }
                 // Same order as the scan tile: set before the callback, so Enter returns 2 inside
@@ -269,43 +269,43 @@ namespace MelreRo.FenneVex.Module.MobilePay {
                 _activeSetup = setup;
 
             if (_activeSetup == 0) {
-                if (MelreRo.FenneVex.Application.ColorService.Instance.ColorType == ColorType.Blue) {
+                if (MelreRo.FenneVex.Application.ColorService.Instance.ColorType == ColorType.blue) {
                     this.pnlScanPayType.BackgroundImage = ImagesContainer.GetImage("blue.scan_active.png");
                     this.pnlQrCodePayType.BackgroundImage = ImagesContainer.GetImage("blue.qrcode_normal.png");
                     this.cashPanel.BackgroundImage = ImagesContainer.GetImage("blue.cash_normal.png");
-                } else if (MelreRo.FenneVex.Application.ColorService.Instance.ColorType == ColorType.Orange) {
+                } else if (MelreRo.FenneVex.Application.ColorService.Instance.ColorType == ColorType.orange) {
                     this.pnlScanPayType.BackgroundImage = ImagesContainer.GetImage("orange.scan_active.png");
                     this.pnlQrCodePayType.BackgroundImage = ImagesContainer.GetImage("orange.qrcode_normal.png");
                     this.cashPanel.BackgroundImage = ImagesContainer.GetImage("orange.cash_normal.png");
-                } else if (MelreRo.FenneVex.Application.ColorService.Instance.ColorType == ColorType.Green) {
+                } else if (MelreRo.FenneVex.Application.ColorService.Instance.ColorType == ColorType.green) {
                     this.pnlScanPayType.BackgroundImage = ImagesContainer.GetImage("green.scan_active.png");
                     this.pnlQrCodePayType.BackgroundImage = ImagesContainer.GetImage("green.qrcode_normal.png");
                     this.cashPanel.BackgroundImage = ImagesContainer.GetImage("green.cash_normal.png");
                 }
             } else if (_activeSetup == 1) {
-                if (MelreRo.FenneVex.Application.ColorService.Instance.ColorType == ColorType.Blue) {
+                if (MelreRo.FenneVex.Application.ColorService.Instance.ColorType == ColorType.blue) {
                     this.pnlScanPayType.BackgroundImage = ImagesContainer.GetImage("blue.scan_normal.png");
                     this.pnlQrCodePayType.BackgroundImage = ImagesContainer.GetImage("blue.qrcode_active.png");
                     this.cashPanel.BackgroundImage = ImagesContainer.GetImage("blue.cash_normal.png");
-                } else if (MelreRo.FenneVex.Application.ColorService.Instance.ColorType == ColorType.Orange) {
+                } else if (MelreRo.FenneVex.Application.ColorService.Instance.ColorType == ColorType.orange) {
                     this.pnlScanPayType.BackgroundImage = ImagesContainer.GetImage("orange.scan_normal.png");
                     this.pnlQrCodePayType.BackgroundImage = ImagesContainer.GetImage("orange.qrcode_active.png");
                     this.cashPanel.BackgroundImage = ImagesContainer.GetImage("orange.cash_normal.png");
-                } else if (MelreRo.FenneVex.Application.ColorService.Instance.ColorType == ColorType.Green) {
+                } else if (MelreRo.FenneVex.Application.ColorService.Instance.ColorType == ColorType.green) {
                     this.pnlScanPayType.BackgroundImage = ImagesContainer.GetImage("green.scan_normal.png");
                     this.pnlQrCodePayType.BackgroundImage = ImagesContainer.GetImage("green.qrcode_active.png");
                     this.cashPanel.BackgroundImage = ImagesContainer.GetImage("green.cash_normal.png");
                 }
             } else {
-                if (MelreRo.FenneVex.Application.ColorService.Instance.ColorType == ColorType.Blue) {
+                if (MelreRo.FenneVex.Application.ColorService.Instance.ColorType == ColorType.blue) {
                     this.pnlScanPayType.BackgroundImage = ImagesContainer.GetImage("blue.scan_normal.png");
                     this.pnlQrCodePayType.BackgroundImage = ImagesContainer.GetImage("blue.qrcode_normal.png");
                     this.cashPanel.BackgroundImage = ImagesContainer.GetImage("blue.cash_active.png");
-                } else if (MelreRo.FenneVex.Application.ColorService.Instance.ColorType == ColorType.Orange) {
+                } else if (MelreRo.FenneVex.Application.ColorService.Instance.ColorType == ColorType.orange) {
                     this.pnlScanPayType.BackgroundImage = ImagesContainer.GetImage("orange.scan_normal.png");
                     this.pnlQrCodePayType.BackgroundImage = ImagesContainer.GetImage("orange.qrcode_normal.png");
                     this.cashPanel.BackgroundImage = ImagesContainer.GetImage("orange.cash_active.png");
-                } else if (MelreRo.FenneVex.Application.ColorService.Instance.ColorType == ColorType.Green) {
+                } else if (MelreRo.FenneVex.Application.ColorService.Instance.ColorType == ColorType.green) {
                     this.pnlScanPayType.BackgroundImage = ImagesContainer.GetImage("green.scan_normal.png");
                     this.pnlQrCodePayType.BackgroundImage = ImagesContainer.GetImage("green.qrcode_normal.png");
                     this.cashPanel.BackgroundImage = ImagesContainer.GetImage("green.cash_active.png");
@@ -361,51 +361,51 @@ namespace MelreRo.FenneVex.Module.MobilePay {
         /// </summary>
         private void InitControlColor() {
             if (_activeSetup == 0) {
-                if (MelreRo.FenneVex.Application.ColorService.Instance.ColorType == ColorType.Blue) {
+                if (MelreRo.FenneVex.Application.ColorService.Instance.ColorType == ColorType.blue) {
                     this.pnlScanPayType.BackgroundImage = ImagesContainer.GetImage("blue.scan_active.png");
                     this.pnlQrCodePayType.BackgroundImage = ImagesContainer.GetImage("blue.qrcode_normal.png");
                     this.cashPanel.BackgroundImage = ImagesContainer.GetImage("blue.cash_normal.png");
                     return;
-                } else if (MelreRo.FenneVex.Application.ColorService.Instance.ColorType == ColorType.Orange) {
+                } else if (MelreRo.FenneVex.Application.ColorService.Instance.ColorType == ColorType.orange) {
                     this.pnlScanPayType.BackgroundImage = ImagesContainer.GetImage("orange.scan_active.png");
                     this.pnlQrCodePayType.BackgroundImage = ImagesContainer.GetImage("orange.qrcode_normal.png");
                     this.cashPanel.BackgroundImage = ImagesContainer.GetImage("orange.cash_normal.png");
                     return;
-                } else if (MelreRo.FenneVex.Application.ColorService.Instance.ColorType == ColorType.Green) {
+                } else if (MelreRo.FenneVex.Application.ColorService.Instance.ColorType == ColorType.green) {
                     this.pnlScanPayType.BackgroundImage = ImagesContainer.GetImage("green.scan_active.png");
                     this.pnlQrCodePayType.BackgroundImage = ImagesContainer.GetImage("green.qrcode_normal.png");
                     this.cashPanel.BackgroundImage = ImagesContainer.GetImage("green.cash_normal.png");
                     return;
                 }
             } else if (_activeSetup == 1) {
-                if (MelreRo.FenneVex.Application.ColorService.Instance.ColorType == ColorType.Blue) {
+                if (MelreRo.FenneVex.Application.ColorService.Instance.ColorType == ColorType.blue) {
                     this.pnlScanPayType.BackgroundImage = ImagesContainer.GetImage("blue.scan_normal.png");
                     this.pnlQrCodePayType.BackgroundImage = ImagesContainer.GetImage("blue.qrcode_active.png");
                     this.cashPanel.BackgroundImage = ImagesContainer.GetImage("blue.cash_normal.png");
                     return;
-                } else if (MelreRo.FenneVex.Application.ColorService.Instance.ColorType == ColorType.Orange) {
+                } else if (MelreRo.FenneVex.Application.ColorService.Instance.ColorType == ColorType.orange) {
                     this.pnlScanPayType.BackgroundImage = ImagesContainer.GetImage("orange.scan_normal.png");
                     this.pnlQrCodePayType.BackgroundImage = ImagesContainer.GetImage("orange.qrcode_active.png");
                     this.cashPanel.BackgroundImage = ImagesContainer.GetImage("orange.cash_normal.png");
                     return;
-                } else if (MelreRo.FenneVex.Application.ColorService.Instance.ColorType == ColorType.Green) {
+                } else if (MelreRo.FenneVex.Application.ColorService.Instance.ColorType == ColorType.green) {
                     this.pnlScanPayType.BackgroundImage = ImagesContainer.GetImage("green.scan_normal.png");
                     this.pnlQrCodePayType.BackgroundImage = ImagesContainer.GetImage("green.qrcode_active.png");
                     this.cashPanel.BackgroundImage = ImagesContainer.GetImage("green.cash_normal.png");
                     return;
                 }
             } else {
-                if (MelreRo.FenneVex.Application.ColorService.Instance.ColorType == ColorType.Blue) {
+                if (MelreRo.FenneVex.Application.ColorService.Instance.ColorType == ColorType.blue) {
                     this.pnlScanPayType.BackgroundImage = ImagesContainer.GetImage("blue.scan_normal.png");
                     this.pnlQrCodePayType.BackgroundImage = ImagesContainer.GetImage("blue.qrcode_normal.png");
                     this.cashPanel.BackgroundImage = ImagesContainer.GetImage("blue.cash_active.png");
                     return;
-                } else if (MelreRo.FenneVex.Application.ColorService.Instance.ColorType == ColorType.Orange) {
+                } else if (MelreRo.FenneVex.Application.ColorService.Instance.ColorType == ColorType.orange) {
                     this.pnlScanPayType.BackgroundImage = ImagesContainer.GetImage("orange.scan_normal.png");
                     this.pnlQrCodePayType.BackgroundImage = ImagesContainer.GetImage("orange.qrcode_normal.png");
                     this.cashPanel.BackgroundImage = ImagesContainer.GetImage("orange.cash_active.png");
                     return;
-                } else if (MelreRo.FenneVex.Application.ColorService.Instance.ColorType == ColorType.Green) {
+                } else if (MelreRo.FenneVex.Application.ColorService.Instance.ColorType == ColorType.green) {
                     this.pnlScanPayType.BackgroundImage = ImagesContainer.GetImage("green.scan_normal.png");
                     this.pnlQrCodePayType.BackgroundImage = ImagesContainer.GetImage("green.qrcode_normal.png");
                     this.cashPanel.BackgroundImage = ImagesContainer.GetImage("green.cash_active.png");

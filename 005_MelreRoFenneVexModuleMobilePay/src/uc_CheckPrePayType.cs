@@ -56,17 +56,17 @@ namespace MelreRo.FenneVex.Module.MobilePay
             // Resets both options to their normal images and the frame to grey whatever the
             // selection is. UnActive uses it to clear the selected look. An unlisted ColorType
             // leaves the images unchanged.
-            if (ColorService.Instance.ColorType == ColorType.Blue)
+            if (ColorService.Instance.ColorType == ColorType.blue)
             {
                 this.pnlScanPayType.BackgroundImage = ImagesContainer.GetImage("blue.scan1_normal.png");
                 this.pnlQrCodePayType.BackgroundImage = ImagesContainer.GetImage("blue.qrcode_normal.png");
             }
-            else if (ColorService.Instance.ColorType == ColorType.Orange)
+            else if (ColorService.Instance.ColorType == ColorType.orange)
             {
                 this.pnlScanPayType.BackgroundImage = ImagesContainer.GetImage("orange.scan1_normal.png");
                 this.pnlQrCodePayType.BackgroundImage = ImagesContainer.GetImage("orange.qrcode_normal.png");
             }
-            else if (ColorService.Instance.ColorType == ColorType.GreenSchemeColor)
+            else if (ColorService.Instance.ColorType == ColorType.green)
             {
                 this.pnlScanPayType.BackgroundImage = ImagesContainer.GetImage("green.scan1_normal.png");
                 this.pnlQrCodePayType.BackgroundImage = ImagesContainer.GetImage("green.qrcode_normal.png");
@@ -86,15 +86,15 @@ namespace MelreRo.FenneVex.Module.MobilePay
             {
                 if (_activeSetup != 1)
                 {
-                    if (ColorService.Instance.ColorType == ColorType.Blue)
+                    if (ColorService.Instance.ColorType == ColorType.blue)
                     {
                         pnlScanPayType.BackgroundImage = ImagesContainer.GetImage("blue.scan1_hover.png");
                     }
-                    else if (ColorService.Instance.ColorType == ColorType.Orange)
+                    else if (ColorService.Instance.ColorType == ColorType.orange)
                     {
                         pnlScanPayType.BackgroundImage = ImagesContainer.GetImage("orange.scan1_hover.png");
                     }
-                    else if (ColorService.Instance.ColorType == ColorType.GreenSchemeColor)
+                    else if (ColorService.Instance.ColorType == ColorType.green)
                     {
                         pnlScanPayType.BackgroundImage = ImagesContainer.GetImage("green.scan1_hover.png");
                     }
@@ -104,30 +104,30 @@ namespace MelreRo.FenneVex.Module.MobilePay
             {
                 if (_activeSetup != 1)
                 {
-                    if (ColorService.Instance.ColorType == ColorType.Blue)
+                    if (ColorService.Instance.ColorType == ColorType.blue)
                     {
                         pnlScanPayType.BackgroundImage = ImagesContainer.GetImage("blue.scan1_normal.png");
                     }
-                    else if (ColorService.Instance.ColorType == ColorType.Orange)
+                    else if (ColorService.Instance.ColorType == ColorType.orange)
                     {
                         pnlScanPayType.BackgroundImage = ImagesContainer.GetImage("orange.scan1_normal.png");
                     }
-                    else if (ColorService.Instance.ColorType == ColorType.GreenSchemeColor)
+                    else if (ColorService.Instance.ColorType == ColorType.green)
                     {
                         pnlScanPayType.BackgroundImage = ImagesContainer.GetImage("green.scan1_normal.png");
                     }
                 }
                 else if (_isActive)
                 {
-                    if (ColorService.Instance.ColorType == ColorType.Blue)
+                    if (ColorService.Instance.ColorType == ColorType.blue)
                     {
                         pnlScanPayType.BackgroundImage = ImagesContainer.GetImage("blue.scan1_active.png");
                     }
-                    else if (ColorService.Instance.ColorType == ColorType.Orange)
+                    else if (ColorService.Instance.ColorType == ColorType.orange)
                     {
                         pnlScanPayType.BackgroundImage = ImagesContainer.GetImage("orange.scan1_active.png");
                     }
-                    else if (ColorService.Instance.ColorType == ColorType.GreenSchemeColor)
+                    else if (ColorService.Instance.ColorType == ColorType.green)
                     {
                         pnlScanPayType.BackgroundImage = ImagesContainer.GetImage("green.scan1_active.png");
                     }
@@ -136,15 +136,15 @@ namespace MelreRo.FenneVex.Module.MobilePay
             // Pressing always shows the active image, even before this option becomes the choice.
             this.pnlScanPayType.MouseDown += (sender, e) =>
             {
-                if (ColorService.Instance.ColorType == ColorType.Blue)
+                if (ColorService.Instance.ColorType == ColorType.blue)
                 {
                     pnlScanPayType.BackgroundImage = ImagesContainer.GetImage("blue.scan1_active.png");
                 }
-                else if (ColorService.Instance.ColorType == ColorType.Orange)
+                else if (ColorService.Instance.ColorType == ColorType.orange)
                 {
                     pnlScanPayType.BackgroundImage = ImagesContainer.GetImage("orange.scan1_active.png");
                 }
-                else if (ColorService.Instance.ColorType == ColorType.GreenSchemeColor)
+                else if (ColorService.Instance.ColorType == ColorType.green)
                 {
                     pnlScanPayType.BackgroundImage = ImagesContainer.GetImage("green.scan1_active.png");
                 }
@@ -153,15 +153,15 @@ namespace MelreRo.FenneVex.Module.MobilePay
             {
                 if (_activeSetup != 1)
                 {
-                    if (ColorService.Instance.ColorType == ColorType.Blue)
+                    if (ColorService.Instance.ColorType == ColorType.blue)
                     {
                         pnlScanPayType.BackgroundImage = ImagesContainer.GetImage("blue.scan1_normal.png");
                     }
-                    else if (ColorService.Instance.ColorType == ColorType.Orange)
+                    else if (ColorService.Instance.ColorType == ColorType.orange)
                     {
                         pnlScanPayType.BackgroundImage = ImagesContainer.GetImage("orange.scan1_normal.png");
                     }
-                    else if (ColorService.Instance.ColorType == ColorType.GreenSchemeColor)
+                    else if (ColorService.Instance.ColorType == ColorType.green)
                     {
                         pnlScanPayType.BackgroundImage = ImagesContainer.GetImage("green.scan1_normal.png");
                     }
@@ -180,15 +180,15 @@ namespace MelreRo.FenneVex.Module.MobilePay
             {
                 if (_activeSetup != 2)
                 {
-                    if (ColorService.Instance.ColorType == ColorType.Blue)
+                    if (ColorService.Instance.ColorType == ColorType.blue)
                     {
                         pnlQrCodePayType.BackgroundImage = ImagesContainer.GetImage("blue.qrcode_hover.png");
                     }
-                    else if (ColorService.Instance.ColorType == ColorType.Orange)
+                    else if (ColorService.Instance.ColorType == ColorType.orange)
                     {
                         pnlQrCodePayType.BackgroundImage = ImagesContainer.GetImage("orange.qrcode_hover.png");
                     }
-                    else if (ColorService.Instance.ColorType == ColorType.GreenSchemeColor)
+                    else if (ColorService.Instance.ColorType == ColorType.green)
                     {
                         pnlQrCodePayType.BackgroundImage = ImagesContainer.GetImage("green.qrcode_hover.png");
                     }
@@ -198,30 +198,30 @@ namespace MelreRo.FenneVex.Module.MobilePay
             {
                 if (_activeSetup != 2)
                 {
-                    if (ColorService.Instance.ColorType == ColorType.Blue)
+                    if (ColorService.Instance.ColorType == ColorType.blue)
                     {
                         pnlQrCodePayType.BackgroundImage = ImagesContainer.GetImage("blue.qrcode_normal.png");
                     }
-                    else if (ColorService.Instance.ColorType == ColorType.Orange)
+                    else if (ColorService.Instance.ColorType == ColorType.orange)
                     {
                         pnlQrCodePayType.BackgroundImage = ImagesContainer.GetImage("orange.qrcode_normal.png");
                     }
-                    else if (ColorService.Instance.ColorType == ColorType.GreenSchemeColor)
+                    else if (ColorService.Instance.ColorType == ColorType.green)
                     {
                         pnlQrCodePayType.BackgroundImage = ImagesContainer.GetImage("green.qrcode_normal.png");
                     }
                 }
                 else if (_isActive)
                 {
-                    if (ColorService.Instance.ColorType == ColorType.Blue)
+                    if (ColorService.Instance.ColorType == ColorType.blue)
                     {
                         pnlQrCodePayType.BackgroundImage = ImagesContainer.GetImage("blue.qrcode_active.png");
                     }
-                    else if (ColorService.Instance.ColorType == ColorType.Orange)
+                    else if (ColorService.Instance.ColorType == ColorType.orange)
                     {
                         pnlQrCodePayType.BackgroundImage = ImagesContainer.GetImage("orange.qrcode_active.png");
                     }
-                    else if (ColorService.Instance.ColorType == ColorType.GreenSchemeColor)
+                    else if (ColorService.Instance.ColorType == ColorType.green)
                     {
                         pnlQrCodePayType.BackgroundImage = ImagesContainer.GetImage("green.qrcode_active.png");
                     }
@@ -229,15 +229,15 @@ namespace MelreRo.FenneVex.Module.MobilePay
             };
             this.pnlQrCodePayType.MouseDown += (sender, e) =>
             {
-                if (ColorService.Instance.ColorType == ColorType.Blue)
+                if (ColorService.Instance.ColorType == ColorType.blue)
                 {
                     pnlQrCodePayType.BackgroundImage = ImagesContainer.GetImage("blue.qrcode_active.png");
                 }
-                else if (ColorService.Instance.ColorType == ColorType.Orange)
+                else if (ColorService.Instance.ColorType == ColorType.orange)
                 {
                     pnlQrCodePayType.BackgroundImage = ImagesContainer.GetImage("orange.qrcode_active.png");
                 }
-                else if (ColorService.Instance.ColorType == ColorType.GreenSchemeColor)
+                else if (ColorService.Instance.ColorType == ColorType.green)
                 {
                     pnlQrCodePayType.BackgroundImage = ImagesContainer.GetImage("green.qrcode_active.png");
                 }
@@ -246,15 +246,15 @@ namespace MelreRo.FenneVex.Module.MobilePay
             {
                 if (_activeSetup != 2)
                 {
-                    if (ColorService.Instance.ColorType == ColorType.Blue)
+                    if (ColorService.Instance.ColorType == ColorType.blue)
                     {
                         pnlQrCodePayType.BackgroundImage = ImagesContainer.GetImage("blue.qrcode_normal.png");
                     }
-                    else if (ColorService.Instance.ColorType == ColorType.Orange)
+                    else if (ColorService.Instance.ColorType == ColorType.orange)
                     {
                         pnlQrCodePayType.BackgroundImage = ImagesContainer.GetImage("orange.qrcode_normal.png");
                     }
-                    else if (ColorService.Instance.ColorType == ColorType.GreenSchemeColor)
+                    else if (ColorService.Instance.ColorType == ColorType.green)
                     {
                         pnlQrCodePayType.BackgroundImage = ImagesContainer.GetImage("green.qrcode_normal.png");
                     }
@@ -474,17 +474,17 @@ namespace MelreRo.FenneVex.Module.MobilePay
             // ColorType leaves the current image in place.
             if (_activeSetup == 0)
             {
-                if (ColorService.Instance.ColorType == ColorType.Blue)
+                if (ColorService.Instance.ColorType == ColorType.blue)
                 {
                     this.pnlScanPayType.BackgroundImage = ImagesContainer.GetImage("blue.scan1_normal.png");
                     this.pnlQrCodePayType.BackgroundImage = ImagesContainer.GetImage("blue.qrcode_normal.png");
                 }
-                else if (ColorService.Instance.ColorType == ColorType.Orange)
+                else if (ColorService.Instance.ColorType == ColorType.orange)
                 {
                     this.pnlScanPayType.BackgroundImage = ImagesContainer.GetImage("orange.scan1_normal.png");
                     this.pnlQrCodePayType.BackgroundImage = ImagesContainer.GetImage("orange.qrcode_normal.png");
                 }
-                else if (ColorService.Instance.ColorType == ColorType.GreenSchemeColor)
+                else if (ColorService.Instance.ColorType == ColorType.green)
                 {
                     this.pnlScanPayType.BackgroundImage = ImagesContainer.GetImage("green.scan1_normal.png");
                     this.pnlQrCodePayType.BackgroundImage = ImagesContainer.GetImage("green.qrcode_normal.png");
@@ -496,17 +496,17 @@ namespace MelreRo.FenneVex.Module.MobilePay
             }
             else if (_activeSetup == 1)
             {
-                if (ColorService.Instance.ColorType == ColorType.Blue)
+                if (ColorService.Instance.ColorType == ColorType.blue)
                 {
                     this.pnlScanPayType.BackgroundImage = ImagesContainer.GetImage("blue.scan1_active.png");
                     this.pnlQrCodePayType.BackgroundImage = ImagesContainer.GetImage("blue.qrcode_normal.png");
                 }
-                else if (ColorService.Instance.ColorType == ColorType.Orange)
+                else if (ColorService.Instance.ColorType == ColorType.orange)
                 {
                     this.pnlScanPayType.BackgroundImage = ImagesContainer.GetImage("orange.scan1_active.png");
                     this.pnlQrCodePayType.BackgroundImage = ImagesContainer.GetImage("orange.qrcode_normal.png");
                 }
-                else if (ColorService.Instance.ColorType == ColorType.GreenSchemeColor)
+                else if (ColorService.Instance.ColorType == ColorType.green)
                 {
                     this.pnlScanPayType.BackgroundImage = ImagesContainer.GetImage("green.scan1_active.png");
                     this.pnlQrCodePayType.BackgroundImage = ImagesContainer.GetImage("green.qrcode_normal.png");
@@ -515,17 +515,17 @@ namespace MelreRo.FenneVex.Module.MobilePay
             }
             else
             {
-                if (ColorService.Instance.ColorType == ColorType.Blue)
+                if (ColorService.Instance.ColorType == ColorType.blue)
                 {
                     this.pnlScanPayType.BackgroundImage = ImagesContainer.GetImage("blue.scan1_normal.png");
                     this.pnlQrCodePayType.BackgroundImage = ImagesContainer.GetImage("blue.qrcode_active.png");
                 }
-                else if (ColorService.Instance.ColorType == ColorType.Orange)
+                else if (ColorService.Instance.ColorType == ColorType.orange)
                 {
                     this.pnlScanPayType.BackgroundImage = ImagesContainer.GetImage("orange.scan1_normal.png");
                     this.pnlQrCodePayType.BackgroundImage = ImagesContainer.GetImage("orange.qrcode_active.png");
                 }
-                else if (ColorService.Instance.ColorType == ColorType.GreenSchemeColor)
+                else if (ColorService.Instance.ColorType == ColorType.green)
                 {
                     this.pnlScanPayType.BackgroundImage = ImagesContainer.GetImage("green.scan1_normal.png");
                     this.pnlQrCodePayType.BackgroundImage = ImagesContainer.GetImage("green.qrcode_active.png");

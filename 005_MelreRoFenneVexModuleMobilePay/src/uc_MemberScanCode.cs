@@ -861,17 +861,17 @@ namespace MelreRo.FenneVex.Module.MobilePay
         /// </summary>
         private void InitControlColor()
         {
-            if (ColorService.Instance.ColorType == ColorType.Blue)
+            if (ColorService.Instance.ColorType == ColorType.blue)
             {
 
                 pbPayTypeResult.Image = ImagesContainer.GetImage("blue.scan_bg.jpg");
             }
-            else if (ColorService.Instance.ColorType == ColorType.Orange)
+            else if (ColorService.Instance.ColorType == ColorType.orange)
             {
                 
                 pbPayTypeResult.Image = ImagesContainer.GetImage("orange.scan_bg.jpg");
             }
-            else if (ColorService.Instance.ColorType == ColorType.Green)
+            else if (ColorService.Instance.ColorType == ColorType.green)
             {
                 
                 pbPayTypeResult.Image = ImagesContainer.GetImage("green.scan_bg.jpg");

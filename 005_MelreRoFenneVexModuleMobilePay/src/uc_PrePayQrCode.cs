@@ -350,63 +350,63 @@ namespace MelreRo.FenneVex.Module.MobilePay
         {
             if (_payChannel.ContainsKey("alipay"))
             {
-                if (ColorService.Instance.ColorType == ColorType.BLUE)
+                if (ColorService.Instance.ColorType == ColorType.blue)
                 {
                     pbAlipay.Image = ImagesContainer.GetImage("blue.btn_alipay_normal.png");
                 }
-                else if (ColorService.Instance.ColorType == ColorType.ORANGE)
+                else if (ColorService.Instance.ColorType == ColorType.orange)
                 {
                     pbAlipay.Image = ImagesContainer.GetImage("orange.btn_alipay_normal.png");
                 }
-                else if (ColorService.Instance.ColorType == ColorType.GREEN)
+                else if (ColorService.Instance.ColorType == ColorType.green)
                 {
                     pbAlipay.Image = ImagesContainer.GetImage("green.btn_alipay_normal.png");
                 }
             }
             if (_payChannel.ContainsKey("wx"))
             {
-                if (ColorService.Instance.ColorType == ColorType.BLUE)
+                if (ColorService.Instance.ColorType == ColorType.blue)
                 {
                     pbWX.Image = ImagesContainer.GetImage("blue.btn_wxpay_normal.png");
                 }
-                else if (ColorService.Instance.ColorType == ColorType.ORANGE)
+                else if (ColorService.Instance.ColorType == ColorType.orange)
                 {
                     pbWX.Image = ImagesContainer.GetImage("orange.btn_wxpay_normal.png");
                 }
-                else if (ColorService.Instance.ColorType == ColorType.GREEN)
+                else if (ColorService.Instance.ColorType == ColorType.green)
                 {
                     pbWX.Image = ImagesContainer.GetImage("green.btn_wxpay_normal.png");
                 }
             }
             if (_payChannel.ContainsKey("bd"))
             {
-                if (ColorService.Instance.ColorType == ColorType.BLUE)
+                if (ColorService.Instance.ColorType == ColorType.blue)
                 {
                     pbBD.Image = ImagesContainer.GetImage("blue.btn_ccpay_normal.png");
                 }
-                else if (ColorService.Instance.ColorType == ColorType.ORANGE)
+                else if (ColorService.Instance.ColorType == ColorType.orange)
                 {
                     pbBD.Image = ImagesContainer.GetImage("orange.btn_ccpay_normal.png");
                 }
-                else if (ColorService.Instance.ColorType == ColorType.GREEN)
+                else if (ColorService.Instance.ColorType == ColorType.green)
                 {
                     pbBD.Image = ImagesContainer.GetImage("green.btn_ccpay_normal.png");
                 }
             }
             if (_payChannel.ContainsKey("uni"))
             {
-                if (ColorService.Instance.ColorType == ColorType.BLUE)
+                if (ColorService.Instance.ColorType == ColorType.blue)
                 {
                     pbUnipay.Image = ImagesContainer.GetImage("blue.btn_unipay_normal.png");
                     // pbUnipay also gets a solid back colour that matches the theme.
                     pbUnipay.BackColor = Color.Blue;
                 }
-                else if (ColorService.Instance.ColorType == ColorType.ORANGE)
+                else if (ColorService.Instance.ColorType == ColorType.orange)
                 {
                     pbUnipay.Image = ImagesContainer.GetImage("orange.btn_unipay_normal.png");
                     pbUnipay.BackColor = Color.Orange;
                 }
-                else if (ColorService.Instance.ColorType == ColorType.GREEN)
+                else if (ColorService.Instance.ColorType == ColorType.green)
                 {
                     pbUnipay.Image = ImagesContainer.GetImage("green.btn_unipay_normal.png");
                     pbUnipay.BackColor = Color.Green;
@@ -443,15 +443,15 @@ namespace MelreRo.FenneVex.Module.MobilePay
                     if (_activeSetup != 0)
                     {
                         //样式
-                        if (ColorService.Instance.ColorType == ColorType.BLUE)
+                        if (ColorService.Instance.ColorType == ColorType.blue)
                         {
                             pbAlipay.Image = ImagesContainer.GetImage("blue.btn_alipay_hover.png");
                         }
-                        else if (ColorService.Instance.ColorType == ColorType.ORANGE)
+                        else if (ColorService.Instance.ColorType == ColorType.orange)
                         {
                             pbAlipay.Image = ImagesContainer.GetImage("orange.btn_alipay_hover.png");
                         }
-                        else if (ColorService.Instance.ColorType == ColorType.GREEN)
+                        else if (ColorService.Instance.ColorType == ColorType.green)
                         {
                             pbAlipay.Image = ImagesContainer.GetImage("green.btn_alipay_hover.png");
                         }
@@ -463,15 +463,15 @@ namespace MelreRo.FenneVex.Module.MobilePay
                     if (_activeSetup != 0)
                     {
                         //样式
-                        if (ColorService.Instance.ColorType == ColorType.BLUE)
+                        if (ColorService.Instance.ColorType == ColorType.blue)
                         {
                             pbAlipay.Image = ImagesContainer.GetImage("blue.btn_alipay_normal.png");
                         }
-                        else if (ColorService.Instance.ColorType == ColorType.ORANGE)
+                        else if (ColorService.Instance.ColorType == ColorType.orange)
                         {
                             pbAlipay.Image = ImagesContainer.GetImage("orange.btn_alipay_normal.png");
                         }
-                        else if (ColorService.Instance.ColorType == ColorType.GREEN)
+                        else if (ColorService.Instance.ColorType == ColorType.green)
                         {
                             pbAlipay.Image = ImagesContainer.GetImage("green.btn_alipay_normal.png");
                         }
@@ -481,15 +481,15 @@ namespace MelreRo.FenneVex.Module.MobilePay
                 pbAlipay.MouseDown += delegate
                 {
                     //样式
-                    if (ColorService.Instance.ColorType == ColorType.BLUE)
+                    if (ColorService.Instance.ColorType == ColorType.blue)
                     {
                         pbAlipay.Image = ImagesContainer.GetImage("blue.btn_alipay_active.png");
                     }
-                    else if (ColorService.Instance.ColorType == ColorType.ORANGE)
+                    else if (ColorService.Instance.ColorType == ColorType.orange)
                     {
                         pbAlipay.Image = ImagesContainer.GetImage("orange.btn_alipay_active.png");
                     }
-                    else if (ColorService.Instance.ColorType == ColorType.GREEN)
+                    else if (ColorService.Instance.ColorType == ColorType.green)
                     {
                         pbAlipay.Image = ImagesContainer.GetImage("green.btn_alipay_active.png");
                     }
@@ -521,15 +521,15 @@ namespace MelreRo.FenneVex.Module.MobilePay
                     if (_activeSetup != 1)
                     {
                         //样式
-                        if (ColorService.Instance.ColorType == ColorType.BLUE)
+                        if (ColorService.Instance.ColorType == ColorType.blue)
                         {
                             pbWX.Image = ImagesContainer.GetImage("blue.btn_wxpay_hover.png");
                         }
-                        else if (ColorService.Instance.ColorType == ColorType.ORANGE)
+                        else if (ColorService.Instance.ColorType == ColorType.orange)
                         {
                             pbWX.Image = ImagesContainer.GetImage("orange.btn_wxpay_hover.png");
                         }
-                        else if (ColorService.Instance.ColorType == ColorType.GREEN)
+                        else if (ColorService.Instance.ColorType == ColorType.green)
                         {
                             pbWX.Image = ImagesContainer.GetImage("green.btn_wxpay_hover.png");
                         }
@@ -541,15 +541,15 @@ namespace MelreRo.FenneVex.Module.MobilePay
                     if (_activeSetup != 1)
                     {
                         //样式
-                        if (ColorService.Instance.ColorType == ColorType.BLUE)
+                        if (ColorService.Instance.ColorType == ColorType.blue)
                         {
                             pbWX.Image = ImagesContainer.GetImage("blue.btn_wxpay_normal.png");
                         }
-                        else if (ColorService.Instance.ColorType == ColorType.ORANGE)
+                        else if (ColorService.Instance.ColorType == ColorType.orange)
                         {
                             pbWX.Image = ImagesContainer.GetImage("orange.btn_wxpay_normal.png");
                         }
-                        else if (ColorService.Instance.ColorType == ColorType.GREEN)
+                        else if (ColorService.Instance.ColorType == ColorType.green)
                         {
                             pbWX.Image = ImagesContainer.GetImage("green.btn_wxpay_normal.png");
                         }
@@ -559,15 +559,15 @@ namespace MelreRo.FenneVex.Module.MobilePay
                 pbWX.MouseDown += delegate
                 {
                     //样式
-                    if (ColorService.Instance.ColorType == ColorType.BLUE)
+                    if (ColorService.Instance.ColorType == ColorType.blue)
                     {
                         pbWX.Image = ImagesContainer.GetImage("blue.btn_wxpay_active.png");
                     }
-                    else if (ColorService.Instance.ColorType == ColorType.ORANGE)
+                    else if (ColorService.Instance.ColorType == ColorType.orange)
                     {
                         pbWX.Image = ImagesContainer.GetImage("orange.btn_wxpay_active.png");
                     }
-                    else if (ColorService.Instance.ColorType == ColorType.GREEN)
+                    else if (ColorService.Instance.ColorType == ColorType.green)
                     {
                         pbWX.Image = ImagesContainer.GetImage("green.btn_wxpay_active.png");
                     }
@@ -600,15 +600,15 @@ namespace MelreRo.FenneVex.Module.MobilePay
                     if (_activeSetup != 3)
                     {
                         //样式
-                        if (ColorService.Instance.ColorType == ColorType.BLUE)
+                        if (ColorService.Instance.ColorType == ColorType.blue)
                         {
                             pbBD.Image = ImagesContainer.GetImage("blue.btn_ccpay_hover.png");
                         }
-                        else if (ColorService.Instance.ColorType == ColorType.ORANGE)
+                        else if (ColorService.Instance.ColorType == ColorType.orange)
                         {
                             pbBD.Image = ImagesContainer.GetImage("orange.btn_ccpay_hover.png");
                         }
-                        else if (ColorService.Instance.ColorType == ColorType.GREEN)
+                        else if (ColorService.Instance.ColorType == ColorType.green)
                         {
                             pbBD.Image = ImagesContainer.GetImage("green.btn_ccpay_hover.png");
                         }
@@ -620,15 +620,15 @@ namespace MelreRo.FenneVex.Module.MobilePay
                     if (_activeSetup != 3)
                     {
                         //样式
-                        if (ColorService.Instance.ColorType == ColorType.BLUE)
+                        if (ColorService.Instance.ColorType == ColorType.blue)
                         {
                             pbBD.Image = ImagesContainer.GetImage("blue.btn_ccpay_normal.png");
                         }
-                        else if (ColorService.Instance.ColorType == ColorType.ORANGE)
+                        else if (ColorService.Instance.ColorType == ColorType.orange)
                         {
                             pbBD.Image = ImagesContainer.GetImage("orange.btn_ccpay_normal.png");
                         }
-                        else if (ColorService.Instance.ColorType == ColorType.GREEN)
+                        else if (ColorService.Instance.ColorType == ColorType.green)
                         {
                             pbBD.Image = ImagesContainer.GetImage("green.btn_ccpay_normal.png");
                         }
@@ -638,15 +638,15 @@ namespace MelreRo.FenneVex.Module.MobilePay
                 pbBD.MouseDown += delegate
                 {
                     //样式
-                    if (ColorService.Instance.ColorType == ColorType.BLUE)
+                    if (ColorService.Instance.ColorType == ColorType.blue)
                     {
                         pbBD.Image = ImagesContainer.GetImage("blue.btn_ccpay_active.png");
                     }
-                    else if (ColorService.Instance.ColorType == ColorType.ORANGE)
+                    else if (ColorService.Instance.ColorType == ColorType.orange)
                     {
                         pbBD.Image = ImagesContainer.GetImage("orange.btn_ccpay_active.png");
                     }
-                    else if (ColorService.Instance.ColorType == ColorType.GREEN)
+                    else if (ColorService.Instance.ColorType == ColorType.green)
                     {
                         pbBD.Image = ImagesContainer.GetImage("green.btn_ccpay_active.png");
                     }
@@ -682,15 +682,15 @@ namespace MelreRo.FenneVex.Module.MobilePay
                     if (_activeSetup != 2)
                     {
                         //样式
-                        if (ColorService.Instance.ColorType == ColorType.BLUE)
+                        if (ColorService.Instance.ColorType == ColorType.blue)
                         {
                             pbUnipay.Image = ImagesContainer.GetImage("blue.btn_unipay_hover.png");
                         }
-                        else if (ColorService.Instance.ColorType == ColorType.ORANGE)
+                        else if (ColorService.Instance.ColorType == ColorType.orange)
                         {
                             pbUnipay.Image = ImagesContainer.GetImage("orange.btn_unipay_hover.png");
                         }
-                        else if (ColorService.Instance.ColorType == ColorType.GREEN)
+                        else if (ColorService.Instance.ColorType == ColorType.green)
                         {
                             pbUnipay.Image = ImagesContainer.GetImage("green.btn_unipay_hover.png");
                         }
@@ -702,15 +702,15 @@ namespace MelreRo.FenneVex.Module.MobilePay
                     if (_activeSetup != 2)
                     {
                         //样式
-                        if (ColorService.Instance.ColorType == ColorType.BLUE)
+                        if (ColorService.Instance.ColorType == ColorType.blue)
                         {
                             pbUnipay.Image = ImagesContainer.GetImage("blue.btn_unipay_normal.png");
                         }
-                        else if (ColorService.Instance.ColorType == ColorType.ORANGE)
+                        else if (ColorService.Instance.ColorType == ColorType.orange)
                         {
                             pbUnipay.Image = ImagesContainer.GetImage("orange.btn_unipay_normal.png");
                         }
-                        else if (ColorService.Instance.ColorType == ColorType.GREEN)
+                        else if (ColorService.Instance.ColorType == ColorType.green)
                         {
                             pbUnipay.Image = ImagesContainer.GetImage("green.btn_unipay_normal.png");
                         }
@@ -720,15 +720,15 @@ namespace MelreRo.FenneVex.Module.MobilePay
                 pbUnipay.MouseDown += delegate
                 {
                     //样式
-                    if (ColorService.Instance.ColorType == ColorType.BLUE)
+                    if (ColorService.Instance.ColorType == ColorType.blue)
                     {
                         pbUnipay.Image = ImagesContainer.GetImage("blue.btn_unipay_active.png");
                     }
-                    else if (ColorService.Instance.ColorType == ColorType.ORANGE)
+                    else if (ColorService.Instance.ColorType == ColorType.orange)
                     {
                         pbUnipay.Image = ImagesContainer.GetImage("orange.btn_unipay_active.png");
                     }
-                    else if (ColorService.Instance.ColorType == ColorType.GREEN)
+                    else if (ColorService.Instance.ColorType == ColorType.green)
                     {
                         pbUnipay.Image = ImagesContainer.GetImage("green.btn_unipay_active.png");
                     }
@@ -817,7 +817,7 @@ namespace MelreRo.FenneVex.Module.MobilePay
                 {
                     //这里实现页面还原 避免刷新过多或配置更改.
                     this.InitChannelStyle();
-                    if (ColorService.Instance.ColorType == ColorType.BLUE)
+                    if (ColorService.Instance.ColorType == ColorType.blue)
                     {
                         if (activeControl == pbAlipay)
                         {
@@ -836,7 +836,7 @@ namespace MelreRo.FenneVex.Module.MobilePay
                             pbUnipay.Image = ImagesContainer.GetImage("blue.btn_unipay_active.png");
                         }
                     }
-                    else if (ColorService.Instance.ColorType == ColorType.ORANGE)
+                    else if (ColorService.Instance.ColorType == ColorType.orange)
                     {
                         if (activeControl == pbAlipay)
                         {
@@ -855,7 +855,7 @@ namespace MelreRo.FenneVex.Module.MobilePay
                             pbUnipay.Image = ImagesContainer.GetImage("orange.btn_unipay_active.png");
                         }
                     }
-                    else if (ColorService.Instance.ColorType == ColorType.GREEN)
+                    else if (ColorService.Instance.ColorType == ColorType.green)
                     {
                         if (activeControl == pbAlipay)
                         {

@@ -738,17 +738,17 @@ namespace MelreRo.FenneVex.Module.MobilePay
         #region   以下为换肤
         void InitControlColor()
         {
-            if (Application.ColorService.Instance.ColorType == Application.ColorType.Blue)
+            if (Application.ColorService.Instance.ColorType == Application.ColorType.blue)
             {
                 pbPayTypeResult.Image = ImagesContainer.GetImage("blue.scan_bg.jpg");
 
             }
-            else if (Application.ColorService.Instance.ColorType == Application.ColorType.Orange)
+            else if (Application.ColorService.Instance.ColorType == Application.ColorType.orange)
             {
 
                 pbPayTypeResult.Image = ImagesContainer.GetImage("orange.scan_bg.jpg");
             }
-            else if (Application.ColorService.Instance.ColorType == Application.ColorType.Green)
+            else if (Application.ColorService.Instance.ColorType == Application.ColorType.green)
             {
 
                 pbPayTypeResult.Image = ImagesContainer.GetImage("green.scan_bg.jpg");

@@ -157,62 +157,62 @@ namespace MelreRo.FenneVex.Module.MobilePay
         {
             if (_payChannel.ContainsKey("alipay"))
             {
-                if (ColorService.Instance.ColorType == ColorType.Blue)
+                if (ColorService.Instance.ColorType == ColorType.blue)
                 {
                     pbAlipay.Image = ImagesContainer.GetImage("blue.btn_alipay_normal.png");
                 }
-                else if (ColorService.Instance.ColorType == ColorType.Orange)
+                else if (ColorService.Instance.ColorType == ColorType.orange)
                 {
                     pbAlipay.Image = ImagesContainer.GetImage("orange.btn_alipay_normal.png");
                 }
-                else if (ColorService.Instance.ColorType == ColorType.Green)
+                else if (ColorService.Instance.ColorType == ColorType.green)
                 {
                     pbAlipay.Image = ImagesContainer.GetImage("green.btn_alipay_normal.png");
                 }
             }
             if (_payChannel.ContainsKey("wx"))
             {
-                if (ColorService.Instance.ColorType == ColorType.Blue)
+                if (ColorService.Instance.ColorType == ColorType.blue)
                 {
                     pbWX.Image = ImagesContainer.GetImage("blue.btn_wxpay_normal.png");
                 }
-                else if (ColorService.Instance.ColorType == ColorType.Orange)
+                else if (ColorService.Instance.ColorType == ColorType.orange)
                 {
                     pbWX.Image = ImagesContainer.GetImage("orange.btn_wxpay_normal.png");
                 }
-                else if (ColorService.Instance.ColorType == ColorType.Green)
+                else if (ColorService.Instance.ColorType == ColorType.green)
                 {
                     pbWX.Image = ImagesContainer.GetImage("green.btn_wxpay_normal.png");
                 }
             }
             if (_payChannel.ContainsKey("bd"))
             {
-                if (ColorService.Instance.ColorType == ColorType.Blue)
+                if (ColorService.Instance.ColorType == ColorType.blue)
                 {
                     pbBD.Image = ImagesContainer.GetImage("blue.btn_ccpay_normal.png");
                 }
-                else if (ColorService.Instance.ColorType == ColorType.Orange)
+                else if (ColorService.Instance.ColorType == ColorType.orange)
                 {
                     pbBD.Image = ImagesContainer.GetImage("orange.btn_ccpay_normal.png");
                 }
-                else if (ColorService.Instance.ColorType == ColorType.Green)
+                else if (ColorService.Instance.ColorType == ColorType.green)
                 {
                     pbBD.Image = ImagesContainer.GetImage("green.btn_ccpay_normal.png");
                 }
             }
             if (_payChannel.ContainsKey("uni"))
             {
-                if (ColorService.Instance.ColorType == ColorType.Blue)
+                if (ColorService.Instance.ColorType == ColorType.blue)
                 {
                     pbUnipay.Image = ImagesContainer.GetImage("blue.btn_unipay_normal.png");
                     pbUnipay.BackColor = Color.Blue;
                 }
-                else if (ColorService.Instance.ColorType == ColorType.Orange)
+                else if (ColorService.Instance.ColorType == ColorType.orange)
                 {
                     pbUnipay.Image = ImagesContainer.GetImage("orange.btn_unipay_normal.png");
                     pbUnipay.BackColor = Color.Orange;
                 }
-                else if (ColorService.Instance.ColorType == ColorType.Green)
+                else if (ColorService.Instance.ColorType == ColorType.green)
                 {
                     pbUnipay.Image = ImagesContainer.GetImage("green.btn_unipay_normal.png");
                     pbUnipay.BackColor = Color.Green;
@@ -255,15 +255,15 @@ namespace MelreRo.FenneVex.Module.MobilePay
                     {
                         return;
                     }
-                    if (ColorService.Instance.ColorType == ColorType.Blue)
+                    if (ColorService.Instance.ColorType == ColorType.blue)
                     {
                         pbAlipay.Image = ImagesContainer.GetImage("blue.btn_alipay_hover.png");
                     }
-                    else if (ColorService.Instance.ColorType == ColorType.Orange)
+                    else if (ColorService.Instance.ColorType == ColorType.orange)
                     {
                         pbAlipay.Image = ImagesContainer.GetImage("orange.btn_alipay_hover.png");
                     }
-                    else if (ColorService.Instance.ColorType == ColorType.Green)
+                    else if (ColorService.Instance.ColorType == ColorType.green)
                     {
                         pbAlipay.Image = ImagesContainer.GetImage("green.btn_alipay_hover.png");
                     }
@@ -274,30 +274,30 @@ namespace MelreRo.FenneVex.Module.MobilePay
                     {
                         return;
                     }
-                    if (ColorService.Instance.ColorType == ColorType.Blue)
+                    if (ColorService.Instance.ColorType == ColorType.blue)
                     {
                         pbAlipay.Image = ImagesContainer.GetImage("blue.btn_alipay_normal.png");
                     }
-                    else if (ColorService.Instance.ColorType == ColorType.Orange)
+                    else if (ColorService.Instance.ColorType == ColorType.orange)
                     {
                         pbAlipay.Image = ImagesContainer.GetImage("orange.btn_alipay_normal.png");
                     }
-                    else if (ColorService.Instance.ColorType == ColorType.Green)
+                    else if (ColorService.Instance.ColorType == ColorType.green)
                     {
                         pbAlipay.Image = ImagesContainer.GetImage("green.btn_alipay_normal.png");
                     }
                 };
                 pbAlipay.MouseDown += (sender, e) =>
                 {
-                    if (ColorService.Instance.ColorType == ColorType.Blue)
+                    if (ColorService.Instance.ColorType == ColorType.blue)
                     {
                         pbAlipay.Image = ImagesContainer.GetImage("blue.btn_alipay_active.png");
                     }
-                    else if (ColorService.Instance.ColorType == ColorType.Orange)
+                    else if (ColorService.Instance.ColorType == ColorType.orange)
                     {
                         pbAlipay.Image = ImagesContainer.GetImage("orange.btn_alipay_active.png");
                     }
-                    else if (ColorService.Instance.ColorType == ColorType.Green)
+                    else if (ColorService.Instance.ColorType == ColorType.green)
                     {
                         pbAlipay.Image = ImagesContainer.GetImage("green.btn_alipay_active.png");
                     }
@@ -326,15 +326,15 @@ namespace MelreRo.FenneVex.Module.MobilePay
                     {
                         return;
                     }
-                    if (ColorService.Instance.ColorType == ColorType.Blue)
+                    if (ColorService.Instance.ColorType == ColorType.blue)
                     {
                         pbWX.Image = ImagesContainer.GetImage("blue.btn_wxpay_hover.png");
                     }
-                    else if (ColorService.Instance.ColorType == ColorType.Orange)
+                    else if (ColorService.Instance.ColorType == ColorType.orange)
                     {
                         pbWX.Image = ImagesContainer.GetImage("orange.btn_wxpay_hover.png");
                     }
-                    else if (ColorService.Instance.ColorType == ColorType.Green)
+                    else if (ColorService.Instance.ColorType == ColorType.green)
                     {
                         pbWX.Image = ImagesContainer.GetImage("green.btn_wxpay_hover.png");
                     }
@@ -345,30 +345,30 @@ namespace MelreRo.FenneVex.Module.MobilePay
                     {
                         return;
                     }
-                    if (ColorService.Instance.ColorType == ColorType.Blue)
+                    if (ColorService.Instance.ColorType == ColorType.blue)
                     {
                         pbWX.Image = ImagesContainer.GetImage("blue.btn_wxpay_normal.png");
                     }
-                    else if (ColorService.Instance.ColorType == ColorType.Orange)
+                    else if (ColorService.Instance.ColorType == ColorType.orange)
                     {
                         pbWX.Image = ImagesContainer.GetImage("orange.btn_wxpay_normal.png");
                     }
-                    else if (ColorService.Instance.ColorType == ColorType.Green)
+                    else if (ColorService.Instance.ColorType == ColorType.green)
                     {
                         pbWX.Image = ImagesContainer.GetImage("green.btn_wxpay_normal.png");
                     }
                 };
                 pbWX.MouseDown += (sender, e) =>
                 {
-                    if (ColorService.Instance.ColorType == ColorType.Blue)
+                    if (ColorService.Instance.ColorType == ColorType.blue)
                     {
                         pbWX.Image = ImagesContainer.GetImage("blue.btn_wxpay_active.png");
                     }
-                    else if (ColorService.Instance.ColorType == ColorType.Orange)
+                    else if (ColorService.Instance.ColorType == ColorType.orange)
                     {
                         pbWX.Image = ImagesContainer.GetImage("orange.btn_wxpay_active.png");
                     }
-                    else if (ColorService.Instance.ColorType == ColorType.Green)
+                    else if (ColorService.Instance.ColorType == ColorType.green)
                     {
                         pbWX.Image = ImagesContainer.GetImage("green.btn_wxpay_active.png");
                     }
@@ -398,15 +398,15 @@ namespace MelreRo.FenneVex.Module.MobilePay
                     {
                         return;
                     }
-                    if (ColorService.Instance.ColorType == ColorType.Blue)
+                    if (ColorService.Instance.ColorType == ColorType.blue)
                     {
                         pbBD.Image = ImagesContainer.GetImage("blue.btn_ccpay_hover.png");
                     }
-                    else if (ColorService.Instance.ColorType == ColorType.Orange)
+                    else if (ColorService.Instance.ColorType == ColorType.orange)
                     {
                         pbBD.Image = ImagesContainer.GetImage("orange.btn_ccpay_hover.png");
                     }
-                    else if (ColorService.Instance.ColorType == ColorType.Green)
+                    else if (ColorService.Instance.ColorType == ColorType.green)
                     {
                         pbBD.Image = ImagesContainer.GetImage("green.btn_ccpay_hover.png");
                     }
@@ -417,30 +417,30 @@ namespace MelreRo.FenneVex.Module.MobilePay
                     {
                         return;
                     }
-                    if (ColorService.Instance.ColorType == ColorType.Blue)
+                    if (ColorService.Instance.ColorType == ColorType.blue)
                     {
                         pbBD.Image = ImagesContainer.GetImage("blue.btn_ccpay_normal.png");
                     }
-                    else if (ColorService.Instance.ColorType == ColorType.Orange)
+                    else if (ColorService.Instance.ColorType == ColorType.orange)
                     {
                         pbBD.Image = ImagesContainer.GetImage("orange.btn_ccpay_normal.png");
                     }
-                    else if (ColorService.Instance.ColorType == ColorType.Green)
+                    else if (ColorService.Instance.ColorType == ColorType.green)
                     {
                         pbBD.Image = ImagesContainer.GetImage("green.btn_ccpay_normal.png");
                     }
                 };
                 pbBD.MouseDown += (sender, e) =>
                 {
-                    if (ColorService.Instance.ColorType == ColorType.Blue)
+                    if (ColorService.Instance.ColorType == ColorType.blue)
                     {
                         pbBD.Image = ImagesContainer.GetImage("blue.btn_ccpay_active.png");
                     }
-                    else if (ColorService.Instance.ColorType == ColorType.Orange)
+                    else if (ColorService.Instance.ColorType == ColorType.orange)
                     {
                         pbBD.Image = ImagesContainer.GetImage("orange.btn_ccpay_active.png");
                     }
-                    else if (ColorService.Instance.ColorType == ColorType.Green)
+                    else if (ColorService.Instance.ColorType == ColorType.green)
                     {
                         pbBD.Image = ImagesContainer.GetImage("green.btn_ccpay_active.png");
                     }
@@ -470,15 +470,15 @@ namespace MelreRo.FenneVex.Module.MobilePay
                     {
                         return;
                     }
-                    if (ColorService.Instance.ColorType == ColorType.Blue)
+                    if (ColorService.Instance.ColorType == ColorType.blue)
                     {
                         pbUnipay.Image = ImagesContainer.GetImage("blue.btn_unipay_hover.png");
                     }
-                    else if (ColorService.Instance.ColorType == ColorType.Orange)
+                    else if (ColorService.Instance.ColorType == ColorType.orange)
                     {
                         pbUnipay.Image = ImagesContainer.GetImage("orange.btn_unipay_hover.png");
                     }
-                    else if (ColorService.Instance.ColorType == ColorType.Green)
+                    else if (ColorService.Instance.ColorType == ColorType.green)
                     {
                         pbUnipay.Image = ImagesContainer.GetImage("green.btn_unipay_hover.png");
                     }
@@ -489,30 +489,30 @@ namespace MelreRo.FenneVex.Module.MobilePay
                     {
                         return;
                     }
-                    if (ColorService.Instance.ColorType == ColorType.Blue)
+                    if (ColorService.Instance.ColorType == ColorType.blue)
                     {
                         pbUnipay.Image = ImagesContainer.GetImage("blue.btn_unipay_normal.png");
                     }
-                    else if (ColorService.Instance.ColorType == ColorType.Orange)
+                    else if (ColorService.Instance.ColorType == ColorType.orange)
                     {
                         pbUnipay.Image = ImagesContainer.GetImage("orange.btn_unipay_normal.png");
                     }
-                    else if (ColorService.Instance.ColorType == ColorType.Green)
+                    else if (ColorService.Instance.ColorType == ColorType.green)
                     {
                         pbUnipay.Image = ImagesContainer.GetImage("green.btn_unipay_normal.png");
                     }
                 };
                 pbUnipay.MouseDown += (sender, e) =>
                 {
-                    if (ColorService.Instance.ColorType == ColorType.Blue)
+                    if (ColorService.Instance.ColorType == ColorType.blue)
                     {
                         pbUnipay.Image = ImagesContainer.GetImage("blue.btn_unipay_active.png");
                     }
-                    else if (ColorService.Instance.ColorType == ColorType.Orange)
+                    else if (ColorService.Instance.ColorType == ColorType.orange)
                     {
                         pbUnipay.Image = ImagesContainer.GetImage("orange.btn_unipay_active.png");
                     }
-                    else if (ColorService.Instance.ColorType == ColorType.Green)
+                    else if (ColorService.Instance.ColorType == ColorType.green)
                     {
                         pbUnipay.Image = ImagesContainer.GetImage("green.btn_unipay_active.png");
                     }
@@ -704,7 +704,7 @@ namespace MelreRo.FenneVex.Module.MobilePay
                     // All buttons go back to their normal image first, so only the selected one
                     // shows the active image.
                     InitChannelStyle();
-                    if (ColorService.Instance.ColorType == ColorType.Blue)
+                    if (ColorService.Instance.ColorType == ColorType.blue)
                     {
                         if (activeControl == pbAlipay)
                         {
@@ -723,7 +723,7 @@ namespace MelreRo.FenneVex.Module.MobilePay
                             pbUnipay.Image = ImagesContainer.GetImage("blue.btn_unipay_active.png");
                         }
                     }
-                    else if (ColorService.Instance.ColorType == ColorType.Orange)
+                    else if (ColorService.Instance.ColorType == ColorType.orange)
                     {
                         if (activeControl == pbAlipay)
                         {
@@ -742,7 +742,7 @@ namespace MelreRo.FenneVex.Module.MobilePay
                             pbUnipay.Image = ImagesContainer.GetImage("orange.btn_unipay_active.png");
                         }
                     }
-                    else if (ColorService.Instance.ColorType == ColorType.Green)
+                    else if (ColorService.Instance.ColorType == ColorType.green)
                     {
                         if (activeControl == pbAlipay)
                         {

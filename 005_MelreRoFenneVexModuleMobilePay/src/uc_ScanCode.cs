@@ -759,11 +759,11 @@ namespace MelreRo.FenneVex.Module.MobilePay
         private void InitControlColor()
         {
             // Colour types not listed here keep the current image.
-            if (ColorService.Instance.ColorType == ColorType.Orange)//橙色版本
+            if (ColorService.Instance.ColorType == ColorType.orange)//橙色版本
                 this.pbPayTypeResult.Image = ImagesContainer.GetImage("orange.scan_bg.jpg");
-            else if (ColorService.Instance.ColorType == ColorType.Blue)//蓝色版本
+            else if (ColorService.Instance.ColorType == ColorType.blue)//蓝色版本
                 this.pbPayTypeResult.Image = ImagesContainer.GetImage("blue.scan_bg.jpg");
-            else if (ColorService.Instance.ColorType == ColorType.Green)//绿色版本
+            else if (ColorService.Instance.ColorType == ColorType.green)//绿色版本
                 this.pbPayTypeResult.Image = ImagesContainer.GetImage("green.scan_bg.jpg");
         }
 
