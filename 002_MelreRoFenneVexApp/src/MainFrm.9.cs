@@ -341,25 +341,25 @@ namespace MelreRo.FenneVex.App
             {
                 case "支付宝":
                 case "alipay":
-                    return PayTypeEnum.Alipay;
+                    return PayTypeEnum.AliPay;
                 case "百度钱包":
                 case "bdpay":
-                    return PayTypeEnum.Dgpay;
+                    return PayTypeEnum.BaiDuPay;
                 case "微信":
                 case "wxpay":
-                    return PayTypeEnum.Wxpay;
+                    return PayTypeEnum.WeiXinPay;
                 case "现金":
                 case "cash":
                 case "现金支付":
-                    return PayTypeEnum.Cash;
+                    return PayTypeEnum.CashPay;
                 case "翼支付":
-                    return PayTypeEnum.Best;
+                    return PayTypeEnum.BestPay;
                 case "云闪付":
                 case "unipay":
                 case "unpay":
-                    return PayTypeEnum.UNPay;
+                    return PayTypeEnum.YunShanPay;
                 default:
-                    return PayTypeEnum.Alipay;
+                    return PayTypeEnum.AliPay;
             }
         }
         /// <summary>
@@ -561,22 +561,22 @@ namespace MelreRo.FenneVex.App
             Image image = null;
             switch (payType)
             {
-                case PayTypeEnum.Alipay:
+                case PayTypeEnum.AliPay:
                     image = CommUtil.GetPayTypeLogo("alipay", isLpt);
                     break;
-                case PayTypeEnum.Wxpay:
+                case PayTypeEnum.WeiXinPay:
                     image = CommUtil.GetPayTypeLogo("wxpay", isLpt);
                     break;
-                case PayTypeEnum.Dgpay:
+                case PayTypeEnum.BaiDuPay:
                     image = CommUtil.GetPayTypeLogo("bdpay", isLpt);
                     break;
-                case PayTypeEnum.Best:
+                case PayTypeEnum.BestPay:
                     image = CommUtil.GetPayTypeLogo("best", isLpt);
                     break;
-                case PayTypeEnum.UNPay:
+                case PayTypeEnum.YunShanPay:
                     image = CommUtil.GetPayTypeLogo("unipay", isLpt);
                     break;
-                case PayTypeEnum.UMShare:
+                case PayTypeEnum.DgPay:
                     image = CommUtil.GetPayTypeLogo("dgpay", isLpt);
                     break;
             }

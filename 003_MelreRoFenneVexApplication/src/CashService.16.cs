@@ -76,7 +76,7 @@ namespace MelreRo.FenneVex.Application
 
                     #region 现金
 
-                    var cashItems = _orderRepository.GetNewOrderListOnce(GlobalCacheService.Instance.ProgramConfig.Key, GlobalCacheService.Instance.ProgramConfig.SecretKey, "order.list", GlobalCacheService.Instance.ProgramConfig.Key, "", GlobalCacheService.Instance.GuidValue, startTime, endTime, new Page() { CurrentPage = row, PageSize = 200 }, PayTypeEnum.Cash);
+                    var cashItems = _orderRepository.GetNewOrderListOnce(GlobalCacheService.Instance.ProgramConfig.Key, GlobalCacheService.Instance.ProgramConfig.SecretKey, "order.list", GlobalCacheService.Instance.ProgramConfig.Key, "", GlobalCacheService.Instance.GuidValue, startTime, endTime, new Page() { CurrentPage = row, PageSize = 200 }, PayTypeEnum.CashPay);
                     dynamic cashReslut = null;
                     int cashStatus = 0;
                     var cashMsg = string.Empty;

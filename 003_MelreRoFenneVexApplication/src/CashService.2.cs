@@ -19,7 +19,7 @@ namespace MelreRo.FenneVex.Application
         /// "10000" and paystatus 1. Every other outcome, including a paid order whose reply lacks
         /// status "10000", comes back as Fail with null Data.
         /// </summary>
-        public ResultModel<OrderStatus> GetOrderStatus(string orderId, PayTypeEnum payType = PayTypeEnum.Alipay, string payService = "")
+        public ResultModel<OrderStatus> GetOrderStatus(string orderId, PayTypeEnum payType = PayTypeEnum.AliPay, string payService = "")
         {
             // The program key and secret key are passed twice, in two separate argument positions.
             dynamic requestApi_ = _orderRepository.NewWhileQuery_Order(GlobalCacheService.Instance.ProgramConfig.Key, GlobalCacheService.Instance.ProgramConfig.SecretKey, payService, orderId, GlobalCacheService.Instance.ProgramConfig.Key, GlobalCacheService.Instance.ProgramConfig.SecretKey, "", "");
@@ -60,19 +60,19 @@ namespace MelreRo.FenneVex.Application
                 // payType at its default.
                 switch (payType)
                 {
-                    case PayTypeEnum.Alipay:
+                    case PayTypeEnum.AliPay:
                         orderStatus.payType = 1;
                         break;
-                    case PayTypeEnum.Wechat:
+                    case PayTypeEnum.WeiXinPay:
                         orderStatus.payType = 2;
                         break;
-                    case PayTypeEnum.UnionPay:
+                    case PayTypeEnum.YunShanPay:
                         orderStatus.payType = 3;
                         break;
-                    case PayTypeEnum.PayPal:
+                    case PayTypeEnum.TenPay:
                         orderStatus.payType = 4;
                         break;
-                    case PayTypeEnum.Wallet:
+                    case PayTypeEnum.JdPay:
                         orderStatus.payType = 9;
                         break;
                     default:

@@ -43,7 +43,7 @@ namespace MelreRo.FenneVex.Application
                 string result = _orderRepository.GetNewOrderList(GlobalCacheService.Instance.ProgramConfig.Key, GlobalCacheService.Instance.ProgramConfig.SecretKey, "order.list", GlobalCacheService.Instance.ProgramConfig.Key, "",
                     GlobalCacheService.Instance.GuidValue, str_start, str_end, new Page { CurrentPage = 1, PageSize = 200 }, status);
                 string result_count = _orderRepository.GetNewOrderListOnce(GlobalCacheService.Instance.ProgramConfig.Key, GlobalCacheService.Instance.ProgramConfig.SecretKey, "order.list", GlobalCacheService.Instance.ProgramConfig.Key, "",
-                  GlobalCacheService.Instance.GuidValue, str_start, str_end, new Page { CurrentPage = 1, PageSize = 200 }, PayTypeEnum.CashPayment, status);//现金支付的订单
+                  GlobalCacheService.Instance.GuidValue, str_start, str_end, new Page { CurrentPage = 1, PageSize = 200 }, PayTypeEnum.CashPay, status);//现金支付的订单
                 dynamic lists = null;
                 dynamic lists_count = null;
                 if (string.IsNullOrEmpty(result) || string.IsNullOrEmpty(result_count))

@@ -18,7 +18,7 @@ namespace MelreRo.FenneVex.Application
         /// Returns Success only when the gateway answers status "10000" and the parsed pay status
         /// is 1; any other reply, including a null parse, yields Failed with no data.
         /// </summary>
-        public ResultModel<OrderStatus> GetPreOrderStatus(string orderId, PayTypeEnum payType = PayTypeEnum.WxPay, string payService = "")
+        public ResultModel<OrderStatus> GetPreOrderStatus(string orderId, PayTypeEnum payType = PayTypeEnum.WeiXinPay, string payService = "")
         {
                 var result = _orderRepository.Query_PreOrder(GlobalCacheService.Instance.ProgramConfig.Key, GlobalCacheService.Instance.ProgramConfig.SecretKey, payService, orderId, "", "");
                 var ret = JsonHelper.Deserialize(result);
@@ -57,22 +57,22 @@ namespace MelreRo.FenneVex.Application
                     // ALlType, like any value not listed, leaves payType at its default.
                     switch(payType)
                     {
-                        case PayTypeEnum.WxPay:
+                        case PayTypeEnum.WeiXinPay:
                             t.payType = 1;
                             break;
                         case PayTypeEnum.AliPay:
                             t.payType = 2;
                             break;
-                        case PayTypeEnum.UnionPay:
+                        case PayTypeEnum.YunShanPay:
                             t.payType = 3;
                             break;
-                        case PayTypeEnum.Bank:
+                        case PayTypeEnum.TenPay:
                             t.payType = 4;
                             break;
-                        case PayTypeEnum.QPay:
+                        case PayTypeEnum.JdPay:
                             t.payType = 9;
                             break;
-                        case PayTypeEnum.ALlType:
+                        case PayTypeEnum.None:
                             break;
                     }
 

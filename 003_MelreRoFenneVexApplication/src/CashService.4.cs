@@ -20,7 +20,7 @@ namespace MelreRo.FenneVex.Application
         /// <param name="payType"></param>
         /// <param name="payService"></param>
         /// <returns></returns>
-        public ResultModel<OrderStatus> GetPreOrderDepositStatus(string orderId, PayTypeEnum payType = PayTypeEnum.Wx,
+        public ResultModel<OrderStatus> GetPreOrderDepositStatus(string orderId, PayTypeEnum payType = PayTypeEnum.WeiXinPay,
             string payService = "")
         {
             // Asks the gateway for the order's state using the configured key and secret; the last
@@ -66,19 +66,19 @@ namespace MelreRo.FenneVex.Application
                 // leaves payType at its default.
                 switch (payType)
                 {
-                    case PayTypeEnum.Wx: //微信
+                    case PayTypeEnum.WeiXinPay: //微信
                         model.payType = 1;
                         break;
                     case PayTypeEnum.AliPay: //支付宝
                         model.payType = 2;
                         break;
-                    case PayTypeEnum.Bank: //银联
+                    case PayTypeEnum.YunShanPay: //银联
                         model.payType = 3;
                         break;
                     case PayTypeEnum.TenPay: //财富通
                         model.payType = 4;
                         break;
-                    case PayTypeEnum.JD: //京东
+                    case PayTypeEnum.JdPay: //京东
                         model.payType = 9;
                         break;
                 }

@@ -30,7 +30,7 @@ namespace MelreRo.FenneVex.Application
         /// <param name="dynamicId">动态码，没有则传null</param>
         /// <param name="strJsonGoodDetail">json</param>
         /// <param name="payType">支付方式</param> 
-        public ResultModel<SimplyOrderInfo> PayOrder(string money, string dynamicId = null,string strJsonGoodDetail="", PayTypeEnum payType = PayTypeEnum.ALL)
+        public ResultModel<SimplyOrderInfo> PayOrder(string money, string dynamicId = null,string strJsonGoodDetail="", PayTypeEnum payType = PayTypeEnum.None)
         {
             // An empty or null dynamic code means a scan-code (QR) payment; otherwise the code is
             // a customer barcode and a barcode payment is started.
@@ -54,7 +54,7 @@ namespace MelreRo.FenneVex.Application
                     return new ResultModel<SimplyOrderInfo> { Result = ResultCode.Fail, Message = response.Info };
             }
         }
-        public string NewPayOrder(string service, string apikey, string money, string dynamicId = null, string nonce_str = "", string sign = "", PayTypeEnum payType = PayTypeEnum.自定义支付, string strJsonGoodDetail = "")
+        public string NewPayOrder(string service, string apikey, string money, string dynamicId = null, string nonce_str = "", string sign = "", PayTypeEnum payType = PayTypeEnum.Custom, string strJsonGoodDetail = "")
         {
             string UseDiscount = "0";
             // The discount flag is sent as the string "1" or "0"; it stays "0" when there is no
@@ -66,8 +66,8 @@ namespace MelreRo.FenneVex.Application
             // The payType argument is ignored here, because both calls always pass the custom
             // payment type; the raw repository response is returned as a string.
             var response = string.IsNullOrEmpty(dynamicId) ?
-                _orderRepository.NewQrCodePay(GlobalCacheService.Instance.ProgramConfig.Key, GlobalCacheService.Instance.ProgramConfig.SecretKey, service, apikey, money, nonce_str, sign, PayTypeEnum.自定义支付, strJsonGoodDetail, GlobalCacheService.Instance.Session.Id, GlobalCacheService.Instance.GuidValue, UseDiscount) :
-                _orderRepository.NewBarCodePay(GlobalCacheService.Instance.ProgramConfig.Key, GlobalCacheService.Instance.ProgramConfig.SecretKey, service, apikey, money, dynamicId, nonce_str, sign, PayTypeEnum.自定义支付, strJsonGoodDetail, GlobalCacheService.Instance.Session.Id, GlobalCacheService.Instance.GuidValue, UseDiscount);
+                _orderRepository.NewQrCodePay(GlobalCacheService.Instance.ProgramConfig.Key, GlobalCacheService.Instance.ProgramConfig.SecretKey, service, apikey, money, nonce_str, sign, PayTypeEnum.Custom, strJsonGoodDetail, GlobalCacheService.Instance.Session.Id, GlobalCacheService.Instance.GuidValue, UseDiscount) :
+                _orderRepository.NewBarCodePay(GlobalCacheService.Instance.ProgramConfig.Key, GlobalCacheService.Instance.ProgramConfig.SecretKey, service, apikey, money, dynamicId, nonce_str, sign, PayTypeEnum.Custom, strJsonGoodDetail, GlobalCacheService.Instance.Session.Id, GlobalCacheService.Instance.GuidValue, UseDiscount);
             return response.ToString();
         }
         public string PrePayOrder(string service, string apikey, string money, string dynamicId = null, string nonce_str = "", string sign = "", string remark="")
@@ -83,9 +83,9 @@ namespace MelreRo.FenneVex.Application
         /// 重新发起支付
         /// </summary>
         /// <param name="orderId"></param>
-        /// <param name="payType">PayTypeEnum.AliPay return liveQrCode,PayTypeEnum.WxPay return codeUrl</param>
+        /// <param name="payType">PayTypeEnum.AliPay return liveQrCode,PayTypeEnum.WeiXinPay return codeUrl</param>
         /// <returns></returns>
-        public ResultModel<SimplyOrderInfo> RepayOrder(string orderId, PayTypeEnum payType = PayTypeEnum.ALL)
+        public ResultModel<SimplyOrderInfo> RepayOrder(string orderId, PayTypeEnum payType = PayTypeEnum.None)
         {
             var result = _orderRepository.QrCodeRepay(GlobalCacheService.Instance.ProgramConfig.Key, GlobalCacheService.Instance.ProgramConfig.SecretKey, orderId, payType, GlobalCacheService.Instance.Session.Id);
             // Only an explicit Fail is mapped to Fail here; other repository codes go on to the

@@ -65,7 +65,7 @@ namespace MelreRo.FenneVex.Application
 
             // For cash the suffix stays empty, so the pay-method line shows only the pay type
             // name. For other payments it is also empty when orderItem.PayType is null.
-            if (payType != PayTypeEnum.Cash)
+            if (payType != PayTypeEnum.CashPay)
             {
                 if (orderItem.PayType != null)
                 {
@@ -234,13 +234,13 @@ namespace MelreRo.FenneVex.Application
                         }
                     }
                     // Cash payments have no payer account, so this line is left out for them.
-                    if (payType != PayTypeEnum.Cash)
+                    if (payType != PayTypeEnum.CashPay)
                     {
                         printSource.Add(new ContentProperty { ContentType = ContentTypeEnum.Text, Content = string.Format("支付账号：{0}", orderItem.Buyer_Account), Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, FontStyle.Regular), Brush = new System.Drawing.SolidBrush(Color.Black) });
                     }
                     // Non-cash slips take the pay time from PayTime. Cash slips fall back to the
                     // order's AddTime.
-                    if (payType != PayTypeEnum.Cash)
+                    if (payType != PayTypeEnum.CashPay)
                     {
                         printSource.Add(new ContentProperty { ContentType = ContentTypeEnum.Text, Content = string.Format("支付时间：{0}", ConvertTimeToString(orderItem.PayTime)), Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, FontStyle.Regular), Brush = new System.Drawing.SolidBrush(Color.Black) });
                     }
@@ -379,13 +379,13 @@ namespace MelreRo.FenneVex.Application
                             printSource.Add(new ContentProperty { ContentType = ContentTypeEnum.Line, Content = string.Format("-"), Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, FontStyle.Regular), Brush = new System.Drawing.SolidBrush(Color.Black) });
                         }
                     }
-                    if (payType != PayTypeEnum.Cash)
+                    if (payType != PayTypeEnum.CashPay)
                     {
                         printSource.Add(new ContentProperty { ContentType = ContentTypeEnum.Text, Content = string.Format("支付账号：{0}", orderItem.Buyer_Account), Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, FontStyle.Regular), Brush = new System.Drawing.SolidBrush(Color.Black) });
                     }
                     // The pay time source uses the same rule as the merchant copy, with the
                     // branches written in the reverse order: AddTime for cash, PayTime otherwise.
-                    if (payType == PayTypeEnum.Cash)
+                    if (payType == PayTypeEnum.CashPay)
                     {
                         printSource.Add(new ContentProperty { ContentType = ContentTypeEnum.Text, Content = string.Format("支付时间：{0}", ConvertTimeToString(orderItem.AddTime)), Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, FontStyle.Regular), Brush = new System.Drawing.SolidBrush(Color.Black) });
                     }
@@ -525,11 +525,11 @@ namespace MelreRo.FenneVex.Application
                         // The status line is fixed as refunded. It is not read from the order.
                         printSource.Add(new ContentProperty { ContentType = ContentTypeEnum.Text, Content = string.Format("状态：{0}", "已退款"), Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, FontStyle.Regular), Brush = new System.Drawing.SolidBrush(Color.Black) });
                         printSource.Add(new ContentProperty { ContentType = ContentTypeEnum.Text, Content = string.Format("支付金额：{0}", pri_Paymoney.ToString("f2")), Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, FontStyle.Regular), Brush = new System.Drawing.SolidBrush(Color.Black) });
-                        if (payType != PayTypeEnum.Cash)
+                        if (payType != PayTypeEnum.CashPay)
                         {
                             printSource.Add(new ContentProperty { ContentType = ContentTypeEnum.Text, Content = string.Format("支付账号：{0}", orderItem.Buyer_Account), Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, FontStyle.Regular), Brush = new System.Drawing.SolidBrush(Color.Black) });
                         }
-                        if (payType != PayTypeEnum.Cash)
+                        if (payType != PayTypeEnum.CashPay)
                         {
                             printSource.Add(new ContentProperty { ContentType = ContentTypeEnum.Text, Content = string.Format("支付时间：{0}", ConvertTimeToString(orderItem.PayTime)), Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, FontStyle.Regular), Brush = new System.Drawing.SolidBrush(Color.Black) });
                         }
@@ -729,12 +729,12 @@ namespace MelreRo.FenneVex.Application
                                 printSource.Add(new ContentProperty { ContentType = ContentTypeEnum.Line, Content = string.Format("-"), Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, FontStyle.Regular), Brush = new System.Drawing.SolidBrush(Color.Black) });
                             }
                         }
-                        if (payType != PayTypeEnum.Cash)
+                        if (payType != PayTypeEnum.CashPay)
                         {
                             printSource.Add(new ContentProperty { ContentType = ContentTypeEnum.Text, Content = string.Format("支付账号：{0}", orderItem.Buyer_Account), Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, FontStyle.Regular), Brush = new System.Drawing.SolidBrush(Color.Black) });
                         }
                         // The pay time comes from AddTime for cash and from PayTime otherwise.
-                        if (payType == PayTypeEnum.Cash)
+                        if (payType == PayTypeEnum.CashPay)
                         {
                             printSource.Add(new ContentProperty { ContentType = ContentTypeEnum.Text, Content = string.Format("支付时间：{0}", ConvertTimeToString(orderItem.AddTime)), Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, FontStyle.Regular), Brush = new System.Drawing.SolidBrush(Color.Black) });
                         }
@@ -793,7 +793,7 @@ namespace MelreRo.FenneVex.Application
                         // The status line is fixed as voided. It is not read from the order.
                         printSource.Add(new ContentProperty { ContentType = ContentTypeEnum.Text, Content = string.Format("状态：{0}", "已撤销"), Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, FontStyle.Regular), Brush = new System.Drawing.SolidBrush(Color.Black) });
                         printSource.Add(new ContentProperty { ContentType = ContentTypeEnum.Text, Content = string.Format("支付金额：{0}", pri_Paymoney.ToString("f2")), Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, FontStyle.Regular), Brush = new System.Drawing.SolidBrush(Color.Black) });
-                        if (payType != PayTypeEnum.Cash)
+                        if (payType != PayTypeEnum.CashPay)
                         {
                             printSource.Add(new ContentProperty { ContentType = ContentTypeEnum.Text, Content = string.Format("支付账号：{0}", orderItem.Buyer_Account), Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, FontStyle.Regular), Brush = new System.Drawing.SolidBrush(Color.Black) });
                         }

@@ -292,7 +292,7 @@ namespace MelreRo.FenneVex.Application
         {
             // Alipay is the fallback. Any name not listed, including null, is reported as Alipay,
             // not as an error.
-            var payTypeEnum = PayTypeEnum.Alipay;
+            var payTypeEnum = PayTypeEnum.AliPay;
             // The match is case-sensitive, so both the Chinese display names and the lower-case
             // codes are listed explicitly.
             switch (payType)
@@ -300,39 +300,39 @@ namespace MelreRo.FenneVex.Application
                 case "支付宝":
                 case "alipay":
                     {
-                        payTypeEnum = PayTypeEnum.Alipay;
+                        payTypeEnum = PayTypeEnum.AliPay;
                         break;
                     }
                 case "百度钱包":
                 case "bdpay":
                     {
-                        payTypeEnum = PayTypeEnum.BdPay;
+                        payTypeEnum = PayTypeEnum.BaiDuPay;
                         break;
                     }
                 case "微信":
                 case "wxpay":
                     {
-                        payTypeEnum = PayTypeEnum.WxPay;
+                        payTypeEnum = PayTypeEnum.WeiXinPay;
                         break;
                     }
                 case "现金":
                 case "cash":
                 case "现金支付":
                     {
-                        payTypeEnum = PayTypeEnum.Cash;
+                        payTypeEnum = PayTypeEnum.CashPay;
                         break;
                     }
                 case "best":
                 case "翼支付":
                     {
-                        payTypeEnum = PayTypeEnum.Best;
+                        payTypeEnum = PayTypeEnum.BestPay;
                         break;
                     }
                 case "unipay":
                 case "unpay":
                 case "云闪付":
                     {
-                        payTypeEnum = PayTypeEnum.Unipay;
+                        payTypeEnum = PayTypeEnum.YunShanPay;
                         break;
                     }
                 case "dgpay":
@@ -340,7 +340,7 @@ namespace MelreRo.FenneVex.Application
                 case"ccpay":
                 case "龙支付":
                     {
-                        payTypeEnum = PayTypeEnum.Dgpay; break;
+                        payTypeEnum = PayTypeEnum.DgPay; break;
                     }
             }
             return payTypeEnum;
@@ -371,7 +371,7 @@ namespace MelreRo.FenneVex.Application
         /// <param name="orderId"></param>
         /// <param name="payType"></param>
         /// <returns></returns>
-        public ResultModel<OrderItem> GetOrderDetail(string orderId, PayTypeEnum payType = PayTypeEnum.Alipay)
+        public ResultModel<OrderItem> GetOrderDetail(string orderId, PayTypeEnum payType = PayTypeEnum.AliPay)
         {
             // The key and secret always come from the cached program config. The response is read
             // this way: a repository error gives Error; Status 1 with parseable data gives
@@ -478,7 +478,7 @@ namespace MelreRo.FenneVex.Application
         /// <param name="orderId">订单号</param>
         /// <param name="payType"></param>
         /// <returns></returns>
-        public ResultModel<OrderStatus> CancelOrder(string orderId, PayTypeEnum payType = PayTypeEnum.Alipay)
+        public ResultModel<OrderStatus> CancelOrder(string orderId, PayTypeEnum payType = PayTypeEnum.AliPay)
         {
             // Sends the cached guid and the session id with the cancel request. The result follows
             // the same Error / NoData / Success / Fail mapping.
@@ -510,13 +510,13 @@ namespace MelreRo.FenneVex.Application
         /// <param name="shopPassword"></param>
         /// <param name="payType"></param>
         /// <returns></returns>
-        public ResultModel<OrderStatus> Refund(string orderId, string money, string reason, string shopAccount, string shopPassword, PayTypeEnum payType = PayTypeEnum.Alipay)
+        public ResultModel<OrderStatus> Refund(string orderId, string money, string reason, string shopAccount, string shopPassword, PayTypeEnum payType = PayTypeEnum.AliPay)
         {
             // Cash refunds and online refunds use separate repository calls. All other arguments
             // are passed the same way to both.
             ResponseModel responseModel = null;
 
-            if (payType == PayTypeEnum.Cash)
+            if (payType == PayTypeEnum.CashPay)
             {
                 // The shop password is sent only as its MD5 hash, never in plain text.
                 responseModel = _orderRepository.CashRefund(GlobalCacheService.Instance.ProgramConfig.Key, GlobalCacheService.Instance.ProgramConfig.SecretKey, orderId, shopAccount, EncryptUtil.Md5(shopPassword), GlobalCacheService.Instance.Session.Id, reason, money, GlobalCacheService.Instance.GuidValue);
@@ -548,10 +548,10 @@ namespace MelreRo.FenneVex.Application
         /// The payment type only chooses between the cash path and the online path. The raw
         /// response text is returned unparsed.
         /// </summary>
-        public string NewRefund(string orderId, string money, string reason, string auto_mid, PayTypeEnum payType = PayTypeEnum.Alipay,string service="",string mch_orderid="",string order_time="",string mac="")
+        public string NewRefund(string orderId, string money, string reason, string auto_mid, PayTypeEnum payType = PayTypeEnum.AliPay,string service="",string mch_orderid="",string order_time="",string mac="")
         {
             string responseModel = string.Empty;
-            if (payType == PayTypeEnum.Cash)
+            if (payType == PayTypeEnum.CashPay)
             {
                 responseModel = _orderRepository.NewCashRefund(GlobalCacheService.Instance.ProgramConfig.Key, GlobalCacheService.Instance.ProgramConfig.SecretKey, orderId, auto_mid, GlobalCacheService.Instance.Session.Id, reason, money, service, mch_orderid, order_time, mac);
             }

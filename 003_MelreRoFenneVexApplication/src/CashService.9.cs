@@ -65,7 +65,7 @@ namespace MelreRo.FenneVex.Application
             }
             // The detail lookup always runs, even when the order was not successful; the result is
             // only checked afterwards.
-            var rep = this.NewGetOrderDetailByOrderIdS(orderid, PayTypeEnum.支付宝);
+            var rep = this.NewGetOrderDetailByOrderIdS(orderid, PayTypeEnum.AliPay);
             if (rep == null || rep == "")
             {
                 return new ResultModel<CashOrderResult>()

@@ -178,7 +178,7 @@ namespace MelreRo.FenneVex.Application
             // The order list is always requested with the Wechat pay type and an empty string for
             // the fifth argument, whatever the caller wants.
             var repoResult = _orderRepository.GetAllOrderList(GlobalCacheService.Instance.ProgramConfig.Key,
-                GlobalCacheService.Instance.ProgramConfig.SecretKey, page, startTime, endTime,"",PayTypeEnum.Wechat);
+                GlobalCacheService.Instance.ProgramConfig.SecretKey, page, startTime, endTime,"",PayTypeEnum.WeiXinPay);
 
             
             // A transport or repository failure is returned as Failure. A non-success status in
@@ -227,7 +227,7 @@ namespace MelreRo.FenneVex.Application
            
         }
 
-        public void ValidateOrderStatus(string orderId, IntPtr handle, PayTypeEnum payType = PayTypeEnum.Wechat,string payService="")
+        public void ValidateOrderStatus(string orderId, IntPtr handle, PayTypeEnum payType = PayTypeEnum.WeiXinPay,string payService="")
         {
 
             // Both polling methods share this one flag. Setting it here also keeps any earlier
@@ -248,7 +248,7 @@ namespace MelreRo.FenneVex.Application
                     {
                         // The second argument is 0 for Wechat and 1 for any other pay type. The
                         // same mapping is used in every notify call.
-                        _winformNotifyService.NotifyPayTimeout(handle, payType == PayTypeEnum.Wechat ? 0 : 1);
+                        _winformNotifyService.NotifyPayTimeout(handle, payType == PayTypeEnum.WeiXinPay ? 0 : 1);
                         return;
                     }
 
@@ -265,7 +265,7 @@ namespace MelreRo.FenneVex.Application
                                 // is notified, so the window can read it when it handles the
                                 // success message.
                                 GlobalCacheService.Instance.TemporaryObject = orderStatus;
-                                _winformNotifyService.NotifyPaySuccess(handle, payType == PayTypeEnum.Wechat ? 0 : 1, 0);
+                                _winformNotifyService.NotifyPaySuccess(handle, payType == PayTypeEnum.WeiXinPay ? 0 : 1, 0);
                                 return;
                             }
                         }
@@ -281,14 +281,14 @@ namespace MelreRo.FenneVex.Application
 
                 // This is reached only when the flag is cleared from outside while polling is
                 // still going. That case is reported as a cancel, not a timeout.
-                _winformNotifyService.NotifyPayCancel(handle, payType == PayTypeEnum.Wechat ? 0 : 1);
+                _winformNotifyService.NotifyPayCancel(handle, payType == PayTypeEnum.WeiXinPay ? 0 : 1);
                 
             });
 
 
         }
 
-        public void ValidatePreOrderStatus(string orderId, IntPtr handle, PayTypeEnum payType = PayTypeEnum.Wechat, string payService = "")
+        public void ValidatePreOrderStatus(string orderId, IntPtr handle, PayTypeEnum payType = PayTypeEnum.WeiXinPay, string payService = "")
         {
             _validateOrderStatusSymbol = true;
 
@@ -302,7 +302,7 @@ namespace MelreRo.FenneVex.Application
                 {
                     if (minutes <= 0)
                     {
-                        _winformNotifyService.NotifyPayTimeout(handle, payType == PayTypeEnum.Wechat ? 0 : 1);
+                        _winformNotifyService.NotifyPayTimeout(handle, payType == PayTypeEnum.WeiXinPay ? 0 : 1);
                         return;
                     }
 
@@ -316,7 +316,7 @@ namespace MelreRo.FenneVex.Application
                             if (payStatus != null && (payStatus == 1))    //订单支付成功
                             {
                                 GlobalCacheService.Instance.TemporaryObject = orderStatus;
-                                _winformNotifyService.NotifyPaySuccess(handle, payType == PayTypeEnum.Wechat ? 0 : 1, 0);
+                                _winformNotifyService.NotifyPaySuccess(handle, payType == PayTypeEnum.WeiXinPay ? 0 : 1, 0);
                                 return;
                             }
                         }
@@ -330,7 +330,7 @@ namespace MelreRo.FenneVex.Application
 
                 }
 
-                _winformNotifyService.NotifyPayCancel(handle, payType == PayTypeEnum.Wechat ? 0 : 1);
+                _winformNotifyService.NotifyPayCancel(handle, payType == PayTypeEnum.WeiXinPay ? 0 : 1);
 
             });
         }

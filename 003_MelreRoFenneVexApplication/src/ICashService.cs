@@ -38,24 +38,24 @@ namespace MelreRo.FenneVex.Application
         /// <summary>
         /// 查询未完成订单状态
         /// </summary>
-        void ValidateOrderStatus(string orderId, IntPtr handle, PayTypeEnum payType = PayTypeEnum.WxPay, string payService = "");
+        void ValidateOrderStatus(string orderId, IntPtr handle, PayTypeEnum payType = PayTypeEnum.WeiXinPay, string payService = "");
         /// <summary>
         /// 查询未完成订单状态
         /// </summary>
-        void ValidatePreOrderStatus(string orderId, IntPtr handle, PayTypeEnum payType = PayTypeEnum.WxPay, string payService = "");
+        void ValidatePreOrderStatus(string orderId, IntPtr handle, PayTypeEnum payType = PayTypeEnum.WeiXinPay, string payService = "");
 
         /// <summary>
         /// 查询未完成订单状态
         /// </summary>
-        ResultModel<OrderStatus> GetOrderStatus(string orderId, PayTypeEnum payType = PayTypeEnum.WxPay, string payService = "");
+        ResultModel<OrderStatus> GetOrderStatus(string orderId, PayTypeEnum payType = PayTypeEnum.WeiXinPay, string payService = "");
         /// <summary>
         /// 查询未完成订单状态
         /// </summary>
-        ResultModel<OrderStatus> GetPreOrderStatus(string orderId, PayTypeEnum payType = PayTypeEnum.WxPay, string payService = "");
+        ResultModel<OrderStatus> GetPreOrderStatus(string orderId, PayTypeEnum payType = PayTypeEnum.WeiXinPay, string payService = "");
         /// <summary>
         /// Deposit status for a pre-authorized order, with the same defaults as GetPreOrderStatus.
         /// </summary>
-        ResultModel<OrderStatus> GetPreOrderDepositStatus(string orderId, PayTypeEnum payType = PayTypeEnum.WxPay, string payService = "");
+        ResultModel<OrderStatus> GetPreOrderDepositStatus(string orderId, PayTypeEnum payType = PayTypeEnum.WeiXinPay, string payService = "");
         /// <summary>
         /// 取消正在获取的订单状态信息
         /// </summary>
@@ -67,7 +67,7 @@ namespace MelreRo.FenneVex.Application
         /// <param name="money">收到金额</param>
         /// <param name="dynamicId">动态授权码</param>
         /// <param name="payType">支付方式</param>
-        ResultModel<SimplyOrderInfo> PayOrder(string money, string dynamicId = null, string strJsonGoodDetail = "", PayTypeEnum payType = PayTypeEnum.WxPay);
+        ResultModel<SimplyOrderInfo> PayOrder(string money, string dynamicId = null, string strJsonGoodDetail = "", PayTypeEnum payType = PayTypeEnum.WeiXinPay);
 
         /// <summary>
         /// New-style calls take the service name, api key, nonce and sign, and return the raw
@@ -75,7 +75,7 @@ namespace MelreRo.FenneVex.Application
         /// </summary>
         string PrePayOrder(string service, string apikey, string money, string dynamicId = null, string nonce_str = "", string sign = "", string remark = "");
 
-        string NewPayOrder(string service, string apikey, string money, string dynamicId = null, string nonce_str = "", string sign = "", PayTypeEnum payType = PayTypeEnum.ReservePayPos, string strJsonGoodDetail = "");
+        string NewPayOrder(string service, string apikey, string money, string dynamicId = null, string nonce_str = "", string sign = "", PayTypeEnum payType = PayTypeEnum.Custom, string strJsonGoodDetail = "");
 
 
         /// <summary>
@@ -91,12 +91,12 @@ namespace MelreRo.FenneVex.Application
         /// <summary>
         /// 重新支付
         /// </summary>
-        ResultModel<SimplyOrderInfo> RepayOrder(string orderId, PayTypeEnum payType = PayTypeEnum.WxPay);
+        ResultModel<SimplyOrderInfo> RepayOrder(string orderId, PayTypeEnum payType = PayTypeEnum.WeiXinPay);
 
         /// <summary>
         /// 撤销订单
         /// </summary>
-        ResultModel<OrderStatus> CancelOrder(string orderId, PayTypeEnum payType = PayTypeEnum.WxPay);
+        ResultModel<OrderStatus> CancelOrder(string orderId, PayTypeEnum payType = PayTypeEnum.WeiXinPay);
 
         /// <summary>
         /// imageDic supplies the images for the voucher; isRePrint, ispre and isCashPluginFrm pick
@@ -111,7 +111,7 @@ namespace MelreRo.FenneVex.Application
         /// <summary>
         /// 获取订单详情
         /// </summary>
-        ResultModel<OrderItem> GetOrderDetail(string orderId, PayTypeEnum payType = PayTypeEnum.WxPay);
+        ResultModel<OrderItem> GetOrderDetail(string orderId, PayTypeEnum payType = PayTypeEnum.WeiXinPay);
 
         ResultModel<OrderItem> GetOrderDetailByOrderId(string orderId);
         /// <summary>
@@ -129,12 +129,12 @@ namespace MelreRo.FenneVex.Application
         /// <summary>
         ///退款 
         /// </summary>
-        ResultModel<OrderStatus> Refund(string orderId, string money, string reason, string shopAccount, string shopPassword, PayTypeEnum payType = PayTypeEnum.WxPay);
+        ResultModel<OrderStatus> Refund(string orderId, string money, string reason, string shopAccount, string shopPassword, PayTypeEnum payType = PayTypeEnum.WeiXinPay);
         /// <summary>
         /// New refund path that returns raw text; mch_orderid, order_time and mac are optional and
         /// default to empty.
         /// </summary>
-        string NewRefund(string orderId, string money, string reason, string auto_mid, PayTypeEnum payType = PayTypeEnum.WxPay,string service= "", string mch_orderid = "",string order_time = "", string mac = "");
+        string NewRefund(string orderId, string money, string reason, string auto_mid, PayTypeEnum payType = PayTypeEnum.WeiXinPay,string service= "", string mch_orderid = "",string order_time = "", string mac = "");
         /// <summary>
         /// 退款 用于免输入款台密码
         /// </summary>

@@ -549,7 +549,7 @@ namespace MelreRo.FenneVex.Module.MobilePay
                 if (f.iscash || (f.GetResult() != null && f.GetResult().PayStatus == 1))
                 {
                     //支付成功，开始进行会员和余额支付
-                    _memberService.PayOrder(_memberInfo2.Id, Convert.ToDecimal(_money), 0, Convert.ToDecimal(_memberInfo.ActualPrice), 0, Convert.ToDecimal(_memberInfo.ActualPrice), "xf" + DateTime.Now.ToString("yyyyMMddHHmmss"), int.Parse(_memberInfo2.CardId), "", 0, Domain.Enum.PayTypeEnum.扫码, "");
+                    _memberService.PayOrder(_memberInfo2.Id, Convert.ToDecimal(_money), 0, Convert.ToDecimal(_memberInfo.ActualPrice), 0, Convert.ToDecimal(_memberInfo.ActualPrice), "xf" + DateTime.Now.ToString("yyyyMMddHHmmss"), int.Parse(_memberInfo2.CardId), "", 0, Domain.Enum.PayTypeEnum.ExService, "");
 
                     Dictionary<string, string> urlParams = new Dictionary<string, string>();
                     urlParams.Add("Truename", _memberInfo2.Truename);

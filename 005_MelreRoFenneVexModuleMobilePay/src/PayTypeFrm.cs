@@ -192,7 +192,7 @@ namespace MelreRo.FenneVex.Module.MobilePay
                 if (payChannelControl.GetResult().Payment != "cash")
                 {
                     iscash = false;
-                    var json = _cashService.NewGetOrderDetailByOrderId(orderid, PayTypeEnum.NoPay, "", "", "", "");
+                    var json = _cashService.NewGetOrderDetailByOrderId(orderid, PayTypeEnum.None, "", "", "", "");
                     dynamic lo = JsonHelper.Deserialize(json);
                     dynamic status = lo.status;
                     // The status is compared as the string "10000". A paystatus of 1 means paid.

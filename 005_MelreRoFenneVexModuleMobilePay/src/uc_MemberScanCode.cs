@@ -376,7 +376,7 @@ namespace MelreRo.FenneVex.Module.MobilePay
                             bool orderResult = _memberService.PayOrder(_memberInfo.Id, Convert.ToDecimal(_money), 0,
                                                                                Convert.ToDecimal(rspDiscountModel.Data.ActualPrice),
                                                                                Convert.ToDecimal(rspDiscountModel.Data.ActualPrice), 0,
-                                                                               orderId, int.Parse(_memberInfo.CardId), "", 0, PayTypeEnum.POS, "");
+                                                                               orderId, int.Parse(_memberInfo.CardId), "", 0, PayTypeEnum.ExService, "");
                             if (orderResult)
                             {
                                 InvokeAction(() =>
@@ -628,7 +628,7 @@ namespace MelreRo.FenneVex.Module.MobilePay
                             bool orderResult = _memberService.PayOrder(_memberInfo.Id, Convert.ToDecimal(_money), 0,
                                                                                Convert.ToDecimal(rspDiscountModel.Data.ActualPrice),
                                                                                Convert.ToDecimal(rspDiscountModel.Data.ActualPrice), 0,
-                                                                               orderId, int.Parse(_memberInfo.CardId), "", 0, PayTypeEnum.POS, "");
+                                                                               orderId, int.Parse(_memberInfo.CardId), "", 0, PayTypeEnum.ExService, "");
                             if (orderResult)
                             {
                                 InvokeAction(() =>

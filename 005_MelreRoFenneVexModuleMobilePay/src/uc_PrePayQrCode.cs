@@ -1033,25 +1033,25 @@ namespace MelreRo.FenneVex.Module.MobilePay
                     }
                     //判断用户选择的付款方式
                     var payStr = "支付宝";
-                    var payTypeEnum = PayTypeEnum.ALIPAY;
+                    var payTypeEnum = PayTypeEnum.AliPay;
                     // Index to channel: 0 pbAlipay, 1 pbWX, 2 pbUnipay, 3 pbBD. Index 3 is sent as
-                    // PayTypeEnum.PROMOTE. Any other index keeps the Alipay defaults.
+                    // PayTypeEnum.DgPay. Any other index keeps the Alipay defaults.
                     switch (_activeSetup)
                     {
                         case 0:
                             payStr = "支付宝";
-                            payTypeEnum = PayTypeEnum.ALIPAY;
+                            payTypeEnum = PayTypeEnum.AliPay;
                             break;
                         case 1:
-                            payTypeEnum = PayTypeEnum.WEIXIN;
+                            payTypeEnum = PayTypeEnum.WeiXinPay;
                             payStr = "微信";
                             break;
                         case 3:
-                            payTypeEnum = PayTypeEnum.PROMOTE;
+                            payTypeEnum = PayTypeEnum.DgPay;
                             payStr = "龙支付";
                             break;
                         case 2:
-                            payTypeEnum = PayTypeEnum.UNIONPAY;
+                            payTypeEnum = PayTypeEnum.YunShanPay;
                             payStr = "云闪付";
                             break;
                         default:
@@ -1139,19 +1139,19 @@ namespace MelreRo.FenneVex.Module.MobilePay
         {
             // Types without a case return an empty string.
             var payTypeApiStr = string.Empty;
-            if (_payTypeEnum == PayTypeEnum.ALIPAY)
+            if (_payTypeEnum == PayTypeEnum.AliPay)
             {
                 return "alipay.comm.qrcode";
             }
-            if (_payTypeEnum == PayTypeEnum.WEIXIN)
+            if (_payTypeEnum == PayTypeEnum.WeiXinPay)
             { 
                    return "wxpay.comm.qrcode"; 
             }
-            if (_payTypeEnum == PayTypeEnum.UNIONPAY)
+            if (_payTypeEnum == PayTypeEnum.YunShanPay)
             { 
                     return "unpay.comm.qrcode";
             }
-            if (_payTypeEnum == PayTypeEnum.PROMOTE)
+            if (_payTypeEnum == PayTypeEnum.DgPay)
             {
                 return "ccb.dgpay.qrcode";
             }
@@ -1304,19 +1304,19 @@ namespace MelreRo.FenneVex.Module.MobilePay
             Image image = null;
             switch (payType)
             {
-                case PayTypeEnum.ALIPAY://支付宝
+                case PayTypeEnum.AliPay://支付宝
                     image = ImagesContainer.GetImage("qr_alipay.png");
                     break;
-                case PayTypeEnum.WEIXIN://微信
+                case PayTypeEnum.WeiXinPay://微信
                     image = ImagesContainer.GetImage("qr_weixin.png");
                     break;
-                case PayTypeEnum.BAIDUWAY://百度付款码
+                case PayTypeEnum.BaiDuPay://百度付款码
                     image = ImagesContainer.GetImage("qr_baidu.png");
                     break;
-                case PayTypeEnum.UNIONPAY://银联
+                case PayTypeEnum.YunShanPay://银联
                     image = ImagesContainer.GetImage("qr_unipay.png");
                     break;
-                case PayTypeEnum.PROMOTE://龙支付
+                case PayTypeEnum.DgPay://龙支付
                     image = ImagesContainer.GetImage("qr_ccpay.png");
                     break;
             }
@@ -1457,22 +1457,22 @@ namespace MelreRo.FenneVex.Module.MobilePay
                 {
                     switch (payType)
                     {
-                        case PayTypeEnum.ALIPAY:
+                        case PayTypeEnum.AliPay:
                             orderItem.Buyer_Account = "支付宝账号";
                             break;
-                        case PayTypeEnum.WEIXIN:
+                        case PayTypeEnum.WeiXinPay:
                             orderItem.Buyer_Account = "微信账号";
                             break;
-                        case PayTypeEnum.BAIDUWAY:
+                        case PayTypeEnum.BaiDuPay:
                             orderItem.Buyer_Account = "百度钱包账号";
                             break;
-                        case PayTypeEnum.BESTPAY:
+                        case PayTypeEnum.BestPay:
                             orderItem.Buyer_Account = "翼支付账号";
                             break;
-                        case PayTypeEnum.UNIONPAY:
+                        case PayTypeEnum.YunShanPay:
                             orderItem.Buyer_Account = "云闪付账号";
                             break;
-                        case PayTypeEnum.PROMOTE:
+                        case PayTypeEnum.DgPay:
                             orderItem.Buyer_Account = "龙支付账号";
                             break;
                     }
@@ -1812,22 +1812,22 @@ namespace MelreRo.FenneVex.Module.MobilePay
             Image image = null;
             switch (payType)
             {
-                case PayTypeEnum.ALIPAY://支付宝
+                case PayTypeEnum.AliPay://支付宝
                     image = CommUtil.GetPayTypeLogo("alipay", isLpt);
                     break;
-                case PayTypeEnum.WEIXIN://微信
+                case PayTypeEnum.WeiXinPay://微信
                     image = CommUtil.GetPayTypeLogo("wxpay", isLpt);
                     break;
-                case PayTypeEnum.BAIDUWAY://百度付款码
+                case PayTypeEnum.BaiDuPay://百度付款码
                     image = CommUtil.GetPayTypeLogo("bdpay", isLpt);
                     break;
-                case PayTypeEnum.BESTPAY://翼支付
+                case PayTypeEnum.BestPay://翼支付
                     image = CommUtil.GetPayTypeLogo("best", isLpt);
                     break;
-                case PayTypeEnum.UNIONPAY://银联
+                case PayTypeEnum.YunShanPay://银联
                     image = CommUtil.GetPayTypeLogo("unipay", isLpt);
                     break;
-                case PayTypeEnum.PROMOTE://龙支付
+                case PayTypeEnum.DgPay://龙支付
                     image = CommUtil.GetPayTypeLogo("dgpay", isLpt);
                     break;
             }

@@ -261,7 +261,7 @@ namespace MelreRo.FenneVex.Module.MobilePay
                         case "15":
                             Task.Factory.StartNew(() =>
                             {
-                                SubmitBarCodePayNew(_money, barCode, "", PayTypeEnum.WxPay);
+                                SubmitBarCodePayNew(_money, barCode, "", PayTypeEnum.WeiXinPay);
                             }).ContinueWith(t =>
                             {
                                 var exception = t.Exception;
@@ -271,7 +271,7 @@ namespace MelreRo.FenneVex.Module.MobilePay
                         case "31"://百度
                             Task.Factory.StartNew(() =>
                             {
-                                SubmitBarCodePayNew(_money, barCode, "", PayTypeEnum.BaiduPay);
+                                SubmitBarCodePayNew(_money, barCode, "", PayTypeEnum.BaiDuPay);
                             }).ContinueWith(t =>
                             {
                                 var exception = t.Exception;
@@ -308,7 +308,7 @@ namespace MelreRo.FenneVex.Module.MobilePay
                                         }));
                                         return;
                                     }
-                                    SubmitBarCodePayNew(_money, barCode, "", PayTypeEnum.ByPay);
+                                    SubmitBarCodePayNew(_money, barCode, "", PayTypeEnum.BestPay);
                                 }
                                 catch (Exception ee)
                                 {
@@ -355,7 +355,7 @@ namespace MelreRo.FenneVex.Module.MobilePay
                                 {
                                     try
                                     {
-                                        SubmitBarCodePayNew(_money, barCode, "", PayTypeEnum.UniPay);
+                                        SubmitBarCodePayNew(_money, barCode, "", PayTypeEnum.YunShanPay);
                                     }
                                     catch (Exception ee)
                                     {
@@ -584,16 +584,16 @@ namespace MelreRo.FenneVex.Module.MobilePay
                     payIcon = CommUtil.GetPayTypeLogo("alipay", isLpt);
                     break;
 
-                case PayTypeEnum.WxPay:
+                case PayTypeEnum.WeiXinPay:
                     payIcon = CommUtil.GetPayTypeLogo("wxpay", isLpt);
                     break;
-                case PayTypeEnum.BaiduPay:
+                case PayTypeEnum.BaiDuPay:
                     payIcon = CommUtil.GetPayTypeLogo("bdpay", isLpt);
                     break;
-                case PayTypeEnum.ByPay:
+                case PayTypeEnum.BestPay:
                     payIcon = CommUtil.GetPayTypeLogo("best", isLpt);
                     break;
-                case PayTypeEnum.UniPay:
+                case PayTypeEnum.YunShanPay:
                     payIcon = CommUtil.GetPayTypeLogo("unipay", isLpt);
                     break;
                 case PayTypeEnum.DgPay:

@@ -914,30 +914,30 @@ namespace MelreRo.FenneVex.Module.MobilePay
                             return 0;
                         }
                         string payTypeChinese = "支付宝";
-                        PayTypeEnum payTypeEnum = PayTypeEnum.Alipay;
+                        PayTypeEnum payTypeEnum = PayTypeEnum.AliPay;
                         switch (_activeSetup)
                         {
                             case 0:
                                 {
                                     payTypeChinese = "支付宝";
-                                    payTypeEnum = PayTypeEnum.Alipay;
+                                    payTypeEnum = PayTypeEnum.AliPay;
                                 }
                                 break;
                             case 1:
                                 {
-                                    payTypeEnum = PayTypeEnum.WxPay;
+                                    payTypeEnum = PayTypeEnum.WeiXinPay;
                                     payTypeChinese = "微信";
                                 }
                                 break;
                             case 3:
                                 {
-                                    payTypeEnum = PayTypeEnum.DongGuang;
+                                    payTypeEnum = PayTypeEnum.DgPay;
                                     payTypeChinese = "龙支付";
                                 }
                                 break;
                             case 2:
                                 {
-                                    payTypeEnum = PayTypeEnum.UnionPay;
+                                    payTypeEnum = PayTypeEnum.YunShanPay;
                                     payTypeChinese = "云闪付";
                                 }
                                 break;
@@ -1014,19 +1014,19 @@ namespace MelreRo.FenneVex.Module.MobilePay
         string GetPayTypeApiStr(PayTypeEnum _payTypeEnum, bool auto = false)
         {
             string payAPI = string.Empty;
-            if (_payTypeEnum == PayTypeEnum.Alipay)
+            if (_payTypeEnum == PayTypeEnum.AliPay)
             {
                 return "alipay.comm.qrcode";
             }
-            else if (_payTypeEnum == PayTypeEnum.WxPay)
+            else if (_payTypeEnum == PayTypeEnum.WeiXinPay)
             {
                 return "wxpay.comm.qrcode";
             }
-            else if (_payTypeEnum == PayTypeEnum.UnionPay)
+            else if (_payTypeEnum == PayTypeEnum.YunShanPay)
             {
                 return "unpay.comm.qrcode";
             }
-            else if (_payTypeEnum == PayTypeEnum.DongGuang)
+            else if (_payTypeEnum == PayTypeEnum.DgPay)
             {
                 return "ccb.dgpay.qrcode";
             }           
@@ -1051,8 +1051,8 @@ namespace MelreRo.FenneVex.Module.MobilePay
                 Dictionary<string, string> payParams = new Dictionary<string, string>();
                 // The app id and spname are the only parameters that differ for the DongGuang
                 // channel.
-                payParams.Add("spname", (payType == PayTypeEnum.DongGuang ? "34" : "32")); // 官方填 32      建行官方填 34
-                payParams.Add("appid", (payType == PayTypeEnum.DongGuang ? GlobalCacheService.Instance.AppConfig.CCBCodePayAppId : GlobalCacheService.Instance.AppConfig.YHXEquipmentNo));           //APP ID   建设银行
+                payParams.Add("spname", (payType == PayTypeEnum.DgPay ? "34" : "32")); // 官方填 32      建行官方填 34
+                payParams.Add("appid", (payType == PayTypeEnum.DgPay ? GlobalCacheService.Instance.AppConfig.CCBCodePayAppId : GlobalCacheService.Instance.AppConfig.YHXEquipmentNo));           //APP ID   建设银行
                 payParams.Add("storeid", GlobalCacheService.Instance.AppConfig.Machine);           //门店ID
                 payParams.Add("reqid", GlobalCacheService.Instance.AppConfig.AppToken);     //订单号[系统自动生产]
                 payParams.Add("paymethod", GetPayTypeApiStr(payType));      //支付方式
@@ -1186,19 +1186,19 @@ namespace MelreRo.FenneVex.Module.MobilePay
             System.Drawing.Image bgImage = null;
             switch (payType)
             {
-                case PayTypeEnum.Alipay:
+                case PayTypeEnum.AliPay:
                     bgImage = ImagesContainer.GetImage("qr_alipay.png");
                     break;
-                case PayTypeEnum.WxPay:
+                case PayTypeEnum.WeiXinPay:
                     bgImage = ImagesContainer.GetImage("qr_weixin.png");
                     break;
-                case PayTypeEnum.BaiduPay:
+                case PayTypeEnum.BaiDuPay:
                     bgImage = ImagesContainer.GetImage("qr_baidu.png");
                     break;
-                case PayTypeEnum.UnionPay:
+                case PayTypeEnum.YunShanPay:
                     bgImage = ImagesContainer.GetImage("qr_unipay.png");
                     break;
-                case PayTypeEnum.DongGuang:
+                case PayTypeEnum.DgPay:
                     bgImage = ImagesContainer.GetImage("qr_ccpay.png");
                     break;
             }
@@ -1338,22 +1338,22 @@ namespace MelreRo.FenneVex.Module.MobilePay
                 {
                     switch (payType)
                     {
-                        case PayTypeEnum.Alipay:
+                        case PayTypeEnum.AliPay:
                             orderItem.Buyer_Account = "支付宝账号";
                             break;
-                        case PayTypeEnum.WxPay:
+                        case PayTypeEnum.WeiXinPay:
                             orderItem.Buyer_Account = "微信账号";
                             break;
-                        case PayTypeEnum.BaiduPay:
+                        case PayTypeEnum.BaiDuPay:
                             orderItem.Buyer_Account = "百度钱包账号";
                             break;
                         case PayTypeEnum.BestPay:
                             orderItem.Buyer_Account = "翼支付账号";
                             break;
-                        case PayTypeEnum.UnionPay:
+                        case PayTypeEnum.YunShanPay:
                             orderItem.Buyer_Account = "云闪付账号";
                             break;
-                        case PayTypeEnum.DongGuang:
+                        case PayTypeEnum.DgPay:
                             orderItem.Buyer_Account = "龙支付账号";
                             break;
                         default:
@@ -1699,17 +1699,17 @@ namespace MelreRo.FenneVex.Module.MobilePay
             Image printImg = null;
             switch (payType)
             {
-                case PayTypeEnum.Alipay:
+                case PayTypeEnum.AliPay:
                     {
                         printImg = CommUtil.GetPayTypeLogo("alipay", isLpt);
                     }
                     break;
-                case PayTypeEnum.WxPay:
+                case PayTypeEnum.WeiXinPay:
                     {
                         printImg = CommUtil.GetPayTypeLogo("wxpay", isLpt);
                     }
                     break;
-                case PayTypeEnum.BaiduPay:
+                case PayTypeEnum.BaiDuPay:
                     {
                         printImg = CommUtil.GetPayTypeLogo("bdpay", isLpt);
                     }
@@ -1719,12 +1719,12 @@ namespace MelreRo.FenneVex.Module.MobilePay
                         printImg = CommUtil.GetPayTypeLogo("best", isLpt);
                     }
                     break;
-                case PayTypeEnum.UnionPay:
+                case PayTypeEnum.YunShanPay:
                     {
                         printImg = CommUtil.GetPayTypeLogo("unipay", isLpt);
                     }
                     break;
-                case PayTypeEnum.DongGuang:
+                case PayTypeEnum.DgPay:
                     {
                         printImg = CommUtil.GetPayTypeLogo("dgpay", isLpt);
                     }

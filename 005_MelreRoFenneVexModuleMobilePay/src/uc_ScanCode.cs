@@ -224,7 +224,7 @@ namespace MelreRo.FenneVex.Module.MobilePay
                                 #region 微信
                                 Task.Factory.StartNew(() =>
                                 {
-                                    SubmitBarCodePayNew(_money, barCode, string.Empty, PayTypeEnum.Wechat);
+                                    SubmitBarCodePayNew(_money, barCode, string.Empty, PayTypeEnum.WeiXinPay);
                                 }).ContinueWith(t =>
                                 {
                                     var ex = t.Exception;
@@ -241,7 +241,7 @@ namespace MelreRo.FenneVex.Module.MobilePay
 
                                 Task.Factory.StartNew(() =>
                                 {
-                                    SubmitBarCodePayNew(_money, barCode, string.Empty, PayTypeEnum.BaiduPay);
+                                    SubmitBarCodePayNew(_money, barCode, string.Empty, PayTypeEnum.BaiDuPay);
                                 }).ContinueWith(t =>
                                 {
                                     var ex = t.Exception;
@@ -285,7 +285,7 @@ namespace MelreRo.FenneVex.Module.MobilePay
                                            }));
                                             return;
                                         }
-                                        SubmitBarCodePayNew(_money, barCode, string.Empty, PayTypeEnum.Best);
+                                        SubmitBarCodePayNew(_money, barCode, string.Empty, PayTypeEnum.BestPay);
                                     }
                                     catch (Exception ex)
                                     {
@@ -325,7 +325,7 @@ namespace MelreRo.FenneVex.Module.MobilePay
                                         }));
                                         return;
                                     }
-                                    SubmitBarCodePayNew(_money, barCode, string.Empty, PayTypeEnum.Dg);
+                                    SubmitBarCodePayNew(_money, barCode, string.Empty, PayTypeEnum.DgPay);
                                     return;
                                 }
 
@@ -333,7 +333,7 @@ namespace MelreRo.FenneVex.Module.MobilePay
                                 {
                                     try
                                     {
-                                        SubmitBarCodePayNew(_money, barCode, string.Empty, PayTypeEnum.UnionPay);
+                                        SubmitBarCodePayNew(_money, barCode, string.Empty, PayTypeEnum.YunShanPay);
                                     }
                                     catch (Exception ex)
                                     {
@@ -566,19 +566,19 @@ namespace MelreRo.FenneVex.Module.MobilePay
                 case PayTypeEnum.AliPay:
                     logo = CommUtil.GetPayTypeLogo("alipay", isLpt);
                     break;
-                case PayTypeEnum.Wechat:
+                case PayTypeEnum.WeiXinPay:
                     logo = CommUtil.GetPayTypeLogo("wxpay", isLpt);
                     break;
-                case PayTypeEnum.BaiduPay:
+                case PayTypeEnum.BaiDuPay:
                     logo = CommUtil.GetPayTypeLogo("bdpay", isLpt);
                     break;
-                case PayTypeEnum.Best:
+                case PayTypeEnum.BestPay:
                     logo = CommUtil.GetPayTypeLogo("best", isLpt);
                     break;
-                case PayTypeEnum.UnionPay:
+                case PayTypeEnum.YunShanPay:
                     logo = CommUtil.GetPayTypeLogo("unipay", isLpt);
                     break;
-                case PayTypeEnum.Dg:
+                case PayTypeEnum.DgPay:
                     logo = CommUtil.GetPayTypeLogo("dgpay", isLpt);
                     break;
             }

@@ -68,6 +68,26 @@ namespace MelreRo.FenneVex.Domain.Enum
         /// <summary>
         /// 到数谷支付
         /// </summary>
-        DgPay=10
+        DgPay=10,
+
+        /// <summary>
+        /// 财付通
+        /// </summary>
+        TenPay=11,
+
+        /// <summary>
+        /// 京东支付
+        /// </summary>
+        JdPay=12,
+
+        /// <summary>
+        /// 外卡模式
+        /// </summary>
+        ExService=13,
+
+        /// <summary>
+        /// 自定义支付
+        /// </summary>
+        Custom=14
     }
 }
