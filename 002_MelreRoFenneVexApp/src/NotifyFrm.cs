@@ -151,7 +151,7 @@ namespace MelreRo.FenneVex.App
                           object formInstance = assbly.CreateInstance(
                               "MelreRo.FenneVex.Plugin.OnlineOrder.OnlineOrderDetailFrm",
                               true, BindingFlags.CreateInstance | BindingFlags.Instance | BindingFlags.Public | BindingFlags.Default, null,
-                              new object[] { null, iOnlineOrderService, null, OnlineOrderTypeEnum.堂吃订单, this._orderID }, null, null);
+                              new object[] { null, iOnlineOrderService, null, OnlineOrderTypeEnum.Food, this._orderID }, null, null);
 
                           Type typeof1 = formInstance.GetType();
                           // The field is set by name through reflection. If the plugin renames it,
@@ -175,7 +175,7 @@ namespace MelreRo.FenneVex.App
                                   "MelreRo.FenneVex.Plugin.OnlineOrder.TakeoutOrderDetailFrm",
                                   true, BindingFlags.CreateInstance | BindingFlags.Instance | BindingFlags.Public | BindingFlags.Default,
                                   null,
-                                  new object[] { null, iOnlineOrderService, null, OnlineOrderTypeEnum.零售订单, this._orderID }, null,
+                                  new object[] { null, iOnlineOrderService, null, OnlineOrderTypeEnum.Retail, this._orderID }, null,
                                   null);
                           Type typeof1 = formInstance.GetType();
                           typeof1.InvokeMember("_isSetOpaqueLayerFrmShow", BindingFlags.SetField, null, formInstance, new object[] { false });

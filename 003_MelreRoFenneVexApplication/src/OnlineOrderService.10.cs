@@ -103,14 +103,14 @@ namespace MelreRo.FenneVex.Application
                     // food, store and hotel order groups.
                     switch (onlineOrderType)
                     {
-                        case OnlineOrderTypeEnum.FoodShip:
-                        case OnlineOrderTypeEnum.TSFoodShip:
-                        case OnlineOrderTypeEnum.ComPickup:
+                        case OnlineOrderTypeEnum.Food:
+                        case OnlineOrderTypeEnum.Waimai:
+                        case OnlineOrderTypeEnum.Book:
                             var shoperContent = GlobalCacheService.Instance.OnlineOrderPrintConfig.ShoperContent;
                             result = !string.IsNullOrEmpty(shoperContent) ? shoperContent : "商户联";
                             break;
-                        case OnlineOrderTypeEnum.StoreIndex:
-                        case OnlineOrderTypeEnum.Store:
+                        case OnlineOrderTypeEnum.Retail:
+                        case OnlineOrderTypeEnum.Shop:
                             var shoperShopContent = GlobalCacheService.Instance.OnlineOrderPrintConfig.ShoperShopContent;
                             result = !string.IsNullOrEmpty(shoperShopContent) ? shoperShopContent : "商户联";
                             break;
@@ -125,9 +125,9 @@ namespace MelreRo.FenneVex.Application
                 case PrintTypeEnum.CustomerBill:
                     switch (onlineOrderType)
                     {
-                        case OnlineOrderTypeEnum.FoodShip:
-                        case OnlineOrderTypeEnum.TSFoodShip:
-                        case OnlineOrderTypeEnum.ComPickup:
+                        case OnlineOrderTypeEnum.Food:
+                        case OnlineOrderTypeEnum.Waimai:
+                        case OnlineOrderTypeEnum.Book:
                             var customerContent = GlobalCacheService.Instance.OnlineOrderPrintConfig.CustomerContent;
                             result = !string.IsNullOrEmpty(customerContent) ? customerContent : "顾客联";
                             break;
@@ -135,8 +135,8 @@ namespace MelreRo.FenneVex.Application
                             var customerHotelContent = GlobalCacheService.Instance.OnlineOrderPrintConfig.CustomerHotelContent;
                             result = !string.IsNullOrEmpty(customerHotelContent) ? customerHotelContent : "顾客联";
                             break;
-                        case OnlineOrderTypeEnum.StoreIndex:
-                        case OnlineOrderTypeEnum.Store:
+                        case OnlineOrderTypeEnum.Retail:
+                        case OnlineOrderTypeEnum.Shop:
                             var customerShopContent = GlobalCacheService.Instance.OnlineOrderPrintConfig.CustomerShopContent;
                             result = !string.IsNullOrEmpty(customerShopContent) ? customerShopContent : "顾客联";
                             break;
@@ -469,15 +469,15 @@ namespace MelreRo.FenneVex.Application
 
                     // Last order times are all read before any fetch runs. A disabled type gets 0
                     // and is never used.
-                    var lastTimeWM = isGetData ? this.GetLastOrderTime(OnlineOrderTypeEnum.FoodShip, addTimeEnd, addTimeEndLast) : 0;
-                    var lastTimeST = isGetDataST ? this.GetLastOrderTime(OnlineOrderTypeEnum.StoreIndex, addTimeEnd, addTimeEndLast) : 0;
-                    var lastTimeSC = isGetDataSC ? this.GetLastOrderTime(OnlineOrderTypeEnum.TSFoodShip, addTimeEnd, addTimeEndLast) : 0;
-                    var lastTimeKC = isGetDataKC ? this.GetLastOrderTime(OnlineOrderTypeEnum.ComPickup, addTimeEnd, addTimeEndLast) : 0;
+                    var lastTimeWM = isGetData ? this.GetLastOrderTime(OnlineOrderTypeEnum.Food, addTimeEnd, addTimeEndLast) : 0;
+                    var lastTimeST = isGetDataST ? this.GetLastOrderTime(OnlineOrderTypeEnum.Retail, addTimeEnd, addTimeEndLast) : 0;
+                    var lastTimeSC = isGetDataSC ? this.GetLastOrderTime(OnlineOrderTypeEnum.Waimai, addTimeEnd, addTimeEndLast) : 0;
+                    var lastTimeKC = isGetDataKC ? this.GetLastOrderTime(OnlineOrderTypeEnum.Book, addTimeEnd, addTimeEndLast) : 0;
                     //酒店
                     var lastTimeTZ = isGetDataTZ ? this.GetLastOrderTime(OnlineOrderTypeEnum.Hotel, addTimeEnd, addTimeEndLast) : 0;
-                    var lastTimeDC = isGetDataDC ? this.GetLastOrderTime(OnlineOrderTypeEnum.Store, addTimeEnd, addTimeEndLast) : 0;
+                    var lastTimeDC = isGetDataDC ? this.GetLastOrderTime(OnlineOrderTypeEnum.Shop, addTimeEnd, addTimeEndLast) : 0;
                     //商品订单
-                    var lastTimeCY = isGetDataCY ? this.GetLastOrderTime(OnlineOrderTypeEnum.StorePro, addTimeEnd, addTimeEndLast) : 0;
+                    var lastTimeCY = isGetDataCY ? this.GetLastOrderTime(OnlineOrderTypeEnum.Storepro, addTimeEnd, addTimeEndLast) : 0;
                     // 优惠券
                     var lastTimeTT = isGetDataTT ? this.GetLastOrderTime(OnlineOrderTypeEnum.Groupon, addTimeEnd, addTimeEndLast) : 0;
 
@@ -485,7 +485,7 @@ namespace MelreRo.FenneVex.Application
                     // failed fetch for one type still returns a non-null result with null Data,
                     // which is passed on to AddOrderInfoAndNum.
                     var orderDataWM = isGetData ? this.SyncOrder(
-                        OnlineOrderTypeEnum.FoodShip,
+                        OnlineOrderTypeEnum.Food,
                         this.GetDataTime(lastTimeWM),
                         addTimeEnd,
                         addTimeEndLast,
@@ -493,11 +493,11 @@ namespace MelreRo.FenneVex.Application
                         ) : null;
                     if (orderDataWM != null)
                     {
-                      this.AddOrderInfoAndNum(result, OnlineOrderTypeEnum.FoodShip, orderDataWM.Data);
+                      this.AddOrderInfoAndNum(result, OnlineOrderTypeEnum.Food, orderDataWM.Data);
                     }
 
                     var orderDataST = isGetDataST ? this.SyncOrder(
-                        OnlineOrderTypeEnum.StoreIndex,
+                        OnlineOrderTypeEnum.Retail,
                         this.GetDataTime(lastTimeST),
                         addTimeEnd,
                         addTimeEndLast,
@@ -505,11 +505,11 @@ namespace MelreRo.FenneVex.Application
                         ) : null;
                     if (orderDataST != null)
                     {
-                       this.AddOrderInfoAndNum(result, OnlineOrderTypeEnum.StoreIndex, orderDataST.Data);
+                       this.AddOrderInfoAndNum(result, OnlineOrderTypeEnum.Retail, orderDataST.Data);
                     }
 
                     var orderDataSC = isGetDataSC ? this.SyncOrder(
-                        OnlineOrderTypeEnum.TSFoodShip,
+                        OnlineOrderTypeEnum.Waimai,
                         this.GetDataTime(lastTimeSC),
                         addTimeEnd,
                         addTimeEndLast,
@@ -517,11 +517,11 @@ namespace MelreRo.FenneVex.Application
                         ) : null;
                     if (orderDataSC != null)
                     {
-                      this.AddOrderInfoAndNum(result, OnlineOrderTypeEnum.TSFoodShip, orderDataSC.Data);
+                      this.AddOrderInfoAndNum(result, OnlineOrderTypeEnum.Waimai, orderDataSC.Data);
                     }
 
                     var orderDataKC = isGetDataKC ? this.SyncOrder(
-                        OnlineOrderTypeEnum.ComPickup,
+                        OnlineOrderTypeEnum.Book,
                         this.GetDataTime(lastTimeKC),
                         addTimeEnd,
                         addTimeEndLast,
@@ -529,7 +529,7 @@ namespace MelreRo.FenneVex.Application
                         ) : null;
                     if (orderDataKC != null)
                     {
-                       this.AddOrderInfoAndNum(result, OnlineOrderTypeEnum.ComPickup, orderDataKC.Data);
+                       this.AddOrderInfoAndNum(result, OnlineOrderTypeEnum.Book, orderDataKC.Data);
                     }
 
                     var orderDataTZ = isGetDataTZ ? this.SyncOrder(
@@ -544,7 +544,7 @@ namespace MelreRo.FenneVex.Application
                     }
 
                     var orderDataDC = isGetDataDC ? this.SyncOrder(
-                        OnlineOrderTypeEnum.Store,
+                        OnlineOrderTypeEnum.Shop,
                         this.GetDataTime(lastTimeDC),
                         addTimeEnd,
                         addTimeEndLast,
@@ -552,12 +552,12 @@ namespace MelreRo.FenneVex.Application
                         ) : null;
                     if (orderDataDC != null)
                     {
-                      this.AddOrderInfoAndNum(result, OnlineOrderTypeEnum.Store, orderDataDC.Data);
+                      this.AddOrderInfoAndNum(result, OnlineOrderTypeEnum.Shop, orderDataDC.Data);
                     }
 
                     // 商品
                     var orderDataCY = isGetDataCY ? this.SyncOrder(
-                        OnlineOrderTypeEnum.StorePro,
+                        OnlineOrderTypeEnum.Storepro,
                         this.GetDataTime(lastTimeCY),
                         addTimeEnd,
                         addTimeEndLast,
@@ -565,7 +565,7 @@ namespace MelreRo.FenneVex.Application
                         ) : null;
                     if (orderDataCY != null)
                     {
-                      this.AddOrderInfoAndNum(result, OnlineOrderTypeEnum.StorePro, orderDataCY.Data);
+                      this.AddOrderInfoAndNum(result, OnlineOrderTypeEnum.Storepro, orderDataCY.Data);
                     }
 
                     // 优惠券

@@ -48,7 +48,7 @@ namespace MelreRo.FenneVex.Application
             {
                 // Despite the variable name, this holds the copy title text; it is both printed as
                 // a line and used to pick the branch below.
-                string printTypeImageUrl = GetHeaderContent(printType, OnlineOrderTypeEnum.WaiMai);
+                string printTypeImageUrl = GetHeaderContent(printType, OnlineOrderTypeEnum.Waimai);
                 // The title line always follows the optional header and precedes the order fields,
                 // because lines print in list order.
                 contentPropertyList.Add(new ContentProperty

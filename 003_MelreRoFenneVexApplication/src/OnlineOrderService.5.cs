@@ -46,7 +46,7 @@ namespace MelreRo.FenneVex.Application
 
                 // The title string returned here both prints as the second line and picks the
                 // field set in the switch below.
-                string foodTitle = GetHeaderContent(printType, OnlineOrderTypeEnum.FoodOnlineOrder);
+                string foodTitle = GetHeaderContent(printType, OnlineOrderTypeEnum.Food);
                 printContent.Add(new ContentProperty
                 {
                     ContentType = ContentTypeEnum.String,

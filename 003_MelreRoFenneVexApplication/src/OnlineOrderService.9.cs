@@ -49,7 +49,7 @@ namespace MelreRo.FenneVex.Application
             }
             // The title line depends on the print type, so different print types give different
             // receipt headings.
-            string headerContent = GetHeaderContent(printType, OnlineOrderTypeEnum.高级商城);
+            string headerContent = GetHeaderContent(printType, OnlineOrderTypeEnum.Shop);
             sourceList.Add(new ContentProperty() { ContentType = ContentTypeEnum.文字, Content = headerContent, Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 12, System.Drawing.FontStyle.Regular), Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black) });
             sourceList.Add(new ContentProperty() { ContentType = ContentTypeEnum.文字, Content = string.Format("门店：{0}", GlobalCacheService.Instance.ShopConfig.ShopName), Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, System.Drawing.FontStyle.Regular), Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black) });
             sourceList.Add(new ContentProperty() { ContentType = ContentTypeEnum.文字, Content = string.Format("订单号：{0}", orderItem.OrderId), Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, System.Drawing.FontStyle.Regular), Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black) });

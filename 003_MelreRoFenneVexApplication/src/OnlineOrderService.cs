@@ -292,9 +292,9 @@ namespace MelreRo.FenneVex.Application
             switch (orderType)
             {
                 //餐饮订单
-                case OnlineOrderTypeEnum.YOUMIE_OF:
-                case OnlineOrderTypeEnum.MEIUAN_OF:
-                case OnlineOrderTypeEnum.BOOK_FOOD:
+                case OnlineOrderTypeEnum.Food:
+                case OnlineOrderTypeEnum.Waimai:
+                case OnlineOrderTypeEnum.Book:
                     {
                         if ((GlobalCacheService.Instance.OnlineOrderPrintConfig.FoodShopPrintName == "关闭打印功能"
                             || string.IsNullOrEmpty(GlobalCacheService.Instance.OnlineOrderPrintConfig.FoodShopPrintName)) &&
@@ -307,10 +307,10 @@ namespace MelreRo.FenneVex.Application
                         }
                         break;
                     }
-                case OnlineOrderTypeEnum.YOUZAN_SHOP:
-                case OnlineOrderTypeEnum.DY_SHOP:
-                case OnlineOrderTypeEnum.WXSTORE_SHOP:
-                case OnlineOrderTypeEnum.WX_GROUPON:
+                case OnlineOrderTypeEnum.Retail:
+                case OnlineOrderTypeEnum.Shop:
+                case OnlineOrderTypeEnum.Storepro:
+                case OnlineOrderTypeEnum.Groupon:
                     {
                         if ((GlobalCacheService.Instance.OnlineOrderPrintConfig.ECommerceShopPrintName == "关闭打印功能"
                             || string.IsNullOrEmpty(GlobalCacheService.Instance.OnlineOrderPrintConfig.ECommerceShopPrintName)) &&
@@ -323,7 +323,7 @@ namespace MelreRo.FenneVex.Application
                         }
                         break;
                     }
-                case OnlineOrderTypeEnum.HOTEL_SHOP:
+                case OnlineOrderTypeEnum.Hotel:
                     {
                         if ((GlobalCacheService.Instance.OnlineOrderPrintConfig.HotelShopPrintName == "关闭打印功能"
                            || string.IsNullOrEmpty(GlobalCacheService.Instance.OnlineOrderPrintConfig.HotelShopPrintName)) &&
@@ -358,9 +358,9 @@ namespace MelreRo.FenneVex.Application
                 switch (orderType)
                 {
                     //餐饮订单
-                    case OnlineOrderTypeEnum.YOUMIE_OF:
-                    case OnlineOrderTypeEnum.MEIUAN_OF:
-                    case OnlineOrderTypeEnum.BOOK_FOOD:
+                    case OnlineOrderTypeEnum.Food:
+                    case OnlineOrderTypeEnum.Waimai:
+                    case OnlineOrderTypeEnum.Book:
                         {
                             // Printing needs both the per-role Is* flag and a usable printer name.
                             // The name check repeats the first pass because a group can be partly
@@ -400,10 +400,10 @@ namespace MelreRo.FenneVex.Application
 
                             break;
                         }
-                    case OnlineOrderTypeEnum.YOUZAN_SHOP:
-                    case OnlineOrderTypeEnum.DY_SHOP:
-                    case OnlineOrderTypeEnum.WXSTORE_SHOP:
-                    case OnlineOrderTypeEnum.WX_GROUPON:
+                    case OnlineOrderTypeEnum.Retail:
+                    case OnlineOrderTypeEnum.Shop:
+                    case OnlineOrderTypeEnum.Storepro:
+                    case OnlineOrderTypeEnum.Groupon:
                         {
                             if (GlobalCacheService.Instance.OnlineOrderPrintConfig.IsShoperShop &&
                                 GlobalCacheService.Instance.OnlineOrderPrintConfig.ECommerceShopPrintName != "关闭打印功能" &&
@@ -436,7 +436,7 @@ namespace MelreRo.FenneVex.Application
                             }
                             break;
                         }
-                    case OnlineOrderTypeEnum.HOTEL_SHOP:
+                    case OnlineOrderTypeEnum.Hotel:
                         {
                             if (GlobalCacheService.Instance.OnlineOrderPrintConfig.IsShoperHotel &&
                                 GlobalCacheService.Instance.OnlineOrderPrintConfig.HotelShopPrintName != "关闭打印功能" &&
@@ -507,43 +507,43 @@ namespace MelreRo.FenneVex.Application
             // uses its own layout builder here.
             switch (orderType)
             {
-                case OnlineOrderTypeEnum.YOUMIE_OF:
+                case OnlineOrderTypeEnum.Food:
                     {
                         printSource = CreatePrintFoodSource(orderItem, printType, printConfig, isPrintNullLine);
                         break;
                     }
-                case OnlineOrderTypeEnum.MEIUAN_OF:
+                case OnlineOrderTypeEnum.Waimai:
                     {
                         printSource = CreatePrintWaimaiSource(orderItem, printType, printConfig, isPrintNullLine);
                         break;
                     }
-                case OnlineOrderTypeEnum.BOOK_FOOD:
+                case OnlineOrderTypeEnum.Book:
                     {
                         printSource = CreatePrintBookSource(orderItem, printType, printConfig, isPrintNullLine);
                         break;
                     }
-                case OnlineOrderTypeEnum.YOUZAN_SHOP:
+                case OnlineOrderTypeEnum.Retail:
                     {
                         printSource = CreatePrintRetailSource(orderItem, printType, printConfig, isPrintNullLine);
                         break;
                     }
 
-                case OnlineOrderTypeEnum.HOTEL_SHOP:
+                case OnlineOrderTypeEnum.Hotel:
                     {
                         printSource = CreatePrintHotelSource(orderItem, printType, printConfig, isPrintNullLine);
                         break;
                     }
-                case OnlineOrderTypeEnum.DY_SHOP:
+                case OnlineOrderTypeEnum.Shop:
                     {
                         printSource = CreatePrintShopSource(orderItem, printType, printConfig, isPrintNullLine);
                         break;
                     }
-                case OnlineOrderTypeEnum.WX_GROUPON:
+                case OnlineOrderTypeEnum.Groupon:
                     {
                         printSource = CreatePrintGrouponSource(orderItem, printType, printConfig, isPrintNullLine);
                         break;
                     }
-                case OnlineOrderTypeEnum.WXSTORE_SHOP:
+                case OnlineOrderTypeEnum.Storepro:
                     {
                         printSource = CreatePrintStoreShopSource(orderItem, printType, printConfig, isPrintNullLine);
                         break;
