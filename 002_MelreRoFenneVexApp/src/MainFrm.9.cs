@@ -497,7 +497,7 @@ namespace MelreRo.FenneVex.App
 
                         if (GlobalCacheService.Instance.PrintConfig.IsShoper)
                         {
-                            var result = cashService.PrintVoucher(orderItem, PrintTypeEnum.Shoper, dicPrintLogo,false,false,false);
+                            var result = cashService.PrintVoucher(orderItem, PrintTypeEnum.Shop, dicPrintLogo,false,false,false);
                             shoperSucess = result.Result == ResultCode.Success;
                         }
 
@@ -518,7 +518,7 @@ namespace MelreRo.FenneVex.App
                         if ((GlobalCacheService.Instance.PrintConfig.IsShoper || GlobalCacheService.Instance.PrintConfig.IsCustomer)
                             && GlobalCacheService.Instance.PrintConfig.IsPrintHeader)
                         {
-                            cashService.PrintTitle(orderItem, (GlobalCacheService.Instance.PrintConfig.IsShoper ? PrintTypeEnum.Shoper : PrintTypeEnum.Customer), dicPrintLogo,false);
+                            cashService.PrintTitle(orderItem, (GlobalCacheService.Instance.PrintConfig.IsShoper ? PrintTypeEnum.Shop : PrintTypeEnum.Customer), dicPrintLogo,false);
                         }
                     }
                     else

@@ -301,7 +301,7 @@ namespace MelreRo.FenneVex.Application
                         // Only member top-up and member consumption receipts get a separate header
                         // print; for every other print type this method builds the source but
                         // prints nothing and still reports success.
-                        if (printType == PrintTypeEnum.会员充值 || printType == PrintTypeEnum.会员消费)//会员模块的现有单打 
+                        if (printType == PrintTypeEnum.MemberRecharge || printType == PrintTypeEnum.MemberConsume)//会员模块的现有单打 
                         {
                             var headerIndex = 0;
                             if (!string.IsNullOrEmpty(printSource[0].Content))

@@ -111,7 +111,7 @@ namespace MelreRo.FenneVex.Application
             // an empty list.
             switch (printType)
             {
-                case PrintTypeEnum.Shoper:
+                case PrintTypeEnum.Shop:
                     // An empty configured merchant title falls back to the fixed "商户联" text.
                     // Reprint and pre-authorisation markers are appended afterwards, in that
                     // order. For example, "商户联(重打)-预授权".
@@ -275,7 +275,7 @@ namespace MelreRo.FenneVex.Application
                     PrintNullLine(printConfig, printSource);
                  
                     break;
-                case PrintTypeEnum.Member:
+                case PrintTypeEnum.Customer:
                     // The customer copy follows the same title rules as the merchant copy. The
                     // fallback text is "顾客联".
                     if (!string.IsNullOrEmpty(printConfig.PrintCustomer))//打印会员名称
@@ -450,7 +450,7 @@ namespace MelreRo.FenneVex.Application
                     break;
                 // The pay-by-QR slip has a fixed title and no reprint or pre-authorisation
                 // markers.
-                case PrintTypeEnum.OrderCode:
+                case PrintTypeEnum.PayCode:
                     printSource.Add(new ContentProperty { ContentType = ContentTypeEnum.Text, Content = "扫码单", Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 12, FontStyle.Regular), Brush = new SolidBrush(Color.Black) });
                     if (printConfig.IsShopName)//是否打印商户名称(本地名称)
                     {
@@ -472,7 +472,7 @@ namespace MelreRo.FenneVex.Application
 
                     PrintNullLine(printConfig, printSource);
                     break;
-                case PrintTypeEnum.RefundShoper:
+                case PrintTypeEnum.ShopRefund:
                     {
                         //退款打印
                         if (!string.IsNullOrEmpty(printConfig.PrintShoper))//打印商户名称
@@ -617,7 +617,7 @@ namespace MelreRo.FenneVex.Application
                         PrintNullLine(printConfig, printSource);
                         break;
                     }
-                case PrintTypeEnum.OrderFlow:
+                case PrintTypeEnum.ShopCancel:
                     // An OrderFlow request from the cash plugin form prints a merchant sale copy
                     // with the same layout as the Shoper case. Any other OrderFlow request prints
                     // a void slip.

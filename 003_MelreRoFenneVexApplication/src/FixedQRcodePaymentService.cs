@@ -102,21 +102,21 @@ namespace MelreRo.FenneVex.Application
                 //商户联
                 if (printConfig.FixedQRcode_IsShoper)
                 {
-                    PrintTypeEnum currentPrintType = PrintTypeEnum.FixedQRcode_XiPrintService_Shoper;
+                    PrintTypeEnum currentPrintType = PrintTypeEnum.FixedQRCodePaymentShop;
                     allPrintSources.Add(CreateFixedQRCodePaymentPrintSource(OrderInfor, currentPrintType, printConfig));
                 }
 
                 //顾客联
                 if (printConfig.FixedQRcode_IsCustomer)
                 {
-                    PrintTypeEnum currentPrintType = PrintTypeEnum.FixedQRcode_XiPrintService_Custom;
+                    PrintTypeEnum currentPrintType = PrintTypeEnum.FixedQRCodePaymentCustomer;
                     allPrintSources.Add(CreateFixedQRCodePaymentPrintSource(OrderInfor, currentPrintType, printConfig));
                 }
 
                 //自定义联
                 if (printConfig.FixedQRcode_IsPrintHeader)
                 {
-                    PrintTypeEnum currentPrintType = PrintTypeEnum.FixedQRcode_XiPrintService_Head;
+                    PrintTypeEnum currentPrintType = PrintTypeEnum.FixedQRCodePaymentUserDefined;
                     allPrintSources.Add(CreateFixedQRCodePaymentPrintSource(OrderInfor, currentPrintType, printConfig));
                 }
 
@@ -164,7 +164,7 @@ namespace MelreRo.FenneVex.Application
 
             switch (printType)
             {
-                case PrintTypeEnum.FixedQRcode_XiPrintService_Shoper: //固定码支付(商户联小票)
+                case PrintTypeEnum.FixedQRCodePaymentShop: //固定码支付(商户联小票)
 
                     strTitle = "商户联-固码小票";
                     if (isRePrint)
@@ -175,7 +175,7 @@ namespace MelreRo.FenneVex.Application
 
                     break;
 
-                case PrintTypeEnum.FixedQRcode_XiPrintService_Custom: //固定码支付(客户联小票)
+                case PrintTypeEnum.FixedQRCodePaymentCustomer: //固定码支付(客户联小票)
 
                     strTitle = "顾客联-固码小票";
                     if (isRePrint)
@@ -185,7 +185,7 @@ namespace MelreRo.FenneVex.Application
                     printSource = AddFixcodeOrderInforToPrintDataSource_Receivables(printSource, printData, strTitle, printConfig);
                     break;
 
-                case PrintTypeEnum.FixedQRcode_XiPrintService_Head://固定码支付(自定义联小票)
+                case PrintTypeEnum.FixedQRCodePaymentUserDefined://固定码支付(自定义联小票)
 
                     strTitle = printConfig.FixedQRcode_PrintHeaderContent;
 

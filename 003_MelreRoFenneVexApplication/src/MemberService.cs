@@ -787,7 +787,7 @@ namespace MelreRo.FenneVex.Application
                 bool isPrint = false;
                 if (Instance.MemberConfig.PrintBusinessVoucher)
                 {
-                    List<MelreRo.FenneVex.Common.PrintHelper.ContentProperty> list = CreatePrintScoreSource(score, notes, reason, memberInfo, scoreType, PrintTypeEnum.Business);
+                    List<MelreRo.FenneVex.Common.PrintHelper.ContentProperty> list = CreatePrintScoreSource(score, notes, reason, memberInfo, scoreType, PrintTypeEnum.Shop);
                     printUtil.Print(printName, list.ToArray());
                     isPrint = true; 
                 }
@@ -870,7 +870,7 @@ namespace MelreRo.FenneVex.Application
         private string GetScoreTitle(PrintTypeEnum printType, MemberScoreType scoreType)
         {
             string title = string.Empty;
-            if (printType == PrintTypeEnum.Business)
+            if (printType == PrintTypeEnum.Shop)
             {
                 title = "商户联-";
             }
@@ -1158,7 +1158,7 @@ namespace MelreRo.FenneVex.Application
                 bool isPrint = false;
                 if (config.PrintBusinessVoucher)
                 {
-                    List<MelreRo.FenneVex.Common.PrintHelper.ContentProperty> list = CreatePrintSource(transType, dicItem, PrintTypeEnum.Business);
+                    List<MelreRo.FenneVex.Common.PrintHelper.ContentProperty> list = CreatePrintSource(transType, dicItem, PrintTypeEnum.Shop);
                     // The business copy prints first, so the pause before the customer copy
                     // applies only when both are on.
                     printUtil.Print(printName, list.ToArray());
@@ -1252,7 +1252,7 @@ namespace MelreRo.FenneVex.Application
             string title = string.Empty;
             switch (printType)
             {
-                case PrintTypeEnum.Business:
+                case PrintTypeEnum.Shop:
                     // Only Cost counts as a payment. Every other transaction type is titled and
                     // labelled as a top-up.
                     title = string.Format("商户联-{0}", transType == MemberTransTypeEnum.Cost ? "会员消费" : "会员充值");

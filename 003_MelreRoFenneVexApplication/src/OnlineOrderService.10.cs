@@ -98,7 +98,7 @@ namespace MelreRo.FenneVex.Application
             // falls back to it. Order types that are not listed leave the header empty.
             switch (printType)
             {
-                    case PrintTypeEnum.MerchantBill:
+                    case PrintTypeEnum.Shop:
                     // Merchant and customer headers use separate configuration entries for the
                     // food, store and hotel order groups.
                     switch (onlineOrderType)
@@ -122,7 +122,7 @@ namespace MelreRo.FenneVex.Application
 
                     break;
 
-                case PrintTypeEnum.CustomerBill:
+                case PrintTypeEnum.Customer:
                     switch (onlineOrderType)
                     {
                         case OnlineOrderTypeEnum.Food:
@@ -145,17 +145,17 @@ namespace MelreRo.FenneVex.Application
                     break;
 
                 // Kitchen, mall and hotel headers do not depend on the order type.
-                case PrintTypeEnum.KitchenBill:
+                case PrintTypeEnum.Kitchen:
                     var kitchenerContent = GlobalCacheService.Instance.OnlineOrderPrintConfig.KitchenerContent;
                     result = !string.IsNullOrEmpty(kitchenerContent) ? kitchenerContent : "厨房联";
                     break;
 
-                case PrintTypeEnum.MailBill:
+                case PrintTypeEnum.Mall:
                     var mallerShopContent = GlobalCacheService.Instance.OnlineOrderPrintConfig.MallerShopContent;
                     result = !string.IsNullOrEmpty(mallerShopContent) ? mallerShopContent : "商场联";
                     break;
 
-                case PrintTypeEnum.HotelBill:
+                case PrintTypeEnum.Hotel:
                     var hotelContent = GlobalCacheService.Instance.OnlineOrderPrintConfig.HotelContent;
                     result = !string.IsNullOrEmpty(hotelContent) ? hotelContent : "酒店联";
                     break;

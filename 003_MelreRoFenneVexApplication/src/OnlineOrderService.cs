@@ -369,7 +369,7 @@ namespace MelreRo.FenneVex.Application
                                 GlobalCacheService.Instance.OnlineOrderPrintConfig.FoodShopPrintName != "关闭打印功能" &&
                                 !string.IsNullOrEmpty(GlobalCacheService.Instance.OnlineOrderPrintConfig.FoodShopPrintName))
                             {
-                                PrintOrderInfo(GlobalCacheService.Instance.OnlineOrderPrintConfig.FoodShopPrintName, PrintTypeEnum.SHOPER, orderItem, orderType);
+                                PrintOrderInfo(GlobalCacheService.Instance.OnlineOrderPrintConfig.FoodShopPrintName, PrintTypeEnum.Shop, orderItem, orderType);
                                 isPrint = true;
                             }
                             if (GlobalCacheService.Instance.OnlineOrderPrintConfig.IsCustomer &&
@@ -383,7 +383,7 @@ namespace MelreRo.FenneVex.Application
                                 {
                                     System.Threading.Thread.Sleep(2000);
                                 }
-                                PrintOrderInfo(GlobalCacheService.Instance.OnlineOrderPrintConfig.FoodCustomerPrintName, PrintTypeEnum.CUSTOMER, orderItem, orderType);
+                                PrintOrderInfo(GlobalCacheService.Instance.OnlineOrderPrintConfig.FoodCustomerPrintName, PrintTypeEnum.Customer, orderItem, orderType);
                                 isPrint = true;
                             }
                             if (GlobalCacheService.Instance.OnlineOrderPrintConfig.IsKitchener &&
@@ -394,7 +394,7 @@ namespace MelreRo.FenneVex.Application
                                 {
                                     System.Threading.Thread.Sleep(2000);
                                 }
-                                PrintOrderInfo(GlobalCacheService.Instance.OnlineOrderPrintConfig.FoodKitchenPrintName, PrintTypeEnum.KITCHEN, orderItem, orderType);
+                                PrintOrderInfo(GlobalCacheService.Instance.OnlineOrderPrintConfig.FoodKitchenPrintName, PrintTypeEnum.Kitchen, orderItem, orderType);
                                 isPrint = true;
                             }
 
@@ -409,7 +409,7 @@ namespace MelreRo.FenneVex.Application
                                 GlobalCacheService.Instance.OnlineOrderPrintConfig.ECommerceShopPrintName != "关闭打印功能" &&
                                 !string.IsNullOrEmpty(GlobalCacheService.Instance.OnlineOrderPrintConfig.ECommerceShopPrintName))
                             {
-                                PrintOrderInfo(GlobalCacheService.Instance.OnlineOrderPrintConfig.ECommerceShopPrintName, PrintTypeEnum.SHOPER, orderItem, orderType);
+                                PrintOrderInfo(GlobalCacheService.Instance.OnlineOrderPrintConfig.ECommerceShopPrintName, PrintTypeEnum.Shop, orderItem, orderType);
                                 isPrint = true;
                             }
                             if (GlobalCacheService.Instance.OnlineOrderPrintConfig.IsCustomerShop &&
@@ -420,7 +420,7 @@ namespace MelreRo.FenneVex.Application
                                 {
                                     System.Threading.Thread.Sleep(2000);
                                 }
-                                PrintOrderInfo(GlobalCacheService.Instance.OnlineOrderPrintConfig.ECommerceCustomerPrintName, PrintTypeEnum.CUSTOMER, orderItem, orderType);
+                                PrintOrderInfo(GlobalCacheService.Instance.OnlineOrderPrintConfig.ECommerceCustomerPrintName, PrintTypeEnum.Customer, orderItem, orderType);
                                 isPrint = true;
                             }
                             if (GlobalCacheService.Instance.OnlineOrderPrintConfig.IsMallerShop &&
@@ -431,7 +431,7 @@ namespace MelreRo.FenneVex.Application
                                 {
                                     System.Threading.Thread.Sleep(2000);
                                 }
-                                PrintOrderInfo(GlobalCacheService.Instance.OnlineOrderPrintConfig.ECommerceMallPrintName, PrintTypeEnum.MALL_SHOP, orderItem, orderType);
+                                PrintOrderInfo(GlobalCacheService.Instance.OnlineOrderPrintConfig.ECommerceMallPrintName, PrintTypeEnum.Mall, orderItem, orderType);
                                 isPrint = true;
                             }
                             break;
@@ -442,7 +442,7 @@ namespace MelreRo.FenneVex.Application
                                 GlobalCacheService.Instance.OnlineOrderPrintConfig.HotelShopPrintName != "关闭打印功能" &&
                                 !string.IsNullOrEmpty(GlobalCacheService.Instance.OnlineOrderPrintConfig.HotelShopPrintName))
                             {
-                                PrintOrderInfo(GlobalCacheService.Instance.OnlineOrderPrintConfig.HotelShopPrintName, PrintTypeEnum.SHOPER, orderItem, orderType);
+                                PrintOrderInfo(GlobalCacheService.Instance.OnlineOrderPrintConfig.HotelShopPrintName, PrintTypeEnum.Shop, orderItem, orderType);
                                 isPrint = true;
                             }
                             if (GlobalCacheService.Instance.OnlineOrderPrintConfig.IsCustomerHotel &&
@@ -453,7 +453,7 @@ namespace MelreRo.FenneVex.Application
                                 {
                                     System.Threading.Thread.Sleep(2000);
                                 }
-                                PrintOrderInfo(GlobalCacheService.Instance.OnlineOrderPrintConfig.HotelCustomerPrintName, PrintTypeEnum.CUSTOMER, orderItem, orderType);
+                                PrintOrderInfo(GlobalCacheService.Instance.OnlineOrderPrintConfig.HotelCustomerPrintName, PrintTypeEnum.Customer, orderItem, orderType);
                                 isPrint = true;
                             }
                             if (GlobalCacheService.Instance.OnlineOrderPrintConfig.IsHotel &&
@@ -464,7 +464,7 @@ namespace MelreRo.FenneVex.Application
                                 {
                                     System.Threading.Thread.Sleep(2000);
                                 }
-                                PrintOrderInfo(GlobalCacheService.Instance.OnlineOrderPrintConfig.HotelHotelPrintName, PrintTypeEnum.HOTEL_PRINT, orderItem, orderType);
+                                PrintOrderInfo(GlobalCacheService.Instance.OnlineOrderPrintConfig.HotelHotelPrintName, PrintTypeEnum.Hotel, orderItem, orderType);
                                 isPrint = true;
                             }
                             break;

@@ -370,7 +370,7 @@ namespace MelreRo.FenneVex.Application
                         var flag = false;
                         if(WangCommodityConfig.IsShoper)
                         { 
-                              var source = CreatePrintScoreSource(wangCommodityVerifyGoodRecord, PrintTypeEnum.MerchartCodeType);
+                              var source = CreatePrintScoreSource(wangCommodityVerifyGoodRecord, PrintTypeEnum.Shop);
                               printUtil.Print(printName, source.ToArray());
                               flag=true;
                         }
@@ -380,7 +380,7 @@ namespace MelreRo.FenneVex.Application
                             {
                                 Thread.Sleep(2000);
                             }
-                            var source = CreatePrintScoreSource(wangCommodityVerifyGoodRecord, PrintTypeEnum.CustomerCodeType);
+                            var source = CreatePrintScoreSource(wangCommodityVerifyGoodRecord, PrintTypeEnum.Customer);
                             printUtil.Print(printName, source.ToArray());
                         }
 
@@ -418,11 +418,11 @@ namespace MelreRo.FenneVex.Application
                 try
                 {
                     PrintUtil printUtil = new PrintUtil(252);
-                    if(printType== PrintTypeEnum.MerchartCodeType)
+                    if(printType== PrintTypeEnum.Shop)
                     {
                         if (WangCommodityConfig.IsShoper)
                         {
-                            var source = CreatePrintScoreSource(wangCommodityVerifyGoodRecord, PrintTypeEnum.MerchartCodeType);
+                            var source = CreatePrintScoreSource(wangCommodityVerifyGoodRecord, PrintTypeEnum.Shop);
                             printUtil.Print(printName, source.ToArray());
                             resultModel.Result = ResultCode.Success;
                             resultModel.Message = string.Empty;
@@ -432,11 +432,11 @@ namespace MelreRo.FenneVex.Application
                             resultModel.Message = "打印设置未开启商户联打印";
                         }
                     }
-                    else if (printType == PrintTypeEnum.CustomerCodeType)
+                    else if (printType == PrintTypeEnum.Customer)
                     {
                         if (WangCommodityConfig.IsCustomer)
                         {
-                            var source = CreatePrintScoreSource(wangCommodityVerifyGoodRecord, PrintTypeEnum.CustomerCodeType);
+                            var source = CreatePrintScoreSource(wangCommodityVerifyGoodRecord, PrintTypeEnum.Customer);
                             printUtil.Print(printName, source.ToArray());
                             resultModel.Result = ResultCode.Success;
                             resultModel.Message = string.Empty;
@@ -565,10 +565,10 @@ namespace MelreRo.FenneVex.Application
             var strTitle = string.Empty;
             switch (printTypeEnum)
             {
-                case PrintTypeEnum.MerchartCodeType:
+                case PrintTypeEnum.Shop:
                     strTitle = ("商户联 - 商品券核销");
                     break;
-                case PrintTypeEnum.CustomerCodeType:
+                case PrintTypeEnum.Customer:
                     strTitle = ("客户联 - 商品券核销");
                     break;
             }

@@ -832,7 +832,7 @@ namespace MelreRo.FenneVex.Application
                         bool hasPrinted = false;
                         if (this.WangOrderConfig.IsPrintShoper)
                         {
-                            List<ContentProperty> shoperContents = this.CreatePrintScoreSource(wangOrderRecord, PrintTypeEnum.Shoper);
+                            List<ContentProperty> shoperContents = this.CreatePrintScoreSource(wangOrderRecord, PrintTypeEnum.Shop);
                             printUtil.Print(this.WangOrderConfig.ShoperPrintName, shoperContents.ToArray());
                             hasPrinted = true;
                         }
@@ -851,7 +851,7 @@ namespace MelreRo.FenneVex.Application
                             {
                                 Thread.Sleep(2000);
                             }
-                            List<ContentProperty> kitchenerContents = this.CreatePrintScoreSource(wangOrderRecord, PrintTypeEnum.Kitchener);
+                            List<ContentProperty> kitchenerContents = this.CreatePrintScoreSource(wangOrderRecord, PrintTypeEnum.Kitchen);
                             printUtil.Print(this.WangOrderConfig.KitchenerPrintName, kitchenerContents.ToArray());
                             hasPrinted = true;
                         }
@@ -1053,13 +1053,13 @@ namespace MelreRo.FenneVex.Application
             string title = string.Empty;
             switch (printTypeEnum)
             {
-                case PrintTypeEnum.Shoper:
+                case PrintTypeEnum.Shop:
                     title = this.WangOrderConfig.ShoperHeader;
                     break;
                 case PrintTypeEnum.Customer:
                     title = this.WangOrderConfig.CustomerHeader;
                     break;
-                case PrintTypeEnum.Kitchener:
+                case PrintTypeEnum.Kitchen:
                     title = this.WangOrderConfig.KitchenerHeader;
                     break;
             }

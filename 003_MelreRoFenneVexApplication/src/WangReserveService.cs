@@ -512,7 +512,7 @@ namespace MelreRo.FenneVex.Application
                     //店员 
                     if (WangReserveConfig.IsPrintShoper)
                     {
-                        List<ContentProperty> _cpShoper = CreatePrintScoreSource(wangOrderRecord, PrintTypeEnum.店员);
+                        List<ContentProperty> _cpShoper = CreatePrintScoreSource(wangOrderRecord, PrintTypeEnum.Shop);
                         _printUtil.Print(WangReserveConfig.ShoperPrintName, _cpShoper.ToArray());
                         result = true;
                     }
@@ -523,7 +523,7 @@ namespace MelreRo.FenneVex.Application
                         {
                             Thread.Sleep(2000);
                         }
-                        List<ContentProperty> _cpCustomer = CreatePrintScoreSource(wangOrderRecord, PrintTypeEnum.客户);
+                        List<ContentProperty> _cpCustomer = CreatePrintScoreSource(wangOrderRecord, PrintTypeEnum.Customer);
                         _printUtil.Print(WangReserveConfig.CustomerPrintName, _cpCustomer.ToArray());
                     }
                     // 厨师  
@@ -533,7 +533,7 @@ namespace MelreRo.FenneVex.Application
                         {
                             Thread.Sleep(2000);
                         }
-                        List<ContentProperty> _cpShoper = CreatePrintScoreSource(wangOrderRecord, PrintTypeEnum.后厨);
+                        List<ContentProperty> _cpShoper = CreatePrintScoreSource(wangOrderRecord, PrintTypeEnum.Kitchen);
                         _printUtil.Print(WangReserveConfig.KitchenerPrintName, _cpShoper.ToArray());
                         result = true;
                     }
@@ -835,13 +835,13 @@ namespace MelreRo.FenneVex.Application
 
             switch (printTypeEnum)
             {
-                case PrintTypeEnum.店员:
+                case PrintTypeEnum.Shop:
                     title = WangReserveConfig.ShoperHeader;
                     break;
-                case PrintTypeEnum.客户:
+                case PrintTypeEnum.Customer:
                     title = WangReserveConfig.CustomerHeader;
                     break;
-                case PrintTypeEnum.后厨:
+                case PrintTypeEnum.Kitchen:
                     title = WangReserveConfig.KitchenerHeader;
                     break;
                 default:

@@ -339,7 +339,7 @@ namespace MelreRo.FenneVex.Module.MobilePay
                 Dictionary<string, Image> pictures = new Dictionary<string, Image>();
                 if (printConfig.IsShoper)
                 {
-                    var result = this.cashService.PrintVoucher(orderItem, PrintTypeEnum.Boss, pictures, false, false, false);
+                    var result = this.cashService.PrintVoucher(orderItem, PrintTypeEnum.Shop, pictures, false, false, false);
                     shoperFlag = (result.Result == ResultCode.Success);
                 }
                 if (printConfig.IsCustomer)

@@ -1385,7 +1385,7 @@ namespace MelreRo.FenneVex.Module.MobilePay
                     // The slip uses a 180 by 180 copy of the QR code. The logo variant depends on
                     // whether PrintName contains "lpt", compared case-insensitively.
                     printLog["qrcode"] = qrCodeImage.GetThumbnailImage(180, 180, null, IntPtr.Zero);
-                    _cashService.PrintVoucher(orderItem, PrintTypeEnum.CODE_RECEIPT, printLog);
+                    _cashService.PrintVoucher(orderItem, PrintTypeEnum.PayCode, printLog);
                 };
             }
             else
@@ -1713,7 +1713,7 @@ namespace MelreRo.FenneVex.Module.MobilePay
                 //商户小票
                 if (printConfig.IsShoper)
                 {
-                    var shopStatus = _cashService.PrintVoucher(orderItem, PrintTypeEnum.CODE_SHOP, printLogo);
+                    var shopStatus = _cashService.PrintVoucher(orderItem, PrintTypeEnum.Shop, printLogo);
                     if (shopStatus.Result != ResultCode.Success)
                     {
                         if (!IsDisposed)
@@ -1743,7 +1743,7 @@ namespace MelreRo.FenneVex.Module.MobilePay
                     // ends it early, as the label offers.
                     if (isPrintValidate)
                         this.StartSleepWait(GlobalCacheService.Instance.ProgramConfig.PayCompleteSecond);
-                    var customerStatus = _cashService.PrintVoucher(orderItem, PrintTypeEnum.CODE_CUSTMOER, printLogo);
+                    var customerStatus = _cashService.PrintVoucher(orderItem, PrintTypeEnum.Customer, printLogo);
                     if (!IsDisposed)
                     {
                         this.Invoke(new Action(() =>
@@ -1769,7 +1769,7 @@ namespace MelreRo.FenneVex.Module.MobilePay
                     if (isPrintValidate)
                         this.StartSleepWait(GlobalCacheService.Instance.ProgramConfig.PayCompleteSecond);
 
-                    var payOtherStatus = _cashService.PrintTitle(orderItem, PrintTypeEnum.CODE_CUSTMOER, printLogo, true);
+                    var payOtherStatus = _cashService.PrintTitle(orderItem, PrintTypeEnum.Customer, printLogo, true);
                     if (!IsDisposed)
                     {
                         this.Invoke(new Action(() =>

@@ -485,7 +485,7 @@ namespace MelreRo.FenneVex.Module.MobilePay
                 prints["logo"] = GetPrintLogoByPayType(printConfig.PrintName.ToLower().Contains("lpt"), payType);
                 if (printConfig.IsShoper)
                 {
-                    var printResult = _cashService.PrintVoucher(orderItem, PrintTypeEnum.ShoperVoucher,
+                    var printResult = _cashService.PrintVoucher(orderItem, PrintTypeEnum.Shop,
                                 prints, isCloudPrint: false, isShowPrintMsg: true, isSuppPrintCustomer:false);
                     // hasSetPrintTip only reflects the most recent print stage. Each later stage
                     // overwrites it, and the final value is what the method returns.
@@ -513,7 +513,7 @@ namespace MelreRo.FenneVex.Module.MobilePay
                     // The 5-second pause before the next copy happens only if the previous copy
                     // printed. The cashier can skip it with Enter.
                     if (hasSetPrintTip) StartSleepWait(new decimal(5));
-                    var printResult = _cashService.PrintVoucher(orderItem, PrintTypeEnum.CustomerVoucher,
+                    var printResult = _cashService.PrintVoucher(orderItem, PrintTypeEnum.Customer,
                                 prints, isCloudPrint: false, isShowPrintMsg: true, isSuppPrintCustomer:false);
                     hasSetPrintTip = printResult.Result == ResultCode.Success;
                     if (this != null && !IsDisposed)
@@ -535,7 +535,7 @@ namespace MelreRo.FenneVex.Module.MobilePay
                 if (printConfig.IsPrintHeader)
                 {
                     if (hasSetPrintTip) StartSleepWait(new decimal(5));
-                    var printResult = _cashService.PrintTitle(orderItem, PrintTypeEnum.CustomerVoucher,
+                    var printResult = _cashService.PrintTitle(orderItem, PrintTypeEnum.Customer,
                                prints, true);
                     hasSetPrintTip = printResult.Result == ResultCode.Success;
                     if (this != null && !IsDisposed)

@@ -1268,7 +1268,7 @@ namespace MelreRo.FenneVex.Module.MobilePay
                     printLogos["logo"] = GetPrintLogoByPayType(printConfig.PrintName.ToLower().Contains("lpt"), payType);
                     // The QR code is scaled to 180 by 180 for the slip. The screen copy uses 231.
                     printLogos["qrcode"] = qrCodeImage.GetThumbnailImage(180, 180, null, IntPtr.Zero);
-                    _cashService.PrintVoucher(orderItem, PrintTypeEnum.QrCode, printLogos, false, false, false);
+                    _cashService.PrintVoucher(orderItem, PrintTypeEnum.PayCode, printLogos, false, false, false);
                 });
             }
             else
@@ -1597,7 +1597,7 @@ namespace MelreRo.FenneVex.Module.MobilePay
                 printLogos["logo"] = GetPrintLogoByPayType(printConfig.PrintName.ToLower().Contains("lpt"), payType);
                 if (printConfig.IsShoper)
                 {
-                    ResultModel<string> printResult = _cashService.PrintVoucher(orderItem, PrintTypeEnum.Client, printLogos, false, false, false);
+                    ResultModel<string> printResult = _cashService.PrintVoucher(orderItem, PrintTypeEnum.Shop, printLogos, false, false, false);
                     if (printResult.Result != ResultCode.Success)
                     {
                         if (this != null && !this.IsDisposed)

@@ -459,7 +459,7 @@ namespace MelreRo.FenneVex.Module.MobilePay
 
                 if (printConfig.IsShoper)
                 {
-                    ResultModel<string> printResult = this._cashService.PrintVoucher(orderItem, PrintTypeEnum.打印, logo);
+                    ResultModel<string> printResult = this._cashService.PrintVoucher(orderItem, PrintTypeEnum.Shop, logo);
                     result = printResult.Result == ResultCode.Success;
 
                     // Invoke on a disposed control throws ObjectDisposedException, so the label is
@@ -489,7 +489,7 @@ namespace MelreRo.FenneVex.Module.MobilePay
                         StartSleepWait(5);
                     }
 
-                    ResultModel<string> printResult = this._cashService.PrintVoucher(orderItem, PrintTypeEnum.重打, logo);
+                    ResultModel<string> printResult = this._cashService.PrintVoucher(orderItem, PrintTypeEnum.Customer, logo);
                     // result always holds the outcome of the last copy attempted, so a later
                     // success overwrites an earlier failure, and the final check reports on that
                     // last copy only.
@@ -518,7 +518,7 @@ namespace MelreRo.FenneVex.Module.MobilePay
                         StartSleepWait(5);
                     }
 
-                    ResultModel<string> printResult = this._cashService.PrintTitle(orderItem, PrintTypeEnum.重打, logo);
+                    ResultModel<string> printResult = this._cashService.PrintTitle(orderItem, PrintTypeEnum.Customer, logo);
                     result = printResult.Result == ResultCode.Success;
 
                     if (this != null && !this.IsDisposed)//对当前的窗体进行非空判断

@@ -51,5 +51,13 @@ namespace MelreRo.FenneVex.Domain.Enum
         /// 固定二维码收款(自定义)
         /// </summary>
         FixedQRCodePaymentUserDefined = 10,
+        /// <summary>
+        /// 会员充值
+        /// </summary>
+        MemberRecharge = 11,
+        /// <summary>
+        /// 会员消费
+        /// </summary>
+        MemberConsume = 12,
     }
 }
