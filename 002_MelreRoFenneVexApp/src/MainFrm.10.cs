@@ -47,7 +47,7 @@ namespace MelreRo.FenneVex.App
                 GlobalCacheService.Instance.Session.rule_id, "1");
             if (isPower)
             {
-                if (GlobalCacheService.Instance.ProgramConfig.DistinguishMode == DistinguishMode.mode5)
+                if (GlobalCacheService.Instance.ProgramConfig.DistinguishMode == DistinguishMode.NotGetMoney)
                 {
                     if (_keyboardForPayFrm != null)
                     {
@@ -84,7 +84,7 @@ namespace MelreRo.FenneVex.App
                             _keyboardForPayFrm.canPay = true;
                         }
                         }
-                else if (GlobalCacheService.Instance.ProgramConfig.DistinguishMode == DistinguishMode.mode0)
+                else if (GlobalCacheService.Instance.ProgramConfig.DistinguishMode == DistinguishMode.ScreenShot)
                 {
                     LogUtil.BehaviorLog("进入截图快捷支付", null);
                     // The earlier payment window is found by its window title. Control.FromHandle
@@ -366,8 +366,8 @@ namespace MelreRo.FenneVex.App
                         }
                     }
                 }
-                else if (GlobalCacheService.Instance.ProgramConfig.DistinguishMode == DistinguishMode.mode2 ||
-                         GlobalCacheService.Instance.ProgramConfig.DistinguishMode == DistinguishMode.mode6)
+                else if (GlobalCacheService.Instance.ProgramConfig.DistinguishMode == DistinguishMode.ScanCom ||
+                         GlobalCacheService.Instance.ProgramConfig.DistinguishMode == DistinguishMode.UtoU)
                 {
                     // An open payment window means a payment is already running, so a second one
                     // is not started.
@@ -397,7 +397,7 @@ namespace MelreRo.FenneVex.App
                             _miniFrm._mouseTimer.Stop();
                     }
                 }
-                else if (GlobalCacheService.Instance.ProgramConfig.DistinguishMode == DistinguishMode.mode3)
+                else if (GlobalCacheService.Instance.ProgramConfig.DistinguishMode == DistinguishMode.WindowHandle)
                 {
                     // True means a payment window was already open. Both results end the method
                     // here.

@@ -36,7 +36,7 @@ namespace MelreRo.FenneVex.App
                 // restarts the timer. Without that, one failed read would end polling.
                 try
                 {
-                    if (GlobalCacheService.Instance.ProgramConfig.DistinguishMode == DistinguishMode.Windows)
+                    if (GlobalCacheService.Instance.ProgramConfig.DistinguishMode == DistinguishMode.WindowHandle)
                     {
                         if (handletimer != null)
                         {
@@ -151,7 +151,7 @@ namespace MelreRo.FenneVex.App
                     }
                     // In any mode other than Windows, the timer is stopped and disposed. Polling
                     // does not resume until HandleChange runs again.
-                    if (GlobalCacheService.Instance.ProgramConfig.DistinguishMode != DistinguishMode.Windows && handletimer != null)
+                    if (GlobalCacheService.Instance.ProgramConfig.DistinguishMode != DistinguishMode.WindowHandle && handletimer != null)
                     {
                         handletimer.Stop();
                         handletimer.Dispose();
@@ -330,12 +330,12 @@ namespace MelreRo.FenneVex.App
 
             // A port is only listened on when the mode is USB or printer and that mode's port name
             // is set. Every other case stops any existing listener.
-            if ((GlobalCacheService.Instance.ProgramConfig.DistinguishMode == DistinguishMode.USB
+            if ((GlobalCacheService.Instance.ProgramConfig.DistinguishMode == DistinguishMode.UtoU
                     && !string.IsNullOrEmpty(GlobalCacheService.Instance.ProgramConfig.UToUPortName))
-                || (GlobalCacheService.Instance.ProgramConfig.DistinguishMode == DistinguishMode.印表机
+                || (GlobalCacheService.Instance.ProgramConfig.DistinguishMode == DistinguishMode.ScanCom
                     && !string.IsNullOrEmpty(GlobalCacheService.Instance.ProgramConfig.ReadPortName)))
             {
-                if (GlobalCacheService.Instance.ProgramConfig.DistinguishMode == DistinguishMode.USB)
+                if (GlobalCacheService.Instance.ProgramConfig.DistinguishMode == DistinguishMode.UtoU)
                 {
                     SerialPortService.Instance.ListenSerialPort(GlobalCacheService.Instance.ProgramConfig.UToUPortName);
                 }
@@ -351,7 +351,7 @@ namespace MelreRo.FenneVex.App
             }
 
             //监测是否选中窗体句柄抓取
-            if (GlobalCacheService.Instance.ProgramConfig.DistinguishMode == DistinguishMode.Windows)
+            if (GlobalCacheService.Instance.ProgramConfig.DistinguishMode == DistinguishMode.WindowHandle)
             {
                 // Polling only starts in Windows mode. The tick handler stops itself once the mode
                 // changes.

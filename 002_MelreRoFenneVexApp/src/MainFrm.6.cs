@@ -252,10 +252,10 @@ namespace MelreRo.FenneVex.App
                 {
                     // Only these recognition modes draw the amount on the icon. All other modes
                     // show the plain icon.
-                    if ((GlobalCacheService.Instance.ProgramConfig.DistinguishMode == DistinguishMode.Normal ||
-                        GlobalCacheService.Instance.ProgramConfig.DistinguishMode == DistinguishMode.Mode_B ||
-                        GlobalCacheService.Instance.ProgramConfig.DistinguishMode == DistinguishMode.Mode_D ||
-                        GlobalCacheService.Instance.ProgramConfig.DistinguishMode == DistinguishMode.YSHK))
+                    if ((GlobalCacheService.Instance.ProgramConfig.DistinguishMode == DistinguishMode.Intelligent ||
+                        GlobalCacheService.Instance.ProgramConfig.DistinguishMode == DistinguishMode.ScanCom ||
+                        GlobalCacheService.Instance.ProgramConfig.DistinguishMode == DistinguishMode.WindowHandle ||
+                        GlobalCacheService.Instance.ProgramConfig.DistinguishMode == DistinguishMode.UtoU))
                     {
                         // Any money that parses to zero is drawn as the fixed "0.00" text. Money
                         // that does not parse as a float throws inside the BeginInvoke.

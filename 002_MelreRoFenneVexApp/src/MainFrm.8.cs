@@ -61,7 +61,7 @@
                                   if (b == true)
                                   {
                                       //手动输入
-                                      if (Application.GlobalCacheService.Instance.ProgramConfig.DistinguishMode == Domain.Config.DistinguishMode.ResultMemberKeyboard)
+                                      if (Application.GlobalCacheService.Instance.ProgramConfig.DistinguishMode == Domain.Config.DistinguishMode.NotGetMoney)
                                       {
 
                                           // Any keyboard form still open is closed and disposed
@@ -91,7 +91,7 @@
                                           return;
                                       }
                                       //抓屏
-                                      if (Application.GlobalCacheService.Instance.ProgramConfig.DistinguishMode == Domain.Config.DistinguishMode.ResultCapture)
+                                      if (Application.GlobalCacheService.Instance.ProgramConfig.DistinguishMode == Domain.Config.DistinguishMode.ScreenShot)
                                       {
                                          // If checkNotExitsMemberFrm reports a MemberPayTypeFrm,
                                          // the hotkey is ignored rather than opening a second
@@ -311,7 +311,7 @@
                                           return;
                                       }
 
-                                      if (Application.GlobalCacheService.Instance.ProgramConfig.DistinguishMode == Domain.Config.DistinguishMode.ResultCOM)//获取COM口成功结果
+                                      if (Application.GlobalCacheService.Instance.ProgramConfig.DistinguishMode == Domain.Config.DistinguishMode.ScanCom)//获取COM口成功结果
                                       {
                                           if (checkNotExitsMemberFrm() == "MemberPayTypeFrm")
                                           {
@@ -363,7 +363,7 @@
                                               LFMessageBox.Show(this, "请到参数设置-抓屏设置中设置获取金额的COM口", "提示"); return;
                                           }
                                       }
-                                      else if (Application.GlobalCacheService.Instance.ProgramConfig.DistinguishMode == Domain.Config.DistinguishMode.ResultWinHandle)//句柄获取结果
+                                      else if (Application.GlobalCacheService.Instance.ProgramConfig.DistinguishMode == Domain.Config.DistinguishMode.WindowHandle)//句柄获取结果
                                       {
                                           if (checkNotExitsMemberFrm() == "MemberPayTypeFrm")
                                           {
@@ -442,7 +442,7 @@
                                           }
 
                                       }
-                                      else if (Application.GlobalCacheService.Instance.ProgramConfig.DistinguishMode == Domain.Config.DistinguishMode.UsingAVScan)//二合一模式
+                                      else if (Application.GlobalCacheService.Instance.ProgramConfig.DistinguishMode == Domain.Config.DistinguishMode.UtoU)//二合一模式
                                       {
                                           if (checkNotExitsMemberFrm() == "MemberPayTypeFrm")
                                           {

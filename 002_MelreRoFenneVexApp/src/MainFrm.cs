@@ -481,10 +481,10 @@ namespace MelreRo.FenneVex.App
             if (e.Type == SaveConfigEnum.ProgramConfig)
             {
                 //选择衙通串口读卡器或者面单震云，串口号不为空 
-                if ((GlobalCacheService.Instance.ProgramConfig.DistinguishMode == DistinguishMode.U2UCard && !string.IsNullOrEmpty(GlobalCacheService.Instance.ProgramConfig.UToUPortName))
-                    || (GlobalCacheService.Instance.ProgramConfig.DistinguishMode == DistinguishMode.DHQuickCloundFaceCloud && !string.IsNullOrEmpty(GlobalCacheService.Instance.ProgramConfig.ReadPortName)))
+                if ((GlobalCacheService.Instance.ProgramConfig.DistinguishMode == DistinguishMode.UtoU && !string.IsNullOrEmpty(GlobalCacheService.Instance.ProgramConfig.UToUPortName))
+                    || (GlobalCacheService.Instance.ProgramConfig.DistinguishMode == DistinguishMode.ScanCom && !string.IsNullOrEmpty(GlobalCacheService.Instance.ProgramConfig.ReadPortName)))
                 {
-                    if (GlobalCacheService.Instance.ProgramConfig.DistinguishMode == DistinguishMode.U2UCard)
+                    if (GlobalCacheService.Instance.ProgramConfig.DistinguishMode == DistinguishMode.UtoU)
                         SerialPortService.Instance.ListenSerialPort(GlobalCacheService.Instance.ProgramConfig.UToUPortName);
                     else
                         SerialPortService.Instance.ListenSerialPort(GlobalCacheService.Instance.ProgramConfig.ReadPortName);
@@ -494,9 +494,9 @@ namespace MelreRo.FenneVex.App
                     SerialPortService.Instance.StopListenSerialPort();
                 }
 
-                // Only the fixed-QR Alipay mode refreshes the payment push handling; other modes
+                // Only the window-handle mode restarts the handle polling; other modes
                 // leave it as it is.
-                if (GlobalCacheService.Instance.ProgramConfig.DistinguishMode == DistinguishMode.FixedQRCodeAliPay)
+                if (GlobalCacheService.Instance.ProgramConfig.DistinguishMode == DistinguishMode.WindowHandle)
                 {
                     HandleChange();
                 }

@@ -158,7 +158,7 @@ namespace MelreRo.FenneVex.App
                            65, 65);
                     GlobalCacheService.Instance.SaveConfig(SaveConfigEnum.POINT);
                 }
-                if (GlobalCacheService.Instance.ProgramConfig.DistinguishMode == Domain.Config.DistinguishMode.INPUT_MODE)
+                if (GlobalCacheService.Instance.ProgramConfig.DistinguishMode == Domain.Config.DistinguishMode.Intelligent)
                 {
                     // Input mode draws the current SmartMoneyValue onto the button image.
                     SetBitmap(ImagesContainer.AddWord(

@@ -372,27 +372,27 @@ namespace MelreRo.FenneVex.App
                 this.cbIsAutoStart.Checked = config.IsAutoStart;
                 cmbDistinguishMode.SelectedIndex = 0;
 
-                if (config.DistinguishMode == DistinguishMode.Local)
+                if (config.DistinguishMode == DistinguishMode.ScreenShot)
                 {
                     cmbDistinguishMode.SelectedIndex = 0;
                 }
-                if (config.DistinguishMode == DistinguishMode.Remote)
+                if (config.DistinguishMode == DistinguishMode.ScanCom)
                 {
                     cmbDistinguishMode.SelectedIndex = 1;
                 }
-                if (config.DistinguishMode == DistinguishMode.EthScreen)
+                if (config.DistinguishMode == DistinguishMode.Intelligent)
                 {
                     cmbDistinguishMode.SelectedIndex = 2;
                 }
-                if (config.DistinguishMode == DistinguishMode.Accurate)
+                if (config.DistinguishMode == DistinguishMode.WindowHandle)
                 {
                     cmbDistinguishMode.SelectedIndex = 3;
                 }
-                if (config.DistinguishMode == DistinguishMode.SerialPort)
+                if (config.DistinguishMode == DistinguishMode.NotGetMoney)
                 {
                     cmbDistinguishMode.SelectedIndex = 4;
                 }
-                if (config.DistinguishMode == DistinguishMode.CustomScreen)
+                if (config.DistinguishMode == DistinguishMode.UtoU)
                 {
                     cmbDistinguishMode.SelectedIndex = 5;
                 }

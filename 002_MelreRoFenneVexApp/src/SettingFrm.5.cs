@@ -230,13 +230,13 @@ namespace MelreRo.FenneVex.App
             //识别模式
             switch (cmbDistinguishMode.SelectedIndex)
             {
-                case 0: program.DistinguishMode = DistinguishMode.HandHanleSet; break;
-                case 1: program.DistinguishMode = DistinguishMode.PortSet; break;
-                case 2: program.DistinguishMode = DistinguishMode.SmartMoneySet; break;
-                case 3: program.DistinguishMode = DistinguishMode.SmartMoneySet2; break;
-                case 4: program.DistinguishMode = DistinguishMode.HandHanleSet2; break;
-                case 5: program.DistinguishMode = DistinguishMode.Peripherals; break;
-                default: program.DistinguishMode = DistinguishMode.HandHanleSet; break;
+                case 0: program.DistinguishMode = DistinguishMode.ScreenShot; break;
+                case 1: program.DistinguishMode = DistinguishMode.ScanCom; break;
+                case 2: program.DistinguishMode = DistinguishMode.Intelligent; break;
+                case 3: program.DistinguishMode = DistinguishMode.WindowHandle; break;
+                case 4: program.DistinguishMode = DistinguishMode.NotGetMoney; break;
+                case 5: program.DistinguishMode = DistinguishMode.UtoU; break;
+                default: program.DistinguishMode = DistinguishMode.ScreenShot; break;
             }
 
             //屏幕快捷键
@@ -579,7 +579,7 @@ namespace MelreRo.FenneVex.App
                 
 
                 // Keyboard monitoring is stopped in every mode except SmartMoneySet.
-                if (GlobalCacheService.Instance.ProgramConfig.DistinguishMode != DistinguishMode.SmartMoneySet)
+                if (GlobalCacheService.Instance.ProgramConfig.DistinguishMode != DistinguishMode.Intelligent)
                 {
                     var result = ComputerUtil.Instance.StopMonitor(); //关闭键盘监控
                     LogUtil.BehaviorLog(string.Format("setfrm StopMonitor result is {0}", result));
@@ -660,12 +660,12 @@ namespace MelreRo.FenneVex.App
 
                 // In the amount-capture modes, the mini window shows the current amount on the
                 // image. All other modes show the plain icon.
-                if (GlobalCacheService.Instance.ProgramConfig.DistinguishMode == DistinguishMode.SmartMoneySet 
-                    || GlobalCacheService.Instance.ProgramConfig.DistinguishMode == DistinguishMode.PortSet 
-                    || GlobalCacheService.Instance.ProgramConfig.DistinguishMode == DistinguishMode.SmartMoneySet2 
-                    || GlobalCacheService.Instance.ProgramConfig.DistinguishMode == DistinguishMode.Peripherals)
+                if (GlobalCacheService.Instance.ProgramConfig.DistinguishMode == DistinguishMode.Intelligent 
+                    || GlobalCacheService.Instance.ProgramConfig.DistinguishMode == DistinguishMode.ScanCom 
+                    || GlobalCacheService.Instance.ProgramConfig.DistinguishMode == DistinguishMode.WindowHandle 
+                    || GlobalCacheService.Instance.ProgramConfig.DistinguishMode == DistinguishMode.UtoU)
                 {
-                    if (GlobalCacheService.Instance.ProgramConfig.DistinguishMode == DistinguishMode.SmartMoneySet)
+                    if (GlobalCacheService.Instance.ProgramConfig.DistinguishMode == DistinguishMode.Intelligent)
                     {
                         MainFrm._miniFrm.SetBitmap(ImagesContainer.AddWord(
                             Properties.Resources.fix_data1,
@@ -673,7 +673,7 @@ namespace MelreRo.FenneVex.App
                             ImagePosition.OnCenter,
                             13), true);
                     }
-                    else if (GlobalCacheService.Instance.ProgramConfig.DistinguishMode == DistinguishMode.PortSet)
+                    else if (GlobalCacheService.Instance.ProgramConfig.DistinguishMode == DistinguishMode.ScanCom)
                     {
                         MainFrm._miniFrm.SetBitmap(ImagesContainer.AddWord(
                             Properties.Resources.fix_data1,

@@ -353,7 +353,7 @@ namespace MelreRo.FenneVex.Module.MobilePay
             {
                 // Without simulation entries, only custom-weigh mode is touched: the scale value
                 // goes back to "0.00" and the main form's _isfirst flag is cleared.
-                if (GlobalCacheService.Instance.ProgramConfig.DistinguishMode == DistinguishMode.CustomWeigh)
+                if (GlobalCacheService.Instance.ProgramConfig.DistinguishMode == DistinguishMode.Intelligent)
                 {
                     GlobalCacheService.Instance.SmartMoneyValue = "0.00";    //秤数据等于0，且识别模式为自定义称重时，需要给它初始化　2015-1-29
                     ((dynamic)Control.FromHandle(_maIntPtr))._isfirst = false;

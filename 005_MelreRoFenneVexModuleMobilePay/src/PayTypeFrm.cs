@@ -112,7 +112,7 @@ namespace MelreRo.FenneVex.Module.MobilePay
             _money = money;
             _mainHandle = mainHandle;
             // The warning shows only in TakeOrder mode and when type is not 1.
-            if (GlobalCacheService.Instance.ProgramConfig.DistinguishMode == DistinguishMode.TakeOrder&&type!=1)
+            if (GlobalCacheService.Instance.ProgramConfig.DistinguishMode == DistinguishMode.Intelligent&&type!=1)
             {
                 lblMsgIfTot.Visible = true;
             }
@@ -287,7 +287,7 @@ namespace MelreRo.FenneVex.Module.MobilePay
                 // With no simulation config, TakeOrder mode resets SmartMoneyValue and clears
                 // _isfirst on the main window through dynamic binding. The control behind
                 // _mainHandle must expose that member, or the call throws at runtime.
-                if ((GlobalCacheService.Instance.ProgramConfig.DistinguishMode == DistinguishMode.TakeOrder))
+                if ((GlobalCacheService.Instance.ProgramConfig.DistinguishMode == DistinguishMode.Intelligent))
                 {
                     GlobalCacheService.Instance.SmartMoneyValue = "0.00";
                     //打开识别
