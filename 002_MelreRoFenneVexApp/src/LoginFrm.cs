@@ -141,7 +141,7 @@ namespace MelreRo.FenneVex.App
                     program.LfKey = string.Empty;
                     program.LfSecretKey = string.Empty;
                     program.SecretKey = string.Empty;
-                    GlobalCacheService.Instance.SaveConfig(SaveConfigEnum.UserKey);
+                    GlobalCacheService.Instance.SaveConfig(SaveConfigEnum.SaveProgramConfig);
 
 
                     //清除pc服务里暂存的功能权限信息

@@ -478,7 +478,7 @@ namespace MelreRo.FenneVex.App
 
         private void GlobalCacheService_OnValueChange(object sender, GlobalServiceChangeArgs e)
         {
-            if (e.Type == SaveConfigEnum.ProgramConfig)
+            if (e.Type == SaveConfigEnum.SaveProgramConfig)
             {
                 //选择衙通串口读卡器或者面单震云，串口号不为空 
                 if ((GlobalCacheService.Instance.ProgramConfig.DistinguishMode == DistinguishMode.UtoU && !string.IsNullOrEmpty(GlobalCacheService.Instance.ProgramConfig.UToUPortName))

@@ -145,7 +145,7 @@ namespace MelreRo.FenneVex.App
                     { 
                         GlobalCacheService.Instance.ProgramConfig.MiniFrm_Location_X = x;
                         GlobalCacheService.Instance.ProgramConfig.MiniFrm_Location_Y = y;
-                        GlobalCacheService.Instance.SaveConfig(SaveConfigEnum.POINT);
+                        GlobalCacheService.Instance.SaveConfig(SaveConfigEnum.SaveProgramConfig);
                     }
                 }
                 else
@@ -156,7 +156,7 @@ namespace MelreRo.FenneVex.App
                     GlobalCacheService.Instance.ProgramConfig.MiniFrm_Location_Y = 50;
                     this.SetBounds(GlobalCacheService.Instance.ProgramConfig.MiniFrm_Location_X, GlobalCacheService.Instance.ProgramConfig.MiniFrm_Location_Y,
                            65, 65);
-                    GlobalCacheService.Instance.SaveConfig(SaveConfigEnum.POINT);
+                    GlobalCacheService.Instance.SaveConfig(SaveConfigEnum.SaveProgramConfig);
                 }
                 if (GlobalCacheService.Instance.ProgramConfig.DistinguishMode == Domain.Config.DistinguishMode.Intelligent)
                 {
@@ -189,7 +189,7 @@ namespace MelreRo.FenneVex.App
             {
                 GlobalCacheService.Instance.ProgramConfig.MiniFrm_Location_X = Location.X;
                 GlobalCacheService.Instance.ProgramConfig.MiniFrm_Location_Y = Location.Y;
-                GlobalCacheService.Instance.SaveConfig(SaveConfigEnum.POINT);
+                GlobalCacheService.Instance.SaveConfig(SaveConfigEnum.SaveProgramConfig);
             }
 
 
@@ -334,7 +334,7 @@ namespace MelreRo.FenneVex.App
               GlobalCacheService.Instance.ProgramConfig.XYWH =string.Format("{0},{1},{2},{3}",x,y,w,h);
               try
               {
-                  GlobalCacheService.Instance.SaveConfig(SaveConfigEnum.POINT);
+                  GlobalCacheService.Instance.SaveConfig(SaveConfigEnum.SaveProgramConfig);
               }
               catch (Exception ex)
               {

@@ -100,7 +100,7 @@ namespace MelreRo.FenneVex.App
             // from the control.
             GlobalCacheService.Instance.NavigateConfig.Navigates = cocNavigates.GetResult(out needUpdateMainFrm);
             // The configuration is saved even when needUpdateMainFrm is false.
-            GlobalCacheService.Instance.SaveConfig(SaveConfigEnum.ImageAndVoice);//保存在本地
+            GlobalCacheService.Instance.SaveConfig(SaveConfigEnum.SaveNavigateConfig);//保存在本地
             if (needUpdateMainFrm)
             {
                 WinformNotifyService service = new WinformNotifyService();

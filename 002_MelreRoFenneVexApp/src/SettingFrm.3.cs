@@ -500,7 +500,7 @@ namespace MelreRo.FenneVex.App
                     {
                         cbPrinter.SelectedIndex = 0;
                         GlobalCacheService.Instance.PrintConfig.PrintName = cbPrinter.Text;
-                        GlobalCacheService.Instance.SaveConfig(SaveConfigEnum.PrintConfig);
+                        GlobalCacheService.Instance.SaveConfig(SaveConfigEnum.SavePrintConfig);
                     }
                 }
                 this.cbCustomer.Checked = printConfig.IsCustomer;

@@ -572,10 +572,10 @@ namespace MelreRo.FenneVex.App
                     // While a key change is pending, ProgramSetConfig is written only after the
                     // confirmation dialog. If the user cancels, the program fields edited above
                     // stay changed in memory but are not saved.
-                    GlobalCacheService.Instance.SaveConfig(SaveConfigEnum.ProgramSetConfig);
+                    GlobalCacheService.Instance.SaveConfig(SaveConfigEnum.SaveProgramConfig);
                 }
-                GlobalCacheService.Instance.SaveConfig(SaveConfigEnum.PrintSetConfig);
-                GlobalCacheService.Instance.SaveConfig(SaveConfigEnum.PeripheralConfig);
+                GlobalCacheService.Instance.SaveConfig(SaveConfigEnum.SavePrintConfig);
+                GlobalCacheService.Instance.SaveConfig(SaveConfigEnum.SaveProxyConfig);
                 
 
                 // Keyboard monitoring is stopped in every mode except SmartMoneySet.
@@ -611,7 +611,7 @@ namespace MelreRo.FenneVex.App
                         program.SecretKey = txtSecKey.Text.Trim();
                         // This is the only ProgramSetConfig save on the key-change path; it also
                         // persists every other program field edited above.
-                        GlobalCacheService.Instance.SaveConfig(SaveConfigEnum.ProgramSetConfig);
+                        GlobalCacheService.Instance.SaveConfig(SaveConfigEnum.SaveProgramConfig);
 
                         var frm = new WelcomFrm();
                         // The settings form is disposed before the welcome form opens modally. The

@@ -224,7 +224,7 @@ namespace MelreRo.FenneVex.App
                                 // The .ini holds JSON and is read as UTF-8. SaveConfig writes it
                                 // back so that later starts find it through Init.
                                 GlobalCacheService.Instance.ProgramConfig = JsonHelper.Deserialize<Domain.Config.ProgramConfig>(File.ReadAllText(oldPrgConfigPath, System.Text.Encoding.UTF8));
-                                GlobalCacheService.Instance.SaveConfig(SaveConfigEnum.ProgramConfig);
+                                GlobalCacheService.Instance.SaveConfig(SaveConfigEnum.SaveProgramConfig);
                             }
                         }
                     }
@@ -395,7 +395,7 @@ namespace MelreRo.FenneVex.App
                                 else
                                 {
                                     DialogResult = System.Windows.Forms.DialogResult.Yes;
-                                    GlobalCacheService.Instance.SaveConfig(SaveConfigEnum.ProgramConfig);
+                                    GlobalCacheService.Instance.SaveConfig(SaveConfigEnum.SaveProgramConfig);
                                 }
                             });
                         }                        
@@ -468,7 +468,7 @@ namespace MelreRo.FenneVex.App
                 }
                 // This is where a changed key and server URL are written to disk. SaveKeyClick
                 // only changes them in memory, so a rejected key is not saved by this method.
-                GlobalCacheService.Instance.SaveConfig(SaveConfigEnum.ProgramConfig);
+                GlobalCacheService.Instance.SaveConfig(SaveConfigEnum.SaveProgramConfig);
                 // While the proxy panel is open the dialog is not closed, so proxy editing is not
                 // cut off by a late validation result.
                 if (!isInProxySet)
@@ -1847,7 +1847,7 @@ namespace MelreRo.FenneVex.App
             {
                 GlobalCacheService.Instance.ProxyConfig.ProxyAddress = txtProxyAddress.Text;
                 GlobalCacheService.Instance.ProxyConfig.ProxyPort = txtProxyPort.Text;
-                GlobalCacheService.Instance.SaveConfig(SaveConfigEnum.ProxyConfig);
+                GlobalCacheService.Instance.SaveConfig(SaveConfigEnum.SaveProxyConfig);
                 System.Windows.Forms.Application.ExitThread();
                 Thread rt = new Thread(shellStart);
                 object path = System.Windows.Forms.Application.ExecutablePath;

@@ -420,31 +420,31 @@ namespace MelreRo.FenneVex.Application
         {
             switch (saveConfigEnum)
             {
-                case SaveConfigEnum._PROGRAME:
+                case SaveConfigEnum.SaveProgramConfig:
                     // The JSON copy is written before the XML file.
                     System.IO.File.WriteAllText(string.Format(_startPath, _programeConfigBakPath), MelreRo.FenneVex.Common.JsonHelper.Serialize(this.ProgramConfig), System.Text.Encoding.UTF8);
                     MelreRo.FenneVex.Common.XmlHelper.XmlSerializeToFile(this.ProgramConfig, string.Format(_startPath, this._programeConfigPath));
                     break;
-                case SaveConfigEnum._PRINT:
+                case SaveConfigEnum.SavePrintConfig:
                     MelreRo.FenneVex.Common.XmlHelper.XmlSerializeToFile(this.PrintConfig, string.Format(_startPath, this._printConfigPath));
                     break;
-                case SaveConfigEnum._NAVIGATE:
+                case SaveConfigEnum.SaveNavigateConfig:
                     MelreRo.FenneVex.Common.XmlHelper.XmlSerializeToFile(this.NavigateConfig, string.Format(_startPath, this._navigateConfigPath));
                     break;
-                case SaveConfigEnum._PRINT_ONLINE_ORDER:
+                case SaveConfigEnum.SaveOnlineOrderPrintConfig:
                     MelreRo.FenneVex.Common.XmlHelper.XmlSerializeToFile(this.OnlineOrderPrintConfig, string.Format(_startPath, this._onlineOrderPrintConfigPath));
                     break;
-                case SaveConfigEnum._PRINTTEMPLET:
+                case SaveConfigEnum.SavePrintTempletConfig:
                     MelreRo.FenneVex.Common.XmlHelper.XmlSerializeToFile(this.PrintTempletConfig, string.Format(_startPath, this._printTempletConfigPath));
                     break;
-                case SaveConfigEnum._PROXY:
+                case SaveConfigEnum.SaveProxyConfig:
                     MelreRo.FenneVex.Common.XmlHelper.XmlSerializeToFile(this.ProxyConfig, string.Format(_startPath, this.proxyConfigPath));
                     break;
-                case SaveConfigEnum._SIMULATE:
+                case SaveConfigEnum.SaveSimulateActionConfig:
                     MelreRo.FenneVex.Common.XmlHelper.XmlSerializeToFile(this.SimulateConfigInfo, string.Format(_startPath, this._simulateConfigPath));
                     break;
 
-                case SaveConfigEnum._SEPARATEPRINT:
+                case SaveConfigEnum.SaveSeparatePrintConfig:
                     MelreRo.FenneVex.Common.XmlHelper.XmlSerializeToFile(this.SeparatePrintConfigInfo, string.Format(_startPath, this._separatePrintPath));
                     break;
             }

@@ -620,7 +620,7 @@ namespace MelreRo.FenneVex.Module.MobilePay
 
         private void Instance_OnValueChange(object sender, GlobalServiceChangeArgs e)
         {
-            if (e.Type == SaveConfigEnum.ProgramConfig)
+            if (e.Type == SaveConfigEnum.SaveProgramConfig)
             {
 
                 isUseSingleVoucher = GlobalCacheService.Instance.ProgramConfig.UseSingleVoucher;

@@ -419,7 +419,7 @@ namespace MelreRo.FenneVex.Module.MobilePay
         {
             switch (e.Type)
             {
-                case SaveConfigEnum.EnterConfig:
+                case SaveConfigEnum.SaveProgramConfig:
                     if (this.step == 0)
                     {
                         this.ShowPayTypePanel();

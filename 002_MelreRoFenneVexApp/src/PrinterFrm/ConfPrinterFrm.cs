@@ -285,7 +285,7 @@ namespace MelreRo.FenneVex.App.PrinterFrm
                         }
                     }
                 }
-                GlobalCacheService.Instance.SaveConfig(SaveConfigEnum.Lsas);
+                GlobalCacheService.Instance.SaveConfig(SaveConfigEnum.SavePrintConfig);
                 // Dispose also fires the Disposed handler, which updates tempPrints and refreshes
                 // the settings window.
                 this.Dispose();
@@ -348,7 +348,7 @@ namespace MelreRo.FenneVex.App.PrinterFrm
                         }
                     }
                 }
-                GlobalCacheService.Instance.SaveConfig(SaveConfigEnum.Lsas);
+                GlobalCacheService.Instance.SaveConfig(SaveConfigEnum.SavePrintConfig);
             }
         }
 

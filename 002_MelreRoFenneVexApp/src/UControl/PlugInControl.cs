@@ -227,7 +227,7 @@ namespace MelreRo.FenneVex.App.UControl
                 if (item != null)
                 {
                     GlobalCacheService.Instance.NavigateConfig.Navigates.Remove(item);
-                    GlobalCacheService.Instance.SaveConfig(Domain.Enum.SaveConfigEnum.Navigate);
+                    GlobalCacheService.Instance.SaveConfig(Domain.Enum.SaveConfigEnum.SaveNavigateConfig);
 
                     //通知窗体显示导航选中
                     _winformNotifyService.NotifyUpdateNavigate(_mainHandle,  Domain.Enum.UpdateFrmFlag.Close);
@@ -307,7 +307,7 @@ namespace MelreRo.FenneVex.App.UControl
 
                 // The navigation config is saved before the main window is told to reload (Load)
                 // and then to select its first entry (ClickFirst).
-                GlobalCacheService.Instance.SaveConfig(Domain.Enum.SaveConfigEnum.Navigate);
+                GlobalCacheService.Instance.SaveConfig(Domain.Enum.SaveConfigEnum.SaveNavigateConfig);
                 _winformNotifyService.NotifyUpdateNavigate(_mainHandle,  Domain.Enum.UpdateFrmFlag.Load);
                 _winformNotifyService.NotifyUpdateNavigate(_mainHandle,  Domain.Enum.UpdateFrmFlag.ClickFirst);
 
