@@ -179,7 +179,7 @@ namespace MelreRo.FenneVex.App
                                     // rather than from the live ProgramConfig field that was
                                     // cleared at the start of this method.
                                     var useSingleVoucher =
-                                      (GlobalCacheService.Instance.Clone(GlobalServiceXmlType.Public) as ProgramConfig).UseSingleVoucher;
+                                      (GlobalCacheService.Instance.Clone(GlobalServiceXmlType._PROGRAM_CONFIG) as ProgramConfig).UseSingleVoucher;
                                     if (useSingleVoucher)
                                     {
                                         // If a goods window is already open, nothing new is opened
@@ -423,7 +423,7 @@ namespace MelreRo.FenneVex.App
                             if (totMoney > 0)
                             {
                                 var useSingleVoucher =
-                                    (GlobalCacheService.Instance.Clone(GlobalServiceXmlType.Public) as ProgramConfig).UseSingleVoucher;
+                                    (GlobalCacheService.Instance.Clone(GlobalServiceXmlType._PROGRAM_CONFIG) as ProgramConfig).UseSingleVoucher;
                                 if (useSingleVoucher)
                                 {
                                     IntPtr ptr3 = Win32Api.FindWindow(null, "PayGoodsFrm");
@@ -581,7 +581,7 @@ namespace MelreRo.FenneVex.App
         private void ShowGoodFrmOrPayFrm(bool auto, string barstr, float money2)
         {
             var useSingleVoucher =
-                (GlobalCacheService.Instance.Clone(GlobalServiceXmlType.Public) as ProgramConfig).UseSingleVoucher;
+                (GlobalCacheService.Instance.Clone(GlobalServiceXmlType._PROGRAM_CONFIG) as ProgramConfig).UseSingleVoucher;
             if (useSingleVoucher)
             {
                 IntPtr ptr4 = Win32Api.FindWindow(null, "PayGoodsFrm");

@@ -645,16 +645,16 @@ namespace MelreRo.FenneVex.App
         {
             switch (payActionType)
             {
-                case PayActionType.Normal:
+                case PayActionType.ActionToDefault:
                     rbPayActionDefault0.Checked = true;
                     break;
-                case PayActionType.Camera:
+                case PayActionType.ActionToCamera:
                     rbPayActionCamera1.Checked = true;
                     break;
-                case PayActionType.ScanQrCode:
+                case PayActionType.ActionToQrCode:
                     rbPayActionQrCode2.Checked = true;
                     break;
-                case PayActionType.ScanCash:
+                case PayActionType.ActionToCash:
                     rbPayActionCash3.Checked = true;
                     break;
             }

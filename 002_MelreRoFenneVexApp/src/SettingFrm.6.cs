@@ -31,8 +31,8 @@ namespace MelreRo.FenneVex.App
 
         private PayActionType getPayActionTypeByRbControls()
         {
-            PayActionType payActionType = PayActionType.None;
-            // When no radio button in groupBox4 is checked the result stays None. If more than one
+            PayActionType payActionType = PayActionType.ActionToDefault;
+            // When no radio button in groupBox4 is checked the result stays ActionToDefault. If more than one
             // were checked, the last one in control order would win.
             foreach (Control radioControl in this.groupBox4.Controls)
             {

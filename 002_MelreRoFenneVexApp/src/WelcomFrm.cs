@@ -707,7 +707,7 @@ namespace MelreRo.FenneVex.App
                 IsNull = true,
                 Len = 50,
                 Name = "OrderId",
-                Type = SqlDbTypeEnum.NVarchar,
+                Type = SqlDbTypeEnum.NVarChar,
             });
             Online_Order_Item.Add(new ColumnItem
             {
@@ -737,7 +737,7 @@ namespace MelreRo.FenneVex.App
                 IsNull = true,
                 Len = 50,
                 Name = "Tel",
-                Type = SqlDbTypeEnum.NVarchar,
+                Type = SqlDbTypeEnum.NVarChar,
             });
             Online_Order_Item.Add(new ColumnItem
             {
@@ -757,7 +757,7 @@ namespace MelreRo.FenneVex.App
                 IsNull = true,
                 Len = 50,
                 Name = "Odate",
-                Type = SqlDbTypeEnum.NVarchar,
+                Type = SqlDbTypeEnum.NVarChar,
             });
             Online_Order_Item.Add(new ColumnItem
             {
@@ -767,7 +767,7 @@ namespace MelreRo.FenneVex.App
                 IsNull = true,
                 Len = 50,
                 Name = "Otime",
-                Type = SqlDbTypeEnum.NVarchar,
+                Type = SqlDbTypeEnum.NVarChar,
             });
             Online_Order_Item.Add(new ColumnItem
             {
@@ -807,7 +807,7 @@ namespace MelreRo.FenneVex.App
                 IsNull = true,
                 Len = 50,
                 Name = "TrueName",
-                Type = SqlDbTypeEnum.NVarchar,
+                Type = SqlDbTypeEnum.NVarChar,
             });
             Online_Order_Item.Add(new ColumnItem
             {
@@ -827,7 +827,7 @@ namespace MelreRo.FenneVex.App
                 IsNull = true,
                 Len = 200,
                 Name = "Address",
-                Type = SqlDbTypeEnum.NVarchar,
+                Type = SqlDbTypeEnum.NVarChar,
             });
             Online_Order_Item.Add(new ColumnItem
             {
@@ -837,7 +837,7 @@ namespace MelreRo.FenneVex.App
                 IsNull = true,
                 Len = 500,
                 Name = "Des",
-                Type = SqlDbTypeEnum.NVarchar,
+                Type = SqlDbTypeEnum.NVarChar,
             });
             Online_Order_Item.Add(new ColumnItem
             {
@@ -847,7 +847,7 @@ namespace MelreRo.FenneVex.App
                 IsNull = true,
                 Len = 50,
                 Name = "Logistics",
-                Type = SqlDbTypeEnum.NVarchar,
+                Type = SqlDbTypeEnum.NVarChar,
             });
             Online_Order_Item.Add(new ColumnItem
             {
@@ -857,7 +857,7 @@ namespace MelreRo.FenneVex.App
                 IsNull = true,
                 Len = 50,
                 Name = "Logisticsid",
-                Type = SqlDbTypeEnum.NVarchar,
+                Type = SqlDbTypeEnum.NVarChar,
             });
             Online_Order_Item.Add(new ColumnItem
             {
@@ -867,7 +867,7 @@ namespace MelreRo.FenneVex.App
                 IsNull = true,
                 Len = 50,
                 Name = "Order_Type",
-                Type = SqlDbTypeEnum.NVarchar,
+                Type = SqlDbTypeEnum.NVarChar,
             });
             Online_Order_Item.Add(new ColumnItem
             {
@@ -902,7 +902,7 @@ namespace MelreRo.FenneVex.App
                 IsNull = true,
                 Len = 0,
                 Name = "RoomName",
-                Type = SqlDbTypeEnum.NVarchar,
+                Type = SqlDbTypeEnum.NVarChar,
             });
             Online_Order.Add(new ColumnItem
             {
@@ -932,7 +932,7 @@ namespace MelreRo.FenneVex.App
                 IsNull = true,
                 Len = 50,
                 Name = "TableNo",
-                Type = SqlDbTypeEnum.NVarchar,
+                Type = SqlDbTypeEnum.NVarChar,
             });
             Online_Order.Add(new ColumnItem
             {
@@ -942,7 +942,7 @@ namespace MelreRo.FenneVex.App
                 IsNull = true,
                 Len = 50,
                 Name = "TableNo",
-                Type = SqlDbTypeEnum.NVarchar,
+                Type = SqlDbTypeEnum.NVarChar,
             });
             Online_Order.Add(new ColumnItem
             {
@@ -952,7 +952,7 @@ namespace MelreRo.FenneVex.App
                 IsNull = true,
                 Len = 50,
                 Name = "rfdstatus",
-                Type = SqlDbTypeEnum.NVarchar,
+                Type = SqlDbTypeEnum.NVarChar,
             });
             Online_Order.Add(new ColumnItem
             {
@@ -962,7 +962,7 @@ namespace MelreRo.FenneVex.App
                 IsNull = true,
                 Len = 50,
                 Name = "orderstatus",
-                Type = SqlDbTypeEnum.NVarchar,
+                Type = SqlDbTypeEnum.NVarChar,
             });
             // Target table is OnlineOrderItem, not a separate order table.
             clientDBService.AddColumnInfo("OnlineOrderItem", Online_Order);
@@ -975,7 +975,7 @@ namespace MelreRo.FenneVex.App
                 IsNull = true,
                 Len = 100,
                 Name = "PreRemarks",
-                Type = SqlDbTypeEnum.Nvarchar
+                Type = SqlDbTypeEnum.NVarChar
             });
 
             orders.Add(new ColumnItem
@@ -986,7 +986,7 @@ namespace MelreRo.FenneVex.App
                 IsNull = true,
                 Len = 10,
                 Name = "is_pre",
-                Type = SqlDbTypeEnum.Nvarchar
+                Type = SqlDbTypeEnum.NVarChar
             });
 
             orders.Add(new ColumnItem
@@ -997,7 +997,7 @@ namespace MelreRo.FenneVex.App
                 IsNull = true,
                 Len = 100,
                 Name = "pretime",
-                Type = SqlDbTypeEnum.Nvarchar
+                Type = SqlDbTypeEnum.NVarChar
             });
 
             orders.Add(new ColumnItem
@@ -1008,7 +1008,7 @@ namespace MelreRo.FenneVex.App
                 IsNull = true,
                 Len = 100,
                 Name = "mchnt_order_no",
-                Type = SqlDbTypeEnum.Nvarchar
+                Type = SqlDbTypeEnum.NVarChar
             });
             orders.Add(new ColumnItem
             {
@@ -1018,7 +1018,7 @@ namespace MelreRo.FenneVex.App
                 IsNull = true,
                 Len = 100,
                 Name = "auth_mid",
-                Type = SqlDbTypeEnum.Nvarchar
+                Type = SqlDbTypeEnum.NVarChar
             });
             orders.Add(new ColumnItem
             {
@@ -1028,7 +1028,7 @@ namespace MelreRo.FenneVex.App
                 IsNull = true,
                 Len = 100,
                 Name = "Bank_Type",
-                Type = SqlDbTypeEnum.Nvarchar
+                Type = SqlDbTypeEnum.NVarChar
             });
             orders.Add(new ColumnItem
             {
@@ -1058,7 +1058,7 @@ namespace MelreRo.FenneVex.App
                 IsNull = true,
                 Len = 100,
                 Name = "Dis_Name",
-                Type = SqlDbTypeEnum.Nvarchar
+                Type = SqlDbTypeEnum.NVarChar
             });
             orders.Add(new ColumnItem
             {
@@ -1161,7 +1161,7 @@ namespace MelreRo.FenneVex.App
                 IsNull = true,
                 Len = 100,
                 Name = "Remarks",
-                Type = SqlDbTypeEnum.Nvarchar
+                Type = SqlDbTypeEnum.NVarChar
             });
             // OrderItem is extended here but not created in this method.
             clientDBService.AddColumnInfo("OrderItem", orders);
@@ -1186,7 +1186,7 @@ namespace MelreRo.FenneVex.App
                 IsNull = true,
                 Len = 40,
                 Name = "GuidValue",
-                Type = SqlDbTypeEnum.Nvarchar
+                Type = SqlDbTypeEnum.NVarChar
             });
 
             Settlement.Add(new ColumnItem
@@ -1535,7 +1535,7 @@ namespace MelreRo.FenneVex.App
             Settlement2.Add(new ColumnItem { AutoIncrement = false, DefValue = string.Empty, IsPrimaryKey = false, IsNull = true, Len = 0, Name = "wxpay_finish_num", Type = SqlDbTypeEnum.Int });
             Settlement2.Add(new ColumnItem { AutoIncrement = false, DefValue = string.Empty, IsPrimaryKey = false, IsNull = true, Len = 0, Name = "wxpay_finish_money", Type = SqlDbTypeEnum.Decimal });
             // mid is the only text column here, and it defaults to "0".
-            Settlement2.Add(new ColumnItem { AutoIncrement = false, DefValue = "0", IsPrimaryKey = false, IsNull = true, Len = 50, Name = "mid", Type = SqlDbTypeEnum.Nvarchar });
+            Settlement2.Add(new ColumnItem { AutoIncrement = false, DefValue = "0", IsPrimaryKey = false, IsNull = true, Len = 50, Name = "mid", Type = SqlDbTypeEnum.NVarChar });
             Settlement2.Add(new ColumnItem { AutoIncrement = false, DefValue = string.Empty, IsPrimaryKey = false, IsNull = true, Len = 0, Name = "dgpay_unpaid_num", Type = SqlDbTypeEnum.Int });
             Settlement2.Add(new ColumnItem { AutoIncrement = false, DefValue = string.Empty, IsPrimaryKey = false, IsNull = true, Len = 0, Name = "dgpay_unpaid_money", Type = SqlDbTypeEnum.Decimal });
             Settlement2.Add(new ColumnItem { AutoIncrement = false, DefValue = string.Empty, IsPrimaryKey = false, IsNull = true, Len = 0, Name = "dgpay_paid_num", Type = SqlDbTypeEnum.Int });
@@ -1628,7 +1628,7 @@ namespace MelreRo.FenneVex.App
                 IsNull = true,
                 Len = 50,
                 Name = "Passtype",
-                Type = SqlDbTypeEnum.Nvarchar
+                Type = SqlDbTypeEnum.NVarChar
             });
             Verify_Code.Add(new ColumnItem
             {

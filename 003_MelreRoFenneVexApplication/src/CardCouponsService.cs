@@ -74,7 +74,7 @@ namespace MelreRo.FenneVex.Application
         /// </summary>
         public ResultModel<CouponInfoList> GetCardCouponsList(Page page,
             string sort = "", string field = "",
-            CouponStatusEnum couponStatusEnum = CouponStatusEnum.AllStatus)
+            CouponStatusEnum couponStatusEnum = CouponStatusEnum.None)
         {
             var responseModel = _cardCouponsRepository.GetCouponSendLog(
                                     GlobalCacheService.Instance.ProgramConfig.LfKey,
@@ -92,7 +92,7 @@ namespace MelreRo.FenneVex.Application
 
             // A transport or server failure comes back as Failure, carrying the repository's
             // message.
-            if (responseModel.Result != RepositoryCode.ServerSuccess)
+            if (responseModel.Result != RepositoryCode.Success)
             {
                 return new ResultModel<CouponInfoList>()
                 {
@@ -140,7 +140,7 @@ namespace MelreRo.FenneVex.Application
         public ResultModel<CouponInfoList> GetAliPassLogList(
             Page page,
             AliPassCouponStatusEnum couponStatusEnum =
-                AliPassCouponStatusEnum.Alipass_AllCoupons)
+                AliPassCouponStatusEnum.None)
         {
             var responseModel = _cardCouponsRepository.GetAliPassLog(
                                     GlobalCacheService.Instance.ProgramConfig.LfKey,
@@ -156,7 +156,7 @@ namespace MelreRo.FenneVex.Application
                 };
             }
 
-            if (responseModel.Result != RepositoryCode.ServerSuccess)
+            if (responseModel.Result != RepositoryCode.Success)
             {
                 return new ResultModel<CouponInfoList>()
                 {
@@ -199,7 +199,7 @@ namespace MelreRo.FenneVex.Application
         public ResultModel<CouponInfoList> GetWxPassLogList(
                                            Page page,
                                            WxPassCouponStatusEnum couponStatusEnum =
-                                               WxPassCouponStatusEnum.Alipass_AllCoupons)
+                                               WxPassCouponStatusEnum.None)
         {
             var responseModel = _cardCouponsRepository.GetWxPassLog(
                                     GlobalCacheService.Instance.ProgramConfig.LfKey,
@@ -215,7 +215,7 @@ namespace MelreRo.FenneVex.Application
                 };
             }
 
-            if (responseModel.Result != RepositoryCode.ServerSuccess)
+            if (responseModel.Result != RepositoryCode.Success)
             {
                 return new ResultModel<CouponInfoList>()
                 {
@@ -258,7 +258,7 @@ namespace MelreRo.FenneVex.Application
         public ResultModel<CouponInfoList> GetTGPassLogList(
             Page page,
             CouponStatusEnum couponStatusEnum =
-                CouponStatusEnum.AllStatus)
+                CouponStatusEnum.None)
         {
             var responseModel = _cardCouponsRepository.GetTGPassLog(
                                     GlobalCacheService.Instance.ProgramConfig.LfKey,
@@ -274,7 +274,7 @@ namespace MelreRo.FenneVex.Application
                 };
             }
 
-            if (responseModel.Result != RepositoryCode.ServerSuccess)
+            if (responseModel.Result != RepositoryCode.Success)
             {
                 return new ResultModel<CouponInfoList>()
                 {
@@ -317,7 +317,7 @@ namespace MelreRo.FenneVex.Application
         public ResultModel<CouponInfoList> GetSCTGPassLogList(
             Page page,
             CouponStatusEnum couponStatusEnum =
-                CouponStatusEnum.AllStatus)
+                CouponStatusEnum.None)
         {
             var responseModel = _cardCouponsRepository.GetSCTGPassLog(
                                     GlobalCacheService.Instance.ProgramConfig.LfKey,
@@ -333,7 +333,7 @@ namespace MelreRo.FenneVex.Application
                 };
             }
 
-            if (responseModel.Result != RepositoryCode.ServerSuccess)
+            if (responseModel.Result != RepositoryCode.Success)
             {
                 return new ResultModel<CouponInfoList>()
                 {
@@ -374,7 +374,7 @@ namespace MelreRo.FenneVex.Application
         /// Checks a code with the platform. The defaults send null_type and an empty code.
         /// </summary>
         public ResultModel<CouponInfo> VerifyCardCoupons(
-            CardCouponsTypeEnum cardCouponsTypeEnum = CardCouponsTypeEnum.null_type,
+            CardCouponsTypeEnum cardCouponsTypeEnum = CardCouponsTypeEnum.None,
             string vcode = "")
         {
             var responseModel = _cardCouponsRepository.VerifyCardCoupons(
@@ -384,7 +384,7 @@ namespace MelreRo.FenneVex.Application
 
             // Only a network error is reported with the repository's own message. Any other
             // outcome is judged by Status alone.
-            if (responseModel.Result == RepositoryCode.NetWorkError)
+            if (responseModel.Result == RepositoryCode.Fail)
             {
                 return new ResultModel<CouponInfo>()
                 {

@@ -378,7 +378,7 @@ namespace MelreRo.FenneVex.Application
             // Success; Status 1 with data that parses to null gives NoData; any other status gives
             // Fail carrying the server message.
             var responseModel = _orderRepository.GetOrderDetail(GlobalCacheService.Instance.ProgramConfig.Key, GlobalCacheService.Instance.ProgramConfig.SecretKey, orderId,payType);
-            if (responseModel.Result == RepositoryCode.Error)
+            if (responseModel.Result == RepositoryCode.Fail)
             {
                 return new ResultModel<OrderItem> { Result = ResultCode.Error, Message = responseModel.Info };
             }
@@ -398,7 +398,7 @@ namespace MelreRo.FenneVex.Application
         {
             // Follows the same Error / NoData / Success / Fail mapping as GetOrderDetail.
             var responseModel = _orderRepository.GetOrderDetailByOrderId(GlobalCacheService.Instance.ProgramConfig.Key, GlobalCacheService.Instance.ProgramConfig.SecretKey, orderId);
-            if (responseModel.Result == RepositoryCode.Error)
+            if (responseModel.Result == RepositoryCode.Fail)
             {
                 return new ResultModel<OrderItem> { Result = ResultCode.Error, Message = responseModel.Info };
             }
@@ -483,7 +483,7 @@ namespace MelreRo.FenneVex.Application
             // Sends the cached guid and the session id with the cancel request. The result follows
             // the same Error / NoData / Success / Fail mapping.
             var responseModel = _orderRepository.CancelOrder(GlobalCacheService.Instance.ProgramConfig.Key, GlobalCacheService.Instance.ProgramConfig.SecretKey, orderId, GlobalCacheService.Instance.GuidValue, payType,GlobalCacheService.Instance.Session.Id);
-            if (responseModel.Result == RepositoryCode.Error)
+            if (responseModel.Result == RepositoryCode.Fail)
             {
                 return new ResultModel<OrderStatus> { Result = ResultCode.Error, Message = responseModel.Info };
             }
@@ -526,7 +526,7 @@ namespace MelreRo.FenneVex.Application
                 responseModel = _orderRepository.Refund(GlobalCacheService.Instance.ProgramConfig.Key, GlobalCacheService.Instance.ProgramConfig.SecretKey, orderId, shopAccount, EncryptUtil.Md5(shopPassword), GlobalCacheService.Instance.Session.Id, reason, money, GlobalCacheService.Instance.GuidValue);
             }
 
-            if (responseModel.Result == RepositoryCode.Error)
+            if (responseModel.Result == RepositoryCode.Fail)
             {
                 return new ResultModel<OrderStatus> { Result = ResultCode.Error, Message = responseModel.Info };
             }
@@ -576,7 +576,7 @@ namespace MelreRo.FenneVex.Application
             // session id.
             ResponseModel responseModel = _orderRepository.RefundNoAuthority(GlobalCacheService.Instance.ProgramConfig.Key, GlobalCacheService.Instance.ProgramConfig.SecretKey, orderId, money, reason, GlobalCacheService.Instance.Session.Id);
 
-            if (responseModel.Result == RepositoryCode.Error)
+            if (responseModel.Result == RepositoryCode.Fail)
             {
                 return new ResultModel<OrderStatus> { Result = ResultCode.Error, Message = responseModel.Info };
             }

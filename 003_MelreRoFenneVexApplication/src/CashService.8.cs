@@ -20,7 +20,7 @@ namespace MelreRo.FenneVex.Application
                 // Three outcomes are kept apart: transport or repository failure maps to a program
                 // error, a server reply with Status other than 1 maps to a status failure, and
                 // only Status 1 is parsed.
-                if (responseModel.Result == RepositoryCode.状态成功)
+                if (responseModel.Result == RepositoryCode.Success)
                 {
                     if (responseModel.Status==1)
                     {
@@ -122,7 +122,7 @@ namespace MelreRo.FenneVex.Application
             ResponseModel responseModel = _orderRepository.CashPay(GlobalCacheService.Instance.ProgramConfig.Key, GlobalCacheService.Instance.ProgramConfig.SecretKey, money, remarks, guid,GlobalCacheService.Instance.Session.Id);
             // Only an explicit repository failure short-circuits here; any other Result value
             // falls through to the Status check.
-            if (responseModel.Result == RepositoryCode.状态失败)
+            if (responseModel.Result == RepositoryCode.Fail)
             {
                 return new ResultModel<CashOrderResult>()
                 {

@@ -15,33 +15,33 @@ namespace MelreRo.FenneVex.Application
         /// <summary>
         /// 获取卡券列表
         /// </summary>
-        ResultModel<CouponInfoList> GetCardCouponsList(Page page, string sort = "", string field = "", CouponStatusEnum couponStatusEnum = CouponStatusEnum.All);
+        ResultModel<CouponInfoList> GetCardCouponsList(Page page, string sort = "", string field = "", CouponStatusEnum couponStatusEnum = CouponStatusEnum.None);
 
         /// <summary>
         /// 获取支付宝卡券支付记录
         /// </summary>
-        ResultModel<CouponInfoList> GetAliPassLogList(Page page, AliPassCouponStatusEnum couponStatusEnum = AliPassCouponStatusEnum.All);
+        ResultModel<CouponInfoList> GetAliPassLogList(Page page, AliPassCouponStatusEnum couponStatusEnum = AliPassCouponStatusEnum.None);
 
         /// <summary>
         /// 获取微信卡券支付记录
         /// </summary>
-        ResultModel<CouponInfoList> GetWxPassLogList(Page page, WxPassCouponStatusEnum couponStatusEnum = WxPassCouponStatusEnum.All);
+        ResultModel<CouponInfoList> GetWxPassLogList(Page page, WxPassCouponStatusEnum couponStatusEnum = WxPassCouponStatusEnum.None);
 
 
         /// <summary>
         /// 获取团购卡券支付记录
         /// </summary>
-        ResultModel<CouponInfoList> GetTGPassLogList(Page page, CouponStatusEnum couponStatusEnum = CouponStatusEnum.All);
+        ResultModel<CouponInfoList> GetTGPassLogList(Page page, CouponStatusEnum couponStatusEnum = CouponStatusEnum.None);
 
         /// <summary>
         /// 获取商场团购卡券支付记录
         /// </summary>
-        ResultModel<CouponInfoList> GetSCTGPassLogList(Page page, CouponStatusEnum couponStatusEnum = CouponStatusEnum.All);
+        ResultModel<CouponInfoList> GetSCTGPassLogList(Page page, CouponStatusEnum couponStatusEnum = CouponStatusEnum.None);
         
         /// <summary>
         ///卡券核销
         /// </summary>
-        ResultModel<CouponInfo> VerifyCardCoupons(CardCouponsTypeEnum cardCouponsTypeEnum = CardCouponsTypeEnum.Local, string vcode = "");
+        ResultModel<CouponInfo> VerifyCardCoupons(CardCouponsTypeEnum cardCouponsTypeEnum = CardCouponsTypeEnum.None, string vcode = "");
 
         /// <summary>
         ///卡券标记已打印

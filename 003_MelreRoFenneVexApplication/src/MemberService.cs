@@ -828,14 +828,14 @@ namespace MelreRo.FenneVex.Application
                 list.Add(new ContentProperty { ContentType = ContentTypeEnum.Text, Content = GetScoreTime(scoreType), Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, FontStyle.Regular), Brush = new SolidBrush(Color.Black) });
 
                 // The reason line is printed only for awards, not for redemptions.
-                if(scoreType==MemberScoreType.Award )
+                if(scoreType==MemberScoreType.Grant )
                     list.Add(new ContentProperty { ContentType = ContentTypeEnum.Text, Content = string.Format("授予理由：{0}", reason), Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, FontStyle.Regular), Brush = new SolidBrush(Color.Black) });
                 list.Add(new ContentProperty { ContentType = ContentTypeEnum.Text, Content = string.Format("积分变化：{0}", GtScoreValueDisplay(score, scoreType)), Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 12, FontStyle.Regular), Brush = new SolidBrush(Color.Black) });
                 // The balance printed here is worked out locally, not read back from the server.
                 // It assumes memberInfo still holds the points from before this change. Example:
                 // Avail_score 100 with an award of 20 prints 120, and with a redemption of 30
                 // prints 70.
-                list.Add(new ContentProperty { ContentType = ContentTypeEnum.Text, Content = String.Format("账户积分：{0}", scoreType == MemberScoreType.Award ? memberInfo.Avail_score + score : memberInfo.Avail_score - score), Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, FontStyle.Regular), Brush = new SolidBrush(Color.Black) });
+                list.Add(new ContentProperty { ContentType = ContentTypeEnum.Text, Content = String.Format("账户积分：{0}", scoreType == MemberScoreType.Grant ? memberInfo.Avail_score + score : memberInfo.Avail_score - score), Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, FontStyle.Regular), Brush = new SolidBrush(Color.Black) });
                 list.Add(new ContentProperty { ContentType = ContentTypeEnum.Text, Content = string.Format("打印时间：{0}", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")), Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, FontStyle.Regular), Brush = new SolidBrush(Color.Black) });
                 list.Add(new ContentProperty { ContentType = ContentTypeEnum.Text, Content = string.Format("备注：{0}", notes), Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, FontStyle.Regular), Brush = new SolidBrush(Color.Black) });
                 if (Instance.MemberConfig.IsPrintNullLine)
@@ -878,11 +878,11 @@ namespace MelreRo.FenneVex.Application
             {
                 title = "客户联-";
             }
-            if (scoreType == MemberScoreType.Sales)
+            if (scoreType == MemberScoreType.Verification)
             {
                 title += "积分核销";
             }
-            else if (scoreType == MemberScoreType.Award)
+            else if (scoreType == MemberScoreType.Grant)
             {
                 title += "积分授予";
             }
@@ -895,11 +895,11 @@ namespace MelreRo.FenneVex.Application
         private string GtScoreValueDisplay(int score, MemberScoreType scoreType)
         {
             string value = score.ToString();
-            if (scoreType == MemberScoreType.Sales)
+            if (scoreType == MemberScoreType.Verification)
             {
                 value = "-" + value;
             }
-            else if (scoreType == MemberScoreType.Award)
+            else if (scoreType == MemberScoreType.Grant)
             {
                 value = "+" + value;
             }
@@ -911,11 +911,11 @@ namespace MelreRo.FenneVex.Application
         /// </summary>
         private string GetScoreTime(MemberScoreType scoreType)
         {
-            if (scoreType == MemberScoreType.Sales)
+            if (scoreType == MemberScoreType.Verification)
             {
                 return string.Format("核销时间：{0}", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"));
             }
-            else if (scoreType== MemberScoreType.Award)
+            else if (scoreType== MemberScoreType.Grant)
             {
                 return string.Format("授予时间：{0}", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"));
             }
@@ -1255,7 +1255,7 @@ namespace MelreRo.FenneVex.Application
                 case PrintTypeEnum.Shop:
                     // Only Cost counts as a payment. Every other transaction type is titled and
                     // labelled as a top-up.
-                    title = string.Format("商户联-{0}", transType == MemberTransTypeEnum.Cost ? "会员消费" : "会员充值");
+                    title = string.Format("商户联-{0}", transType == MemberTransTypeEnum.PayOrder ? "会员消费" : "会员充值");
                     if (isRePrint)
                         title += "(重打)";
                     list.Add(new ContentProperty { ContentType = ContentTypeEnum.Text, Content = title, Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 12, FontStyle.Regular), Brush = new SolidBrush(Color.Black) });
@@ -1269,7 +1269,7 @@ namespace MelreRo.FenneVex.Application
                     list.Add(new ContentProperty { ContentType = ContentTypeEnum.Text, Content = string.Empty, Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, FontStyle.Regular), Brush = new SolidBrush(Color.Black) });
                     list.Add(new ContentProperty { ContentType = ContentTypeEnum.Text, Content = string.Format("姓名：{0}", dicItem["Truename"]), Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, FontStyle.Regular), Brush = new SolidBrush(Color.Black) });
                     list.Add(new ContentProperty { ContentType = ContentTypeEnum.Text, Content = string.Format("下单时间：{0}", dicItem["AddTime"]), Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, FontStyle.Regular), Brush = new SolidBrush(Color.Black) });
-                    list.Add(new ContentProperty { ContentType = ContentTypeEnum.Text, Content = string.Format("交易类型：{0}", transType == MemberTransTypeEnum.Cost ? "会员消费" : "会员充值"), Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, FontStyle.Regular), Brush = new SolidBrush(Color.Black) });
+                    list.Add(new ContentProperty { ContentType = ContentTypeEnum.Text, Content = string.Format("交易类型：{0}", transType == MemberTransTypeEnum.PayOrder ? "会员消费" : "会员充值"), Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, FontStyle.Regular), Brush = new SolidBrush(Color.Black) });
                     list.Add(new ContentProperty { ContentType = ContentTypeEnum.Text, Content = string.Format("支付状态：{0}", dicItem["PayStatus"]), Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, FontStyle.Regular), Brush = new SolidBrush(Color.Black) });
                     list.Add(new ContentProperty { ContentType = ContentTypeEnum.Single, Content = "-", Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, FontStyle.Regular), Brush = new SolidBrush(Color.Black) });
                     list.Add(new ContentProperty { ContentType = ContentTypeEnum.Text, Content = string.Format("会员卡号：{0}", dicItem["CardNum"]), Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, FontStyle.Regular), Brush = new SolidBrush(Color.Black) });
@@ -1284,7 +1284,7 @@ namespace MelreRo.FenneVex.Application
                         }
                         list.Add(new ContentProperty { ContentType = ContentTypeEnum.Text, Content = string.Format("会员：{0}", Member), Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, FontStyle.Regular), Brush = new SolidBrush(Color.Black) });
                     }
-                    if (transType == MemberTransTypeEnum.Cost)
+                    if (transType == MemberTransTypeEnum.PayOrder)
                     {
                         // Amounts pass through Convert.ToDecimal using the current culture. A null
                         // string prints as 0, and text that is not a number throws
@@ -1301,7 +1301,7 @@ namespace MelreRo.FenneVex.Application
                     list.Add(new ContentProperty { ContentType = ContentTypeEnum.Text, Content = string.Format("现金支付：{0}", Convert.ToDecimal(dicItem["Money"])), Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, FontStyle.Regular), Brush = new SolidBrush(Color.Black) });
                     list.Add(new ContentProperty { ContentType = ContentTypeEnum.Text, Content = string.Format("移动支付：{0}", Convert.ToDecimal(dicItem["MobileMoney"])), Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, FontStyle.Regular), Brush = new SolidBrush(Color.Black) });
                     list.Add(new ContentProperty { ContentType = ContentTypeEnum.Single, Content = "-", Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, FontStyle.Regular), Brush = new SolidBrush(Color.Black) });
-                    if (transType == MemberTransTypeEnum.Cost)
+                    if (transType == MemberTransTypeEnum.PayOrder)
                     {
                         list.Add(new ContentProperty { ContentType = ContentTypeEnum.Text, Content = string.Format("折后金额：{0}", Convert.ToDecimal(dicItem["DiscAmount"])), Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 12, FontStyle.Regular), Brush = new SolidBrush(Color.Black) });
                     }
@@ -1333,7 +1333,7 @@ namespace MelreRo.FenneVex.Application
                     break;
 
                 case PrintTypeEnum.Customer:
-                    title = string.Format("客户联-{0}", transType == MemberTransTypeEnum.Cost ? "会员消费" : "会员充值");
+                    title = string.Format("客户联-{0}", transType == MemberTransTypeEnum.PayOrder ? "会员消费" : "会员充值");
                     if (isRePrint)
                         title += "(重打)";
                     list.Add(new ContentProperty { ContentType = ContentTypeEnum.Text, Content = title, Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 12, FontStyle.Regular), Brush = new SolidBrush(Color.Black) });
@@ -1346,11 +1346,11 @@ namespace MelreRo.FenneVex.Application
                     list.Add(new ContentProperty { ContentType = ContentTypeEnum.Text, Content = string.Empty, Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, FontStyle.Regular), Brush = new SolidBrush(Color.Black) });
                     list.Add(new ContentProperty { ContentType = ContentTypeEnum.Text, Content = string.Format("姓名：{0}", dicItem["Truename"]), Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, FontStyle.Regular), Brush = new SolidBrush(Color.Black) });
                     list.Add(new ContentProperty { ContentType = ContentTypeEnum.Text, Content = string.Format("下单时间：{0}", dicItem["AddTime"]), Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, FontStyle.Regular), Brush = new SolidBrush(Color.Black) });
-                    list.Add(new ContentProperty { ContentType = ContentTypeEnum.Text, Content = string.Format("交易类型：{0}", transType == MemberTransTypeEnum.Cost ? "会员消费" : "会员充值"), Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, FontStyle.Regular), Brush = new SolidBrush(Color.Black) });
+                    list.Add(new ContentProperty { ContentType = ContentTypeEnum.Text, Content = string.Format("交易类型：{0}", transType == MemberTransTypeEnum.PayOrder ? "会员消费" : "会员充值"), Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, FontStyle.Regular), Brush = new SolidBrush(Color.Black) });
                     list.Add(new ContentProperty { ContentType = ContentTypeEnum.Text, Content = string.Format("状态：{0}", dicItem["PayStatus"]), Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, FontStyle.Regular), Brush = new SolidBrush(Color.Black) });
                     list.Add(new ContentProperty { ContentType = ContentTypeEnum.Single, Content = "-", Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, FontStyle.Regular), Brush = new SolidBrush(Color.Black) });
                     list.Add(new ContentProperty { ContentType = ContentTypeEnum.Text, Content = string.Format("会员卡号：{0}", dicItem["CardNum"]), Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, FontStyle.Regular), Brush = new SolidBrush(Color.Black) });
-                    if (transType == MemberTransTypeEnum.Cost)
+                    if (transType == MemberTransTypeEnum.PayOrder)
                     {
                         list.Add(new ContentProperty { ContentType = ContentTypeEnum.Text, Content = string.Format("消费金额：{0}", Convert.ToDecimal(dicItem["Amount"])), Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, FontStyle.Regular), Brush = new SolidBrush(Color.Black) });
                         list.Add(new ContentProperty { ContentType = ContentTypeEnum.Text, Content = string.Format("优惠方式：{0}", dicItem["DiscInfo"]), Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, FontStyle.Regular), Brush = new SolidBrush(Color.Black) });
@@ -1364,7 +1364,7 @@ namespace MelreRo.FenneVex.Application
                     list.Add(new ContentProperty { ContentType = ContentTypeEnum.Text, Content = string.Format("现金支付：{0}", Convert.ToDecimal(dicItem["Money"])), Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, FontStyle.Regular), Brush = new SolidBrush(Color.Black) });
                     list.Add(new ContentProperty { ContentType = ContentTypeEnum.Text, Content = string.Format("移动支付：{0}", Convert.ToDecimal(dicItem["MobileMoney"])), Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, FontStyle.Regular), Brush = new SolidBrush(Color.Black) });
                     list.Add(new ContentProperty { ContentType = ContentTypeEnum.Single, Content = "-", Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, FontStyle.Regular), Brush = new SolidBrush(Color.Black) });
-                    if (transType == MemberTransTypeEnum.Cost)
+                    if (transType == MemberTransTypeEnum.PayOrder)
                     {
                         list.Add(new ContentProperty { ContentType = ContentTypeEnum.Text, Content = string.Format("折后金额：{0}", Convert.ToDecimal(dicItem["DiscAmount"])), Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 12, FontStyle.Regular), Brush = new SolidBrush(Color.Black) });
                     }

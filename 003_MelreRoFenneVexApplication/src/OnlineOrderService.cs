@@ -66,7 +66,7 @@ namespace MelreRo.FenneVex.Application
             }
 
             //仓储层操作失败
-            if (responseModel.Result != RepositoryCode.Successless)
+            if (responseModel.Result != RepositoryCode.Success)
             {
                 return new ResultModel<OnlineOrderInfo>()
                 {
@@ -127,7 +127,7 @@ namespace MelreRo.FenneVex.Application
             }
 
             //仓储层操作失败
-            if (responseModel.Result != RepositoryCode.Successless)
+            if (responseModel.Result != RepositoryCode.Success)
             {
                 return new ResultModel<OnlineOrderItem>()
                 {
@@ -195,7 +195,7 @@ namespace MelreRo.FenneVex.Application
             }
 
             //仓储层操作失败
-            if (responseModel.Result != RepositoryCode.Successless)
+            if (responseModel.Result != RepositoryCode.Success)
             {
                 return new ResultModel<string>()
                 {
@@ -244,7 +244,7 @@ namespace MelreRo.FenneVex.Application
             }
 
             //仓储层操作失败
-            if (responseModel.Result != RepositoryCode.Successless)
+            if (responseModel.Result != RepositoryCode.Success)
             {
                 return new ResultModel<string>()
                 {

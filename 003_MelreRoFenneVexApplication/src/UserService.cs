@@ -26,7 +26,7 @@ namespace MelreRo.FenneVex.Application
                 };
             }
             ResponseModel staffLogin = _userRepository.StaffLogin(GlobalCacheService.Instance.ProgramConfig.Key, GlobalCacheService.Instance.ProgramConfig.SecretKey, userName, EncryptUtil.Md5(password));
-            if (staffLogin.Result == RepositoryCode.Exception)//报错通知
+            if (staffLogin.Result == RepositoryCode.Fail)//报错通知
             {
                 return new ResultModel<UserEntity>()
                 {
@@ -146,7 +146,7 @@ namespace MelreRo.FenneVex.Application
                 };
             }
             ResponseModel staffLogin = _userRepository.StaffEdit(GlobalCacheService.Instance.ProgramConfig.Key, GlobalCacheService.Instance.ProgramConfig.SecretKey, userName, EncryptUtil.Md5(password), EncryptUtil.Md5(new_password));
-            if (staffLogin.Result == RepositoryCode.Exception)//报错通知
+            if (staffLogin.Result == RepositoryCode.Fail)//报错通知
             {
                 return new ResultModel<UserEntity>()
                 {
@@ -185,7 +185,7 @@ namespace MelreRo.FenneVex.Application
         {
             ResultModel<string[]> result = new ResultModel<string[]>();
             ResponseModel res = _userRepository.GetUserContact(GlobalCacheService.Instance.ProgramConfig.LfKey, GlobalCacheService.Instance.ProgramConfig.LfSecretKey, uid);
-            if (res.Result == RepositoryCode.Exception)//报错通知
+            if (res.Result == RepositoryCode.Fail)//报错通知
             {
                 return new ResultModel<string[]>()
                 {
@@ -206,7 +206,7 @@ namespace MelreRo.FenneVex.Application
         {
             ResultModel<bool> result = new ResultModel<bool>();
             ResponseModel res = _userRepository.GetUserBills(GlobalCacheService.Instance.ProgramConfig.LfKey, GlobalCacheService.Instance.ProgramConfig.LfSecretKey, uid);
-            if (res.Result == RepositoryCode.Exception)//报错通知
+            if (res.Result == RepositoryCode.Fail)//报错通知
             {
                 return new ResultModel<bool>()
                 {

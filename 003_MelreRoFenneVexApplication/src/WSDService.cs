@@ -92,7 +92,7 @@ namespace MelreRo.FenneVex.Application
 
                 if (response != null)
                 {
-                    if (response.Result == RepositoryCode.Sucesss)
+                    if (response.Result == RepositoryCode.Success)
                     {
                         /*成功，返回二维码的URL*/
                         args.Status = 1;

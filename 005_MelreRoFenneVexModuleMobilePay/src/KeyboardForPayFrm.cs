@@ -270,7 +270,7 @@ namespace MelreRo.FenneVex.Module.MobilePay
                 case 38:
                 case 40:
                     flag = ascii;
-                    saveTag = ComputeSignEnum.Direction;
+                    saveTag = ComputeSignEnum.Ohter;
                     break;
             }
 
@@ -321,7 +321,7 @@ namespace MelreRo.FenneVex.Module.MobilePay
                             // The check reads a cloned config, while the other branch writes to
                             // the live ProgramConfig. This branch calls resultAction, which opens
                             // the goods-payment form and closes this one.
-                            if ((GlobalCacheService.Instance.Clone(GlobalServiceXmlType.Program) as ProgramConfig).UseSingleVoucher)
+                            if ((GlobalCacheService.Instance.Clone(GlobalServiceXmlType._PROGRAM_CONFIG) as ProgramConfig).UseSingleVoucher)
                             {
                                 resultAction();
                                 this.Close();

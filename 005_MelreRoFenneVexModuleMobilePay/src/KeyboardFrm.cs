@@ -145,7 +145,7 @@ namespace MelreRo.FenneVex.Module.MobilePay
         private void KeyboardActionImplementation(int ascii, int action)
         {
             int action_key = -1;
-            var action_sign = ComputeSignEnum.NumberKey;
+            var action_sign = ComputeSignEnum.Number;
             if (ascii >= 96 && ascii <= 105)
             {
                 action_key = ascii - 96;
@@ -161,17 +161,17 @@ namespace MelreRo.FenneVex.Module.MobilePay
             {
                 case 13:
                     action_key = ascii;
-                    action_sign = ComputeSignEnum.EnterKey;
+                    action_sign = ComputeSignEnum.Enter;
                     break;
 
                 case 27:
                     action_key = ascii;
-                    action_sign = ComputeSignEnum.CloseKey;
+                    action_sign = ComputeSignEnum.Close;
                     break;
 
                 case 8:
                     action_key = ascii;
-                    action_sign = ComputeSignEnum.BackSpaceKey;
+                    action_sign = ComputeSignEnum.Backspace;
                     break;
 
                 case 110:
@@ -179,7 +179,7 @@ namespace MelreRo.FenneVex.Module.MobilePay
                     // The main-row period (190) is folded into the numpad decimal (110) so both
                     // share one dictionary entry and one service key.
                     action_key = 110;
-                    action_sign = ComputeSignEnum.DotKey;
+                    action_sign = ComputeSignEnum.Dot;
                     break;
             }
             // Every key code lands on a dictionary entry: unmapped keys such as letters fall
@@ -196,7 +196,7 @@ namespace MelreRo.FenneVex.Module.MobilePay
 
                 switch (action_sign)
                 {
-                    case ComputeSignEnum.BackSpaceKey:
+                    case ComputeSignEnum.Backspace:
                         if (ResultAction != null)
                         {
                             ResultAction();
@@ -205,14 +205,14 @@ namespace MelreRo.FenneVex.Module.MobilePay
                         DialogResult = DialogResult.None;
                         break;
 
-                    case ComputeSignEnum.EnterKey:
+                    case ComputeSignEnum.Enter:
                         // Enter and Esc both return No; Esc closes only through the DialogResult
                         // of a modal dialog.
                         DialogResult = DialogResult.No;
                         Close();
                         break;
 
-                    case ComputeSignEnum.CloseKey:
+                    case ComputeSignEnum.Close:
                         DialogResult = DialogResult.No;
                         break;
                     default:

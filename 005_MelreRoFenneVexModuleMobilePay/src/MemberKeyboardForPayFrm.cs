@@ -197,7 +197,7 @@ namespace MelreRo.FenneVex.Module.MobilePay
                     break;
                 case 27:
                     k = ascii;
-                    tag = Domain.Enum.ComputeSignEnum.Esc;
+                    tag = Domain.Enum.ComputeSignEnum.Reset;
                     break;
                 // The numpad decimal (110) and the main period key (190) both map to 110, which is
                 // the only dot entry in _keyboardDic.
@@ -209,7 +209,7 @@ namespace MelreRo.FenneVex.Module.MobilePay
                 case 38:
                 case 40:
                     k = ascii;
-                    tag = Domain.Enum.ComputeSignEnum.None;
+                    tag = Domain.Enum.ComputeSignEnum.Ohter;
                     break;
             }
             _keyboardDic[k].Invoke(action);
@@ -238,7 +238,7 @@ namespace MelreRo.FenneVex.Module.MobilePay
                             this.Close();
                         }
                         break;
-                    case Domain.Enum.ComputeSignEnum.Esc:
+                    case Domain.Enum.ComputeSignEnum.Reset:
                         if (_setup > 0)
                         {
                             KeyboardStatus(true, _setup);
@@ -259,7 +259,7 @@ namespace MelreRo.FenneVex.Module.MobilePay
                 case Domain.Enum.ComputeSignEnum.Dot:
                     resultValue = InputDot(currentAmount);
                     break;
-                case Domain.Enum.ComputeSignEnum.Esc:
+                case Domain.Enum.ComputeSignEnum.Reset:
                     resultValue = InputReset();
                     break;
                 case Domain.Enum.ComputeSignEnum.Enter:

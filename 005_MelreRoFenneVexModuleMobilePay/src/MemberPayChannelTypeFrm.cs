@@ -574,7 +574,7 @@ namespace MelreRo.FenneVex.Module.MobilePay
                     urlParams.Add("Remarks", "");
 
                     //打印小票
-                    _memberService.PrintVoucher(Domain.Enum.MemberTransTypeEnum.消费, urlParams);
+                    _memberService.PrintVoucher(Domain.Enum.MemberTransTypeEnum.PayOrder, urlParams);
 
                 }
 

@@ -79,16 +79,16 @@ namespace MelreRo.FenneVex.Module.MobilePay
         {
             int styleKey = -1;
             int realAscii = ascii;
-            ComputeSignEnum comSignE = ComputeSignEnum.Unknown;
+            ComputeSignEnum comSignE = ComputeSignEnum.Ohter;
             switch (realAscii)
             {
                 case 13:
                     styleKey = ascii;
-                    comSignE = ComputeSignEnum.Equal;
+                    comSignE = ComputeSignEnum.Enter;
                     break;
                 case 27:
                     styleKey = ascii;
-                    comSignE = ComputeSignEnum.SetNull;
+                    comSignE = ComputeSignEnum.Reset;
                     break;
                 default:
                     break;
@@ -104,7 +104,7 @@ namespace MelreRo.FenneVex.Module.MobilePay
                 // 调用相关逻辑
                 switch (comSignE)
                 {
-                    case ComputeSignEnum.Equal:
+                    case ComputeSignEnum.Enter:
                         // _money is compared as text, so only the exact string "0" blocks the Pay
                         // step.
                         if (_money  != "0" && _setup < 3)
@@ -112,7 +112,7 @@ namespace MelreRo.FenneVex.Module.MobilePay
                             _payProcessActionDic["Pay"].Invoke();
                         }
                         break;
-                    case ComputeSignEnum.SetNull:
+                    case ComputeSignEnum.Reset:
                         if (_setup > 0)
                         {
                             _payProcessActionDic["CancelPay"].Invoke();

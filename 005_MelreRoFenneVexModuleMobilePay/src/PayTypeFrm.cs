@@ -629,24 +629,24 @@ namespace MelreRo.FenneVex.Module.MobilePay
             #region KeyHandle
 
             int key = -1;
-            ComputeSignEnum sign = ComputeSignEnum.None;
+            ComputeSignEnum sign = ComputeSignEnum.Ohter;
 
             switch (ascii)
             {
                 case KeyboardAction.KeyEnter:      //Enter
                     key = KeyboardAction.KeyEnter;
-                    sign = ComputeSignEnum.Submit;
+                    sign = ComputeSignEnum.Enter;
                     break;
 
                 case KeyboardAction.KeyEsc:     //Esc
                     key = KeyboardAction.KeyEsc;
-                    sign = ComputeSignEnum.Return;
+                    sign = ComputeSignEnum.Reset;
                     break;
 
                 case KeyboardAction.KeyUp:      //箭头 上
                 case KeyboardAction.KeyDown:    //箭头 下
                     key = ascii;
-                    sign = ComputeSignEnum.None;
+                    sign = ComputeSignEnum.Ohter;
                     break;
 
                 case KeyboardAction.KeyDel:    //delete
@@ -665,7 +665,7 @@ namespace MelreRo.FenneVex.Module.MobilePay
             {
                 switch (sign)
                 {
-                    case ComputeSignEnum.None:
+                    case ComputeSignEnum.Ohter:
                         // 38 and 40 are the Windows virtual-key codes for the Up and Down arrows.
                         // 46 is Delete.
                         if (key == 38)
@@ -680,13 +680,13 @@ namespace MelreRo.FenneVex.Module.MobilePay
                         }
                         break;
 
-                    case ComputeSignEnum.Submit:
+                    case ComputeSignEnum.Enter:
                         // This is a string comparison. "0" blocks payment but "0.00" does not.
                         if (_money != "0" && _setup < 3)
                             _payProcessActionDic["Pay"]();
                             break;
 
-                    case ComputeSignEnum.Return:
+                    case ComputeSignEnum.Reset:
                         if (_setup > 0)
                             _payProcessActionDic["CancelPay"]();
                         break;

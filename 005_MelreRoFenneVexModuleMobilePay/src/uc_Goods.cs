@@ -231,7 +231,7 @@ namespace MelreRo.FenneVex.Module.MobilePay
         {
             if (this.Enabled)
             {
-                var cfg = GlobalCacheService.Instance.Clone(GlobalServiceXmlType.ProgramConfig) as ProgramConfig;
+                var cfg = GlobalCacheService.Instance.Clone(GlobalServiceXmlType._PROGRAM_CONFIG) as ProgramConfig;
                 if (cfg.useSingleVoucher)
                 {
                     // When useSingleVoucher is on, a simulated Tab moves focus to the next control

@@ -406,7 +406,7 @@ namespace MelreRo.FenneVex.Module.MobilePay
                                 dic.Add("PayTime", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"));
                                 dic.Add("Remarks", "");
                                 _memberService.PrintVoucher(
-                                    MemberTransTypeEnum.NormalDeal,
+                                    MemberTransTypeEnum.PayOrder,
                                     dic);
 
                                 // Looks up a top-level window by its caption and sets
@@ -656,7 +656,7 @@ namespace MelreRo.FenneVex.Module.MobilePay
                                 dic.Add("PayTime", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"));
                                 dic.Add("Remarks", "");
                                 _memberService.PrintVoucher(
-                                    MemberTransTypeEnum.NormalDeal,
+                                    MemberTransTypeEnum.PayOrder,
                                     dic);
 
                                 IntPtr CtlHwnd = FindWindow(null, "PayTypeFrm");
