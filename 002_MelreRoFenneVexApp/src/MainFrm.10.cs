@@ -47,7 +47,7 @@ namespace MelreRo.FenneVex.App
                 GlobalCacheService.Instance.Session.rule_id, "1");
             if (isPower)
             {
-                if (GlobalCacheService.Instance.ProgramConfig.DistinguishMode == DistinguishMode.mode5)
+                if (GlobalCacheService.Instance.ProgramConfig.DistinguishMode == DistinguishMode.NotGetMoney)
                 {
                     if (_keyboardForPayFrm != null)
                     {
@@ -84,7 +84,7 @@ namespace MelreRo.FenneVex.App
                             _keyboardForPayFrm.canPay = true;
                         }
                         }
-                else if (GlobalCacheService.Instance.ProgramConfig.DistinguishMode == DistinguishMode.mode0)
+                else if (GlobalCacheService.Instance.ProgramConfig.DistinguishMode == DistinguishMode.ScreenShot)
                 {
                     LogUtil.BehaviorLog("进入截图快捷支付", null);
                     // The earlier payment window is found by its window title. Control.FromHandle
@@ -179,7 +179,7 @@ namespace MelreRo.FenneVex.App
                                     // rather than from the live ProgramConfig field that was
                                     // cleared at the start of this method.
                                     var useSingleVoucher =
-                                      (GlobalCacheService.Instance.Clone(GlobalServiceXmlType.Public) as ProgramConfig).UseSingleVoucher;
+                                      (GlobalCacheService.Instance.Clone(GlobalServiceXmlType._PROGRAM_CONFIG) as ProgramConfig).UseSingleVoucher;
                                     if (useSingleVoucher)
                                     {
                                         // If a goods window is already open, nothing new is opened
@@ -366,8 +366,8 @@ namespace MelreRo.FenneVex.App
                         }
                     }
                 }
-                else if (GlobalCacheService.Instance.ProgramConfig.DistinguishMode == DistinguishMode.mode2 ||
-                         GlobalCacheService.Instance.ProgramConfig.DistinguishMode == DistinguishMode.mode6)
+                else if (GlobalCacheService.Instance.ProgramConfig.DistinguishMode == DistinguishMode.ScanCom ||
+                         GlobalCacheService.Instance.ProgramConfig.DistinguishMode == DistinguishMode.UtoU)
                 {
                     // An open payment window means a payment is already running, so a second one
                     // is not started.
@@ -397,7 +397,7 @@ namespace MelreRo.FenneVex.App
                             _miniFrm._mouseTimer.Stop();
                     }
                 }
-                else if (GlobalCacheService.Instance.ProgramConfig.DistinguishMode == DistinguishMode.mode3)
+                else if (GlobalCacheService.Instance.ProgramConfig.DistinguishMode == DistinguishMode.WindowHandle)
                 {
                     // True means a payment window was already open. Both results end the method
                     // here.
@@ -423,7 +423,7 @@ namespace MelreRo.FenneVex.App
                             if (totMoney > 0)
                             {
                                 var useSingleVoucher =
-                                    (GlobalCacheService.Instance.Clone(GlobalServiceXmlType.Public) as ProgramConfig).UseSingleVoucher;
+                                    (GlobalCacheService.Instance.Clone(GlobalServiceXmlType._PROGRAM_CONFIG) as ProgramConfig).UseSingleVoucher;
                                 if (useSingleVoucher)
                                 {
                                     IntPtr ptr3 = Win32Api.FindWindow(null, "PayGoodsFrm");
@@ -581,7 +581,7 @@ namespace MelreRo.FenneVex.App
         private void ShowGoodFrmOrPayFrm(bool auto, string barstr, float money2)
         {
             var useSingleVoucher =
-                (GlobalCacheService.Instance.Clone(GlobalServiceXmlType.Public) as ProgramConfig).UseSingleVoucher;
+                (GlobalCacheService.Instance.Clone(GlobalServiceXmlType._PROGRAM_CONFIG) as ProgramConfig).UseSingleVoucher;
             if (useSingleVoucher)
             {
                 IntPtr ptr4 = Win32Api.FindWindow(null, "PayGoodsFrm");

@@ -372,27 +372,27 @@ namespace MelreRo.FenneVex.App
                 this.cbIsAutoStart.Checked = config.IsAutoStart;
                 cmbDistinguishMode.SelectedIndex = 0;
 
-                if (config.DistinguishMode == DistinguishMode.Local)
+                if (config.DistinguishMode == DistinguishMode.ScreenShot)
                 {
                     cmbDistinguishMode.SelectedIndex = 0;
                 }
-                if (config.DistinguishMode == DistinguishMode.Remote)
+                if (config.DistinguishMode == DistinguishMode.ScanCom)
                 {
                     cmbDistinguishMode.SelectedIndex = 1;
                 }
-                if (config.DistinguishMode == DistinguishMode.EthScreen)
+                if (config.DistinguishMode == DistinguishMode.Intelligent)
                 {
                     cmbDistinguishMode.SelectedIndex = 2;
                 }
-                if (config.DistinguishMode == DistinguishMode.Accurate)
+                if (config.DistinguishMode == DistinguishMode.WindowHandle)
                 {
                     cmbDistinguishMode.SelectedIndex = 3;
                 }
-                if (config.DistinguishMode == DistinguishMode.SerialPort)
+                if (config.DistinguishMode == DistinguishMode.NotGetMoney)
                 {
                     cmbDistinguishMode.SelectedIndex = 4;
                 }
-                if (config.DistinguishMode == DistinguishMode.CustomScreen)
+                if (config.DistinguishMode == DistinguishMode.UtoU)
                 {
                     cmbDistinguishMode.SelectedIndex = 5;
                 }
@@ -500,7 +500,7 @@ namespace MelreRo.FenneVex.App
                     {
                         cbPrinter.SelectedIndex = 0;
                         GlobalCacheService.Instance.PrintConfig.PrintName = cbPrinter.Text;
-                        GlobalCacheService.Instance.SaveConfig(SaveConfigEnum.PrintConfig);
+                        GlobalCacheService.Instance.SaveConfig(SaveConfigEnum.SavePrintConfig);
                     }
                 }
                 this.cbCustomer.Checked = printConfig.IsCustomer;
@@ -645,16 +645,16 @@ namespace MelreRo.FenneVex.App
         {
             switch (payActionType)
             {
-                case PayActionType.Normal:
+                case PayActionType.ActionToDefault:
                     rbPayActionDefault0.Checked = true;
                     break;
-                case PayActionType.Camera:
+                case PayActionType.ActionToCamera:
                     rbPayActionCamera1.Checked = true;
                     break;
-                case PayActionType.ScanQrCode:
+                case PayActionType.ActionToQrCode:
                     rbPayActionQrCode2.Checked = true;
                     break;
-                case PayActionType.ScanCash:
+                case PayActionType.ActionToCash:
                     rbPayActionCash3.Checked = true;
                     break;
             }

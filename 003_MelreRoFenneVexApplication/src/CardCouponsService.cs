@@ -74,7 +74,7 @@ namespace MelreRo.FenneVex.Application
         /// </summary>
         public ResultModel<CouponInfoList> GetCardCouponsList(Page page,
             string sort = "", string field = "",
-            CouponStatusEnum couponStatusEnum = CouponStatusEnum.AllStatus)
+            CouponStatusEnum couponStatusEnum = CouponStatusEnum.None)
         {
             var responseModel = _cardCouponsRepository.GetCouponSendLog(
                                     GlobalCacheService.Instance.ProgramConfig.LfKey,
@@ -85,18 +85,18 @@ namespace MelreRo.FenneVex.Application
             {
                 return new ResultModel<CouponInfoList>()
                 {
-                    Result = ResultCode.Failure,
+                    Result = ResultCode.Fail,
                     Message = "无法获取信息列表，请再次获取！"
                 };
             }
 
             // A transport or server failure comes back as Failure, carrying the repository's
             // message.
-            if (responseModel.Result != RepositoryCode.ServerSuccess)
+            if (responseModel.Result != RepositoryCode.Success)
             {
                 return new ResultModel<CouponInfoList>()
                 {
-                    Result = ResultCode.Failure,
+                    Result = ResultCode.Fail,
                     Message = responseModel.Info
                 };
             }
@@ -107,7 +107,7 @@ namespace MelreRo.FenneVex.Application
             {
                 return new ResultModel<CouponInfoList>()
                 {
-                    Result = ResultCode.ClientFaile,
+                    Result = ResultCode.Fail,
                     Message = responseModel.Info
                 };
             }
@@ -118,7 +118,7 @@ namespace MelreRo.FenneVex.Application
             {
                 return new ResultModel<CouponInfoList>()
                 {
-                    Result = ResultCode.ServerFaile,
+                    Result = ResultCode.Fail,
                     Message = "无法获取信息列表，请再次获取！"
                 };
             }
@@ -140,7 +140,7 @@ namespace MelreRo.FenneVex.Application
         public ResultModel<CouponInfoList> GetAliPassLogList(
             Page page,
             AliPassCouponStatusEnum couponStatusEnum =
-                AliPassCouponStatusEnum.Alipass_AllCoupons)
+                AliPassCouponStatusEnum.None)
         {
             var responseModel = _cardCouponsRepository.GetAliPassLog(
                                     GlobalCacheService.Instance.ProgramConfig.LfKey,
@@ -151,16 +151,16 @@ namespace MelreRo.FenneVex.Application
             {
                 return new ResultModel<CouponInfoList>()
                 {
-                    Result = ResultCode.Failure,
+                    Result = ResultCode.Fail,
                     Message = "无法获取信息列表，请再次获取!"
                 };
             }
 
-            if (responseModel.Result != RepositoryCode.ServerSuccess)
+            if (responseModel.Result != RepositoryCode.Success)
             {
                 return new ResultModel<CouponInfoList>()
                 {
-                    Result = ResultCode.Failure,
+                    Result = ResultCode.Fail,
                     Message = responseModel.Info
                 };
             }
@@ -169,7 +169,7 @@ namespace MelreRo.FenneVex.Application
             {
                 return new ResultModel<CouponInfoList>()
                 {
-                    Result = ResultCode.ClientFaile,
+                    Result = ResultCode.Fail,
                     Message = responseModel.Info
                 };
             }
@@ -179,7 +179,7 @@ namespace MelreRo.FenneVex.Application
             {
                 return new ResultModel<CouponInfoList>()
                 {
-                    Result = ResultCode.ServerFaile,
+                    Result = ResultCode.Fail,
                     Message = "无法获取信息列表，请再次获取!"
                 };
             }
@@ -199,7 +199,7 @@ namespace MelreRo.FenneVex.Application
         public ResultModel<CouponInfoList> GetWxPassLogList(
                                            Page page,
                                            WxPassCouponStatusEnum couponStatusEnum =
-                                               WxPassCouponStatusEnum.Alipass_AllCoupons)
+                                               WxPassCouponStatusEnum.None)
         {
             var responseModel = _cardCouponsRepository.GetWxPassLog(
                                     GlobalCacheService.Instance.ProgramConfig.LfKey,
@@ -210,16 +210,16 @@ namespace MelreRo.FenneVex.Application
             {
                 return new ResultModel<CouponInfoList>()
                 {
-                    Result = ResultCode.Failure,
+                    Result = ResultCode.Fail,
                     Message = "无法获取信息列表，请再次获取!"
                 };
             }
 
-            if (responseModel.Result != RepositoryCode.ServerSuccess)
+            if (responseModel.Result != RepositoryCode.Success)
             {
                 return new ResultModel<CouponInfoList>()
                 {
-                    Result = ResultCode.Failure,
+                    Result = ResultCode.Fail,
                     Message = responseModel.Info
                 };
             }
@@ -228,7 +228,7 @@ namespace MelreRo.FenneVex.Application
             {
                 return new ResultModel<CouponInfoList>()
                 {
-                    Result = ResultCode.ClientFaile,
+                    Result = ResultCode.Fail,
                     Message = responseModel.Info
                 };
             }
@@ -238,7 +238,7 @@ namespace MelreRo.FenneVex.Application
             {
                 return new ResultModel<CouponInfoList>()
                 {
-                    Result = ResultCode.ServerFaile,
+                    Result = ResultCode.Fail,
                     Message = "无法获取信息列表，请再次获取!"
                 };
             }
@@ -258,7 +258,7 @@ namespace MelreRo.FenneVex.Application
         public ResultModel<CouponInfoList> GetTGPassLogList(
             Page page,
             CouponStatusEnum couponStatusEnum =
-                CouponStatusEnum.AllStatus)
+                CouponStatusEnum.None)
         {
             var responseModel = _cardCouponsRepository.GetTGPassLog(
                                     GlobalCacheService.Instance.ProgramConfig.LfKey,
@@ -269,16 +269,16 @@ namespace MelreRo.FenneVex.Application
             {
                 return new ResultModel<CouponInfoList>()
                 {
-                    Result = ResultCode.Failure,
+                    Result = ResultCode.Fail,
                     Message = "无法获取信息列表，请再次获取!"
                 };
             }
 
-            if (responseModel.Result != RepositoryCode.ServerSuccess)
+            if (responseModel.Result != RepositoryCode.Success)
             {
                 return new ResultModel<CouponInfoList>()
                 {
-                    Result = ResultCode.Failure,
+                    Result = ResultCode.Fail,
                     Message = responseModel.Info
                 };
             }
@@ -287,7 +287,7 @@ namespace MelreRo.FenneVex.Application
             {
                 return new ResultModel<CouponInfoList>()
                 {
-                    Result = ResultCode.ClientFaile,
+                    Result = ResultCode.Fail,
                     Message = responseModel.Info
                 };
             }
@@ -297,7 +297,7 @@ namespace MelreRo.FenneVex.Application
             {
                 return new ResultModel<CouponInfoList>()
                 {
-                    Result = ResultCode.ServerFaile,
+                    Result = ResultCode.Fail,
                     Message = "无法获取信息列表，请再次获取!"
                 };
             }
@@ -317,7 +317,7 @@ namespace MelreRo.FenneVex.Application
         public ResultModel<CouponInfoList> GetSCTGPassLogList(
             Page page,
             CouponStatusEnum couponStatusEnum =
-                CouponStatusEnum.AllStatus)
+                CouponStatusEnum.None)
         {
             var responseModel = _cardCouponsRepository.GetSCTGPassLog(
                                     GlobalCacheService.Instance.ProgramConfig.LfKey,
@@ -328,16 +328,16 @@ namespace MelreRo.FenneVex.Application
             {
                 return new ResultModel<CouponInfoList>()
                 {
-                    Result = ResultCode.Failure,
+                    Result = ResultCode.Fail,
                     Message = "无法获取信息列表，请再次获取!"
                 };
             }
 
-            if (responseModel.Result != RepositoryCode.ServerSuccess)
+            if (responseModel.Result != RepositoryCode.Success)
             {
                 return new ResultModel<CouponInfoList>()
                 {
-                    Result = ResultCode.Failure,
+                    Result = ResultCode.Fail,
                     Message = responseModel.Info
                 };
             }
@@ -346,7 +346,7 @@ namespace MelreRo.FenneVex.Application
             {
                 return new ResultModel<CouponInfoList>()
                 {
-                    Result = ResultCode.ClientFaile,
+                    Result = ResultCode.Fail,
                     Message = responseModel.Info
                 };
             }
@@ -356,7 +356,7 @@ namespace MelreRo.FenneVex.Application
             {
                 return new ResultModel<CouponInfoList>()
                 {
-                    Result = ResultCode.ServerFaile,
+                    Result = ResultCode.Fail,
                     Message = "无法获取信息列表，请再次获取!"
                 };
             }
@@ -374,7 +374,7 @@ namespace MelreRo.FenneVex.Application
         /// Checks a code with the platform. The defaults send null_type and an empty code.
         /// </summary>
         public ResultModel<CouponInfo> VerifyCardCoupons(
-            CardCouponsTypeEnum cardCouponsTypeEnum = CardCouponsTypeEnum.null_type,
+            CardCouponsTypeEnum cardCouponsTypeEnum = CardCouponsTypeEnum.None,
             string vcode = "")
         {
             var responseModel = _cardCouponsRepository.VerifyCardCoupons(
@@ -384,11 +384,11 @@ namespace MelreRo.FenneVex.Application
 
             // Only a network error is reported with the repository's own message. Any other
             // outcome is judged by Status alone.
-            if (responseModel.Result == RepositoryCode.NetWorkError)
+            if (responseModel.Result == RepositoryCode.Fail)
             {
                 return new ResultModel<CouponInfo>()
                 {
-                    Result = ResultCode.Failure,
+                    Result = ResultCode.Fail,
                     Message = responseModel.Info
                 };
             }
@@ -407,7 +407,7 @@ namespace MelreRo.FenneVex.Application
                 {
                     return new ResultModel<CouponInfo>()
                     {
-                        Result = ResultCode.ServerFaile,
+                        Result = ResultCode.Fail,
                         Message = "获取订单详细信息失败，请重新操作！"
                     };
                 }
@@ -423,7 +423,7 @@ namespace MelreRo.FenneVex.Application
             // ClientFaile with the server's Info text.
             return new ResultModel<CouponInfo>()
             {
-                Result = ResultCode.ClientFaile,
+                Result = ResultCode.Fail,
                 Message = responseModel.Info
             };
         }
@@ -439,7 +439,7 @@ namespace MelreRo.FenneVex.Application
             {
                 return new ResultModel<string>()
                 {
-                    Result = ResultCode.Failure,
+                    Result = ResultCode.Fail,
                     Message = "打印数据为空"
                 };
             }
@@ -455,7 +455,7 @@ namespace MelreRo.FenneVex.Application
             {
                 return new ResultModel<string>()
                 {
-                    Result = ResultCode.ClientFaile,
+                    Result = ResultCode.Fail,
                     Message = "打印功能被关闭,请开启打印功能"
                 };
             }
@@ -515,7 +515,7 @@ namespace MelreRo.FenneVex.Application
                 LogUtil.BehaviorLog($"打印失败,请检查您的打印机", ex);
                 return new ResultModel<string>()
                 {
-                    Result = ResultCode.ClientFaile,
+                    Result = ResultCode.Fail,
                     Message = "打印失败,请检查您的打印机"
                 };
             }

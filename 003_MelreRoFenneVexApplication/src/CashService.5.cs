@@ -30,7 +30,7 @@ namespace MelreRo.FenneVex.Application
         /// <param name="dynamicId">动态码，没有则传null</param>
         /// <param name="strJsonGoodDetail">json</param>
         /// <param name="payType">支付方式</param> 
-        public ResultModel<SimplyOrderInfo> PayOrder(string money, string dynamicId = null,string strJsonGoodDetail="", PayTypeEnum payType = PayTypeEnum.ALL)
+        public ResultModel<SimplyOrderInfo> PayOrder(string money, string dynamicId = null,string strJsonGoodDetail="", PayTypeEnum payType = PayTypeEnum.None)
         {
             // An empty or null dynamic code means a scan-code (QR) payment; otherwise the code is
             // a customer barcode and a barcode payment is started.
@@ -43,18 +43,18 @@ namespace MelreRo.FenneVex.Application
                 return new ResultModel<SimplyOrderInfo> { Result = ResultCode.Fail, Message = response.Info };
             }
             // Status 1 means paid and status 2 means still paying, and both carry order data; any
-            // other status is returned as NeedPay with the server message.
+            // other status is returned as Fail with the server message.
             switch (response.Status)
             {
                 case 1:
                     return new ResultModel<SimplyOrderInfo> { Result = ResultCode.Success, Data = JsonHelper.Deserialize<SimplyOrderInfo>(response.Data) };
                 case 2:
-                    return new ResultModel<SimplyOrderInfo> { Result = ResultCode.Paying, Data = JsonHelper.Deserialize<SimplyOrderInfo>(response.Data) };
+                    return new ResultModel<SimplyOrderInfo> { Result = ResultCode.Other, Data = JsonHelper.Deserialize<SimplyOrderInfo>(response.Data) };
                 default:
-                    return new ResultModel<SimplyOrderInfo> { Result = ResultCode.NeedPay, Message = response.Info };
+                    return new ResultModel<SimplyOrderInfo> { Result = ResultCode.Fail, Message = response.Info };
             }
         }
-        public string NewPayOrder(string service, string apikey, string money, string dynamicId = null, string nonce_str = "", string sign = "", PayTypeEnum payType = PayTypeEnum.自定义支付, string strJsonGoodDetail = "")
+        public string NewPayOrder(string service, string apikey, string money, string dynamicId = null, string nonce_str = "", string sign = "", PayTypeEnum payType = PayTypeEnum.Custom, string strJsonGoodDetail = "")
         {
             string UseDiscount = "0";
             // The discount flag is sent as the string "1" or "0"; it stays "0" when there is no
@@ -66,8 +66,8 @@ namespace MelreRo.FenneVex.Application
             // The payType argument is ignored here, because both calls always pass the custom
             // payment type; the raw repository response is returned as a string.
             var response = string.IsNullOrEmpty(dynamicId) ?
-                _orderRepository.NewQrCodePay(GlobalCacheService.Instance.ProgramConfig.Key, GlobalCacheService.Instance.ProgramConfig.SecretKey, service, apikey, money, nonce_str, sign, PayTypeEnum.自定义支付, strJsonGoodDetail, GlobalCacheService.Instance.Session.Id, GlobalCacheService.Instance.GuidValue, UseDiscount) :
-                _orderRepository.NewBarCodePay(GlobalCacheService.Instance.ProgramConfig.Key, GlobalCacheService.Instance.ProgramConfig.SecretKey, service, apikey, money, dynamicId, nonce_str, sign, PayTypeEnum.自定义支付, strJsonGoodDetail, GlobalCacheService.Instance.Session.Id, GlobalCacheService.Instance.GuidValue, UseDiscount);
+                _orderRepository.NewQrCodePay(GlobalCacheService.Instance.ProgramConfig.Key, GlobalCacheService.Instance.ProgramConfig.SecretKey, service, apikey, money, nonce_str, sign, PayTypeEnum.Custom, strJsonGoodDetail, GlobalCacheService.Instance.Session.Id, GlobalCacheService.Instance.GuidValue, UseDiscount) :
+                _orderRepository.NewBarCodePay(GlobalCacheService.Instance.ProgramConfig.Key, GlobalCacheService.Instance.ProgramConfig.SecretKey, service, apikey, money, dynamicId, nonce_str, sign, PayTypeEnum.Custom, strJsonGoodDetail, GlobalCacheService.Instance.Session.Id, GlobalCacheService.Instance.GuidValue, UseDiscount);
             return response.ToString();
         }
         public string PrePayOrder(string service, string apikey, string money, string dynamicId = null, string nonce_str = "", string sign = "", string remark="")
@@ -83,9 +83,9 @@ namespace MelreRo.FenneVex.Application
         /// 重新发起支付
         /// </summary>
         /// <param name="orderId"></param>
-        /// <param name="payType">PayTypeEnum.AliPay return liveQrCode,PayTypeEnum.WxPay return codeUrl</param>
+        /// <param name="payType">PayTypeEnum.AliPay return liveQrCode,PayTypeEnum.WeiXinPay return codeUrl</param>
         /// <returns></returns>
-        public ResultModel<SimplyOrderInfo> RepayOrder(string orderId, PayTypeEnum payType = PayTypeEnum.ALL)
+        public ResultModel<SimplyOrderInfo> RepayOrder(string orderId, PayTypeEnum payType = PayTypeEnum.None)
         {
             var result = _orderRepository.QrCodeRepay(GlobalCacheService.Instance.ProgramConfig.Key, GlobalCacheService.Instance.ProgramConfig.SecretKey, orderId, payType, GlobalCacheService.Instance.Session.Id);
             // Only an explicit Fail is mapped to Fail here; other repository codes go on to the
@@ -97,19 +97,19 @@ namespace MelreRo.FenneVex.Application
             if (result.Status == 1)
             {
                 var data = JsonHelper.Deserialize<SimplyOrderInfo>(result.Data);
-                // Status 1 with data that cannot be deserialized returns Paying with a retry
+                // Status 1 with data that cannot be deserialized returns Fail with a retry
                 // message instead of Success without data.
                 if (data == null)
                 {
                     return new ResultModel<SimplyOrderInfo>
                     {
-                        Result = ResultCode.Paying,
+                        Result = ResultCode.Fail,
                         Message = "获取付款条码失败，请重新操作！"
                     };
                 }
                 return new ResultModel<SimplyOrderInfo> { Result = ResultCode.Success, Data = data };
             }
-            return new ResultModel<SimplyOrderInfo> { Result = ResultCode.NeedPay, Message = result.Info };
+            return new ResultModel<SimplyOrderInfo> { Result = ResultCode.Fail, Message = result.Info };
 
         }
 
@@ -202,13 +202,13 @@ namespace MelreRo.FenneVex.Application
             //打印小票
             PrintConfig printConfig = GlobalCacheService.Instance.PrintConfig;
             // A printer name equal to the off marker, or an empty one, means printing is turned
-            // off; this returns NeedPay rather than Fail so callers can tell it apart from missing
+            // off; this returns Other rather than Fail so callers can tell it apart from missing
             // data.
             if (printConfig.PrintName == "关闭打印功能" || string.IsNullOrEmpty(printConfig.PrintName))
             {
                 return new ResultModel<string>
                 {
-                    Result = ResultCode.NeedPay,
+                    Result = ResultCode.Other,
                     Message = "打印功能被关闭,请开启动打印功能"
                 };
             }
@@ -247,7 +247,7 @@ namespace MelreRo.FenneVex.Application
                 LogUtil.BehaviorLog(string.Format("打印失败,请检查您的打印机"), ex);
                 return new ResultModel<string>
                 {
-                    Result = ResultCode.NeedPay,
+                    Result = ResultCode.Other,
                     Message = "打印失败,请检查您的打印机"
                 };
             }
@@ -275,7 +275,7 @@ namespace MelreRo.FenneVex.Application
             {
                 return new ResultModel<string>
                 {
-                    Result = ResultCode.NeedPay,
+                    Result = ResultCode.Other,
                     Message = "打印功能被关闭,请开启动打印功能"
                 };
             }
@@ -301,7 +301,7 @@ namespace MelreRo.FenneVex.Application
                         // Only member top-up and member consumption receipts get a separate header
                         // print; for every other print type this method builds the source but
                         // prints nothing and still reports success.
-                        if (printType == PrintTypeEnum.会员充值 || printType == PrintTypeEnum.会员消费)//会员模块的现有单打 
+                        if (printType == PrintTypeEnum.MemberRecharge || printType == PrintTypeEnum.MemberConsume)//会员模块的现有单打 
                         {
                             var headerIndex = 0;
                             if (!string.IsNullOrEmpty(printSource[0].Content))
@@ -343,7 +343,7 @@ namespace MelreRo.FenneVex.Application
                 LogUtil.BehaviorLog(string.Format("打印失败,请检查您的打印机"), ex);
                 return new ResultModel<string>
                 {
-                    Result = ResultCode.NeedPay,
+                    Result = ResultCode.Other,
                     Message = "打印失败,请检查您的打印机"
                 };
             }

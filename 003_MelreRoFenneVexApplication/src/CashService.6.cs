@@ -65,7 +65,7 @@ namespace MelreRo.FenneVex.Application
 
             // For cash the suffix stays empty, so the pay-method line shows only the pay type
             // name. For other payments it is also empty when orderItem.PayType is null.
-            if (payType != PayTypeEnum.Cash)
+            if (payType != PayTypeEnum.CashPay)
             {
                 if (orderItem.PayType != null)
                 {
@@ -111,7 +111,7 @@ namespace MelreRo.FenneVex.Application
             // an empty list.
             switch (printType)
             {
-                case PrintTypeEnum.Shoper:
+                case PrintTypeEnum.Shop:
                     // An empty configured merchant title falls back to the fixed "商户联" text.
                     // Reprint and pre-authorisation markers are appended afterwards, in that
                     // order. For example, "商户联(重打)-预授权".
@@ -234,13 +234,13 @@ namespace MelreRo.FenneVex.Application
                         }
                     }
                     // Cash payments have no payer account, so this line is left out for them.
-                    if (payType != PayTypeEnum.Cash)
+                    if (payType != PayTypeEnum.CashPay)
                     {
                         printSource.Add(new ContentProperty { ContentType = ContentTypeEnum.Text, Content = string.Format("支付账号：{0}", orderItem.Buyer_Account), Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, FontStyle.Regular), Brush = new System.Drawing.SolidBrush(Color.Black) });
                     }
                     // Non-cash slips take the pay time from PayTime. Cash slips fall back to the
                     // order's AddTime.
-                    if (payType != PayTypeEnum.Cash)
+                    if (payType != PayTypeEnum.CashPay)
                     {
                         printSource.Add(new ContentProperty { ContentType = ContentTypeEnum.Text, Content = string.Format("支付时间：{0}", ConvertTimeToString(orderItem.PayTime)), Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, FontStyle.Regular), Brush = new System.Drawing.SolidBrush(Color.Black) });
                     }
@@ -275,7 +275,7 @@ namespace MelreRo.FenneVex.Application
                     PrintNullLine(printConfig, printSource);
                  
                     break;
-                case PrintTypeEnum.Member:
+                case PrintTypeEnum.Customer:
                     // The customer copy follows the same title rules as the merchant copy. The
                     // fallback text is "顾客联".
                     if (!string.IsNullOrEmpty(printConfig.PrintCustomer))//打印会员名称
@@ -379,13 +379,13 @@ namespace MelreRo.FenneVex.Application
                             printSource.Add(new ContentProperty { ContentType = ContentTypeEnum.Line, Content = string.Format("-"), Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, FontStyle.Regular), Brush = new System.Drawing.SolidBrush(Color.Black) });
                         }
                     }
-                    if (payType != PayTypeEnum.Cash)
+                    if (payType != PayTypeEnum.CashPay)
                     {
                         printSource.Add(new ContentProperty { ContentType = ContentTypeEnum.Text, Content = string.Format("支付账号：{0}", orderItem.Buyer_Account), Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, FontStyle.Regular), Brush = new System.Drawing.SolidBrush(Color.Black) });
                     }
                     // The pay time source uses the same rule as the merchant copy, with the
                     // branches written in the reverse order: AddTime for cash, PayTime otherwise.
-                    if (payType == PayTypeEnum.Cash)
+                    if (payType == PayTypeEnum.CashPay)
                     {
                         printSource.Add(new ContentProperty { ContentType = ContentTypeEnum.Text, Content = string.Format("支付时间：{0}", ConvertTimeToString(orderItem.AddTime)), Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, FontStyle.Regular), Brush = new System.Drawing.SolidBrush(Color.Black) });
                     }
@@ -450,7 +450,7 @@ namespace MelreRo.FenneVex.Application
                     break;
                 // The pay-by-QR slip has a fixed title and no reprint or pre-authorisation
                 // markers.
-                case PrintTypeEnum.OrderCode:
+                case PrintTypeEnum.PayCode:
                     printSource.Add(new ContentProperty { ContentType = ContentTypeEnum.Text, Content = "扫码单", Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 12, FontStyle.Regular), Brush = new SolidBrush(Color.Black) });
                     if (printConfig.IsShopName)//是否打印商户名称(本地名称)
                     {
@@ -472,7 +472,7 @@ namespace MelreRo.FenneVex.Application
 
                     PrintNullLine(printConfig, printSource);
                     break;
-                case PrintTypeEnum.RefundShoper:
+                case PrintTypeEnum.ShopRefund:
                     {
                         //退款打印
                         if (!string.IsNullOrEmpty(printConfig.PrintShoper))//打印商户名称
@@ -525,11 +525,11 @@ namespace MelreRo.FenneVex.Application
                         // The status line is fixed as refunded. It is not read from the order.
                         printSource.Add(new ContentProperty { ContentType = ContentTypeEnum.Text, Content = string.Format("状态：{0}", "已退款"), Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, FontStyle.Regular), Brush = new System.Drawing.SolidBrush(Color.Black) });
                         printSource.Add(new ContentProperty { ContentType = ContentTypeEnum.Text, Content = string.Format("支付金额：{0}", pri_Paymoney.ToString("f2")), Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, FontStyle.Regular), Brush = new System.Drawing.SolidBrush(Color.Black) });
-                        if (payType != PayTypeEnum.Cash)
+                        if (payType != PayTypeEnum.CashPay)
                         {
                             printSource.Add(new ContentProperty { ContentType = ContentTypeEnum.Text, Content = string.Format("支付账号：{0}", orderItem.Buyer_Account), Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, FontStyle.Regular), Brush = new System.Drawing.SolidBrush(Color.Black) });
                         }
-                        if (payType != PayTypeEnum.Cash)
+                        if (payType != PayTypeEnum.CashPay)
                         {
                             printSource.Add(new ContentProperty { ContentType = ContentTypeEnum.Text, Content = string.Format("支付时间：{0}", ConvertTimeToString(orderItem.PayTime)), Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, FontStyle.Regular), Brush = new System.Drawing.SolidBrush(Color.Black) });
                         }
@@ -617,7 +617,7 @@ namespace MelreRo.FenneVex.Application
                         PrintNullLine(printConfig, printSource);
                         break;
                     }
-                case PrintTypeEnum.OrderFlow:
+                case PrintTypeEnum.ShopCancel:
                     // An OrderFlow request from the cash plugin form prints a merchant sale copy
                     // with the same layout as the Shoper case. Any other OrderFlow request prints
                     // a void slip.
@@ -729,12 +729,12 @@ namespace MelreRo.FenneVex.Application
                                 printSource.Add(new ContentProperty { ContentType = ContentTypeEnum.Line, Content = string.Format("-"), Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, FontStyle.Regular), Brush = new System.Drawing.SolidBrush(Color.Black) });
                             }
                         }
-                        if (payType != PayTypeEnum.Cash)
+                        if (payType != PayTypeEnum.CashPay)
                         {
                             printSource.Add(new ContentProperty { ContentType = ContentTypeEnum.Text, Content = string.Format("支付账号：{0}", orderItem.Buyer_Account), Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, FontStyle.Regular), Brush = new System.Drawing.SolidBrush(Color.Black) });
                         }
                         // The pay time comes from AddTime for cash and from PayTime otherwise.
-                        if (payType == PayTypeEnum.Cash)
+                        if (payType == PayTypeEnum.CashPay)
                         {
                             printSource.Add(new ContentProperty { ContentType = ContentTypeEnum.Text, Content = string.Format("支付时间：{0}", ConvertTimeToString(orderItem.AddTime)), Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, FontStyle.Regular), Brush = new System.Drawing.SolidBrush(Color.Black) });
                         }
@@ -793,7 +793,7 @@ namespace MelreRo.FenneVex.Application
                         // The status line is fixed as voided. It is not read from the order.
                         printSource.Add(new ContentProperty { ContentType = ContentTypeEnum.Text, Content = string.Format("状态：{0}", "已撤销"), Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, FontStyle.Regular), Brush = new System.Drawing.SolidBrush(Color.Black) });
                         printSource.Add(new ContentProperty { ContentType = ContentTypeEnum.Text, Content = string.Format("支付金额：{0}", pri_Paymoney.ToString("f2")), Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, FontStyle.Regular), Brush = new System.Drawing.SolidBrush(Color.Black) });
-                        if (payType != PayTypeEnum.Cash)
+                        if (payType != PayTypeEnum.CashPay)
                         {
                             printSource.Add(new ContentProperty { ContentType = ContentTypeEnum.Text, Content = string.Format("支付账号：{0}", orderItem.Buyer_Account), Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, FontStyle.Regular), Brush = new System.Drawing.SolidBrush(Color.Black) });
                         }

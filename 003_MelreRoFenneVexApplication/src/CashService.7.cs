@@ -292,7 +292,7 @@ namespace MelreRo.FenneVex.Application
         {
             // Alipay is the fallback. Any name not listed, including null, is reported as Alipay,
             // not as an error.
-            var payTypeEnum = PayTypeEnum.Alipay;
+            var payTypeEnum = PayTypeEnum.AliPay;
             // The match is case-sensitive, so both the Chinese display names and the lower-case
             // codes are listed explicitly.
             switch (payType)
@@ -300,39 +300,39 @@ namespace MelreRo.FenneVex.Application
                 case "支付宝":
                 case "alipay":
                     {
-                        payTypeEnum = PayTypeEnum.Alipay;
+                        payTypeEnum = PayTypeEnum.AliPay;
                         break;
                     }
                 case "百度钱包":
                 case "bdpay":
                     {
-                        payTypeEnum = PayTypeEnum.BdPay;
+                        payTypeEnum = PayTypeEnum.BaiDuPay;
                         break;
                     }
                 case "微信":
                 case "wxpay":
                     {
-                        payTypeEnum = PayTypeEnum.WxPay;
+                        payTypeEnum = PayTypeEnum.WeiXinPay;
                         break;
                     }
                 case "现金":
                 case "cash":
                 case "现金支付":
                     {
-                        payTypeEnum = PayTypeEnum.Cash;
+                        payTypeEnum = PayTypeEnum.CashPay;
                         break;
                     }
                 case "best":
                 case "翼支付":
                     {
-                        payTypeEnum = PayTypeEnum.Best;
+                        payTypeEnum = PayTypeEnum.BestPay;
                         break;
                     }
                 case "unipay":
                 case "unpay":
                 case "云闪付":
                     {
-                        payTypeEnum = PayTypeEnum.Unipay;
+                        payTypeEnum = PayTypeEnum.YunShanPay;
                         break;
                     }
                 case "dgpay":
@@ -340,7 +340,7 @@ namespace MelreRo.FenneVex.Application
                 case"ccpay":
                 case "龙支付":
                     {
-                        payTypeEnum = PayTypeEnum.Dgpay; break;
+                        payTypeEnum = PayTypeEnum.DgPay; break;
                     }
             }
             return payTypeEnum;
@@ -371,14 +371,14 @@ namespace MelreRo.FenneVex.Application
         /// <param name="orderId"></param>
         /// <param name="payType"></param>
         /// <returns></returns>
-        public ResultModel<OrderItem> GetOrderDetail(string orderId, PayTypeEnum payType = PayTypeEnum.Alipay)
+        public ResultModel<OrderItem> GetOrderDetail(string orderId, PayTypeEnum payType = PayTypeEnum.AliPay)
         {
             // The key and secret always come from the cached program config. The response is read
             // this way: a repository error gives Error; Status 1 with parseable data gives
             // Success; Status 1 with data that parses to null gives NoData; any other status gives
             // Fail carrying the server message.
             var responseModel = _orderRepository.GetOrderDetail(GlobalCacheService.Instance.ProgramConfig.Key, GlobalCacheService.Instance.ProgramConfig.SecretKey, orderId,payType);
-            if (responseModel.Result == RepositoryCode.Error)
+            if (responseModel.Result == RepositoryCode.Fail)
             {
                 return new ResultModel<OrderItem> { Result = ResultCode.Error, Message = responseModel.Info };
             }
@@ -387,7 +387,7 @@ namespace MelreRo.FenneVex.Application
                 var item = JsonHelper.Deserialize<OrderItem>(responseModel.Data);
                 if (item == null)
                 {
-                    return new ResultModel<OrderItem> { Result = ResultCode.NoData, Message = "获取订单详细信息失败，请重新操作！" };
+                    return new ResultModel<OrderItem> { Result = ResultCode.Fail, Message = "获取订单详细信息失败，请重新操作！" };
                 }
                 return new ResultModel<OrderItem> { Result = ResultCode.Success, Data = item };
             }
@@ -398,7 +398,7 @@ namespace MelreRo.FenneVex.Application
         {
             // Follows the same Error / NoData / Success / Fail mapping as GetOrderDetail.
             var responseModel = _orderRepository.GetOrderDetailByOrderId(GlobalCacheService.Instance.ProgramConfig.Key, GlobalCacheService.Instance.ProgramConfig.SecretKey, orderId);
-            if (responseModel.Result == RepositoryCode.Error)
+            if (responseModel.Result == RepositoryCode.Fail)
             {
                 return new ResultModel<OrderItem> { Result = ResultCode.Error, Message = responseModel.Info };
             }
@@ -408,7 +408,7 @@ namespace MelreRo.FenneVex.Application
                 var item = JsonHelper.Deserialize<OrderItem>(responseModel.Data);
                 if (item == null)
                 {
-                    return new ResultModel<OrderItem> { Result = ResultCode.NoData, Message = "获取订单详细信息失败，请重新操作！" };
+                    return new ResultModel<OrderItem> { Result = ResultCode.Fail, Message = "获取订单详细信息失败，请重新操作！" };
                 }
                 return new ResultModel<OrderItem> { Result = ResultCode.Success, Data = item };
             }
@@ -478,12 +478,12 @@ namespace MelreRo.FenneVex.Application
         /// <param name="orderId">订单号</param>
         /// <param name="payType"></param>
         /// <returns></returns>
-        public ResultModel<OrderStatus> CancelOrder(string orderId, PayTypeEnum payType = PayTypeEnum.Alipay)
+        public ResultModel<OrderStatus> CancelOrder(string orderId, PayTypeEnum payType = PayTypeEnum.AliPay)
         {
             // Sends the cached guid and the session id with the cancel request. The result follows
             // the same Error / NoData / Success / Fail mapping.
             var responseModel = _orderRepository.CancelOrder(GlobalCacheService.Instance.ProgramConfig.Key, GlobalCacheService.Instance.ProgramConfig.SecretKey, orderId, GlobalCacheService.Instance.GuidValue, payType,GlobalCacheService.Instance.Session.Id);
-            if (responseModel.Result == RepositoryCode.Error)
+            if (responseModel.Result == RepositoryCode.Fail)
             {
                 return new ResultModel<OrderStatus> { Result = ResultCode.Error, Message = responseModel.Info };
             }
@@ -493,7 +493,7 @@ namespace MelreRo.FenneVex.Application
                 var item = JsonHelper.Deserialize<OrderStatus>(responseModel.Data);
                 if (item == null)
                 {
-                    return new ResultModel<OrderStatus> { Result = ResultCode.NoData, Message = "无法获取撤销后详细信息，请重新操作！" };
+                    return new ResultModel<OrderStatus> { Result = ResultCode.Fail, Message = "无法获取撤销后详细信息，请重新操作！" };
                 }
                 return new ResultModel<OrderStatus> { Result = ResultCode.Success, Data = item };
             }
@@ -510,13 +510,13 @@ namespace MelreRo.FenneVex.Application
         /// <param name="shopPassword"></param>
         /// <param name="payType"></param>
         /// <returns></returns>
-        public ResultModel<OrderStatus> Refund(string orderId, string money, string reason, string shopAccount, string shopPassword, PayTypeEnum payType = PayTypeEnum.Alipay)
+        public ResultModel<OrderStatus> Refund(string orderId, string money, string reason, string shopAccount, string shopPassword, PayTypeEnum payType = PayTypeEnum.AliPay)
         {
             // Cash refunds and online refunds use separate repository calls. All other arguments
             // are passed the same way to both.
             ResponseModel responseModel = null;
 
-            if (payType == PayTypeEnum.Cash)
+            if (payType == PayTypeEnum.CashPay)
             {
                 // The shop password is sent only as its MD5 hash, never in plain text.
                 responseModel = _orderRepository.CashRefund(GlobalCacheService.Instance.ProgramConfig.Key, GlobalCacheService.Instance.ProgramConfig.SecretKey, orderId, shopAccount, EncryptUtil.Md5(shopPassword), GlobalCacheService.Instance.Session.Id, reason, money, GlobalCacheService.Instance.GuidValue);
@@ -526,7 +526,7 @@ namespace MelreRo.FenneVex.Application
                 responseModel = _orderRepository.Refund(GlobalCacheService.Instance.ProgramConfig.Key, GlobalCacheService.Instance.ProgramConfig.SecretKey, orderId, shopAccount, EncryptUtil.Md5(shopPassword), GlobalCacheService.Instance.Session.Id, reason, money, GlobalCacheService.Instance.GuidValue);
             }
 
-            if (responseModel.Result == RepositoryCode.Error)
+            if (responseModel.Result == RepositoryCode.Fail)
             {
                 return new ResultModel<OrderStatus> { Result = ResultCode.Error, Message = responseModel.Info };
             }
@@ -536,7 +536,7 @@ namespace MelreRo.FenneVex.Application
                 var item = JsonHelper.Deserialize<OrderStatus>(responseModel.Data);
                 if (item == null)
                 {
-                    return new ResultModel<OrderStatus> { Result = ResultCode.NoData, Message = "无法获取退款详细信息，请重新操作！" };
+                    return new ResultModel<OrderStatus> { Result = ResultCode.Fail, Message = "无法获取退款详细信息，请重新操作！" };
                 }
                 return new ResultModel<OrderStatus> { Result = ResultCode.Success, Data = item };
             }
@@ -548,10 +548,10 @@ namespace MelreRo.FenneVex.Application
         /// The payment type only chooses between the cash path and the online path. The raw
         /// response text is returned unparsed.
         /// </summary>
-        public string NewRefund(string orderId, string money, string reason, string auto_mid, PayTypeEnum payType = PayTypeEnum.Alipay,string service="",string mch_orderid="",string order_time="",string mac="")
+        public string NewRefund(string orderId, string money, string reason, string auto_mid, PayTypeEnum payType = PayTypeEnum.AliPay,string service="",string mch_orderid="",string order_time="",string mac="")
         {
             string responseModel = string.Empty;
-            if (payType == PayTypeEnum.Cash)
+            if (payType == PayTypeEnum.CashPay)
             {
                 responseModel = _orderRepository.NewCashRefund(GlobalCacheService.Instance.ProgramConfig.Key, GlobalCacheService.Instance.ProgramConfig.SecretKey, orderId, auto_mid, GlobalCacheService.Instance.Session.Id, reason, money, service, mch_orderid, order_time, mac);
             }
@@ -576,7 +576,7 @@ namespace MelreRo.FenneVex.Application
             // session id.
             ResponseModel responseModel = _orderRepository.RefundNoAuthority(GlobalCacheService.Instance.ProgramConfig.Key, GlobalCacheService.Instance.ProgramConfig.SecretKey, orderId, money, reason, GlobalCacheService.Instance.Session.Id);
 
-            if (responseModel.Result == RepositoryCode.Error)
+            if (responseModel.Result == RepositoryCode.Fail)
             {
                 return new ResultModel<OrderStatus> { Result = ResultCode.Error, Message = responseModel.Info };
             }
@@ -586,7 +586,7 @@ namespace MelreRo.FenneVex.Application
                 var item = JsonHelper.Deserialize<OrderStatus>(responseModel.Data);
                 if (item == null)
                 {
-                    return new ResultModel<OrderStatus> { Result = ResultCode.NoData, Message = "无法获取退款详细信息，请重新操作！" };
+                    return new ResultModel<OrderStatus> { Result = ResultCode.Fail, Message = "无法获取退款详细信息，请重新操作！" };
                 }
                 return new ResultModel<OrderStatus> { Result = ResultCode.Success, Data = item };
             }
@@ -617,7 +617,7 @@ namespace MelreRo.FenneVex.Application
                 var item = JsonHelper.Deserialize<CashOrderRefund>(responseModel.Data);
                 if (item == null)
                 {
-                    return new ResultModel<CashOrderRefund> { Result = ResultCode.NoData, Message = "无法获取信息，请再次获取！" };
+                    return new ResultModel<CashOrderRefund> { Result = ResultCode.Fail, Message = "无法获取信息，请再次获取！" };
                 }
                 return new ResultModel<CashOrderRefund> { Result = ResultCode.Success, Data = item };
             }
@@ -669,7 +669,7 @@ namespace MelreRo.FenneVex.Application
                 var item = JsonHelper.Deserialize<OrderInfo>(responseModel.Data);
                 if (item == null)
                 {
-                    return new ResultModel<OrderInfo> { Result = ResultCode.NoData, Message = "无法获取信息，请再次获取！" };
+                    return new ResultModel<OrderInfo> { Result = ResultCode.Fail, Message = "无法获取信息，请再次获取！" };
                 }
                 return new ResultModel<OrderInfo> { Result = ResultCode.Success, Data = item };
             }

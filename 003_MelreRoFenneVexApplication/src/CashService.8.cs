@@ -20,7 +20,7 @@ namespace MelreRo.FenneVex.Application
                 // Three outcomes are kept apart: transport or repository failure maps to a program
                 // error, a server reply with Status other than 1 maps to a status failure, and
                 // only Status 1 is parsed.
-                if (responseModel.Result == RepositoryCode.状态成功)
+                if (responseModel.Result == RepositoryCode.Success)
                 {
                     if (responseModel.Status==1)
                     {
@@ -86,30 +86,30 @@ namespace MelreRo.FenneVex.Application
                                 }
                             }
                             // An empty array still reports success with an empty list.
-                            resultModel.Result = ResultCode.状态成功;
+                            resultModel.Result = ResultCode.Success;
                             resultModel.Data = list;
                         }
                         catch (Exception)
                         {
-                            resultModel.Result = ResultCode.数据错误;
+                            resultModel.Result = ResultCode.Error;
                             resultModel.Message = "无法获取信息，请再次获取！";
                         }
                     }
                     else
                     {
-                        resultModel.Result = ResultCode.状态失败;
+                        resultModel.Result = ResultCode.Fail;
                         resultModel.Message = responseModel.Info;
                     }
                 }
                 else
                 {
-                    resultModel.Result = ResultCode.程序错误;
+                    resultModel.Result = ResultCode.Error;
                     resultModel.Message = responseModel.Info;
                 }
             }
             else
             {
-                resultModel.Result = ResultCode.程序错误;
+                resultModel.Result = ResultCode.Error;
                 resultModel.Message = "无法获取信息，请再次获取！";
             }            
             return resultModel;
@@ -122,11 +122,11 @@ namespace MelreRo.FenneVex.Application
             ResponseModel responseModel = _orderRepository.CashPay(GlobalCacheService.Instance.ProgramConfig.Key, GlobalCacheService.Instance.ProgramConfig.SecretKey, money, remarks, guid,GlobalCacheService.Instance.Session.Id);
             // Only an explicit repository failure short-circuits here; any other Result value
             // falls through to the Status check.
-            if (responseModel.Result == RepositoryCode.状态失败)
+            if (responseModel.Result == RepositoryCode.Fail)
             {
                 return new ResultModel<CashOrderResult>()
                 {
-                    Result = ResultCode.程序错误,
+                    Result = ResultCode.Error,
                     Message = responseModel.Info
                 };
             }
@@ -141,13 +141,13 @@ namespace MelreRo.FenneVex.Application
                     {
                         return new ResultModel<CashOrderResult>()
                         {
-                            Result = ResultCode.数据错误,
+                            Result = ResultCode.Error,
                             Message = "提交订单失败!"
                         };
                     }
                     return new ResultModel<CashOrderResult>()
                     {
-                        Result = ResultCode.状态成功,
+                        Result = ResultCode.Success,
                         Data = cashOrderResult
                     };
                 }
@@ -155,7 +155,7 @@ namespace MelreRo.FenneVex.Application
                 {
                     return new ResultModel<CashOrderResult>()
                     {
-                        Result = ResultCode.状态失败,
+                        Result = ResultCode.Fail,
                         Message = responseModel.Info
                     };
                 }

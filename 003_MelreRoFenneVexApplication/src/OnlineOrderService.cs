@@ -60,17 +60,17 @@ namespace MelreRo.FenneVex.Application
             {
                 return new ResultModel<OnlineOrderInfo>()
                 {
-                    Result = ResultCode.Failure,
+                    Result = ResultCode.Fail,
                     Message = "无法获取信息列表，请再次获取！"
                 };
             }
 
             //仓储层操作失败
-            if (responseModel.Result != RepositoryCode.Successless)
+            if (responseModel.Result != RepositoryCode.Success)
             {
                 return new ResultModel<OnlineOrderInfo>()
                 {
-                    Result = ResultCode.Failure,
+                    Result = ResultCode.Fail,
                     Message = responseModel.Info
                 };
             }
@@ -92,7 +92,7 @@ namespace MelreRo.FenneVex.Application
             {
                 return new ResultModel<OnlineOrderInfo>()
                 {
-                    Result = ResultCode.Exception,
+                    Result = ResultCode.Error,
                     Message = "无法获取信息列表，请再次获取！"
                 };
             }
@@ -103,7 +103,7 @@ namespace MelreRo.FenneVex.Application
 
             return new ResultModel<OnlineOrderInfo>()
             {
-                Result = ResultCode.Successful,
+                Result = ResultCode.Success,
                 Data = ordeInfo
             };
         }
@@ -121,17 +121,17 @@ namespace MelreRo.FenneVex.Application
             {
                 return new ResultModel<OnlineOrderItem>()
                 {
-                    Result = ResultCode.Failure,
+                    Result = ResultCode.Fail,
                     Message = "无法获取信息，请再次获取！"
                 };
             }
 
             //仓储层操作失败
-            if (responseModel.Result != RepositoryCode.Successless)
+            if (responseModel.Result != RepositoryCode.Success)
             {
                 return new ResultModel<OnlineOrderItem>()
                 {
-                    Result = ResultCode.Failure,
+                    Result = ResultCode.Fail,
                     Message = responseModel.Info
                 };
             }
@@ -151,7 +151,7 @@ namespace MelreRo.FenneVex.Application
             {
                 return new ResultModel<OnlineOrderItem>()
                 {
-                    Result = ResultCode.Exception,
+                    Result = ResultCode.Error,
                     Message = "无法获取信息，请再次获取！"
                 };
             }
@@ -160,7 +160,7 @@ namespace MelreRo.FenneVex.Application
 
             return new ResultModel<OnlineOrderItem>()
             {
-                Result = ResultCode.Successful,
+                Result = ResultCode.Success,
                 Data = ordeInfo
             };
         }
@@ -189,17 +189,17 @@ namespace MelreRo.FenneVex.Application
             {
                 return new ResultModel<string>()
                 {
-                    Result = ResultCode.Failure,
+                    Result = ResultCode.Fail,
                     Message = "无法获取信息，请再次获取！"
                 };
             }
 
             //仓储层操作失败
-            if (responseModel.Result != RepositoryCode.Successless)
+            if (responseModel.Result != RepositoryCode.Success)
             {
                 return new ResultModel<string>()
                 {
-                    Result = ResultCode.Failure,
+                    Result = ResultCode.Fail,
                     Message = responseModel.Info
                 };
             }
@@ -219,7 +219,7 @@ namespace MelreRo.FenneVex.Application
             // was accepted.
             return new ResultModel<string>()
             {
-                Result = ResultCode.Successful
+                Result = ResultCode.Success
             };
         }
 
@@ -238,17 +238,17 @@ namespace MelreRo.FenneVex.Application
             {
                 return new ResultModel<string>()
                 {
-                    Result = ResultCode.Failure,
+                    Result = ResultCode.Fail,
                     Message = "无法获取信息，请再次获取！"
                 };
             }
 
             //仓储层操作失败
-            if (responseModel.Result != RepositoryCode.Successless)
+            if (responseModel.Result != RepositoryCode.Success)
             {
                 return new ResultModel<string>()
                 {
-                    Result = ResultCode.Failure,
+                    Result = ResultCode.Fail,
                     Message = responseModel.Info
                 };
             }
@@ -266,7 +266,7 @@ namespace MelreRo.FenneVex.Application
 
             return new ResultModel<string>()
             {
-                Result = ResultCode.Successful
+                Result = ResultCode.Success
             };
         }
 
@@ -279,7 +279,7 @@ namespace MelreRo.FenneVex.Application
             var result = new ResultModel<string>();
             if (orderItem == null)
             {
-                result.Result = ResultCode.Failure;
+                result.Result = ResultCode.Fail;
                 result.Message = "打印数据为空";
                 return result;
             }
@@ -292,9 +292,9 @@ namespace MelreRo.FenneVex.Application
             switch (orderType)
             {
                 //餐饮订单
-                case OnlineOrderTypeEnum.YOUMIE_OF:
-                case OnlineOrderTypeEnum.MEIUAN_OF:
-                case OnlineOrderTypeEnum.BOOK_FOOD:
+                case OnlineOrderTypeEnum.Food:
+                case OnlineOrderTypeEnum.Waimai:
+                case OnlineOrderTypeEnum.Book:
                     {
                         if ((GlobalCacheService.Instance.OnlineOrderPrintConfig.FoodShopPrintName == "关闭打印功能"
                             || string.IsNullOrEmpty(GlobalCacheService.Instance.OnlineOrderPrintConfig.FoodShopPrintName)) &&
@@ -307,10 +307,10 @@ namespace MelreRo.FenneVex.Application
                         }
                         break;
                     }
-                case OnlineOrderTypeEnum.YOUZAN_SHOP:
-                case OnlineOrderTypeEnum.DY_SHOP:
-                case OnlineOrderTypeEnum.WXSTORE_SHOP:
-                case OnlineOrderTypeEnum.WX_GROUPON:
+                case OnlineOrderTypeEnum.Retail:
+                case OnlineOrderTypeEnum.Shop:
+                case OnlineOrderTypeEnum.Storepro:
+                case OnlineOrderTypeEnum.Groupon:
                     {
                         if ((GlobalCacheService.Instance.OnlineOrderPrintConfig.ECommerceShopPrintName == "关闭打印功能"
                             || string.IsNullOrEmpty(GlobalCacheService.Instance.OnlineOrderPrintConfig.ECommerceShopPrintName)) &&
@@ -323,7 +323,7 @@ namespace MelreRo.FenneVex.Application
                         }
                         break;
                     }
-                case OnlineOrderTypeEnum.HOTEL_SHOP:
+                case OnlineOrderTypeEnum.Hotel:
                     {
                         if ((GlobalCacheService.Instance.OnlineOrderPrintConfig.HotelShopPrintName == "关闭打印功能"
                            || string.IsNullOrEmpty(GlobalCacheService.Instance.OnlineOrderPrintConfig.HotelShopPrintName)) &&
@@ -358,9 +358,9 @@ namespace MelreRo.FenneVex.Application
                 switch (orderType)
                 {
                     //餐饮订单
-                    case OnlineOrderTypeEnum.YOUMIE_OF:
-                    case OnlineOrderTypeEnum.MEIUAN_OF:
-                    case OnlineOrderTypeEnum.BOOK_FOOD:
+                    case OnlineOrderTypeEnum.Food:
+                    case OnlineOrderTypeEnum.Waimai:
+                    case OnlineOrderTypeEnum.Book:
                         {
                             // Printing needs both the per-role Is* flag and a usable printer name.
                             // The name check repeats the first pass because a group can be partly
@@ -369,7 +369,7 @@ namespace MelreRo.FenneVex.Application
                                 GlobalCacheService.Instance.OnlineOrderPrintConfig.FoodShopPrintName != "关闭打印功能" &&
                                 !string.IsNullOrEmpty(GlobalCacheService.Instance.OnlineOrderPrintConfig.FoodShopPrintName))
                             {
-                                PrintOrderInfo(GlobalCacheService.Instance.OnlineOrderPrintConfig.FoodShopPrintName, PrintTypeEnum.SHOPER, orderItem, orderType);
+                                PrintOrderInfo(GlobalCacheService.Instance.OnlineOrderPrintConfig.FoodShopPrintName, PrintTypeEnum.Shop, orderItem, orderType);
                                 isPrint = true;
                             }
                             if (GlobalCacheService.Instance.OnlineOrderPrintConfig.IsCustomer &&
@@ -383,7 +383,7 @@ namespace MelreRo.FenneVex.Application
                                 {
                                     System.Threading.Thread.Sleep(2000);
                                 }
-                                PrintOrderInfo(GlobalCacheService.Instance.OnlineOrderPrintConfig.FoodCustomerPrintName, PrintTypeEnum.CUSTOMER, orderItem, orderType);
+                                PrintOrderInfo(GlobalCacheService.Instance.OnlineOrderPrintConfig.FoodCustomerPrintName, PrintTypeEnum.Customer, orderItem, orderType);
                                 isPrint = true;
                             }
                             if (GlobalCacheService.Instance.OnlineOrderPrintConfig.IsKitchener &&
@@ -394,22 +394,22 @@ namespace MelreRo.FenneVex.Application
                                 {
                                     System.Threading.Thread.Sleep(2000);
                                 }
-                                PrintOrderInfo(GlobalCacheService.Instance.OnlineOrderPrintConfig.FoodKitchenPrintName, PrintTypeEnum.KITCHEN, orderItem, orderType);
+                                PrintOrderInfo(GlobalCacheService.Instance.OnlineOrderPrintConfig.FoodKitchenPrintName, PrintTypeEnum.Kitchen, orderItem, orderType);
                                 isPrint = true;
                             }
 
                             break;
                         }
-                    case OnlineOrderTypeEnum.YOUZAN_SHOP:
-                    case OnlineOrderTypeEnum.DY_SHOP:
-                    case OnlineOrderTypeEnum.WXSTORE_SHOP:
-                    case OnlineOrderTypeEnum.WX_GROUPON:
+                    case OnlineOrderTypeEnum.Retail:
+                    case OnlineOrderTypeEnum.Shop:
+                    case OnlineOrderTypeEnum.Storepro:
+                    case OnlineOrderTypeEnum.Groupon:
                         {
                             if (GlobalCacheService.Instance.OnlineOrderPrintConfig.IsShoperShop &&
                                 GlobalCacheService.Instance.OnlineOrderPrintConfig.ECommerceShopPrintName != "关闭打印功能" &&
                                 !string.IsNullOrEmpty(GlobalCacheService.Instance.OnlineOrderPrintConfig.ECommerceShopPrintName))
                             {
-                                PrintOrderInfo(GlobalCacheService.Instance.OnlineOrderPrintConfig.ECommerceShopPrintName, PrintTypeEnum.SHOPER, orderItem, orderType);
+                                PrintOrderInfo(GlobalCacheService.Instance.OnlineOrderPrintConfig.ECommerceShopPrintName, PrintTypeEnum.Shop, orderItem, orderType);
                                 isPrint = true;
                             }
                             if (GlobalCacheService.Instance.OnlineOrderPrintConfig.IsCustomerShop &&
@@ -420,7 +420,7 @@ namespace MelreRo.FenneVex.Application
                                 {
                                     System.Threading.Thread.Sleep(2000);
                                 }
-                                PrintOrderInfo(GlobalCacheService.Instance.OnlineOrderPrintConfig.ECommerceCustomerPrintName, PrintTypeEnum.CUSTOMER, orderItem, orderType);
+                                PrintOrderInfo(GlobalCacheService.Instance.OnlineOrderPrintConfig.ECommerceCustomerPrintName, PrintTypeEnum.Customer, orderItem, orderType);
                                 isPrint = true;
                             }
                             if (GlobalCacheService.Instance.OnlineOrderPrintConfig.IsMallerShop &&
@@ -431,18 +431,18 @@ namespace MelreRo.FenneVex.Application
                                 {
                                     System.Threading.Thread.Sleep(2000);
                                 }
-                                PrintOrderInfo(GlobalCacheService.Instance.OnlineOrderPrintConfig.ECommerceMallPrintName, PrintTypeEnum.MALL_SHOP, orderItem, orderType);
+                                PrintOrderInfo(GlobalCacheService.Instance.OnlineOrderPrintConfig.ECommerceMallPrintName, PrintTypeEnum.Mall, orderItem, orderType);
                                 isPrint = true;
                             }
                             break;
                         }
-                    case OnlineOrderTypeEnum.HOTEL_SHOP:
+                    case OnlineOrderTypeEnum.Hotel:
                         {
                             if (GlobalCacheService.Instance.OnlineOrderPrintConfig.IsShoperHotel &&
                                 GlobalCacheService.Instance.OnlineOrderPrintConfig.HotelShopPrintName != "关闭打印功能" &&
                                 !string.IsNullOrEmpty(GlobalCacheService.Instance.OnlineOrderPrintConfig.HotelShopPrintName))
                             {
-                                PrintOrderInfo(GlobalCacheService.Instance.OnlineOrderPrintConfig.HotelShopPrintName, PrintTypeEnum.SHOPER, orderItem, orderType);
+                                PrintOrderInfo(GlobalCacheService.Instance.OnlineOrderPrintConfig.HotelShopPrintName, PrintTypeEnum.Shop, orderItem, orderType);
                                 isPrint = true;
                             }
                             if (GlobalCacheService.Instance.OnlineOrderPrintConfig.IsCustomerHotel &&
@@ -453,7 +453,7 @@ namespace MelreRo.FenneVex.Application
                                 {
                                     System.Threading.Thread.Sleep(2000);
                                 }
-                                PrintOrderInfo(GlobalCacheService.Instance.OnlineOrderPrintConfig.HotelCustomerPrintName, PrintTypeEnum.CUSTOMER, orderItem, orderType);
+                                PrintOrderInfo(GlobalCacheService.Instance.OnlineOrderPrintConfig.HotelCustomerPrintName, PrintTypeEnum.Customer, orderItem, orderType);
                                 isPrint = true;
                             }
                             if (GlobalCacheService.Instance.OnlineOrderPrintConfig.IsHotel &&
@@ -464,7 +464,7 @@ namespace MelreRo.FenneVex.Application
                                 {
                                     System.Threading.Thread.Sleep(2000);
                                 }
-                                PrintOrderInfo(GlobalCacheService.Instance.OnlineOrderPrintConfig.HotelHotelPrintName, PrintTypeEnum.HOTEL_PRINT, orderItem, orderType);
+                                PrintOrderInfo(GlobalCacheService.Instance.OnlineOrderPrintConfig.HotelHotelPrintName, PrintTypeEnum.Hotel, orderItem, orderType);
                                 isPrint = true;
                             }
                             break;
@@ -478,7 +478,7 @@ namespace MelreRo.FenneVex.Application
 
                 // Successful is set even when no role was printed, for example when every Is* flag
                 // is false; isPrint is not checked here.
-                result.Result = ResultCode.Successful;
+                result.Result = ResultCode.Success;
             }
             catch (Exception ex)
             {
@@ -507,43 +507,43 @@ namespace MelreRo.FenneVex.Application
             // uses its own layout builder here.
             switch (orderType)
             {
-                case OnlineOrderTypeEnum.YOUMIE_OF:
+                case OnlineOrderTypeEnum.Food:
                     {
                         printSource = CreatePrintFoodSource(orderItem, printType, printConfig, isPrintNullLine);
                         break;
                     }
-                case OnlineOrderTypeEnum.MEIUAN_OF:
+                case OnlineOrderTypeEnum.Waimai:
                     {
                         printSource = CreatePrintWaimaiSource(orderItem, printType, printConfig, isPrintNullLine);
                         break;
                     }
-                case OnlineOrderTypeEnum.BOOK_FOOD:
+                case OnlineOrderTypeEnum.Book:
                     {
                         printSource = CreatePrintBookSource(orderItem, printType, printConfig, isPrintNullLine);
                         break;
                     }
-                case OnlineOrderTypeEnum.YOUZAN_SHOP:
+                case OnlineOrderTypeEnum.Retail:
                     {
                         printSource = CreatePrintRetailSource(orderItem, printType, printConfig, isPrintNullLine);
                         break;
                     }
 
-                case OnlineOrderTypeEnum.HOTEL_SHOP:
+                case OnlineOrderTypeEnum.Hotel:
                     {
                         printSource = CreatePrintHotelSource(orderItem, printType, printConfig, isPrintNullLine);
                         break;
                     }
-                case OnlineOrderTypeEnum.DY_SHOP:
+                case OnlineOrderTypeEnum.Shop:
                     {
                         printSource = CreatePrintShopSource(orderItem, printType, printConfig, isPrintNullLine);
                         break;
                     }
-                case OnlineOrderTypeEnum.WX_GROUPON:
+                case OnlineOrderTypeEnum.Groupon:
                     {
                         printSource = CreatePrintGrouponSource(orderItem, printType, printConfig, isPrintNullLine);
                         break;
                     }
-                case OnlineOrderTypeEnum.WXSTORE_SHOP:
+                case OnlineOrderTypeEnum.Storepro:
                     {
                         printSource = CreatePrintStoreShopSource(orderItem, printType, printConfig, isPrintNullLine);
                         break;

@@ -26,11 +26,11 @@ namespace MelreRo.FenneVex.Application
                 };
             }
             ResponseModel staffLogin = _userRepository.StaffLogin(GlobalCacheService.Instance.ProgramConfig.Key, GlobalCacheService.Instance.ProgramConfig.SecretKey, userName, EncryptUtil.Md5(password));
-            if (staffLogin.Result == RepositoryCode.Exception)//报错通知
+            if (staffLogin.Result == RepositoryCode.Fail)//报错通知
             {
                 return new ResultModel<UserEntity>()
                 {
-                    Result = ResultCode.Exception,
+                    Result = ResultCode.Error,
                     Message = staffLogin.Info
                 };
             }
@@ -41,7 +41,7 @@ namespace MelreRo.FenneVex.Application
                 {
                     return new ResultModel<UserEntity>()
                     {
-                        Result = ResultCode.InterfaceException,
+                        Result = ResultCode.Error,
                         Message = "无法读取店员信息，请重新操作!"
                     };
                 }
@@ -80,7 +80,7 @@ namespace MelreRo.FenneVex.Application
             {
                 return new ResultModel<UserEntity>()
                 {
-                    Result = ResultCode.Exception,
+                    Result = ResultCode.Error,
                     Message = "服务器返回数据有误！"
                 };
             }
@@ -89,7 +89,7 @@ namespace MelreRo.FenneVex.Application
             {
                 return new ResultModel<UserEntity>()
                 {
-                    Result = ResultCode.Exception,
+                    Result = ResultCode.Error,
                     Message = "服务器返回数据转换失败！"
                 };
             }
@@ -119,7 +119,7 @@ namespace MelreRo.FenneVex.Application
             }
             return new ResultModel<UserEntity>()
             {
-                Result = ResultCode.Exception,
+                Result = ResultCode.Error,
                 Message = staffLogin.message
             };
         }
@@ -146,11 +146,11 @@ namespace MelreRo.FenneVex.Application
                 };
             }
             ResponseModel staffLogin = _userRepository.StaffEdit(GlobalCacheService.Instance.ProgramConfig.Key, GlobalCacheService.Instance.ProgramConfig.SecretKey, userName, EncryptUtil.Md5(password), EncryptUtil.Md5(new_password));
-            if (staffLogin.Result == RepositoryCode.Exception)//报错通知
+            if (staffLogin.Result == RepositoryCode.Fail)//报错通知
             {
                 return new ResultModel<UserEntity>()
                 {
-                    Result = ResultCode.Exception,
+                    Result = ResultCode.Error,
                     Message = staffLogin.Info
                 };
             }
@@ -161,7 +161,7 @@ namespace MelreRo.FenneVex.Application
                 {
                     return new ResultModel<UserEntity>()
                     {
-                        Result = ResultCode.InterfaceException,
+                        Result = ResultCode.Error,
                         Message = "无法读取店员信息，请重新操作!"
                     };
                 }
@@ -185,11 +185,11 @@ namespace MelreRo.FenneVex.Application
         {
             ResultModel<string[]> result = new ResultModel<string[]>();
             ResponseModel res = _userRepository.GetUserContact(GlobalCacheService.Instance.ProgramConfig.LfKey, GlobalCacheService.Instance.ProgramConfig.LfSecretKey, uid);
-            if (res.Result == RepositoryCode.Exception)//报错通知
+            if (res.Result == RepositoryCode.Fail)//报错通知
             {
                 return new ResultModel<string[]>()
                 {
-                    Result = ResultCode.Exception,
+                    Result = ResultCode.Error,
                     Message = res.Info
                 };
             }
@@ -206,11 +206,11 @@ namespace MelreRo.FenneVex.Application
         {
             ResultModel<bool> result = new ResultModel<bool>();
             ResponseModel res = _userRepository.GetUserBills(GlobalCacheService.Instance.ProgramConfig.LfKey, GlobalCacheService.Instance.ProgramConfig.LfSecretKey, uid);
-            if (res.Result == RepositoryCode.Exception)//报错通知
+            if (res.Result == RepositoryCode.Fail)//报错通知
             {
                 return new ResultModel<bool>()
                 {
-                    Result = ResultCode.Exception,
+                    Result = ResultCode.Error,
                     Message = res.Info
                 };
             }
@@ -238,7 +238,7 @@ namespace MelreRo.FenneVex.Application
             if (int.Parse(res.status.ToString()) != 10000)
             {
                 ResultModel<object> resultModel = new ResultModel<object>();
-                resultModel.Result = ResultCode.Exception;
+                resultModel.Result = ResultCode.Error;
                 resultModel.Message = res.message;
                 return resultModel;
             }

@@ -376,7 +376,7 @@ namespace MelreRo.FenneVex.Module.MobilePay
                             bool orderResult = _memberService.PayOrder(_memberInfo.Id, Convert.ToDecimal(_money), 0,
                                                                                Convert.ToDecimal(rspDiscountModel.Data.ActualPrice),
                                                                                Convert.ToDecimal(rspDiscountModel.Data.ActualPrice), 0,
-                                                                               orderId, int.Parse(_memberInfo.CardId), "", 0, PayTypeEnum.POS, "");
+                                                                               orderId, int.Parse(_memberInfo.CardId), "", 0, PayTypeEnum.ExService, "");
                             if (orderResult)
                             {
                                 InvokeAction(() =>
@@ -406,7 +406,7 @@ namespace MelreRo.FenneVex.Module.MobilePay
                                 dic.Add("PayTime", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"));
                                 dic.Add("Remarks", "");
                                 _memberService.PrintVoucher(
-                                    MemberTransTypeEnum.NormalDeal,
+                                    MemberTransTypeEnum.PayOrder,
                                     dic);
 
                                 // Looks up a top-level window by its caption and sets
@@ -628,7 +628,7 @@ namespace MelreRo.FenneVex.Module.MobilePay
                             bool orderResult = _memberService.PayOrder(_memberInfo.Id, Convert.ToDecimal(_money), 0,
                                                                                Convert.ToDecimal(rspDiscountModel.Data.ActualPrice),
                                                                                Convert.ToDecimal(rspDiscountModel.Data.ActualPrice), 0,
-                                                                               orderId, int.Parse(_memberInfo.CardId), "", 0, PayTypeEnum.POS, "");
+                                                                               orderId, int.Parse(_memberInfo.CardId), "", 0, PayTypeEnum.ExService, "");
                             if (orderResult)
                             {
                                 InvokeAction(() =>
@@ -656,7 +656,7 @@ namespace MelreRo.FenneVex.Module.MobilePay
                                 dic.Add("PayTime", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"));
                                 dic.Add("Remarks", "");
                                 _memberService.PrintVoucher(
-                                    MemberTransTypeEnum.NormalDeal,
+                                    MemberTransTypeEnum.PayOrder,
                                     dic);
 
                                 IntPtr CtlHwnd = FindWindow(null, "PayTypeFrm");
@@ -861,17 +861,17 @@ namespace MelreRo.FenneVex.Module.MobilePay
         /// </summary>
         private void InitControlColor()
         {
-            if (ColorService.Instance.ColorType == ColorType.Blue)
+            if (ColorService.Instance.ColorType == ColorType.blue)
             {
 
                 pbPayTypeResult.Image = ImagesContainer.GetImage("blue.scan_bg.jpg");
             }
-            else if (ColorService.Instance.ColorType == ColorType.Orange)
+            else if (ColorService.Instance.ColorType == ColorType.orange)
             {
                 
                 pbPayTypeResult.Image = ImagesContainer.GetImage("orange.scan_bg.jpg");
             }
-            else if (ColorService.Instance.ColorType == ColorType.Green)
+            else if (ColorService.Instance.ColorType == ColorType.green)
             {
                 
                 pbPayTypeResult.Image = ImagesContainer.GetImage("green.scan_bg.jpg");

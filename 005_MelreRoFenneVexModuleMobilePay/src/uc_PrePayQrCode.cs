@@ -350,63 +350,63 @@ namespace MelreRo.FenneVex.Module.MobilePay
         {
             if (_payChannel.ContainsKey("alipay"))
             {
-                if (ColorService.Instance.ColorType == ColorType.BLUE)
+                if (ColorService.Instance.ColorType == ColorType.blue)
                 {
                     pbAlipay.Image = ImagesContainer.GetImage("blue.btn_alipay_normal.png");
                 }
-                else if (ColorService.Instance.ColorType == ColorType.ORANGE)
+                else if (ColorService.Instance.ColorType == ColorType.orange)
                 {
                     pbAlipay.Image = ImagesContainer.GetImage("orange.btn_alipay_normal.png");
                 }
-                else if (ColorService.Instance.ColorType == ColorType.GREEN)
+                else if (ColorService.Instance.ColorType == ColorType.green)
                 {
                     pbAlipay.Image = ImagesContainer.GetImage("green.btn_alipay_normal.png");
                 }
             }
             if (_payChannel.ContainsKey("wx"))
             {
-                if (ColorService.Instance.ColorType == ColorType.BLUE)
+                if (ColorService.Instance.ColorType == ColorType.blue)
                 {
                     pbWX.Image = ImagesContainer.GetImage("blue.btn_wxpay_normal.png");
                 }
-                else if (ColorService.Instance.ColorType == ColorType.ORANGE)
+                else if (ColorService.Instance.ColorType == ColorType.orange)
                 {
                     pbWX.Image = ImagesContainer.GetImage("orange.btn_wxpay_normal.png");
                 }
-                else if (ColorService.Instance.ColorType == ColorType.GREEN)
+                else if (ColorService.Instance.ColorType == ColorType.green)
                 {
                     pbWX.Image = ImagesContainer.GetImage("green.btn_wxpay_normal.png");
                 }
             }
             if (_payChannel.ContainsKey("bd"))
             {
-                if (ColorService.Instance.ColorType == ColorType.BLUE)
+                if (ColorService.Instance.ColorType == ColorType.blue)
                 {
                     pbBD.Image = ImagesContainer.GetImage("blue.btn_ccpay_normal.png");
                 }
-                else if (ColorService.Instance.ColorType == ColorType.ORANGE)
+                else if (ColorService.Instance.ColorType == ColorType.orange)
                 {
                     pbBD.Image = ImagesContainer.GetImage("orange.btn_ccpay_normal.png");
                 }
-                else if (ColorService.Instance.ColorType == ColorType.GREEN)
+                else if (ColorService.Instance.ColorType == ColorType.green)
                 {
                     pbBD.Image = ImagesContainer.GetImage("green.btn_ccpay_normal.png");
                 }
             }
             if (_payChannel.ContainsKey("uni"))
             {
-                if (ColorService.Instance.ColorType == ColorType.BLUE)
+                if (ColorService.Instance.ColorType == ColorType.blue)
                 {
                     pbUnipay.Image = ImagesContainer.GetImage("blue.btn_unipay_normal.png");
                     // pbUnipay also gets a solid back colour that matches the theme.
                     pbUnipay.BackColor = Color.Blue;
                 }
-                else if (ColorService.Instance.ColorType == ColorType.ORANGE)
+                else if (ColorService.Instance.ColorType == ColorType.orange)
                 {
                     pbUnipay.Image = ImagesContainer.GetImage("orange.btn_unipay_normal.png");
                     pbUnipay.BackColor = Color.Orange;
                 }
-                else if (ColorService.Instance.ColorType == ColorType.GREEN)
+                else if (ColorService.Instance.ColorType == ColorType.green)
                 {
                     pbUnipay.Image = ImagesContainer.GetImage("green.btn_unipay_normal.png");
                     pbUnipay.BackColor = Color.Green;
@@ -443,15 +443,15 @@ namespace MelreRo.FenneVex.Module.MobilePay
                     if (_activeSetup != 0)
                     {
                         //样式
-                        if (ColorService.Instance.ColorType == ColorType.BLUE)
+                        if (ColorService.Instance.ColorType == ColorType.blue)
                         {
                             pbAlipay.Image = ImagesContainer.GetImage("blue.btn_alipay_hover.png");
                         }
-                        else if (ColorService.Instance.ColorType == ColorType.ORANGE)
+                        else if (ColorService.Instance.ColorType == ColorType.orange)
                         {
                             pbAlipay.Image = ImagesContainer.GetImage("orange.btn_alipay_hover.png");
                         }
-                        else if (ColorService.Instance.ColorType == ColorType.GREEN)
+                        else if (ColorService.Instance.ColorType == ColorType.green)
                         {
                             pbAlipay.Image = ImagesContainer.GetImage("green.btn_alipay_hover.png");
                         }
@@ -463,15 +463,15 @@ namespace MelreRo.FenneVex.Module.MobilePay
                     if (_activeSetup != 0)
                     {
                         //样式
-                        if (ColorService.Instance.ColorType == ColorType.BLUE)
+                        if (ColorService.Instance.ColorType == ColorType.blue)
                         {
                             pbAlipay.Image = ImagesContainer.GetImage("blue.btn_alipay_normal.png");
                         }
-                        else if (ColorService.Instance.ColorType == ColorType.ORANGE)
+                        else if (ColorService.Instance.ColorType == ColorType.orange)
                         {
                             pbAlipay.Image = ImagesContainer.GetImage("orange.btn_alipay_normal.png");
                         }
-                        else if (ColorService.Instance.ColorType == ColorType.GREEN)
+                        else if (ColorService.Instance.ColorType == ColorType.green)
                         {
                             pbAlipay.Image = ImagesContainer.GetImage("green.btn_alipay_normal.png");
                         }
@@ -481,15 +481,15 @@ namespace MelreRo.FenneVex.Module.MobilePay
                 pbAlipay.MouseDown += delegate
                 {
                     //样式
-                    if (ColorService.Instance.ColorType == ColorType.BLUE)
+                    if (ColorService.Instance.ColorType == ColorType.blue)
                     {
                         pbAlipay.Image = ImagesContainer.GetImage("blue.btn_alipay_active.png");
                     }
-                    else if (ColorService.Instance.ColorType == ColorType.ORANGE)
+                    else if (ColorService.Instance.ColorType == ColorType.orange)
                     {
                         pbAlipay.Image = ImagesContainer.GetImage("orange.btn_alipay_active.png");
                     }
-                    else if (ColorService.Instance.ColorType == ColorType.GREEN)
+                    else if (ColorService.Instance.ColorType == ColorType.green)
                     {
                         pbAlipay.Image = ImagesContainer.GetImage("green.btn_alipay_active.png");
                     }
@@ -521,15 +521,15 @@ namespace MelreRo.FenneVex.Module.MobilePay
                     if (_activeSetup != 1)
                     {
                         //样式
-                        if (ColorService.Instance.ColorType == ColorType.BLUE)
+                        if (ColorService.Instance.ColorType == ColorType.blue)
                         {
                             pbWX.Image = ImagesContainer.GetImage("blue.btn_wxpay_hover.png");
                         }
-                        else if (ColorService.Instance.ColorType == ColorType.ORANGE)
+                        else if (ColorService.Instance.ColorType == ColorType.orange)
                         {
                             pbWX.Image = ImagesContainer.GetImage("orange.btn_wxpay_hover.png");
                         }
-                        else if (ColorService.Instance.ColorType == ColorType.GREEN)
+                        else if (ColorService.Instance.ColorType == ColorType.green)
                         {
                             pbWX.Image = ImagesContainer.GetImage("green.btn_wxpay_hover.png");
                         }
@@ -541,15 +541,15 @@ namespace MelreRo.FenneVex.Module.MobilePay
                     if (_activeSetup != 1)
                     {
                         //样式
-                        if (ColorService.Instance.ColorType == ColorType.BLUE)
+                        if (ColorService.Instance.ColorType == ColorType.blue)
                         {
                             pbWX.Image = ImagesContainer.GetImage("blue.btn_wxpay_normal.png");
                         }
-                        else if (ColorService.Instance.ColorType == ColorType.ORANGE)
+                        else if (ColorService.Instance.ColorType == ColorType.orange)
                         {
                             pbWX.Image = ImagesContainer.GetImage("orange.btn_wxpay_normal.png");
                         }
-                        else if (ColorService.Instance.ColorType == ColorType.GREEN)
+                        else if (ColorService.Instance.ColorType == ColorType.green)
                         {
                             pbWX.Image = ImagesContainer.GetImage("green.btn_wxpay_normal.png");
                         }
@@ -559,15 +559,15 @@ namespace MelreRo.FenneVex.Module.MobilePay
                 pbWX.MouseDown += delegate
                 {
                     //样式
-                    if (ColorService.Instance.ColorType == ColorType.BLUE)
+                    if (ColorService.Instance.ColorType == ColorType.blue)
                     {
                         pbWX.Image = ImagesContainer.GetImage("blue.btn_wxpay_active.png");
                     }
-                    else if (ColorService.Instance.ColorType == ColorType.ORANGE)
+                    else if (ColorService.Instance.ColorType == ColorType.orange)
                     {
                         pbWX.Image = ImagesContainer.GetImage("orange.btn_wxpay_active.png");
                     }
-                    else if (ColorService.Instance.ColorType == ColorType.GREEN)
+                    else if (ColorService.Instance.ColorType == ColorType.green)
                     {
                         pbWX.Image = ImagesContainer.GetImage("green.btn_wxpay_active.png");
                     }
@@ -600,15 +600,15 @@ namespace MelreRo.FenneVex.Module.MobilePay
                     if (_activeSetup != 3)
                     {
                         //样式
-                        if (ColorService.Instance.ColorType == ColorType.BLUE)
+                        if (ColorService.Instance.ColorType == ColorType.blue)
                         {
                             pbBD.Image = ImagesContainer.GetImage("blue.btn_ccpay_hover.png");
                         }
-                        else if (ColorService.Instance.ColorType == ColorType.ORANGE)
+                        else if (ColorService.Instance.ColorType == ColorType.orange)
                         {
                             pbBD.Image = ImagesContainer.GetImage("orange.btn_ccpay_hover.png");
                         }
-                        else if (ColorService.Instance.ColorType == ColorType.GREEN)
+                        else if (ColorService.Instance.ColorType == ColorType.green)
                         {
                             pbBD.Image = ImagesContainer.GetImage("green.btn_ccpay_hover.png");
                         }
@@ -620,15 +620,15 @@ namespace MelreRo.FenneVex.Module.MobilePay
                     if (_activeSetup != 3)
                     {
                         //样式
-                        if (ColorService.Instance.ColorType == ColorType.BLUE)
+                        if (ColorService.Instance.ColorType == ColorType.blue)
                         {
                             pbBD.Image = ImagesContainer.GetImage("blue.btn_ccpay_normal.png");
                         }
-                        else if (ColorService.Instance.ColorType == ColorType.ORANGE)
+                        else if (ColorService.Instance.ColorType == ColorType.orange)
                         {
                             pbBD.Image = ImagesContainer.GetImage("orange.btn_ccpay_normal.png");
                         }
-                        else if (ColorService.Instance.ColorType == ColorType.GREEN)
+                        else if (ColorService.Instance.ColorType == ColorType.green)
                         {
                             pbBD.Image = ImagesContainer.GetImage("green.btn_ccpay_normal.png");
                         }
@@ -638,15 +638,15 @@ namespace MelreRo.FenneVex.Module.MobilePay
                 pbBD.MouseDown += delegate
                 {
                     //样式
-                    if (ColorService.Instance.ColorType == ColorType.BLUE)
+                    if (ColorService.Instance.ColorType == ColorType.blue)
                     {
                         pbBD.Image = ImagesContainer.GetImage("blue.btn_ccpay_active.png");
                     }
-                    else if (ColorService.Instance.ColorType == ColorType.ORANGE)
+                    else if (ColorService.Instance.ColorType == ColorType.orange)
                     {
                         pbBD.Image = ImagesContainer.GetImage("orange.btn_ccpay_active.png");
                     }
-                    else if (ColorService.Instance.ColorType == ColorType.GREEN)
+                    else if (ColorService.Instance.ColorType == ColorType.green)
                     {
                         pbBD.Image = ImagesContainer.GetImage("green.btn_ccpay_active.png");
                     }
@@ -682,15 +682,15 @@ namespace MelreRo.FenneVex.Module.MobilePay
                     if (_activeSetup != 2)
                     {
                         //样式
-                        if (ColorService.Instance.ColorType == ColorType.BLUE)
+                        if (ColorService.Instance.ColorType == ColorType.blue)
                         {
                             pbUnipay.Image = ImagesContainer.GetImage("blue.btn_unipay_hover.png");
                         }
-                        else if (ColorService.Instance.ColorType == ColorType.ORANGE)
+                        else if (ColorService.Instance.ColorType == ColorType.orange)
                         {
                             pbUnipay.Image = ImagesContainer.GetImage("orange.btn_unipay_hover.png");
                         }
-                        else if (ColorService.Instance.ColorType == ColorType.GREEN)
+                        else if (ColorService.Instance.ColorType == ColorType.green)
                         {
                             pbUnipay.Image = ImagesContainer.GetImage("green.btn_unipay_hover.png");
                         }
@@ -702,15 +702,15 @@ namespace MelreRo.FenneVex.Module.MobilePay
                     if (_activeSetup != 2)
                     {
                         //样式
-                        if (ColorService.Instance.ColorType == ColorType.BLUE)
+                        if (ColorService.Instance.ColorType == ColorType.blue)
                         {
                             pbUnipay.Image = ImagesContainer.GetImage("blue.btn_unipay_normal.png");
                         }
-                        else if (ColorService.Instance.ColorType == ColorType.ORANGE)
+                        else if (ColorService.Instance.ColorType == ColorType.orange)
                         {
                             pbUnipay.Image = ImagesContainer.GetImage("orange.btn_unipay_normal.png");
                         }
-                        else if (ColorService.Instance.ColorType == ColorType.GREEN)
+                        else if (ColorService.Instance.ColorType == ColorType.green)
                         {
                             pbUnipay.Image = ImagesContainer.GetImage("green.btn_unipay_normal.png");
                         }
@@ -720,15 +720,15 @@ namespace MelreRo.FenneVex.Module.MobilePay
                 pbUnipay.MouseDown += delegate
                 {
                     //样式
-                    if (ColorService.Instance.ColorType == ColorType.BLUE)
+                    if (ColorService.Instance.ColorType == ColorType.blue)
                     {
                         pbUnipay.Image = ImagesContainer.GetImage("blue.btn_unipay_active.png");
                     }
-                    else if (ColorService.Instance.ColorType == ColorType.ORANGE)
+                    else if (ColorService.Instance.ColorType == ColorType.orange)
                     {
                         pbUnipay.Image = ImagesContainer.GetImage("orange.btn_unipay_active.png");
                     }
-                    else if (ColorService.Instance.ColorType == ColorType.GREEN)
+                    else if (ColorService.Instance.ColorType == ColorType.green)
                     {
                         pbUnipay.Image = ImagesContainer.GetImage("green.btn_unipay_active.png");
                     }
@@ -817,7 +817,7 @@ namespace MelreRo.FenneVex.Module.MobilePay
                 {
                     //这里实现页面还原 避免刷新过多或配置更改.
                     this.InitChannelStyle();
-                    if (ColorService.Instance.ColorType == ColorType.BLUE)
+                    if (ColorService.Instance.ColorType == ColorType.blue)
                     {
                         if (activeControl == pbAlipay)
                         {
@@ -836,7 +836,7 @@ namespace MelreRo.FenneVex.Module.MobilePay
                             pbUnipay.Image = ImagesContainer.GetImage("blue.btn_unipay_active.png");
                         }
                     }
-                    else if (ColorService.Instance.ColorType == ColorType.ORANGE)
+                    else if (ColorService.Instance.ColorType == ColorType.orange)
                     {
                         if (activeControl == pbAlipay)
                         {
@@ -855,7 +855,7 @@ namespace MelreRo.FenneVex.Module.MobilePay
                             pbUnipay.Image = ImagesContainer.GetImage("orange.btn_unipay_active.png");
                         }
                     }
-                    else if (ColorService.Instance.ColorType == ColorType.GREEN)
+                    else if (ColorService.Instance.ColorType == ColorType.green)
                     {
                         if (activeControl == pbAlipay)
                         {
@@ -1033,25 +1033,25 @@ namespace MelreRo.FenneVex.Module.MobilePay
                     }
                     //判断用户选择的付款方式
                     var payStr = "支付宝";
-                    var payTypeEnum = PayTypeEnum.ALIPAY;
+                    var payTypeEnum = PayTypeEnum.AliPay;
                     // Index to channel: 0 pbAlipay, 1 pbWX, 2 pbUnipay, 3 pbBD. Index 3 is sent as
-                    // PayTypeEnum.PROMOTE. Any other index keeps the Alipay defaults.
+                    // PayTypeEnum.DgPay. Any other index keeps the Alipay defaults.
                     switch (_activeSetup)
                     {
                         case 0:
                             payStr = "支付宝";
-                            payTypeEnum = PayTypeEnum.ALIPAY;
+                            payTypeEnum = PayTypeEnum.AliPay;
                             break;
                         case 1:
-                            payTypeEnum = PayTypeEnum.WEIXIN;
+                            payTypeEnum = PayTypeEnum.WeiXinPay;
                             payStr = "微信";
                             break;
                         case 3:
-                            payTypeEnum = PayTypeEnum.PROMOTE;
+                            payTypeEnum = PayTypeEnum.DgPay;
                             payStr = "龙支付";
                             break;
                         case 2:
-                            payTypeEnum = PayTypeEnum.UNIONPAY;
+                            payTypeEnum = PayTypeEnum.YunShanPay;
                             payStr = "云闪付";
                             break;
                         default:
@@ -1139,19 +1139,19 @@ namespace MelreRo.FenneVex.Module.MobilePay
         {
             // Types without a case return an empty string.
             var payTypeApiStr = string.Empty;
-            if (_payTypeEnum == PayTypeEnum.ALIPAY)
+            if (_payTypeEnum == PayTypeEnum.AliPay)
             {
                 return "alipay.comm.qrcode";
             }
-            if (_payTypeEnum == PayTypeEnum.WEIXIN)
+            if (_payTypeEnum == PayTypeEnum.WeiXinPay)
             { 
                    return "wxpay.comm.qrcode"; 
             }
-            if (_payTypeEnum == PayTypeEnum.UNIONPAY)
+            if (_payTypeEnum == PayTypeEnum.YunShanPay)
             { 
                     return "unpay.comm.qrcode";
             }
-            if (_payTypeEnum == PayTypeEnum.PROMOTE)
+            if (_payTypeEnum == PayTypeEnum.DgPay)
             {
                 return "ccb.dgpay.qrcode";
             }
@@ -1304,19 +1304,19 @@ namespace MelreRo.FenneVex.Module.MobilePay
             Image image = null;
             switch (payType)
             {
-                case PayTypeEnum.ALIPAY://支付宝
+                case PayTypeEnum.AliPay://支付宝
                     image = ImagesContainer.GetImage("qr_alipay.png");
                     break;
-                case PayTypeEnum.WEIXIN://微信
+                case PayTypeEnum.WeiXinPay://微信
                     image = ImagesContainer.GetImage("qr_weixin.png");
                     break;
-                case PayTypeEnum.BAIDUWAY://百度付款码
+                case PayTypeEnum.BaiDuPay://百度付款码
                     image = ImagesContainer.GetImage("qr_baidu.png");
                     break;
-                case PayTypeEnum.UNIONPAY://银联
+                case PayTypeEnum.YunShanPay://银联
                     image = ImagesContainer.GetImage("qr_unipay.png");
                     break;
-                case PayTypeEnum.PROMOTE://龙支付
+                case PayTypeEnum.DgPay://龙支付
                     image = ImagesContainer.GetImage("qr_ccpay.png");
                     break;
             }
@@ -1385,7 +1385,7 @@ namespace MelreRo.FenneVex.Module.MobilePay
                     // The slip uses a 180 by 180 copy of the QR code. The logo variant depends on
                     // whether PrintName contains "lpt", compared case-insensitively.
                     printLog["qrcode"] = qrCodeImage.GetThumbnailImage(180, 180, null, IntPtr.Zero);
-                    _cashService.PrintVoucher(orderItem, PrintTypeEnum.CODE_RECEIPT, printLog);
+                    _cashService.PrintVoucher(orderItem, PrintTypeEnum.PayCode, printLog);
                 };
             }
             else
@@ -1457,22 +1457,22 @@ namespace MelreRo.FenneVex.Module.MobilePay
                 {
                     switch (payType)
                     {
-                        case PayTypeEnum.ALIPAY:
+                        case PayTypeEnum.AliPay:
                             orderItem.Buyer_Account = "支付宝账号";
                             break;
-                        case PayTypeEnum.WEIXIN:
+                        case PayTypeEnum.WeiXinPay:
                             orderItem.Buyer_Account = "微信账号";
                             break;
-                        case PayTypeEnum.BAIDUWAY:
+                        case PayTypeEnum.BaiDuPay:
                             orderItem.Buyer_Account = "百度钱包账号";
                             break;
-                        case PayTypeEnum.BESTPAY:
+                        case PayTypeEnum.BestPay:
                             orderItem.Buyer_Account = "翼支付账号";
                             break;
-                        case PayTypeEnum.UNIONPAY:
+                        case PayTypeEnum.YunShanPay:
                             orderItem.Buyer_Account = "云闪付账号";
                             break;
-                        case PayTypeEnum.PROMOTE:
+                        case PayTypeEnum.DgPay:
                             orderItem.Buyer_Account = "龙支付账号";
                             break;
                     }
@@ -1713,7 +1713,7 @@ namespace MelreRo.FenneVex.Module.MobilePay
                 //商户小票
                 if (printConfig.IsShoper)
                 {
-                    var shopStatus = _cashService.PrintVoucher(orderItem, PrintTypeEnum.CODE_SHOP, printLogo);
+                    var shopStatus = _cashService.PrintVoucher(orderItem, PrintTypeEnum.Shop, printLogo);
                     if (shopStatus.Result != ResultCode.Success)
                     {
                         if (!IsDisposed)
@@ -1743,7 +1743,7 @@ namespace MelreRo.FenneVex.Module.MobilePay
                     // ends it early, as the label offers.
                     if (isPrintValidate)
                         this.StartSleepWait(GlobalCacheService.Instance.ProgramConfig.PayCompleteSecond);
-                    var customerStatus = _cashService.PrintVoucher(orderItem, PrintTypeEnum.CODE_CUSTMOER, printLogo);
+                    var customerStatus = _cashService.PrintVoucher(orderItem, PrintTypeEnum.Customer, printLogo);
                     if (!IsDisposed)
                     {
                         this.Invoke(new Action(() =>
@@ -1769,7 +1769,7 @@ namespace MelreRo.FenneVex.Module.MobilePay
                     if (isPrintValidate)
                         this.StartSleepWait(GlobalCacheService.Instance.ProgramConfig.PayCompleteSecond);
 
-                    var payOtherStatus = _cashService.PrintTitle(orderItem, PrintTypeEnum.CODE_CUSTMOER, printLogo, true);
+                    var payOtherStatus = _cashService.PrintTitle(orderItem, PrintTypeEnum.Customer, printLogo, true);
                     if (!IsDisposed)
                     {
                         this.Invoke(new Action(() =>
@@ -1812,22 +1812,22 @@ namespace MelreRo.FenneVex.Module.MobilePay
             Image image = null;
             switch (payType)
             {
-                case PayTypeEnum.ALIPAY://支付宝
+                case PayTypeEnum.AliPay://支付宝
                     image = CommUtil.GetPayTypeLogo("alipay", isLpt);
                     break;
-                case PayTypeEnum.WEIXIN://微信
+                case PayTypeEnum.WeiXinPay://微信
                     image = CommUtil.GetPayTypeLogo("wxpay", isLpt);
                     break;
-                case PayTypeEnum.BAIDUWAY://百度付款码
+                case PayTypeEnum.BaiDuPay://百度付款码
                     image = CommUtil.GetPayTypeLogo("bdpay", isLpt);
                     break;
-                case PayTypeEnum.BESTPAY://翼支付
+                case PayTypeEnum.BestPay://翼支付
                     image = CommUtil.GetPayTypeLogo("best", isLpt);
                     break;
-                case PayTypeEnum.UNIONPAY://银联
+                case PayTypeEnum.YunShanPay://银联
                     image = CommUtil.GetPayTypeLogo("unipay", isLpt);
                     break;
-                case PayTypeEnum.PROMOTE://龙支付
+                case PayTypeEnum.DgPay://龙支付
                     image = CommUtil.GetPayTypeLogo("dgpay", isLpt);
                     break;
             }

@@ -261,7 +261,7 @@ namespace MelreRo.FenneVex.Module.MobilePay
                         case "15":
                             Task.Factory.StartNew(() =>
                             {
-                                SubmitBarCodePayNew(_money, barCode, "", PayTypeEnum.WxPay);
+                                SubmitBarCodePayNew(_money, barCode, "", PayTypeEnum.WeiXinPay);
                             }).ContinueWith(t =>
                             {
                                 var exception = t.Exception;
@@ -271,7 +271,7 @@ namespace MelreRo.FenneVex.Module.MobilePay
                         case "31"://百度
                             Task.Factory.StartNew(() =>
                             {
-                                SubmitBarCodePayNew(_money, barCode, "", PayTypeEnum.BaiduPay);
+                                SubmitBarCodePayNew(_money, barCode, "", PayTypeEnum.BaiDuPay);
                             }).ContinueWith(t =>
                             {
                                 var exception = t.Exception;
@@ -308,7 +308,7 @@ namespace MelreRo.FenneVex.Module.MobilePay
                                         }));
                                         return;
                                     }
-                                    SubmitBarCodePayNew(_money, barCode, "", PayTypeEnum.ByPay);
+                                    SubmitBarCodePayNew(_money, barCode, "", PayTypeEnum.BestPay);
                                 }
                                 catch (Exception ee)
                                 {
@@ -355,7 +355,7 @@ namespace MelreRo.FenneVex.Module.MobilePay
                                 {
                                     try
                                     {
-                                        SubmitBarCodePayNew(_money, barCode, "", PayTypeEnum.UniPay);
+                                        SubmitBarCodePayNew(_money, barCode, "", PayTypeEnum.YunShanPay);
                                     }
                                     catch (Exception ee)
                                     {
@@ -485,18 +485,18 @@ namespace MelreRo.FenneVex.Module.MobilePay
                 prints["logo"] = GetPrintLogoByPayType(printConfig.PrintName.ToLower().Contains("lpt"), payType);
                 if (printConfig.IsShoper)
                 {
-                    var printResult = _cashService.PrintVoucher(orderItem, PrintTypeEnum.ShoperVoucher,
+                    var printResult = _cashService.PrintVoucher(orderItem, PrintTypeEnum.Shop,
                                 prints, isCloudPrint: false, isShowPrintMsg: true, isSuppPrintCustomer:false);
                     // hasSetPrintTip only reflects the most recent print stage. Each later stage
                     // overwrites it, and the final value is what the method returns.
-                    hasSetPrintTip = printResult.Result == ResultCode.Successful;
+                    hasSetPrintTip = printResult.Result == ResultCode.Success;
                     // The print calls run off the UI thread, so label updates go through Invoke.
                     // They are skipped once the control is disposed.
                     if (this != null && !IsDisposed)
                     {
                         this.Invoke(new Action(() =>
                         {
-                            if (printResult.Result == ResultCode.Successful)
+                            if (printResult.Result == ResultCode.Success)
                             {
                                 lblPayTypeResultDescription.Text = printConfig.IsCustomer ? string.Format("商户联打印完成,{0}秒后打印顾客联(按[Enter]直接打印)", GlobalCacheService.Instance.ProgramConfig.PayCompleteSecond) : string.Format("打印完成,{0}秒后自动关闭,按[Enter]直接关闭", GlobalCacheService.Instance.ProgramConfig.PayCompleteSecond);
                             }
@@ -513,14 +513,14 @@ namespace MelreRo.FenneVex.Module.MobilePay
                     // The 5-second pause before the next copy happens only if the previous copy
                     // printed. The cashier can skip it with Enter.
                     if (hasSetPrintTip) StartSleepWait(new decimal(5));
-                    var printResult = _cashService.PrintVoucher(orderItem, PrintTypeEnum.CustomerVoucher,
+                    var printResult = _cashService.PrintVoucher(orderItem, PrintTypeEnum.Customer,
                                 prints, isCloudPrint: false, isShowPrintMsg: true, isSuppPrintCustomer:false);
-                    hasSetPrintTip = printResult.Result == ResultCode.Successful;
+                    hasSetPrintTip = printResult.Result == ResultCode.Success;
                     if (this != null && !IsDisposed)
                     {
                         this.Invoke(new Action(() =>
                         {
-                            if (printResult.Result == ResultCode.Successful)
+                            if (printResult.Result == ResultCode.Success)
                             {
                                 lblPayTypeResultDescription.Text = string.Format("打印完成,{0}秒后自动关闭,按[Enter]直接关闭", GlobalCacheService.Instance.ProgramConfig.PayCompleteSecond.ToString());
                             }
@@ -535,14 +535,14 @@ namespace MelreRo.FenneVex.Module.MobilePay
                 if (printConfig.IsPrintHeader)
                 {
                     if (hasSetPrintTip) StartSleepWait(new decimal(5));
-                    var printResult = _cashService.PrintTitle(orderItem, PrintTypeEnum.CustomerVoucher,
+                    var printResult = _cashService.PrintTitle(orderItem, PrintTypeEnum.Customer,
                                prints, true);
-                    hasSetPrintTip = printResult.Result == ResultCode.Successful;
+                    hasSetPrintTip = printResult.Result == ResultCode.Success;
                     if (this != null && !IsDisposed)
                     {
                         this.Invoke(new Action(() =>
                         {
-                            if (printResult.Result == ResultCode.Successful)
+                            if (printResult.Result == ResultCode.Success)
                             {
                                 lblPayTypeResultDescription.Text = "打印完成。";
                             }
@@ -584,16 +584,16 @@ namespace MelreRo.FenneVex.Module.MobilePay
                     payIcon = CommUtil.GetPayTypeLogo("alipay", isLpt);
                     break;
 
-                case PayTypeEnum.WxPay:
+                case PayTypeEnum.WeiXinPay:
                     payIcon = CommUtil.GetPayTypeLogo("wxpay", isLpt);
                     break;
-                case PayTypeEnum.BaiduPay:
+                case PayTypeEnum.BaiDuPay:
                     payIcon = CommUtil.GetPayTypeLogo("bdpay", isLpt);
                     break;
-                case PayTypeEnum.ByPay:
+                case PayTypeEnum.BestPay:
                     payIcon = CommUtil.GetPayTypeLogo("best", isLpt);
                     break;
-                case PayTypeEnum.UniPay:
+                case PayTypeEnum.YunShanPay:
                     payIcon = CommUtil.GetPayTypeLogo("unipay", isLpt);
                     break;
                 case PayTypeEnum.DgPay:
@@ -738,17 +738,17 @@ namespace MelreRo.FenneVex.Module.MobilePay
         #region   以下为换肤
         void InitControlColor()
         {
-            if (Application.ColorService.Instance.ColorType == Application.ColorType.Blue)
+            if (Application.ColorService.Instance.ColorType == Application.ColorType.blue)
             {
                 pbPayTypeResult.Image = ImagesContainer.GetImage("blue.scan_bg.jpg");
 
             }
-            else if (Application.ColorService.Instance.ColorType == Application.ColorType.Orange)
+            else if (Application.ColorService.Instance.ColorType == Application.ColorType.orange)
             {
 
                 pbPayTypeResult.Image = ImagesContainer.GetImage("orange.scan_bg.jpg");
             }
-            else if (Application.ColorService.Instance.ColorType == Application.ColorType.Green)
+            else if (Application.ColorService.Instance.ColorType == Application.ColorType.green)
             {
 
                 pbPayTypeResult.Image = ImagesContainer.GetImage("green.scan_bg.jpg");

@@ -157,62 +157,62 @@ namespace MelreRo.FenneVex.Module.MobilePay
         {
             if (_payChannel.ContainsKey("alipay"))
             {
-                if (ColorService.Instance.ColorType == ColorType.Blue)
+                if (ColorService.Instance.ColorType == ColorType.blue)
                 {
                     pbAlipay.Image = ImagesContainer.GetImage("blue.btn_alipay_normal.png");
                 }
-                else if (ColorService.Instance.ColorType == ColorType.Orange)
+                else if (ColorService.Instance.ColorType == ColorType.orange)
                 {
                     pbAlipay.Image = ImagesContainer.GetImage("orange.btn_alipay_normal.png");
                 }
-                else if (ColorService.Instance.ColorType == ColorType.Green)
+                else if (ColorService.Instance.ColorType == ColorType.green)
                 {
                     pbAlipay.Image = ImagesContainer.GetImage("green.btn_alipay_normal.png");
                 }
             }
             if (_payChannel.ContainsKey("wx"))
             {
-                if (ColorService.Instance.ColorType == ColorType.Blue)
+                if (ColorService.Instance.ColorType == ColorType.blue)
                 {
                     pbWX.Image = ImagesContainer.GetImage("blue.btn_wxpay_normal.png");
                 }
-                else if (ColorService.Instance.ColorType == ColorType.Orange)
+                else if (ColorService.Instance.ColorType == ColorType.orange)
                 {
                     pbWX.Image = ImagesContainer.GetImage("orange.btn_wxpay_normal.png");
                 }
-                else if (ColorService.Instance.ColorType == ColorType.Green)
+                else if (ColorService.Instance.ColorType == ColorType.green)
                 {
                     pbWX.Image = ImagesContainer.GetImage("green.btn_wxpay_normal.png");
                 }
             }
             if (_payChannel.ContainsKey("bd"))
             {
-                if (ColorService.Instance.ColorType == ColorType.Blue)
+                if (ColorService.Instance.ColorType == ColorType.blue)
                 {
                     pbBD.Image = ImagesContainer.GetImage("blue.btn_ccpay_normal.png");
                 }
-                else if (ColorService.Instance.ColorType == ColorType.Orange)
+                else if (ColorService.Instance.ColorType == ColorType.orange)
                 {
                     pbBD.Image = ImagesContainer.GetImage("orange.btn_ccpay_normal.png");
                 }
-                else if (ColorService.Instance.ColorType == ColorType.Green)
+                else if (ColorService.Instance.ColorType == ColorType.green)
                 {
                     pbBD.Image = ImagesContainer.GetImage("green.btn_ccpay_normal.png");
                 }
             }
             if (_payChannel.ContainsKey("uni"))
             {
-                if (ColorService.Instance.ColorType == ColorType.Blue)
+                if (ColorService.Instance.ColorType == ColorType.blue)
                 {
                     pbUnipay.Image = ImagesContainer.GetImage("blue.btn_unipay_normal.png");
                     pbUnipay.BackColor = Color.Blue;
                 }
-                else if (ColorService.Instance.ColorType == ColorType.Orange)
+                else if (ColorService.Instance.ColorType == ColorType.orange)
                 {
                     pbUnipay.Image = ImagesContainer.GetImage("orange.btn_unipay_normal.png");
                     pbUnipay.BackColor = Color.Orange;
                 }
-                else if (ColorService.Instance.ColorType == ColorType.Green)
+                else if (ColorService.Instance.ColorType == ColorType.green)
                 {
                     pbUnipay.Image = ImagesContainer.GetImage("green.btn_unipay_normal.png");
                     pbUnipay.BackColor = Color.Green;
@@ -255,15 +255,15 @@ namespace MelreRo.FenneVex.Module.MobilePay
                     {
                         return;
                     }
-                    if (ColorService.Instance.ColorType == ColorType.Blue)
+                    if (ColorService.Instance.ColorType == ColorType.blue)
                     {
                         pbAlipay.Image = ImagesContainer.GetImage("blue.btn_alipay_hover.png");
                     }
-                    else if (ColorService.Instance.ColorType == ColorType.Orange)
+                    else if (ColorService.Instance.ColorType == ColorType.orange)
                     {
                         pbAlipay.Image = ImagesContainer.GetImage("orange.btn_alipay_hover.png");
                     }
-                    else if (ColorService.Instance.ColorType == ColorType.Green)
+                    else if (ColorService.Instance.ColorType == ColorType.green)
                     {
                         pbAlipay.Image = ImagesContainer.GetImage("green.btn_alipay_hover.png");
                     }
@@ -274,30 +274,30 @@ namespace MelreRo.FenneVex.Module.MobilePay
                     {
                         return;
                     }
-                    if (ColorService.Instance.ColorType == ColorType.Blue)
+                    if (ColorService.Instance.ColorType == ColorType.blue)
                     {
                         pbAlipay.Image = ImagesContainer.GetImage("blue.btn_alipay_normal.png");
                     }
-                    else if (ColorService.Instance.ColorType == ColorType.Orange)
+                    else if (ColorService.Instance.ColorType == ColorType.orange)
                     {
                         pbAlipay.Image = ImagesContainer.GetImage("orange.btn_alipay_normal.png");
                     }
-                    else if (ColorService.Instance.ColorType == ColorType.Green)
+                    else if (ColorService.Instance.ColorType == ColorType.green)
                     {
                         pbAlipay.Image = ImagesContainer.GetImage("green.btn_alipay_normal.png");
                     }
                 };
                 pbAlipay.MouseDown += (sender, e) =>
                 {
-                    if (ColorService.Instance.ColorType == ColorType.Blue)
+                    if (ColorService.Instance.ColorType == ColorType.blue)
                     {
                         pbAlipay.Image = ImagesContainer.GetImage("blue.btn_alipay_active.png");
                     }
-                    else if (ColorService.Instance.ColorType == ColorType.Orange)
+                    else if (ColorService.Instance.ColorType == ColorType.orange)
                     {
                         pbAlipay.Image = ImagesContainer.GetImage("orange.btn_alipay_active.png");
                     }
-                    else if (ColorService.Instance.ColorType == ColorType.Green)
+                    else if (ColorService.Instance.ColorType == ColorType.green)
                     {
                         pbAlipay.Image = ImagesContainer.GetImage("green.btn_alipay_active.png");
                     }
@@ -326,15 +326,15 @@ namespace MelreRo.FenneVex.Module.MobilePay
                     {
                         return;
                     }
-                    if (ColorService.Instance.ColorType == ColorType.Blue)
+                    if (ColorService.Instance.ColorType == ColorType.blue)
                     {
                         pbWX.Image = ImagesContainer.GetImage("blue.btn_wxpay_hover.png");
                     }
-                    else if (ColorService.Instance.ColorType == ColorType.Orange)
+                    else if (ColorService.Instance.ColorType == ColorType.orange)
                     {
                         pbWX.Image = ImagesContainer.GetImage("orange.btn_wxpay_hover.png");
                     }
-                    else if (ColorService.Instance.ColorType == ColorType.Green)
+                    else if (ColorService.Instance.ColorType == ColorType.green)
                     {
                         pbWX.Image = ImagesContainer.GetImage("green.btn_wxpay_hover.png");
                     }
@@ -345,30 +345,30 @@ namespace MelreRo.FenneVex.Module.MobilePay
                     {
                         return;
                     }
-                    if (ColorService.Instance.ColorType == ColorType.Blue)
+                    if (ColorService.Instance.ColorType == ColorType.blue)
                     {
                         pbWX.Image = ImagesContainer.GetImage("blue.btn_wxpay_normal.png");
                     }
-                    else if (ColorService.Instance.ColorType == ColorType.Orange)
+                    else if (ColorService.Instance.ColorType == ColorType.orange)
                     {
                         pbWX.Image = ImagesContainer.GetImage("orange.btn_wxpay_normal.png");
                     }
-                    else if (ColorService.Instance.ColorType == ColorType.Green)
+                    else if (ColorService.Instance.ColorType == ColorType.green)
                     {
                         pbWX.Image = ImagesContainer.GetImage("green.btn_wxpay_normal.png");
                     }
                 };
                 pbWX.MouseDown += (sender, e) =>
                 {
-                    if (ColorService.Instance.ColorType == ColorType.Blue)
+                    if (ColorService.Instance.ColorType == ColorType.blue)
                     {
                         pbWX.Image = ImagesContainer.GetImage("blue.btn_wxpay_active.png");
                     }
-                    else if (ColorService.Instance.ColorType == ColorType.Orange)
+                    else if (ColorService.Instance.ColorType == ColorType.orange)
                     {
                         pbWX.Image = ImagesContainer.GetImage("orange.btn_wxpay_active.png");
                     }
-                    else if (ColorService.Instance.ColorType == ColorType.Green)
+                    else if (ColorService.Instance.ColorType == ColorType.green)
                     {
                         pbWX.Image = ImagesContainer.GetImage("green.btn_wxpay_active.png");
                     }
@@ -398,15 +398,15 @@ namespace MelreRo.FenneVex.Module.MobilePay
                     {
                         return;
                     }
-                    if (ColorService.Instance.ColorType == ColorType.Blue)
+                    if (ColorService.Instance.ColorType == ColorType.blue)
                     {
                         pbBD.Image = ImagesContainer.GetImage("blue.btn_ccpay_hover.png");
                     }
-                    else if (ColorService.Instance.ColorType == ColorType.Orange)
+                    else if (ColorService.Instance.ColorType == ColorType.orange)
                     {
                         pbBD.Image = ImagesContainer.GetImage("orange.btn_ccpay_hover.png");
                     }
-                    else if (ColorService.Instance.ColorType == ColorType.Green)
+                    else if (ColorService.Instance.ColorType == ColorType.green)
                     {
                         pbBD.Image = ImagesContainer.GetImage("green.btn_ccpay_hover.png");
                     }
@@ -417,30 +417,30 @@ namespace MelreRo.FenneVex.Module.MobilePay
                     {
                         return;
                     }
-                    if (ColorService.Instance.ColorType == ColorType.Blue)
+                    if (ColorService.Instance.ColorType == ColorType.blue)
                     {
                         pbBD.Image = ImagesContainer.GetImage("blue.btn_ccpay_normal.png");
                     }
-                    else if (ColorService.Instance.ColorType == ColorType.Orange)
+                    else if (ColorService.Instance.ColorType == ColorType.orange)
                     {
                         pbBD.Image = ImagesContainer.GetImage("orange.btn_ccpay_normal.png");
                     }
-                    else if (ColorService.Instance.ColorType == ColorType.Green)
+                    else if (ColorService.Instance.ColorType == ColorType.green)
                     {
                         pbBD.Image = ImagesContainer.GetImage("green.btn_ccpay_normal.png");
                     }
                 };
                 pbBD.MouseDown += (sender, e) =>
                 {
-                    if (ColorService.Instance.ColorType == ColorType.Blue)
+                    if (ColorService.Instance.ColorType == ColorType.blue)
                     {
                         pbBD.Image = ImagesContainer.GetImage("blue.btn_ccpay_active.png");
                     }
-                    else if (ColorService.Instance.ColorType == ColorType.Orange)
+                    else if (ColorService.Instance.ColorType == ColorType.orange)
                     {
                         pbBD.Image = ImagesContainer.GetImage("orange.btn_ccpay_active.png");
                     }
-                    else if (ColorService.Instance.ColorType == ColorType.Green)
+                    else if (ColorService.Instance.ColorType == ColorType.green)
                     {
                         pbBD.Image = ImagesContainer.GetImage("green.btn_ccpay_active.png");
                     }
@@ -470,15 +470,15 @@ namespace MelreRo.FenneVex.Module.MobilePay
                     {
                         return;
                     }
-                    if (ColorService.Instance.ColorType == ColorType.Blue)
+                    if (ColorService.Instance.ColorType == ColorType.blue)
                     {
                         pbUnipay.Image = ImagesContainer.GetImage("blue.btn_unipay_hover.png");
                     }
-                    else if (ColorService.Instance.ColorType == ColorType.Orange)
+                    else if (ColorService.Instance.ColorType == ColorType.orange)
                     {
                         pbUnipay.Image = ImagesContainer.GetImage("orange.btn_unipay_hover.png");
                     }
-                    else if (ColorService.Instance.ColorType == ColorType.Green)
+                    else if (ColorService.Instance.ColorType == ColorType.green)
                     {
                         pbUnipay.Image = ImagesContainer.GetImage("green.btn_unipay_hover.png");
                     }
@@ -489,30 +489,30 @@ namespace MelreRo.FenneVex.Module.MobilePay
                     {
                         return;
                     }
-                    if (ColorService.Instance.ColorType == ColorType.Blue)
+                    if (ColorService.Instance.ColorType == ColorType.blue)
                     {
                         pbUnipay.Image = ImagesContainer.GetImage("blue.btn_unipay_normal.png");
                     }
-                    else if (ColorService.Instance.ColorType == ColorType.Orange)
+                    else if (ColorService.Instance.ColorType == ColorType.orange)
                     {
                         pbUnipay.Image = ImagesContainer.GetImage("orange.btn_unipay_normal.png");
                     }
-                    else if (ColorService.Instance.ColorType == ColorType.Green)
+                    else if (ColorService.Instance.ColorType == ColorType.green)
                     {
                         pbUnipay.Image = ImagesContainer.GetImage("green.btn_unipay_normal.png");
                     }
                 };
                 pbUnipay.MouseDown += (sender, e) =>
                 {
-                    if (ColorService.Instance.ColorType == ColorType.Blue)
+                    if (ColorService.Instance.ColorType == ColorType.blue)
                     {
                         pbUnipay.Image = ImagesContainer.GetImage("blue.btn_unipay_active.png");
                     }
-                    else if (ColorService.Instance.ColorType == ColorType.Orange)
+                    else if (ColorService.Instance.ColorType == ColorType.orange)
                     {
                         pbUnipay.Image = ImagesContainer.GetImage("orange.btn_unipay_active.png");
                     }
-                    else if (ColorService.Instance.ColorType == ColorType.Green)
+                    else if (ColorService.Instance.ColorType == ColorType.green)
                     {
                         pbUnipay.Image = ImagesContainer.GetImage("green.btn_unipay_active.png");
                     }
@@ -704,7 +704,7 @@ namespace MelreRo.FenneVex.Module.MobilePay
                     // All buttons go back to their normal image first, so only the selected one
                     // shows the active image.
                     InitChannelStyle();
-                    if (ColorService.Instance.ColorType == ColorType.Blue)
+                    if (ColorService.Instance.ColorType == ColorType.blue)
                     {
                         if (activeControl == pbAlipay)
                         {
@@ -723,7 +723,7 @@ namespace MelreRo.FenneVex.Module.MobilePay
                             pbUnipay.Image = ImagesContainer.GetImage("blue.btn_unipay_active.png");
                         }
                     }
-                    else if (ColorService.Instance.ColorType == ColorType.Orange)
+                    else if (ColorService.Instance.ColorType == ColorType.orange)
                     {
                         if (activeControl == pbAlipay)
                         {
@@ -742,7 +742,7 @@ namespace MelreRo.FenneVex.Module.MobilePay
                             pbUnipay.Image = ImagesContainer.GetImage("orange.btn_unipay_active.png");
                         }
                     }
-                    else if (ColorService.Instance.ColorType == ColorType.Green)
+                    else if (ColorService.Instance.ColorType == ColorType.green)
                     {
                         if (activeControl == pbAlipay)
                         {
@@ -914,30 +914,30 @@ namespace MelreRo.FenneVex.Module.MobilePay
                             return 0;
                         }
                         string payTypeChinese = "支付宝";
-                        PayTypeEnum payTypeEnum = PayTypeEnum.Alipay;
+                        PayTypeEnum payTypeEnum = PayTypeEnum.AliPay;
                         switch (_activeSetup)
                         {
                             case 0:
                                 {
                                     payTypeChinese = "支付宝";
-                                    payTypeEnum = PayTypeEnum.Alipay;
+                                    payTypeEnum = PayTypeEnum.AliPay;
                                 }
                                 break;
                             case 1:
                                 {
-                                    payTypeEnum = PayTypeEnum.WxPay;
+                                    payTypeEnum = PayTypeEnum.WeiXinPay;
                                     payTypeChinese = "微信";
                                 }
                                 break;
                             case 3:
                                 {
-                                    payTypeEnum = PayTypeEnum.DongGuang;
+                                    payTypeEnum = PayTypeEnum.DgPay;
                                     payTypeChinese = "龙支付";
                                 }
                                 break;
                             case 2:
                                 {
-                                    payTypeEnum = PayTypeEnum.UnionPay;
+                                    payTypeEnum = PayTypeEnum.YunShanPay;
                                     payTypeChinese = "云闪付";
                                 }
                                 break;
@@ -1014,19 +1014,19 @@ namespace MelreRo.FenneVex.Module.MobilePay
         string GetPayTypeApiStr(PayTypeEnum _payTypeEnum, bool auto = false)
         {
             string payAPI = string.Empty;
-            if (_payTypeEnum == PayTypeEnum.Alipay)
+            if (_payTypeEnum == PayTypeEnum.AliPay)
             {
                 return "alipay.comm.qrcode";
             }
-            else if (_payTypeEnum == PayTypeEnum.WxPay)
+            else if (_payTypeEnum == PayTypeEnum.WeiXinPay)
             {
                 return "wxpay.comm.qrcode";
             }
-            else if (_payTypeEnum == PayTypeEnum.UnionPay)
+            else if (_payTypeEnum == PayTypeEnum.YunShanPay)
             {
                 return "unpay.comm.qrcode";
             }
-            else if (_payTypeEnum == PayTypeEnum.DongGuang)
+            else if (_payTypeEnum == PayTypeEnum.DgPay)
             {
                 return "ccb.dgpay.qrcode";
             }           
@@ -1051,8 +1051,8 @@ namespace MelreRo.FenneVex.Module.MobilePay
                 Dictionary<string, string> payParams = new Dictionary<string, string>();
                 // The app id and spname are the only parameters that differ for the DongGuang
                 // channel.
-                payParams.Add("spname", (payType == PayTypeEnum.DongGuang ? "34" : "32")); // 官方填 32      建行官方填 34
-                payParams.Add("appid", (payType == PayTypeEnum.DongGuang ? GlobalCacheService.Instance.AppConfig.CCBCodePayAppId : GlobalCacheService.Instance.AppConfig.YHXEquipmentNo));           //APP ID   建设银行
+                payParams.Add("spname", (payType == PayTypeEnum.DgPay ? "34" : "32")); // 官方填 32      建行官方填 34
+                payParams.Add("appid", (payType == PayTypeEnum.DgPay ? GlobalCacheService.Instance.AppConfig.CCBCodePayAppId : GlobalCacheService.Instance.AppConfig.YHXEquipmentNo));           //APP ID   建设银行
                 payParams.Add("storeid", GlobalCacheService.Instance.AppConfig.Machine);           //门店ID
                 payParams.Add("reqid", GlobalCacheService.Instance.AppConfig.AppToken);     //订单号[系统自动生产]
                 payParams.Add("paymethod", GetPayTypeApiStr(payType));      //支付方式
@@ -1186,19 +1186,19 @@ namespace MelreRo.FenneVex.Module.MobilePay
             System.Drawing.Image bgImage = null;
             switch (payType)
             {
-                case PayTypeEnum.Alipay:
+                case PayTypeEnum.AliPay:
                     bgImage = ImagesContainer.GetImage("qr_alipay.png");
                     break;
-                case PayTypeEnum.WxPay:
+                case PayTypeEnum.WeiXinPay:
                     bgImage = ImagesContainer.GetImage("qr_weixin.png");
                     break;
-                case PayTypeEnum.BaiduPay:
+                case PayTypeEnum.BaiDuPay:
                     bgImage = ImagesContainer.GetImage("qr_baidu.png");
                     break;
-                case PayTypeEnum.UnionPay:
+                case PayTypeEnum.YunShanPay:
                     bgImage = ImagesContainer.GetImage("qr_unipay.png");
                     break;
-                case PayTypeEnum.DongGuang:
+                case PayTypeEnum.DgPay:
                     bgImage = ImagesContainer.GetImage("qr_ccpay.png");
                     break;
             }
@@ -1268,7 +1268,7 @@ namespace MelreRo.FenneVex.Module.MobilePay
                     printLogos["logo"] = GetPrintLogoByPayType(printConfig.PrintName.ToLower().Contains("lpt"), payType);
                     // The QR code is scaled to 180 by 180 for the slip. The screen copy uses 231.
                     printLogos["qrcode"] = qrCodeImage.GetThumbnailImage(180, 180, null, IntPtr.Zero);
-                    _cashService.PrintVoucher(orderItem, PrintTypeEnum.QrCode, printLogos, false, false, false);
+                    _cashService.PrintVoucher(orderItem, PrintTypeEnum.PayCode, printLogos, false, false, false);
                 });
             }
             else
@@ -1338,22 +1338,22 @@ namespace MelreRo.FenneVex.Module.MobilePay
                 {
                     switch (payType)
                     {
-                        case PayTypeEnum.Alipay:
+                        case PayTypeEnum.AliPay:
                             orderItem.Buyer_Account = "支付宝账号";
                             break;
-                        case PayTypeEnum.WxPay:
+                        case PayTypeEnum.WeiXinPay:
                             orderItem.Buyer_Account = "微信账号";
                             break;
-                        case PayTypeEnum.BaiduPay:
+                        case PayTypeEnum.BaiDuPay:
                             orderItem.Buyer_Account = "百度钱包账号";
                             break;
                         case PayTypeEnum.BestPay:
                             orderItem.Buyer_Account = "翼支付账号";
                             break;
-                        case PayTypeEnum.UnionPay:
+                        case PayTypeEnum.YunShanPay:
                             orderItem.Buyer_Account = "云闪付账号";
                             break;
-                        case PayTypeEnum.DongGuang:
+                        case PayTypeEnum.DgPay:
                             orderItem.Buyer_Account = "龙支付账号";
                             break;
                         default:
@@ -1597,7 +1597,7 @@ namespace MelreRo.FenneVex.Module.MobilePay
                 printLogos["logo"] = GetPrintLogoByPayType(printConfig.PrintName.ToLower().Contains("lpt"), payType);
                 if (printConfig.IsShoper)
                 {
-                    ResultModel<string> printResult = _cashService.PrintVoucher(orderItem, PrintTypeEnum.Client, printLogos, false, false, false);
+                    ResultModel<string> printResult = _cashService.PrintVoucher(orderItem, PrintTypeEnum.Shop, printLogos, false, false, false);
                     if (printResult.Result != ResultCode.Success)
                     {
                         if (this != null && !this.IsDisposed)
@@ -1699,17 +1699,17 @@ namespace MelreRo.FenneVex.Module.MobilePay
             Image printImg = null;
             switch (payType)
             {
-                case PayTypeEnum.Alipay:
+                case PayTypeEnum.AliPay:
                     {
                         printImg = CommUtil.GetPayTypeLogo("alipay", isLpt);
                     }
                     break;
-                case PayTypeEnum.WxPay:
+                case PayTypeEnum.WeiXinPay:
                     {
                         printImg = CommUtil.GetPayTypeLogo("wxpay", isLpt);
                     }
                     break;
-                case PayTypeEnum.BaiduPay:
+                case PayTypeEnum.BaiDuPay:
                     {
                         printImg = CommUtil.GetPayTypeLogo("bdpay", isLpt);
                     }
@@ -1719,12 +1719,12 @@ namespace MelreRo.FenneVex.Module.MobilePay
                         printImg = CommUtil.GetPayTypeLogo("best", isLpt);
                     }
                     break;
-                case PayTypeEnum.UnionPay:
+                case PayTypeEnum.YunShanPay:
                     {
                         printImg = CommUtil.GetPayTypeLogo("unipay", isLpt);
                     }
                     break;
-                case PayTypeEnum.DongGuang:
+                case PayTypeEnum.DgPay:
                     {
                         printImg = CommUtil.GetPayTypeLogo("dgpay", isLpt);
                     }

@@ -224,7 +224,7 @@ namespace MelreRo.FenneVex.Module.MobilePay
                                 #region 微信
                                 Task.Factory.StartNew(() =>
                                 {
-                                    SubmitBarCodePayNew(_money, barCode, string.Empty, PayTypeEnum.Wechat);
+                                    SubmitBarCodePayNew(_money, barCode, string.Empty, PayTypeEnum.WeiXinPay);
                                 }).ContinueWith(t =>
                                 {
                                     var ex = t.Exception;
@@ -241,7 +241,7 @@ namespace MelreRo.FenneVex.Module.MobilePay
 
                                 Task.Factory.StartNew(() =>
                                 {
-                                    SubmitBarCodePayNew(_money, barCode, string.Empty, PayTypeEnum.BaiduPay);
+                                    SubmitBarCodePayNew(_money, barCode, string.Empty, PayTypeEnum.BaiDuPay);
                                 }).ContinueWith(t =>
                                 {
                                     var ex = t.Exception;
@@ -285,7 +285,7 @@ namespace MelreRo.FenneVex.Module.MobilePay
                                            }));
                                             return;
                                         }
-                                        SubmitBarCodePayNew(_money, barCode, string.Empty, PayTypeEnum.Best);
+                                        SubmitBarCodePayNew(_money, barCode, string.Empty, PayTypeEnum.BestPay);
                                     }
                                     catch (Exception ex)
                                     {
@@ -325,7 +325,7 @@ namespace MelreRo.FenneVex.Module.MobilePay
                                         }));
                                         return;
                                     }
-                                    SubmitBarCodePayNew(_money, barCode, string.Empty, PayTypeEnum.Dg);
+                                    SubmitBarCodePayNew(_money, barCode, string.Empty, PayTypeEnum.DgPay);
                                     return;
                                 }
 
@@ -333,7 +333,7 @@ namespace MelreRo.FenneVex.Module.MobilePay
                                 {
                                     try
                                     {
-                                        SubmitBarCodePayNew(_money, barCode, string.Empty, PayTypeEnum.UnionPay);
+                                        SubmitBarCodePayNew(_money, barCode, string.Empty, PayTypeEnum.YunShanPay);
                                     }
                                     catch (Exception ex)
                                     {
@@ -459,7 +459,7 @@ namespace MelreRo.FenneVex.Module.MobilePay
 
                 if (printConfig.IsShoper)
                 {
-                    ResultModel<string> printResult = this._cashService.PrintVoucher(orderItem, PrintTypeEnum.打印, logo);
+                    ResultModel<string> printResult = this._cashService.PrintVoucher(orderItem, PrintTypeEnum.Shop, logo);
                     result = printResult.Result == ResultCode.Success;
 
                     // Invoke on a disposed control throws ObjectDisposedException, so the label is
@@ -489,7 +489,7 @@ namespace MelreRo.FenneVex.Module.MobilePay
                         StartSleepWait(5);
                     }
 
-                    ResultModel<string> printResult = this._cashService.PrintVoucher(orderItem, PrintTypeEnum.重打, logo);
+                    ResultModel<string> printResult = this._cashService.PrintVoucher(orderItem, PrintTypeEnum.Customer, logo);
                     // result always holds the outcome of the last copy attempted, so a later
                     // success overwrites an earlier failure, and the final check reports on that
                     // last copy only.
@@ -518,7 +518,7 @@ namespace MelreRo.FenneVex.Module.MobilePay
                         StartSleepWait(5);
                     }
 
-                    ResultModel<string> printResult = this._cashService.PrintTitle(orderItem, PrintTypeEnum.重打, logo);
+                    ResultModel<string> printResult = this._cashService.PrintTitle(orderItem, PrintTypeEnum.Customer, logo);
                     result = printResult.Result == ResultCode.Success;
 
                     if (this != null && !this.IsDisposed)//对当前的窗体进行非空判断
@@ -566,19 +566,19 @@ namespace MelreRo.FenneVex.Module.MobilePay
                 case PayTypeEnum.AliPay:
                     logo = CommUtil.GetPayTypeLogo("alipay", isLpt);
                     break;
-                case PayTypeEnum.Wechat:
+                case PayTypeEnum.WeiXinPay:
                     logo = CommUtil.GetPayTypeLogo("wxpay", isLpt);
                     break;
-                case PayTypeEnum.BaiduPay:
+                case PayTypeEnum.BaiDuPay:
                     logo = CommUtil.GetPayTypeLogo("bdpay", isLpt);
                     break;
-                case PayTypeEnum.Best:
+                case PayTypeEnum.BestPay:
                     logo = CommUtil.GetPayTypeLogo("best", isLpt);
                     break;
-                case PayTypeEnum.UnionPay:
+                case PayTypeEnum.YunShanPay:
                     logo = CommUtil.GetPayTypeLogo("unipay", isLpt);
                     break;
-                case PayTypeEnum.Dg:
+                case PayTypeEnum.DgPay:
                     logo = CommUtil.GetPayTypeLogo("dgpay", isLpt);
                     break;
             }
@@ -759,11 +759,11 @@ namespace MelreRo.FenneVex.Module.MobilePay
         private void InitControlColor()
         {
             // Colour types not listed here keep the current image.
-            if (ColorService.Instance.ColorType == ColorType.Orange)//橙色版本
+            if (ColorService.Instance.ColorType == ColorType.orange)//橙色版本
                 this.pbPayTypeResult.Image = ImagesContainer.GetImage("orange.scan_bg.jpg");
-            else if (ColorService.Instance.ColorType == ColorType.Blue)//蓝色版本
+            else if (ColorService.Instance.ColorType == ColorType.blue)//蓝色版本
                 this.pbPayTypeResult.Image = ImagesContainer.GetImage("blue.scan_bg.jpg");
-            else if (ColorService.Instance.ColorType == ColorType.Green)//绿色版本
+            else if (ColorService.Instance.ColorType == ColorType.green)//绿色版本
                 this.pbPayTypeResult.Image = ImagesContainer.GetImage("green.scan_bg.jpg");
         }
 
