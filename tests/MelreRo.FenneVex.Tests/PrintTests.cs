@@ -1,0 +1,78 @@
+using System;
+using System.Diagnostics;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using MelreRo.FenneVex.Common.BarCode;
+using MelreRo.FenneVex.Common.PrintHelper;
+using MelreRo.FenneVex.Common.QrCodeHelper;
+using Xunit;
+using ZXing;
+
+namespace MelreRo.FenneVex.Tests
+{
+    /// <summary>
+    /// 小票打印到替身打印机 ReceiptPDF（stubs/printer/setup.sh），它把每个作业写成 PDF
+    /// </summary>
+    public class PrintTests
+    {
+        private const string Printer = "ReceiptPDF";
+        private const string OutDir = "/var/spool/cups-pdf/receipt";
+
+        [Fact]
+        public void ReceiptReachesThePrinter()
+        {
+            var font = new Font("Arial", 10);
+            var brush = new SolidBrush(Color.Black);
+            var items = new[]
+            {
+                new ContentProperty { ContentType = ContentTypeEnum.Text, Content = "Order No: 20261213001", Font = font, Brush = brush },
+                new ContentProperty { ContentType = ContentTypeEnum.Text, Content = "实收金额：12.50元", Font = font, Brush = brush },
+                new ContentProperty { ContentType = ContentTypeEnum.Line, Content = "-", Font = font, Brush = brush },
+                new ContentProperty { ContentType = ContentTypeEnum.Image, Image = BarcodeUtils.GenderCode(true, new Font("宋体", 7), "20261213001", 250, 60), ImageSize = new Size(250, 60) },
+                new ContentProperty { ContentType = ContentTypeEnum.Image, Image = QrCodeImageUtil.CreateQrImage("https://pay.invalid/o/20261213001", null, null), ImageSize = new Size(150, 150), Left = 20 },
+                new ContentProperty { ContentType = ContentTypeEnum.Text, Content = "Total Paid 12.50", Font = font, Brush = brush },
+            };
+            string[] before = Directory.GetFiles(OutDir, "*.pdf");
+
+            new PrintUtil(PrinterSize.Width80mm).Print(Printer, items);
+
+            string pdf = null;
+            for (int i = 0; i < 120 && (pdf == null || Run("lpstat", "-o " + Printer) != ""); i++)
+            {
+                Thread.Sleep(500);
+                pdf = Directory.GetFiles(OutDir, "*.pdf").Except(before).OrderBy(File.GetLastWriteTime).LastOrDefault();
+            }
+            Assert.NotNull(pdf);
+            string png = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            try
+            {
+                Run("pdftoppm", string.Format("-r 300 -gray -singlefile -png \"{0}\" \"{1}\"", pdf, png));
+                string text = Run("tesseract", string.Format("\"{0}.png\" stdout", png));
+                Assert.Contains("20261213001", text);
+                Assert.Contains("Total Paid 12.50", text);
+                using (var bmp = new Bitmap(png + ".png"))
+                {
+                    var codes = new BarcodeReader { Options = { TryHarder = true } }.DecodeMultiple(bmp);
+                    Assert.Contains(codes, c => c.BarcodeFormat == BarcodeFormat.CODE_128 && c.Text == "20261213001");
+                    Assert.Contains(codes, c => c.BarcodeFormat == BarcodeFormat.QR_CODE && c.Text == "https://pay.invalid/o/20261213001");
+                }
+            }
+            finally
+            {
+                File.Delete(png + ".png");
+            }
+        }
+
+        private static string Run(string file, string args)
+        {
+            using (var p = Process.Start(new ProcessStartInfo(file, args) { UseShellExecute = false, RedirectStandardOutput = true }))
+            {
+                var output = p.StandardOutput.ReadToEndAsync();
+                Assert.True(p.WaitForExit(60000), file + " timed out");
+                return output.Result.Trim();
+            }
+        }
+    }
+}
