@@ -218,12 +218,12 @@ namespace MelreRo.FenneVex.App
                     {
                         List<ContentProperty> contentProperties = new List<ContentProperty>
                         {
-                            new ContentProperty {ContentType = ContentTypeEnum.String, Content = "打印机连接测试", Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName,12, FontStyle.Regular),Brush = new SolidBrush(System.Drawing.Color.Black) },
-                            new ContentProperty {ContentType = ContentTypeEnum.String, Content = string.Format("当前连接测试打印机：{0}",printer), Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName,8, FontStyle.Regular) , Brush = new SolidBrush(System.Drawing.Color.Black) },
-                            new ContentProperty {ContentType = ContentTypeEnum.StartDashLine, Content = "-", Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName,8, FontStyle.Regular) , Brush = new SolidBrush(System.Drawing.Color.Black) },
-                            new ContentProperty {ContentType = ContentTypeEnum.String, Content = string.Format("{0} 测试打印结束",printer), Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName,8, FontStyle.Regular) , Brush = new SolidBrush(System.Drawing.Color.Black) },
-                            new ContentProperty {ContentType = ContentTypeEnum.String, Content = string.Format("打印时间：{0}",DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")), Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName,8, FontStyle.Regular) , Brush = new SolidBrush(System.Drawing.Color.Black) },
-                            new ContentProperty {ContentType = ContentTypeEnum.StartDashLine, Content = "-", Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName,8, FontStyle.Regular) , Brush = new SolidBrush(System.Drawing.Color.Black) },
+                            new ContentProperty {ContentType = ContentTypeEnum.Text, Content = "打印机连接测试", Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName,12, FontStyle.Regular),Brush = new SolidBrush(System.Drawing.Color.Black) },
+                            new ContentProperty {ContentType = ContentTypeEnum.Text, Content = string.Format("当前连接测试打印机：{0}",printer), Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName,8, FontStyle.Regular) , Brush = new SolidBrush(System.Drawing.Color.Black) },
+                            new ContentProperty {ContentType = ContentTypeEnum.Line, Content = "-", Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName,8, FontStyle.Regular) , Brush = new SolidBrush(System.Drawing.Color.Black) },
+                            new ContentProperty {ContentType = ContentTypeEnum.Text, Content = string.Format("{0} 测试打印结束",printer), Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName,8, FontStyle.Regular) , Brush = new SolidBrush(System.Drawing.Color.Black) },
+                            new ContentProperty {ContentType = ContentTypeEnum.Text, Content = string.Format("打印时间：{0}",DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")), Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName,8, FontStyle.Regular) , Brush = new SolidBrush(System.Drawing.Color.Black) },
+                            new ContentProperty {ContentType = ContentTypeEnum.Line, Content = "-", Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName,8, FontStyle.Regular) , Brush = new SolidBrush(System.Drawing.Color.Black) },
                         };
                         try
                         {

@@ -474,13 +474,13 @@ namespace MelreRo.FenneVex.Application
                 if (GlobalCacheService.Instance.PrintConfig.CardPaperWidth == 80)
                 {
                     printUtil = new PrintUtil(348);
-                    printUtil.PaperSizeEnum = PrinterSize.A4;
+                    printUtil.PaperSizeEnum = PrinterSize.Width80mm;
                 }
 
                 if (GlobalCacheService.Instance.PrintConfig.CardPaperWidth == 58)
                 {
                     printUtil = new PrintUtil(252);
-                    printUtil.PaperSizeEnum = PrinterSize.custom;
+                    printUtil.PaperSizeEnum = PrinterSize.Width58mm;
                 }
 
                 // Each copy gets its own content list, differing only in the heading label.

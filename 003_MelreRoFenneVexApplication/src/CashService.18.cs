@@ -336,13 +336,13 @@ namespace MelreRo.FenneVex.Application
                 if (GlobalCacheService.Instance.ProgramConfig.PaperWidth == "80")
                 {
                     print = new PrintUtil(348);
-                    print.PaperSizeEnum = PrinterSize.Continuous;
+                    print.PaperSizeEnum = PrinterSize.Width80mm;
                 }
 
                 if (GlobalCacheService.Instance.ProgramConfig.PaperWidth == "58")
                 {
                     print = new PrintUtil(252);
-                    print.PaperSizeEnum = PrinterSize.Other;
+                    print.PaperSizeEnum = PrinterSize.Width58mm;
                 }
 
                 print.Print(printConfig.PrintName, list.ToArray());
@@ -400,13 +400,13 @@ namespace MelreRo.FenneVex.Application
                 if (GlobalCacheService.Instance.ProgramConfig.PaperWidth == "80")
                 {
                     print = new PrintUtil(348);
-                    print.PaperSizeEnum = PrinterSize.Continuous;
+                    print.PaperSizeEnum = PrinterSize.Width80mm;
                 }
 
                 if (GlobalCacheService.Instance.ProgramConfig.PaperWidth == "58")
                 {
                     print = new PrintUtil(252);
-                    print.PaperSizeEnum = PrinterSize.Other;
+                    print.PaperSizeEnum = PrinterSize.Width58mm;
                 }
 
                 print.Print(printConfig.PrintName, list.ToArray());

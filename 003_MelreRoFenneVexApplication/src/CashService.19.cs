@@ -65,7 +65,7 @@ namespace MelreRo.FenneVex.Application
 
             contentSource.Add(new ContentProperty()
             {
-                ContentType = ContentTypeEnum.String,
+                ContentType = ContentTypeEnum.Text,
                 Content = AddDataEmptySplit(num1, devicestr) + devicestr,
                 Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 12, System.Drawing.FontStyle.Regular),
                 Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black),
@@ -77,7 +77,7 @@ namespace MelreRo.FenneVex.Application
             {
                 contentSource.Add(new ContentProperty()
                 {
-                    ContentType = ContentTypeEnum.String,
+                    ContentType = ContentTypeEnum.Text,
                     Content = string.Format("商家：{0}", GlobalCacheService.Instance.ShopConfig.NickName),
                     Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, System.Drawing.FontStyle.Regular),
                     Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black),
@@ -86,7 +86,7 @@ namespace MelreRo.FenneVex.Application
 
             contentSource.Add(new ContentProperty()
             {
-                ContentType = ContentTypeEnum.String,
+                ContentType = ContentTypeEnum.Text,
                 Content = string.Format("门店：{0}", GlobalCacheService.Instance.ShopConfig.ShopName),
                 Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, System.Drawing.FontStyle.Regular),
                 Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black),
@@ -94,7 +94,7 @@ namespace MelreRo.FenneVex.Application
 
             contentSource.Add(new ContentProperty()
             {
-                ContentType = ContentTypeEnum.String,
+                ContentType = ContentTypeEnum.Text,
                 Content = string.Format("收款终端：{0}", GlobalCacheService.Instance.ShopConfig.DeviceName),
                 Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, System.Drawing.FontStyle.Regular),
                 Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black),
@@ -104,7 +104,7 @@ namespace MelreRo.FenneVex.Application
             // from the reporting range in time_s and time_e.
             contentSource.Add(new ContentProperty()
             {
-                ContentType = ContentTypeEnum.String,
+                ContentType = ContentTypeEnum.Text,
                 Content = string.Format("打印时间：{0}", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")),
                 Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, System.Drawing.FontStyle.Regular),
                 Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black),
@@ -114,7 +114,7 @@ namespace MelreRo.FenneVex.Application
             // instead of printing it as text.
             contentSource.Add(new ContentProperty()
             {
-                ContentType = ContentTypeEnum.Separator,
+                ContentType = ContentTypeEnum.Line,
                 Content = "-",
                 Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, System.Drawing.FontStyle.Regular),
                 Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black),
@@ -127,7 +127,7 @@ namespace MelreRo.FenneVex.Application
             //汇总表头
             contentSource.Add(new ContentProperty()
             {
-                ContentType = ContentTypeEnum.String,
+                ContentType = ContentTypeEnum.Text,
                 Content = string.Format(@"{0}{1}{2}{3}", "通道" + AddDataEmptySplit(6, "通道"), "类型" + AddDataEmptySplit(6, "类型"), "笔数" + AddDataEmptySplit(9, "笔数"), "金额"),
                 Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, System.Drawing.FontStyle.Regular),
                 Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black),
@@ -135,7 +135,7 @@ namespace MelreRo.FenneVex.Application
 
             contentSource.Add(new ContentProperty()
             {
-                ContentType = ContentTypeEnum.Separator,
+                ContentType = ContentTypeEnum.Line,
                 Content = "-",
                 Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, System.Drawing.FontStyle.Regular),
                 Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black),
@@ -148,7 +148,7 @@ namespace MelreRo.FenneVex.Application
             {
                 contentSource.Add(new ContentProperty()
                 {
-                    ContentType = ContentTypeEnum.String,
+                    ContentType = ContentTypeEnum.Text,
                     Content = "支付宝：",
                     Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, System.Drawing.FontStyle.Regular),
                     Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black),
@@ -159,7 +159,7 @@ namespace MelreRo.FenneVex.Application
                 // line with the other rows.
                 contentSource.Add(new ContentProperty()
                 {
-                    ContentType = ContentTypeEnum.String,
+                    ContentType = ContentTypeEnum.Text,
                     Content = string.Format(@"{0}{1}{2}", AddDataEmptySplit(10, "成功") + "成功", AddDataEmptySplit(6, alipay.succ_count) + alipay.succ_count, AddDataEmptySplit(8, alipay.succ_money) + alipay.succ_money),
                     Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, System.Drawing.FontStyle.Regular),
                     Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black),
@@ -169,7 +169,7 @@ namespace MelreRo.FenneVex.Application
                 // vertically aligned.
                 contentSource.Add(new ContentProperty()
                 {
-                    ContentType = ContentTypeEnum.String,
+                    ContentType = ContentTypeEnum.Text,
                     Content = string.Format(@"{0}{1}{2}", AddDataEmptySplit(10, "已退") + "已退", AddDataEmptySplit(6, alipay.ref_count) + alipay.ref_count, AddDataEmptySplit(8, alipay.ref_money) + alipay.ref_money),
                     Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, System.Drawing.FontStyle.Regular),
                     Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black),
@@ -179,7 +179,7 @@ namespace MelreRo.FenneVex.Application
                 // reformatting. It is not computed from the success and refund values.
                 contentSource.Add(new ContentProperty()
                 {
-                    ContentType = ContentTypeEnum.String,
+                    ContentType = ContentTypeEnum.Text,
                     Content = string.Format("小计实收金额：{0}", alipay.pri_money),
                     Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, System.Drawing.FontStyle.Regular),
                     Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black),
@@ -187,7 +187,7 @@ namespace MelreRo.FenneVex.Application
 
                 contentSource.Add(new ContentProperty()
                 {
-                    ContentType = ContentTypeEnum.Separator,
+                    ContentType = ContentTypeEnum.Line,
                     Content = "-",
                     Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, System.Drawing.FontStyle.Regular),
                     Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black),
@@ -199,7 +199,7 @@ namespace MelreRo.FenneVex.Application
             {
                 contentSource.Add(new ContentProperty()
                 {
-                    ContentType = ContentTypeEnum.String,
+                    ContentType = ContentTypeEnum.Text,
                     Content = "微信支付：",
                     Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, System.Drawing.FontStyle.Regular),
                     Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black),
@@ -207,7 +207,7 @@ namespace MelreRo.FenneVex.Application
 
                 contentSource.Add(new ContentProperty()
                 {
-                    ContentType = ContentTypeEnum.String,
+                    ContentType = ContentTypeEnum.Text,
                     Content = string.Format(@"{0}{1}{2}", AddDataEmptySplit(10, "成功") + "成功", AddDataEmptySplit(6, wxpay.succ_count) + wxpay.succ_count, AddDataEmptySplit(8, wxpay.succ_money) + wxpay.succ_money),
                     Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, System.Drawing.FontStyle.Regular),
                     Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black),
@@ -215,7 +215,7 @@ namespace MelreRo.FenneVex.Application
 
                 contentSource.Add(new ContentProperty()
                 {
-                    ContentType = ContentTypeEnum.String,
+                    ContentType = ContentTypeEnum.Text,
                     Content = string.Format(@"{0}{1}{2}", AddDataEmptySplit(10, "已退") + "已退", AddDataEmptySplit(6, wxpay.ref_count) + wxpay.ref_count, AddDataEmptySplit(8, wxpay.ref_money) + wxpay.ref_money),
                     Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, System.Drawing.FontStyle.Regular),
                     Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black),
@@ -223,7 +223,7 @@ namespace MelreRo.FenneVex.Application
 
                 contentSource.Add(new ContentProperty()
                 {
-                    ContentType = ContentTypeEnum.String,
+                    ContentType = ContentTypeEnum.Text,
                     Content = string.Format("小计实收金额：{0}", wxpay.pri_money),
                     Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, System.Drawing.FontStyle.Regular),
                     Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black),
@@ -232,7 +232,7 @@ namespace MelreRo.FenneVex.Application
 
                 contentSource.Add(new ContentProperty()
                 {
-                    ContentType = ContentTypeEnum.Separator,
+                    ContentType = ContentTypeEnum.Line,
                     Content = "-",
                     Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, System.Drawing.FontStyle.Regular),
                     Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black),
@@ -244,7 +244,7 @@ namespace MelreRo.FenneVex.Application
             {
                 contentSource.Add(new ContentProperty()
                 {
-                    ContentType = ContentTypeEnum.String,
+                    ContentType = ContentTypeEnum.Text,
                     Content = "云闪付支付：",
                     Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, System.Drawing.FontStyle.Regular),
                     Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black),
@@ -252,7 +252,7 @@ namespace MelreRo.FenneVex.Application
 
                 contentSource.Add(new ContentProperty()
                 {
-                    ContentType = ContentTypeEnum.String,
+                    ContentType = ContentTypeEnum.Text,
                     Content = string.Format(@"{0}{1}{2}", AddDataEmptySplit(10, "成功") + "成功", AddDataEmptySplit(6, unpay.succ_count) + unpay.succ_count, AddDataEmptySplit(8, unpay.succ_money) + unpay.succ_money),
                     Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, System.Drawing.FontStyle.Regular),
                     Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black),
@@ -260,7 +260,7 @@ namespace MelreRo.FenneVex.Application
 
                 contentSource.Add(new ContentProperty()
                 {
-                    ContentType = ContentTypeEnum.String,
+                    ContentType = ContentTypeEnum.Text,
                     Content = string.Format(@"{0}{1}{2}", AddDataEmptySplit(10, "已退") + "已退", AddDataEmptySplit(6, unpay.ref_count) + unpay.ref_count, AddDataEmptySplit(8, unpay.ref_money) + unpay.ref_money),
                     Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, System.Drawing.FontStyle.Regular),
                     Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black),
@@ -268,7 +268,7 @@ namespace MelreRo.FenneVex.Application
 
                 contentSource.Add(new ContentProperty()
                 {
-                    ContentType = ContentTypeEnum.String,
+                    ContentType = ContentTypeEnum.Text,
                     Content = string.Format("小计实收金额：{0}", unpay.pri_money),
                     Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, System.Drawing.FontStyle.Regular),
                     Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black),
@@ -276,7 +276,7 @@ namespace MelreRo.FenneVex.Application
 
                 contentSource.Add(new ContentProperty()
                 {
-                    ContentType = ContentTypeEnum.Separator,
+                    ContentType = ContentTypeEnum.Line,
                     Content = "-",
                     Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, System.Drawing.FontStyle.Regular),
                     Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black),
@@ -289,7 +289,7 @@ namespace MelreRo.FenneVex.Application
             {
                 contentSource.Add(new ContentProperty()
                 {
-                    ContentType = ContentTypeEnum.String,
+                    ContentType = ContentTypeEnum.Text,
                     Content = "百度钱包：",
                     Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, System.Drawing.FontStyle.Regular),
                     Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black),
@@ -297,7 +297,7 @@ namespace MelreRo.FenneVex.Application
 
                 contentSource.Add(new ContentProperty()
                 {
-                    ContentType = ContentTypeEnum.String,
+                    ContentType = ContentTypeEnum.Text,
                     Content = string.Format(@"{0}{1}{2}", AddDataEmptySplit(10, "成功") + "成功", AddDataEmptySplit(6, bdpay.succ_count) + bdpay.succ_count, AddDataEmptySplit(8, bdpay.succ_money) + bdpay.succ_money),
                     Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, System.Drawing.FontStyle.Regular),
                     Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black),
@@ -305,7 +305,7 @@ namespace MelreRo.FenneVex.Application
 
                 contentSource.Add(new ContentProperty()
                 {
-                    ContentType = ContentTypeEnum.String,
+                    ContentType = ContentTypeEnum.Text,
                     Content = string.Format(@"{0}{1}{2}", AddDataEmptySplit(10, "已退") + "已退", AddDataEmptySplit(6, bdpay.ref_count) + bdpay.ref_count, AddDataEmptySplit(8, bdpay.ref_money) + bdpay.ref_money),
                     Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, System.Drawing.FontStyle.Regular),
                     Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black),
@@ -313,7 +313,7 @@ namespace MelreRo.FenneVex.Application
 
                 contentSource.Add(new ContentProperty()
                 {
-                    ContentType = ContentTypeEnum.String,
+                    ContentType = ContentTypeEnum.Text,
                     Content = string.Format("小计实收金额：{0}", bdpay.pri_money),
                     Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, System.Drawing.FontStyle.Regular),
                     Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black),
@@ -321,7 +321,7 @@ namespace MelreRo.FenneVex.Application
 
                 contentSource.Add(new ContentProperty()
                 {
-                    ContentType = ContentTypeEnum.Separator,
+                    ContentType = ContentTypeEnum.Line,
                     Content = "-",
                     Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, System.Drawing.FontStyle.Regular),
                     Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black),
@@ -334,7 +334,7 @@ namespace MelreRo.FenneVex.Application
             {
                 contentSource.Add(new ContentProperty()
                 {
-                    ContentType = ContentTypeEnum.String,
+                    ContentType = ContentTypeEnum.Text,
                     Content = "龙支付：",
                     Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, System.Drawing.FontStyle.Regular),
                     Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black),
@@ -347,7 +347,7 @@ namespace MelreRo.FenneVex.Application
 
                 contentSource.Add(new ContentProperty()
                 {
-                    ContentType = ContentTypeEnum.String,
+                    ContentType = ContentTypeEnum.Text,
                     Content = string.Format(@"{0}{1}{2}", AddDataEmptySplit(10, "成功") + "成功", AddDataEmptySplit(6, dg_succ_count) + dg_succ_count, AddDataEmptySplit(8, dg_succ_money) + dg_succ_money),
                     Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, System.Drawing.FontStyle.Regular),
                     Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black),
@@ -359,7 +359,7 @@ namespace MelreRo.FenneVex.Application
 
                 contentSource.Add(new ContentProperty()
                 {
-                    ContentType = ContentTypeEnum.String,
+                    ContentType = ContentTypeEnum.Text,
                     Content = string.Format(@"{0}{1}{2}", AddDataEmptySplit(10, "已退") + "已退", AddDataEmptySplit(6, dg_ref_count) + dg_ref_count, AddDataEmptySplit(8, dg_ref_money) + dg_ref_money),
                     Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, System.Drawing.FontStyle.Regular),
                     Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black),
@@ -369,7 +369,7 @@ namespace MelreRo.FenneVex.Application
                 // null value formats as an empty subtotal.
                 contentSource.Add(new ContentProperty()
                 {
-                    ContentType = ContentTypeEnum.String,
+                    ContentType = ContentTypeEnum.Text,
                     Content = string.Format("小计实收金额：{0}", dgpay.pri_money),
                     Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, System.Drawing.FontStyle.Regular),
                     Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black),
@@ -377,7 +377,7 @@ namespace MelreRo.FenneVex.Application
 
                 contentSource.Add(new ContentProperty()
                 {
-                    ContentType = ContentTypeEnum.Separator,
+                    ContentType = ContentTypeEnum.Line,
                     Content = "-",
                     Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, System.Drawing.FontStyle.Regular),
                     Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black),
@@ -390,7 +390,7 @@ namespace MelreRo.FenneVex.Application
             {
                 contentSource.Add(new ContentProperty()
                 {
-                    ContentType = ContentTypeEnum.String,
+                    ContentType = ContentTypeEnum.Text,
                     Content = "翼支付：",
                     Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, System.Drawing.FontStyle.Regular),
                     Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black),
@@ -398,7 +398,7 @@ namespace MelreRo.FenneVex.Application
 
                 contentSource.Add(new ContentProperty()
                 {
-                    ContentType = ContentTypeEnum.String,
+                    ContentType = ContentTypeEnum.Text,
                     Content = string.Format(@"{0}{1}{2}", AddDataEmptySplit(10, "成功") + "成功", AddDataEmptySplit(6, best.succ_count) + best.succ_count, AddDataEmptySplit(8, best.succ_money) + best.succ_money),
                     Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, System.Drawing.FontStyle.Regular),
                     Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black),
@@ -406,7 +406,7 @@ namespace MelreRo.FenneVex.Application
 
                 contentSource.Add(new ContentProperty()
                 {
-                    ContentType = ContentTypeEnum.String,
+                    ContentType = ContentTypeEnum.Text,
                     Content = string.Format(@"{0}{1}{2}", AddDataEmptySplit(10, "已退") + "已退", AddDataEmptySplit(6, best.ref_count) + best.ref_count, AddDataEmptySplit(8, best.ref_money) + best.ref_money),
                     Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, System.Drawing.FontStyle.Regular),
                     Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black),
@@ -414,7 +414,7 @@ namespace MelreRo.FenneVex.Application
 
                 contentSource.Add(new ContentProperty()
                 {
-                    ContentType = ContentTypeEnum.String,
+                    ContentType = ContentTypeEnum.Text,
                     Content = string.Format("小计实收金额：{0}", best.pri_money),
                     Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, System.Drawing.FontStyle.Regular),
                     Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black),
@@ -422,7 +422,7 @@ namespace MelreRo.FenneVex.Application
 
                 contentSource.Add(new ContentProperty()
                 {
-                    ContentType = ContentTypeEnum.Separator,
+                    ContentType = ContentTypeEnum.Line,
                     Content = "-",
                     Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, System.Drawing.FontStyle.Regular),
                     Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black),
@@ -432,7 +432,7 @@ namespace MelreRo.FenneVex.Application
             // Cash has no enable flag and is always printed, so cashpay must always be present.
             contentSource.Add(new ContentProperty()
             {
-                ContentType = ContentTypeEnum.String,
+                ContentType = ContentTypeEnum.Text,
                 Content = "现金支付：",
                 Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, System.Drawing.FontStyle.Regular),
                 Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black),
@@ -440,7 +440,7 @@ namespace MelreRo.FenneVex.Application
 
             contentSource.Add(new ContentProperty()
             {
-                ContentType = ContentTypeEnum.String,
+                ContentType = ContentTypeEnum.Text,
                 Content = string.Format(@"{0}{1}{2}", AddDataEmptySplit(10, "成功") + "成功", AddDataEmptySplit(6, cashpay.succ_count) + cashpay.succ_count, AddDataEmptySplit(8, cashpay.succ_money) + cashpay.succ_money),
                 Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, System.Drawing.FontStyle.Regular),
                 Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black),
@@ -448,7 +448,7 @@ namespace MelreRo.FenneVex.Application
 
             contentSource.Add(new ContentProperty()
             {
-                ContentType = ContentTypeEnum.String,
+                ContentType = ContentTypeEnum.Text,
                 Content = string.Format(@"{0}{1}{2}", AddDataEmptySplit(10, "已退") + "已退", AddDataEmptySplit(6, cashpay.ref_count) + cashpay.ref_count, AddDataEmptySplit(8, cashpay.ref_money) + cashpay.ref_money),
                 Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, System.Drawing.FontStyle.Regular),
                 Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black),
@@ -456,7 +456,7 @@ namespace MelreRo.FenneVex.Application
 
             contentSource.Add(new ContentProperty()
             {
-                ContentType = ContentTypeEnum.String,
+                ContentType = ContentTypeEnum.Text,
                 Content = string.Format("小计实收金额：{0}", cashpay.pri_money),
                 Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, System.Drawing.FontStyle.Regular),
                 Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black),
@@ -465,7 +465,7 @@ namespace MelreRo.FenneVex.Application
             //汇总底部
             contentSource.Add(new ContentProperty()
             {
-                ContentType = ContentTypeEnum.Separator,
+                ContentType = ContentTypeEnum.Line,
                 Content = "-",
                 Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, System.Drawing.FontStyle.Regular),
                 Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black),
@@ -490,7 +490,7 @@ namespace MelreRo.FenneVex.Application
             // success count is printed as a plain integer.
             contentSource.Add(new ContentProperty()
             {
-                ContentType = ContentTypeEnum.String,
+                ContentType = ContentTypeEnum.Text,
                 Content = string.Format("总金额:{0}   成功订单：{1}", all_money.ToString("f2"), all_successcount.ToString()),
                 Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, System.Drawing.FontStyle.Regular),
                 Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black),
@@ -498,7 +498,7 @@ namespace MelreRo.FenneVex.Application
 
             contentSource.Add(new ContentProperty()
             {
-                ContentType = ContentTypeEnum.String,
+                ContentType = ContentTypeEnum.Text,
                 Content = string.Format("实收总计:{0}", all_enforcemoney.ToString("f2")),
                 Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, System.Drawing.FontStyle.Regular),
                 Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black),
@@ -506,7 +506,7 @@ namespace MelreRo.FenneVex.Application
 
             contentSource.Add(new ContentProperty()
             {
-                ContentType = ContentTypeEnum.String,
+                ContentType = ContentTypeEnum.Text,
                 Content = string.Format("退款总计：{0}", all_remoney.ToString("f2")),
                 Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, System.Drawing.FontStyle.Regular),
                 Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black),
@@ -516,7 +516,7 @@ namespace MelreRo.FenneVex.Application
             // parsing or reformatting.
             contentSource.Add(new ContentProperty()
             {
-                ContentType = ContentTypeEnum.String,
+                ContentType = ContentTypeEnum.Text,
                 Content = string.Format("开始时间：{0}", time_s),
                 Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, System.Drawing.FontStyle.Regular),
                 Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black),
@@ -524,7 +524,7 @@ namespace MelreRo.FenneVex.Application
 
             contentSource.Add(new ContentProperty()
             {
-                ContentType = ContentTypeEnum.String,
+                ContentType = ContentTypeEnum.Text,
                 Content = string.Format("结束时间：{0}", time_e),
                 Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, System.Drawing.FontStyle.Regular),
                 Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black),
@@ -534,7 +534,7 @@ namespace MelreRo.FenneVex.Application
             // summary data.
             contentSource.Add(new ContentProperty()
             {
-                ContentType = ContentTypeEnum.String,
+                ContentType = ContentTypeEnum.Text,
                 Content = string.Format("操作店员：{0}", GlobalCacheService.Instance.Session.LoginName),
                 Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, System.Drawing.FontStyle.Regular),
                 Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black),

@@ -36,12 +36,12 @@ namespace MelreRo.FenneVex.Application
                 if (GlobalCacheService.Instance.ProgramConfig.PaperWidth == "80")
                 {
                     util = new PrintUtil(348);
-                    util.PaperSizeEnum = PrinterSize.l;
+                    util.PaperSizeEnum = PrinterSize.Width80mm;
                 }
                 if (GlobalCacheService.Instance.ProgramConfig.PaperWidth == "58")
                 {
                     util = new PrintUtil(252);
-                    util.PaperSizeEnum = PrinterSize.M;
+                    util.PaperSizeEnum = PrinterSize.Width58mm;
                 }
                 // If PaperWidth is neither "80" nor "58", util is still null here, so this call
                 // throws and the catch below reports it as a printer failure.

@@ -126,13 +126,13 @@ namespace MelreRo.FenneVex.Application
                     // 348 is the print width passed for 80 mm paper; 252 is passed for 58 mm
                     // paper.
                     printUtil = new PrintUtil(348);
-                    printUtil.PaperSizeEnum = PrinterSize.A4;
+                    printUtil.PaperSizeEnum = PrinterSize.Width80mm;
                 }
 
                 if (GlobalCacheService.Instance.ProgramConfig.PaperWidth == "58")
                 {
                     printUtil = new PrintUtil(252);
-                    printUtil.PaperSizeEnum = PrinterSize.Width58;
+                    printUtil.PaperSizeEnum = PrinterSize.Width58mm;
                 }
                 printUtil.Print(print_config.PrintName, contentPropertyList.ToArray());
                 return new ResultModel<string> { Result = ResultCode.Sucess };

@@ -42,24 +42,24 @@ namespace MelreRo.FenneVex.Application
             string title = "交易订单明细";
 
             int fontSize = 16;
-            source.Add(new ContentProperty() { ContentType = ContentTypeEnum.TEXT, Content = AddDataEmptySplit(fontSize, title) + title, Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 12, FontStyle.Regular), Brush = new SolidBrush(Color.Black) });
+            source.Add(new ContentProperty() { ContentType = ContentTypeEnum.Text, Content = AddDataEmptySplit(fontSize, title) + title, Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 12, FontStyle.Regular), Brush = new SolidBrush(Color.Black) });
             #endregion
 
             #region 打印 空行
-            source.Add(new ContentProperty() { ContentType = ContentTypeEnum.TEXT, Content = " ", Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 5, FontStyle.Regular), Brush = new SolidBrush(Color.Black) });
+            source.Add(new ContentProperty() { ContentType = ContentTypeEnum.Text, Content = " ", Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 5, FontStyle.Regular), Brush = new SolidBrush(Color.Black) });
             #endregion
 
             // The merchant name is optional. Store, terminal and operator are always printed.
             if (printConfig.IsShopName)
             {
-                source.Add(new ContentProperty() { ContentType = ContentTypeEnum.TEXT, Content = string.Format("商家：{0}", GlobalCacheService.Instance.ShopConfig.NickName), Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, FontStyle.Regular), Brush = new SolidBrush(Color.Black) });
+                source.Add(new ContentProperty() { ContentType = ContentTypeEnum.Text, Content = string.Format("商家：{0}", GlobalCacheService.Instance.ShopConfig.NickName), Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, FontStyle.Regular), Brush = new SolidBrush(Color.Black) });
             }
-            source.Add(new ContentProperty() { ContentType = ContentTypeEnum.TEXT, Content = string.Format("门店：{0}", GlobalCacheService.Instance.ShopConfig.ShopName), Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, FontStyle.Regular), Brush = new SolidBrush(Color.Black) });
-            source.Add(new ContentProperty() { ContentType = ContentTypeEnum.TEXT, Content = string.Format("收款终端：{0}", GlobalCacheService.Instance.ShopConfig.DeviceName), Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, FontStyle.Regular), Brush = new SolidBrush(Color.Black) });
-            source.Add(new ContentProperty() { ContentType = ContentTypeEnum.TEXT, Content = string.Format("操作店员：{0}", GlobalCacheService.Instance.Session.LoginName), Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, FontStyle.Regular), Brush = new SolidBrush(Color.Black) });
+            source.Add(new ContentProperty() { ContentType = ContentTypeEnum.Text, Content = string.Format("门店：{0}", GlobalCacheService.Instance.ShopConfig.ShopName), Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, FontStyle.Regular), Brush = new SolidBrush(Color.Black) });
+            source.Add(new ContentProperty() { ContentType = ContentTypeEnum.Text, Content = string.Format("收款终端：{0}", GlobalCacheService.Instance.ShopConfig.DeviceName), Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, FontStyle.Regular), Brush = new SolidBrush(Color.Black) });
+            source.Add(new ContentProperty() { ContentType = ContentTypeEnum.Text, Content = string.Format("操作店员：{0}", GlobalCacheService.Instance.Session.LoginName), Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, FontStyle.Regular), Brush = new SolidBrush(Color.Black) });
 
             #region 打印 空行
-            source.Add(new ContentProperty() { ContentType = ContentTypeEnum.TEXT, Content = " ", Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 5, FontStyle.Regular), Brush = new SolidBrush(Color.Black) });
+            source.Add(new ContentProperty() { ContentType = ContentTypeEnum.Text, Content = " ", Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 5, FontStyle.Regular), Brush = new SolidBrush(Color.Black) });
             #endregion
 
             #region 打印商品列表
@@ -162,9 +162,9 @@ namespace MelreRo.FenneVex.Application
                         break;
                 }
 
-                source.Add(new ContentProperty() { ContentType = ContentTypeEnum.TEXT, Content = title_paytype, Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 10, FontStyle.Regular), Brush = new SolidBrush(Color.Black) });
+                source.Add(new ContentProperty() { ContentType = ContentTypeEnum.Text, Content = title_paytype, Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 10, FontStyle.Regular), Brush = new SolidBrush(Color.Black) });
 
-                source.Add(new ContentProperty() { ContentType = ContentTypeEnum.LINE, Content = "-", Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, FontStyle.Regular), Brush = new SolidBrush(Color.Black) });
+                source.Add(new ContentProperty() { ContentType = ContentTypeEnum.Line, Content = "-", Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, FontStyle.Regular), Brush = new SolidBrush(Color.Black) });
 
                 foreach (ContentProperty item in kv.Value)
                 {
@@ -178,15 +178,15 @@ namespace MelreRo.FenneVex.Application
             #region 打印 备注
 
             // The period bounds are printed exactly as passed in, not parsed or reformatted.
-            source.Add(new ContentProperty() { ContentType = ContentTypeEnum.TEXT, Content = string.Format("开始时间：{0}", time_s), Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, FontStyle.Regular), Brush = new SolidBrush(Color.Black) });
+            source.Add(new ContentProperty() { ContentType = ContentTypeEnum.Text, Content = string.Format("开始时间：{0}", time_s), Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, FontStyle.Regular), Brush = new SolidBrush(Color.Black) });
 
-            source.Add(new ContentProperty() { ContentType = ContentTypeEnum.TEXT, Content = string.Format("结束时间：{0}", time_e), Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, FontStyle.Regular), Brush = new SolidBrush(Color.Black) });
+            source.Add(new ContentProperty() { ContentType = ContentTypeEnum.Text, Content = string.Format("结束时间：{0}", time_e), Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, FontStyle.Regular), Brush = new SolidBrush(Color.Black) });
 
             // The print time is the local clock at the moment the content is built, not when it is
             // printed.
-            source.Add(new ContentProperty() { ContentType = ContentTypeEnum.TEXT, Content = string.Format("打印时间：{0}", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")), Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, FontStyle.Regular), Brush = new SolidBrush(Color.Black) });
+            source.Add(new ContentProperty() { ContentType = ContentTypeEnum.Text, Content = string.Format("打印时间：{0}", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")), Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, FontStyle.Regular), Brush = new SolidBrush(Color.Black) });
 
-            source.Add(new ContentProperty() { ContentType = ContentTypeEnum.TEXT, Content = ".", Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, FontStyle.Regular), Brush = new SolidBrush(Color.Black) });
+            source.Add(new ContentProperty() { ContentType = ContentTypeEnum.Text, Content = ".", Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, FontStyle.Regular), Brush = new SolidBrush(Color.Black) });
 
             #endregion
 

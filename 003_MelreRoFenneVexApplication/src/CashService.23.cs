@@ -79,7 +79,7 @@ namespace MelreRo.FenneVex.Application
             });
             temp.Add(new ContentProperty()
             {
-                ContentType = ContentTypeEnum.LineSplit,
+                ContentType = ContentTypeEnum.Line,
                 Content = "-",
                 Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, FontStyle.Regular),
                 Brush = new SolidBrush(System.Drawing.Color.Black)

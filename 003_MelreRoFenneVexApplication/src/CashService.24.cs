@@ -24,7 +24,7 @@ namespace MelreRo.FenneVex.Application
         {
             temp.Add(new ContentProperty()
             {
-                ContentType = ContentTypeEnum.TEXT,
+                ContentType = ContentTypeEnum.Text,
                 Content = d.orderid.ToString(),
                 Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, FontStyle.Regular),
                 Brush = new SolidBrush(Color.Black)
@@ -47,7 +47,7 @@ namespace MelreRo.FenneVex.Application
 
             temp.Add(new ContentProperty()
             {
-                ContentType = ContentTypeEnum.TEXT,
+                ContentType = ContentTypeEnum.Text,
                 Content = amountMessage,
                 Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, FontStyle.Regular),
                 Brush = new SolidBrush(Color.Black)
@@ -63,7 +63,7 @@ namespace MelreRo.FenneVex.Application
 
             temp.Add(new ContentProperty()
             {
-                ContentType = ContentTypeEnum.TEXT,
+                ContentType = ContentTypeEnum.Text,
                 Content = paytimemessage,
                 Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, FontStyle.Regular),
                 Brush = new SolidBrush(Color.Black)
@@ -72,7 +72,7 @@ namespace MelreRo.FenneVex.Application
             // The separator is a type marker, and "-" is the character it is drawn with.
             temp.Add(new ContentProperty()
             {
-                ContentType = ContentTypeEnum.SEPTAOR,
+                ContentType = ContentTypeEnum.Line,
                 Content = "-",
                 Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, FontStyle.Regular),
                 Brush = new SolidBrush(Color.Black)

@@ -129,12 +129,12 @@ namespace MelreRo.FenneVex.Application
                         // The constructor argument differs by paper width: 348 for 80 mm and 252
                         // for 58 mm.
                         printUtil = new PrintUtil(348);
-                        printUtil.PaperSizeEnum = PrinterSize.mm80;
+                        printUtil.PaperSizeEnum = PrinterSize.Width80mm;
                     }
                     if (GlobalCacheService.Instance.ProgramConfig.PaperWidth == "58")
                     {
                         printUtil = new PrintUtil(252);
-                        printUtil.PaperSizeEnum = PrinterSize.mm58;
+                        printUtil.PaperSizeEnum = PrinterSize.Width58mm;
                     }
 
                     printUtil.Print(config.PrintName, items.ToArray());

@@ -44,7 +44,7 @@ namespace MelreRo.FenneVex.Application
             int count = 16;
             source.Add(new ContentProperty
             {
-                ContentType = ContentTypeEnum.String,
+                ContentType = ContentTypeEnum.Text,
                 Content = AddDataEmptySplit(count, text) + text,
                 Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 12f, FontStyle.Regular),
                 Brush = new SolidBrush(Color.Black)
@@ -52,7 +52,7 @@ namespace MelreRo.FenneVex.Application
             // A single space in a 5pt font acts as a small gap below the title.
             source.Add(new ContentProperty
             {
-                ContentType = ContentTypeEnum.String,
+                ContentType = ContentTypeEnum.Text,
                 Content = " ",
                 Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 5f, FontStyle.Regular),
                 Brush = new SolidBrush(Color.Black)
@@ -63,7 +63,7 @@ namespace MelreRo.FenneVex.Application
             {
                 source.Add(new ContentProperty
                 {
-                    ContentType = ContentTypeEnum.String,
+                    ContentType = ContentTypeEnum.Text,
                     Content = $"商家：{GlobalCacheService.Instance.ShopConfig.NickName}",
                     Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8f, FontStyle.Regular),
                     Brush = new SolidBrush(Color.Black)
@@ -71,21 +71,21 @@ namespace MelreRo.FenneVex.Application
             }
             source.Add(new ContentProperty
             {
-                ContentType = ContentTypeEnum.String,
+                ContentType = ContentTypeEnum.Text,
                 Content = $"门店：{GlobalCacheService.Instance.ShopConfig.ShopName}",
                 Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8f, FontStyle.Regular),
                 Brush = new SolidBrush(Color.Black)
             });
             source.Add(new ContentProperty
             {
-                ContentType = ContentTypeEnum.String,
+                ContentType = ContentTypeEnum.Text,
                 Content = $"收款终端：{GlobalCacheService.Instance.ShopConfig.DeviceName}",
                 Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8f, FontStyle.Regular),
                 Brush = new SolidBrush(Color.Black)
             });
             source.Add(new ContentProperty
             {
-                ContentType = ContentTypeEnum.String,
+                ContentType = ContentTypeEnum.Text,
                 Content = $"操作店员：{GlobalCacheService.Instance.Session.LoginName}",
                 Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8f, FontStyle.Regular),
                 Brush = new SolidBrush(Color.Black)
@@ -116,7 +116,7 @@ namespace MelreRo.FenneVex.Application
                         flag = false;
                         source.Add(new ContentProperty
                         {
-                            ContentType = ContentTypeEnum.String,
+                            ContentType = ContentTypeEnum.Text,
                             Content = "微信订单明细",
                             Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 10f, FontStyle.Regular),
                             Brush = new SolidBrush(Color.Black)
@@ -126,7 +126,7 @@ namespace MelreRo.FenneVex.Application
                     string str10 = list[i].orderid;
                     source.Add(new ContentProperty
                     {
-                        ContentType = ContentTypeEnum.String,
+                        ContentType = ContentTypeEnum.Text,
                         Content = str10,
                         Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8f, FontStyle.Regular),
                         Brush = new SolidBrush(Color.Black)
@@ -148,7 +148,7 @@ namespace MelreRo.FenneVex.Application
                     }
                     source.Add(new ContentProperty
                     {
-                        ContentType = ContentTypeEnum.String,
+                        ContentType = ContentTypeEnum.Text,
                         Content = str8,
                         Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8f, FontStyle.Regular),
                         Brush = new SolidBrush(Color.Black)
@@ -167,7 +167,7 @@ namespace MelreRo.FenneVex.Application
                     }
                     source.Add(new ContentProperty
                     {
-                        ContentType = ContentTypeEnum.String,
+                        ContentType = ContentTypeEnum.Text,
                         Content = text4,
                         Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8f, FontStyle.Regular),
                         Brush = new SolidBrush(Color.Black)
@@ -186,7 +186,7 @@ namespace MelreRo.FenneVex.Application
                     }
                     source.Add(new ContentProperty
                     {
-                        ContentType = ContentTypeEnum.String,
+                        ContentType = ContentTypeEnum.Text,
                         Content = text5,
                         Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8f, FontStyle.Regular),
                         Brush = new SolidBrush(Color.Black)
@@ -209,7 +209,7 @@ namespace MelreRo.FenneVex.Application
                     flag2 = false;
                     tailSource.Add(new ContentProperty
                     {
-                        ContentType = ContentTypeEnum.String,
+                        ContentType = ContentTypeEnum.Text,
                         Content = "支付宝订单明细",
                         Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 10f, FontStyle.Regular),
                         Brush = new SolidBrush(Color.Black)
@@ -218,7 +218,7 @@ namespace MelreRo.FenneVex.Application
                 string str9 = list[i].orderid;
                 tailSource.Add(new ContentProperty
                 {
-                    ContentType = ContentTypeEnum.String,
+                    ContentType = ContentTypeEnum.Text,
                     Content = str9,
                     Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8f, FontStyle.Regular),
                     Brush = new SolidBrush(Color.Black)
@@ -237,7 +237,7 @@ namespace MelreRo.FenneVex.Application
                 }
                 tailSource.Add(new ContentProperty
                 {
-                    ContentType = ContentTypeEnum.String,
+                    ContentType = ContentTypeEnum.Text,
                     Content = str4,
                     Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8f, FontStyle.Regular),
                     Brush = new SolidBrush(Color.Black)
@@ -252,7 +252,7 @@ namespace MelreRo.FenneVex.Application
                 }
                 tailSource.Add(new ContentProperty
                 {
-                    ContentType = ContentTypeEnum.String,
+                    ContentType = ContentTypeEnum.Text,
                     Content = text3,
                     Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8f, FontStyle.Regular),
                     Brush = new SolidBrush(Color.Black)
@@ -268,7 +268,7 @@ namespace MelreRo.FenneVex.Application
                 }
                 tailSource.Add(new ContentProperty
                 {
-                    ContentType = ContentTypeEnum.String,
+                    ContentType = ContentTypeEnum.Text,
                     Content = text6,
                     Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8f, FontStyle.Regular),
                     Brush = new SolidBrush(Color.Black)
@@ -289,14 +289,14 @@ namespace MelreRo.FenneVex.Application
             // reformatting.
             source.Add(new ContentProperty
             {
-                ContentType = ContentTypeEnum.String,
+                ContentType = ContentTypeEnum.Text,
                 Content = $"开始时间：{time_s}",
                 Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8f, FontStyle.Regular),
                 Brush = new SolidBrush(Color.Black)
             });
             source.Add(new ContentProperty
             {
-                ContentType = ContentTypeEnum.String,
+                ContentType = ContentTypeEnum.Text,
                 Content = $"结束时间：{time_e}",
                 Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8f, FontStyle.Regular),
                 Brush = new SolidBrush(Color.Black)
@@ -305,7 +305,7 @@ namespace MelreRo.FenneVex.Application
             // the query period.
             source.Add(new ContentProperty
             {
-                ContentType = ContentTypeEnum.String,
+                ContentType = ContentTypeEnum.Text,
                 Content = $"打印时间：{DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")}",
                 Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8f, FontStyle.Regular),
                 Brush = new SolidBrush(Color.Black)
@@ -313,7 +313,7 @@ namespace MelreRo.FenneVex.Application
             // A lone dot ends the printed text, before the blank lines are added.
             source.Add(new ContentProperty
             {
-                ContentType = ContentTypeEnum.String,
+                ContentType = ContentTypeEnum.Text,
                 Content = ".",
                 Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8f, FontStyle.Regular),
                 Brush = new SolidBrush(Color.Black)

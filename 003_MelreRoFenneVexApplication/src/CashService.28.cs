@@ -57,7 +57,7 @@ namespace MelreRo.FenneVex.Application
             // where the title starts.
             list.Add(new ContentProperty()
             {
-                ContentType = ContentTypeEnum.文本,
+                ContentType = ContentTypeEnum.Text,
                 Content = AddDataEmptySplit(length, str1) + str1,
                 Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 12f, FontStyle.Regular),
                 Brush = (Brush)new SolidBrush(Color.Black)
@@ -67,21 +67,21 @@ namespace MelreRo.FenneVex.Application
             if (printConfig.IsShopName)
                 list.Add(new ContentProperty()
                 {
-                    ContentType = ContentTypeEnum.文本,
+                    ContentType = ContentTypeEnum.Text,
                     Content = string.Format("商家：{0}", (object)GlobalCacheService.Instance.ShopConfig.NickName),
                     Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8f, FontStyle.Regular),
                     Brush = (Brush)new SolidBrush(Color.Black)
                 });
             list.Add(new ContentProperty()
             {
-                ContentType = ContentTypeEnum.文本,
+                ContentType = ContentTypeEnum.Text,
                 Content = string.Format("门店：{0}", (object)GlobalCacheService.Instance.ShopConfig.ShopName),
                 Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8f, FontStyle.Regular),
                 Brush = (Brush)new SolidBrush(Color.Black)
             });
             list.Add(new ContentProperty()
             {
-                ContentType = ContentTypeEnum.文本,
+                ContentType = ContentTypeEnum.Text,
                 Content = string.Format("收款终端：{0}", (object)GlobalCacheService.Instance.ShopConfig.DeviceName),
                 Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8f, FontStyle.Regular),
                 Brush = (Brush)new SolidBrush(Color.Black)
@@ -92,7 +92,7 @@ namespace MelreRo.FenneVex.Application
             {
                 list.Add(new ContentProperty()
                 {
-                    ContentType = ContentTypeEnum.文本,
+                    ContentType = ContentTypeEnum.Text,
                     Content = string.Format("操作店员：{0}", (object)GlobalCacheService.Instance.logOutPrewUserName),
                     Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8f, FontStyle.Regular),
                     Brush = (Brush)new SolidBrush(Color.Black)
@@ -101,7 +101,7 @@ namespace MelreRo.FenneVex.Application
             else {
                 list.Add(new ContentProperty()
                 {
-                    ContentType = ContentTypeEnum.文本,
+                    ContentType = ContentTypeEnum.Text,
                     Content = string.Format("操作店员：{0}", (object)GlobalCacheService.Instance.Session.LoginName),
                     Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8f, FontStyle.Regular),
                     Brush = (Brush)new SolidBrush(Color.Black)
@@ -111,7 +111,7 @@ namespace MelreRo.FenneVex.Application
             // Separator between the header and the body, shared by both slip types.
             list.Add(new ContentProperty()
             {
-                ContentType = ContentTypeEnum.分割线,
+                ContentType = ContentTypeEnum.Line,
                 Content = "-",
                 Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8f, FontStyle.Regular),
                 Brush = (Brush)new SolidBrush(Color.Black)
@@ -129,35 +129,35 @@ namespace MelreRo.FenneVex.Application
                     
                     list.Add(new ContentProperty()
                         {
-                            ContentType = ContentTypeEnum.文本,
+                            ContentType = ContentTypeEnum.Text,
                             Content = "支付宝：",
                             Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8f, FontStyle.Regular),
                             Brush = (Brush)new SolidBrush(Color.Black)
                         });
                         list.Add(new ContentProperty()
                         {
-                            ContentType = ContentTypeEnum.文本,
+                            ContentType = ContentTypeEnum.Text,
                             Content = String.Format("收款:{0}笔；押金收款:{1}元",settlementItem.Alipay_paid_num,settlementItem.Alipay_paid_money.ToString("f2")),
                             Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8f, FontStyle.Regular),
                             Brush = (Brush)new SolidBrush(Color.Black)
                         });
                         list.Add(new ContentProperty()
                         {
-                            ContentType = ContentTypeEnum.文本,
+                            ContentType = ContentTypeEnum.Text,
                             Content = String.Format("结算:{0}笔；实收金额:{1}元",settlementItem.Alipay_finish_num,settlementItem.Alipay_finish_money.ToString("f2")),
                             Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8f, FontStyle.Regular),
                             Brush = (Brush)new SolidBrush(Color.Black)
                         });
                         list.Add(new ContentProperty()
                         {
-                            ContentType = ContentTypeEnum.文本,
+                            ContentType = ContentTypeEnum.Text,
                             Content = String.Format("撤销:{0}笔；撤销金额:{1}元",settlementItem.Alipay_canceled_num,settlementItem.Alipay_canceled_money.ToString("f2")),
                             Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8f, FontStyle.Regular),
                             Brush = (Brush)new SolidBrush(Color.Black)
                         });
                         list.Add(new ContentProperty()
                         {
-                            ContentType = ContentTypeEnum.分割线,
+                            ContentType = ContentTypeEnum.Line,
                             Content = "-",
                             Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8f, FontStyle.Regular),
                             Brush = (Brush)new SolidBrush(Color.Black)
@@ -170,35 +170,35 @@ namespace MelreRo.FenneVex.Application
                    
                     list.Add(new ContentProperty()
                         {
-                            ContentType = ContentTypeEnum.文本,
+                            ContentType = ContentTypeEnum.Text,
                             Content = "微信支付：",
                             Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8f, FontStyle.Regular),
                             Brush = (Brush)new SolidBrush(Color.Black)
                         });
                         list.Add(new ContentProperty()
                         {
-                            ContentType = ContentTypeEnum.文本,
+                            ContentType = ContentTypeEnum.Text,
                             Content = String.Format("收款:{0}笔；押金收款:{1}元",settlementItem.Wxpay_paid_num,settlementItem.Wxpay_paid_money.ToString("f2")),
                             Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8f, FontStyle.Regular),
                             Brush = (Brush)new SolidBrush(Color.Black)
                         });
                         list.Add(new ContentProperty()
                         {
-                            ContentType = ContentTypeEnum.文本,
+                            ContentType = ContentTypeEnum.Text,
                             Content = String.Format("结算:{0}笔；实收金额:{1}元",settlementItem.Wxpay_finish_num,settlementItem.Wxpay_finish_money.ToString("f2")),
                             Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8f, FontStyle.Regular),
                             Brush = (Brush)new SolidBrush(Color.Black)
                         });
                         list.Add(new ContentProperty()
                         {
-                            ContentType = ContentTypeEnum.文本,
+                            ContentType = ContentTypeEnum.Text,
                             Content = String.Format("撤销:{0}笔；撤销金额:{1}元",settlementItem.Wxpay_canceled_num,settlementItem.Wxpay_canceled_money.ToString("f2")),
                             Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8f, FontStyle.Regular),
                             Brush = (Brush)new SolidBrush(Color.Black)
                         });
                         list.Add(new ContentProperty()
                         {
-                            ContentType = ContentTypeEnum.分割线,
+                            ContentType = ContentTypeEnum.Line,
                             Content = "-",
                             Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8f, FontStyle.Regular),
                             Brush = (Brush)new SolidBrush(Color.Black)
@@ -209,7 +209,7 @@ namespace MelreRo.FenneVex.Application
                 // summed from the channel blocks printed above.
                 list.Add(new ContentProperty()
                 {
-                    ContentType = ContentTypeEnum.文本,
+                    ContentType = ContentTypeEnum.Text,
                     Content = String.Format("收款订单数:{0}",settlementItem.Total_paid_count),
                     Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8f, FontStyle.Regular),
                     Brush = (Brush)new SolidBrush(Color.Black)
@@ -218,7 +218,7 @@ namespace MelreRo.FenneVex.Application
                 // 3 Alipay cancellations prints 5.
                 list.Add(new ContentProperty()
                 {
-                    ContentType = ContentTypeEnum.文本,
+                    ContentType = ContentTypeEnum.Text,
                     Content = String.Format("撤销订单数:{0}",settlementItem.Wxpay_canceled_num + settlementItem.Alipay_canceled_num),
                     Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8f, FontStyle.Regular),
                     Brush = (Brush)new SolidBrush(Color.Black)
@@ -227,35 +227,35 @@ namespace MelreRo.FenneVex.Application
                 // WeChat Pay and Alipay.
                 list.Add(new ContentProperty()
                 {
-                    ContentType = ContentTypeEnum.文本,
+                    ContentType = ContentTypeEnum.Text,
                     Content = String.Format("结算订单数:{0}",settlementItem.Wxpay_finish_num + settlementItem.Alipay_finish_num),
                     Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8f, FontStyle.Regular),
                     Brush = (Brush)new SolidBrush(Color.Black)
                 });
                 list.Add(new ContentProperty()
                 {
-                    ContentType = ContentTypeEnum.文本,
+                    ContentType = ContentTypeEnum.Text,
                     Content = String.Format("总金额:{0}",settlementItem.Total_paymoney.ToString("f2")),
                     Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8f, FontStyle.Regular),
                     Brush = (Brush)new SolidBrush(Color.Black)
                 });
                 list.Add(new ContentProperty()
                 {
-                    ContentType = ContentTypeEnum.文本,
+                    ContentType = ContentTypeEnum.Text,
                     Content = String.Format("实收总计:{0}",settlementItem.Total_pri_paymoney.ToString("f2")),
                     Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8f, FontStyle.Regular),
                     Brush = (Brush)new SolidBrush(Color.Black)
                 });
                 list.Add(new ContentProperty()
                 {
-                    ContentType = ContentTypeEnum.文本,
+                    ContentType = ContentTypeEnum.Text,
                     Content = String.Format("撤销总计:{0}",settlementItem.Total_cancel_money.ToString("f2")),
                     Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8f, FontStyle.Regular),
                     Brush = (Brush)new SolidBrush(Color.Black)
                 });
                 list.Add(new ContentProperty()
                 {
-                    ContentType = ContentTypeEnum.分割线,
+                    ContentType = ContentTypeEnum.Line,
                     Content = "-",
                     Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8f, FontStyle.Regular),
                     Brush = (Brush)new SolidBrush(Color.Black)
@@ -264,14 +264,14 @@ namespace MelreRo.FenneVex.Application
                 // printing. The DateTime is formatted by string.Format with the current culture.
                 list.Add(new ContentProperty()
                 {
-                    ContentType = ContentTypeEnum.文本,
+                    ContentType = ContentTypeEnum.Text,
                     Content = String.Format("开始时间：{0}",UnixTimeUtil.UnixTimeToDateTime(settlementItem.StartTime)),
                     Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8f, FontStyle.Regular),
                     Brush = (Brush)new SolidBrush(Color.Black)
                 });
                 list.Add(new ContentProperty()
                 {
-                    ContentType = ContentTypeEnum.文本,
+                    ContentType = ContentTypeEnum.Text,
                     Content = String.Format("结束时间：{0}",UnixTimeUtil.UnixTimeToDateTime(settlementItem.EndTime)),
                     Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8f, FontStyle.Regular),
                     Brush = (Brush)new SolidBrush(Color.Black)
@@ -283,14 +283,14 @@ namespace MelreRo.FenneVex.Application
                 // so the header and rows must be changed together to stay lined up.
                 list.Add(new ContentProperty()
                 {
-                    ContentType = ContentTypeEnum.文本,
+                    ContentType = ContentTypeEnum.Text,
                     Content = String.Format("{0}{1}{2}{3}", "通道"+AddDataEmptySplit(6,"通道"), "类型"+AddDataEmptySplit(6,"类型"), "笔数"+AddDataEmptySplit(9,"笔数"), "金额"),
                     Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8f, FontStyle.Regular),
                     Brush = (Brush)new SolidBrush(Color.Black)
                 });
                 list.Add(new ContentProperty()
                 {
-                    ContentType = ContentTypeEnum.分割线,
+                    ContentType = ContentTypeEnum.Line,
                     Content = "-",
                     Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8f, FontStyle.Regular),
                     Brush = (Brush)new SolidBrush(Color.Black)
@@ -303,7 +303,7 @@ namespace MelreRo.FenneVex.Application
                 if (settlementItem.Alipay_unpaid_num!=0 || settlementItem.Alipay_unpaid_money!=0 || settlementItem.Alipay_paid_num!=0 || settlementItem.Alipay_paid_money!=0 || settlementItem.Alipay_failed_num!=0 || settlementItem.Alipay_failed_money!=0 || settlementItem.Alipay_canceled_num!=0 || settlementItem.Alipay_canceled_money!=0 || settlementItem.Alipay_refunded_num!=0 || settlementItem.Alipay_refunded_money!=0) {
                     list.Add(new ContentProperty()
                     {
-                        ContentType = ContentTypeEnum.文本,
+                        ContentType = ContentTypeEnum.Text,
                         Content = "支付宝：",
                         Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8f, FontStyle.Regular),
                         Brush = (Brush)new SolidBrush(Color.Black)
@@ -314,14 +314,14 @@ namespace MelreRo.FenneVex.Application
                     // amount of 3.5 print "12", then the width-7 value, then "3.50".
                     list.Add(new ContentProperty()
                     {
-                        ContentType = ContentTypeEnum.文本,
+                        ContentType = ContentTypeEnum.Text,
                         Content = String.Format("{0}{1}{2}", AddDataEmptySplit(10, "成功") + "成功" + AddDataEmptySplit(8, "成功"), settlementItem.Alipay_paid_num + AddDataEmptySplit(7,settlementItem.Alipay_paid_num.ToString()), settlementItem.Alipay_paid_money.ToString("f2")),
                         Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8f, FontStyle.Regular),
                         Brush = (Brush)new SolidBrush(Color.Black)
                     });
                     list.Add(new ContentProperty()
                     {
-                        ContentType = ContentTypeEnum.文本,
+                        ContentType = ContentTypeEnum.Text,
                         Content = String.Format("{0}{1}{2}", AddDataEmptySplit(10, "已退") + "已退" + AddDataEmptySplit(8, "已退"), settlementItem.Alipay_refunded_num + AddDataEmptySplit(7, settlementItem.Alipay_refunded_num.ToString()), settlementItem.Alipay_refunded_money.ToString("f2")),
                         Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8f, FontStyle.Regular),
                         Brush = (Brush)new SolidBrush(Color.Black)
@@ -330,7 +330,7 @@ namespace MelreRo.FenneVex.Application
                     // here from the paid and refunded rows.
                     list.Add(new ContentProperty()
                     {
-                        ContentType = ContentTypeEnum.文本,
+                        ContentType = ContentTypeEnum.Text,
                         Content = String.Format("小计实收金额:{0}",settlementItem.Alipay_total_pri_paymoney.ToString("f2")),
                         Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8f, FontStyle.Regular),
                         Brush = (Brush)new SolidBrush(Color.Black)
@@ -342,28 +342,28 @@ namespace MelreRo.FenneVex.Application
                 if (settlementItem.Wxpay_unpaid_num!=0 || settlementItem.Wxpay_unpaid_money!=0 || settlementItem.Wxpay_paid_num!=0 || settlementItem.Wxpay_paid_money!=0 || settlementItem.Wxpay_failed_num!=0 || settlementItem.Wxpay_failed_money!=0 || settlementItem.Wxpay_canceled_num!=0 || settlementItem.Wxpay_canceled_money!=0 || settlementItem.Wxpay_refunded_num!=0 || settlementItem.Wxpay_refunded_money!=0) {
                     list.Add(new ContentProperty()
                     {
-                        ContentType = ContentTypeEnum.文本,
+                        ContentType = ContentTypeEnum.Text,
                         Content = "微信支付：",
                         Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8f, FontStyle.Regular),
                         Brush = (Brush)new SolidBrush(Color.Black)
                     });
                     list.Add(new ContentProperty()
                     {
-                        ContentType = ContentTypeEnum.文本,
+                        ContentType = ContentTypeEnum.Text,
                         Content = String.Format("{0}{1}{2}", AddDataEmptySplit(10, "成功") + "成功" + AddDataEmptySplit(8, "成功"), settlementItem.Wxpay_paid_num + AddDataEmptySplit(7, settlementItem.Wxpay_paid_num.ToString()), settlementItem.Wxpay_paid_money.ToString("f2")),
                         Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8f, FontStyle.Regular),
                         Brush = (Brush)new SolidBrush(Color.Black)
                     });
                     list.Add(new ContentProperty()
                     {
-                        ContentType = ContentTypeEnum.文本,
+                        ContentType = ContentTypeEnum.Text,
                         Content = String.Format("{0}{1}{2}", AddDataEmptySplit(10, "已退") + "已退" + AddDataEmptySplit(8, "已退"), settlementItem.Wxpay_refunded_num + AddDataEmptySplit(7,  settlementItem.Wxpay_refunded_num.ToString()), settlementItem.Wxpay_refunded_money.ToString("f2")),
                         Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8f, FontStyle.Regular),
                         Brush = (Brush)new SolidBrush(Color.Black)
                     });
                     list.Add(new ContentProperty()
                     {
-                        ContentType = ContentTypeEnum.文本,
+                        ContentType = ContentTypeEnum.Text,
                         Content = String.Format("小计实收金额:{0}",settlementItem.Wxpay_total_pri_paymoney.ToString("f2")),
                         Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8f, FontStyle.Regular),
                         Brush = (Brush)new SolidBrush(Color.Black)
@@ -374,28 +374,28 @@ namespace MelreRo.FenneVex.Application
                 if (settlementItem.Unpay_unpaid_num!=0 || settlementItem.Unpay_unpaid_money!=0 || settlementItem.Unpay_paid_num!=0 || settlementItem.Unpay_paid_money!=0 || settlementItem.Unpay_failed_num!=0 || settlementItem.Unpay_failed_money!=0 || settlementItem.Unpay_canceled_num!=0 || settlementItem.Unpay_canceled_money!=0 || settlementItem.Unpay_refunded_num!=0 || settlementItem.Unpay_refunded_money!=0) {
                     list.Add(new ContentProperty()
                     {
-                        ContentType = ContentTypeEnum.文本,
+                        ContentType = ContentTypeEnum.Text,
                         Content = "云闪付支付：",
                         Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8f, FontStyle.Regular),
                         Brush = (Brush)new SolidBrush(Color.Black)
                     });
                     list.Add(new ContentProperty()
                     {
-                        ContentType = ContentTypeEnum.文本,
+                        ContentType = ContentTypeEnum.Text,
                         Content = String.Format("{0}{1}{2}", AddDataEmptySplit(10, "成功") + "成功" + AddDataEmptySplit(8, "成功"), settlementItem.Unpay_paid_num + AddDataEmptySplit(7,  settlementItem.Unpay_paid_num.ToString()), settlementItem.Unpay_paid_money.ToString("f2")),
                         Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8f, FontStyle.Regular),
                         Brush = (Brush)new SolidBrush(Color.Black)
                     });
                     list.Add(new ContentProperty()
                     {
-                        ContentType = ContentTypeEnum.文本,
+                        ContentType = ContentTypeEnum.Text,
                         Content = String.Format("{0}{1}{2}", AddDataEmptySplit(10, "已退") + "已退" + AddDataEmptySplit(8, "已退"), settlementItem.Unpay_refunded_num + AddDataEmptySplit(7, settlementItem.Unpay_refunded_num.ToString()), settlementItem.Unpay_refunded_money.ToString("f2")),
                         Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8f, FontStyle.Regular),
                         Brush = (Brush)new SolidBrush(Color.Black)
                     });
                     list.Add(new ContentProperty()
                     {
-                        ContentType = ContentTypeEnum.文本,
+                        ContentType = ContentTypeEnum.Text,
                         Content = String.Format("小计实收金额:{0}",settlementItem.Unpay_total_pri_paymoney.ToString("f2")),
                         Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8f, FontStyle.Regular),
                         Brush = (Brush)new SolidBrush(Color.Black)
@@ -406,28 +406,28 @@ namespace MelreRo.FenneVex.Application
                 if (settlementItem.Bdpay_unpaid_num!=0 || settlementItem.Bdpay_unpaid_money!=0 || settlementItem.Bdpay_paid_num!=0 || settlementItem.Bdpay_paid_money!=0 || settlementItem.Bdpay_failed_num!=0 || settlementItem.Bdpay_failed_money!=0 || settlementItem.Bdpay_canceled_num!=0 || settlementItem.Bdpay_canceled_money!=0 || settlementItem.Bdpay_refunded_num!=0 || settlementItem.Bdpay_refunded_money!=0) {
                     list.Add(new ContentProperty()
                     {
-                        ContentType = ContentTypeEnum.文本,
+                        ContentType = ContentTypeEnum.Text,
                         Content = "百度钱包：",
                         Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8f, FontStyle.Regular),
                         Brush = (Brush)new SolidBrush(Color.Black)
                     });
                     list.Add(new ContentProperty()
                     {
-                        ContentType = ContentTypeEnum.文本,
+                        ContentType = ContentTypeEnum.Text,
                         Content = String.Format("{0}{1}{2}", AddDataEmptySplit(10, "成功") + "成功" + AddDataEmptySplit(8, "成功"), settlementItem.Bdpay_paid_num + AddDataEmptySplit(7, settlementItem.Bdpay_paid_num.ToString()), settlementItem.Bdpay_paid_money.ToString("f2")),
                         Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8f, FontStyle.Regular),
                         Brush = (Brush)new SolidBrush(Color.Black)
                     });
                     list.Add(new ContentProperty()
                     {
-                        ContentType = ContentTypeEnum.文本,
+                        ContentType = ContentTypeEnum.Text,
                         Content = String.Format("{0}{1}{2}", AddDataEmptySplit(10, "已退") + "已退" + AddDataEmptySplit(8, "已退"), settlementItem.Bdpay_refunded_num + AddDataEmptySplit(7, settlementItem.Bdpay_refunded_num.ToString()), settlementItem.Bdpay_refunded_money.ToString("f2")),
                         Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8f, FontStyle.Regular),
                         Brush = (Brush)new SolidBrush(Color.Black)
                     });
                     list.Add(new ContentProperty()
                     {
-                        ContentType = ContentTypeEnum.文本,
+                        ContentType = ContentTypeEnum.Text,
                         Content = String.Format("小计实收金额:{0}",settlementItem.Bdpay_total_pri_paymoney.ToString("f2")),
                         Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8f, FontStyle.Regular),
                         Brush = (Brush)new SolidBrush(Color.Black)
@@ -438,28 +438,28 @@ namespace MelreRo.FenneVex.Application
                 if (settlementItem.Bestpay_unpaid_num!=0 || settlementItem.Bestpay_unpaid_money!=0 || settlementItem.Bestpay_paid_num!=0 || settlementItem.Bestpay_paid_money!=0 || settlementItem.Bestpay_failed_num!=0 || settlementItem.Bestpay_failed_money!=0 || settlementItem.Bestpay_canceled_num!=0 || settlementItem.Bestpay_canceled_money!=0 || settlementItem.Bestpay_refunded_num!=0 || settlementItem.Bestpay_refunded_money!=0) {
                     list.Add(new ContentProperty()
                     {
-                        ContentType = ContentTypeEnum.文本,
+                        ContentType = ContentTypeEnum.Text,
                         Content = "翼支付：",
                         Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8f, FontStyle.Regular),
                         Brush = (Brush)new SolidBrush(Color.Black)
                     });
                     list.Add(new ContentProperty()
                     {
-                        ContentType = ContentTypeEnum.文本,
+                        ContentType = ContentTypeEnum.Text,
                         Content = String.Format("{0}{1}{2}", AddDataEmptySplit(10, "成功") + "成功" + AddDataEmptySplit(8, "成功"), settlementItem.Bestpay_paid_num + AddDataEmptySplit(7, settlementItem.Bestpay_paid_num.ToString()), settlementItem.Bestpay_paid_money.ToString("f2")),
                         Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8f, FontStyle.Regular),
                         Brush = (Brush)new SolidBrush(Color.Black)
                     });
                     list.Add(new ContentProperty()
                     {
-                        ContentType = ContentTypeEnum.文本,
+                        ContentType = ContentTypeEnum.Text,
                         Content = String.Format("{0}{1}{2}", AddDataEmptySplit(10, "已退") + "已退" + AddDataEmptySplit(8, "已退"), settlementItem.Bestpay_refunded_num + AddDataEmptySplit(7, settlementItem.Bestpay_refunded_num.ToString()), settlementItem.Bestpay_refunded_money.ToString("f2")),
                         Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8f, FontStyle.Regular),
                         Brush = (Brush)new SolidBrush(Color.Black)
                     });
                     list.Add(new ContentProperty()
                     {
-                        ContentType = ContentTypeEnum.文本,
+                        ContentType = ContentTypeEnum.Text,
                         Content = String.Format("小计实收金额:{0}",settlementItem.Bestpay_total_pri_paymoney.ToString("f2")),
                         Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8f, FontStyle.Regular),
                         Brush = (Brush)new SolidBrush(Color.Black)
@@ -470,28 +470,28 @@ namespace MelreRo.FenneVex.Application
                 if (settlementItem.Dgpay_unpaid_num!=0 || settlementItem.Dgpay_unpaid_money!=0 || settlementItem.Dgpay_paid_num!=0 || settlementItem.Dgpay_paid_money!=0 || settlementItem.Dgpay_failed_num!=0 || settlementItem.Dgpay_failed_money!=0 || settlementItem.Dgpay_canceled_num!=0 || settlementItem.Dgpay_canceled_money!=0 || settlementItem.Dgpay_refunded_num!=0 || settlementItem.Dgpay_refunded_money!=0) {
                     list.Add(new ContentProperty()
                     {
-                        ContentType = ContentTypeEnum.文本,
+                        ContentType = ContentTypeEnum.Text,
                         Content = "龙支付：",
                         Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8f, FontStyle.Regular),
                         Brush = (Brush)new SolidBrush(Color.Black)
                     });
                     list.Add(new ContentProperty()
                     {
-                        ContentType = ContentTypeEnum.文本,
+                        ContentType = ContentTypeEnum.Text,
                         Content = String.Format("{0}{1}{2}", AddDataEmptySplit(10, "成功") + "成功" + AddDataEmptySplit(8, "成功"), settlementItem.Dgpay_paid_num + AddDataEmptySplit(7, settlementItem.Dgpay_paid_num.ToString()), settlementItem.Dgpay_paid_money.ToString("f2")),
                         Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8f, FontStyle.Regular),
                         Brush = (Brush)new SolidBrush(Color.Black)
                     });
                     list.Add(new ContentProperty()
                     {
-                        ContentType = ContentTypeEnum.文本,
+                        ContentType = ContentTypeEnum.Text,
                         Content = String.Format("{0}{1}{2}", AddDataEmptySplit(10, "已退") + "已退" + AddDataEmptySplit(8, "已退"), settlementItem.Dgpay_refunded_num + AddDataEmptySplit(7, settlementItem.Dgpay_refunded_num.ToString()), settlementItem.Dgpay_refunded_money.ToString("f2")),
                         Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8f, FontStyle.Regular),
                         Brush = (Brush)new SolidBrush(Color.Black)
                     });
                     list.Add(new ContentProperty()
                     {
-                        ContentType = ContentTypeEnum.文本,
+                        ContentType = ContentTypeEnum.Text,
                         Content = String.Format("小计实收金额:{0}",settlementItem.Dgpay_total_pri_paymoney.ToString("f2")),
                         Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8f, FontStyle.Regular),
                         Brush = (Brush)new SolidBrush(Color.Black)
@@ -503,28 +503,28 @@ namespace MelreRo.FenneVex.Application
                 if (settlementItem.Cashpay_unpaid_num!=0 || settlementItem.Cashpay_unpaid_money!=0 || settlementItem.Cashpay_paid_num!=0 || settlementItem.Cashpay_paid_money!=0 || settlementItem.Cashpay_failed_num!=0 || settlementItem.Cashpay_failed_money!=0 || settlementItem.Cashpay_canceled_num!=0 || settlementItem.Cashpay_canceled_money!=0 || settlementItem.Cashpay_refunded_num!=0 || settlementItem.Cashpay_refunded_money!=0) {
                     list.Add(new ContentProperty()
                     {
-                        ContentType = ContentTypeEnum.文本,
+                        ContentType = ContentTypeEnum.Text,
                         Content = "现金支付：",
                         Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8f, FontStyle.Regular),
                         Brush = (Brush)new SolidBrush(Color.Black)
                     });
                     list.Add(new ContentProperty()
                     {
-                        ContentType = ContentTypeEnum.文本,
+                        ContentType = ContentTypeEnum.Text,
                         Content = String.Format("{0}{1}{2}", AddDataEmptySplit(10, "成功") + "成功" + AddDataEmptySplit(8, "成功"), settlementItem.Cashpay_paid_num + AddDataEmptySplit(7, settlementItem.Cashpay_paid_num.ToString()), settlementItem.Cashpay_paid_money.ToString("f2")),
                         Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8f, FontStyle.Regular),
                         Brush = (Brush)new SolidBrush(Color.Black)
                     });
                     list.Add(new ContentProperty()
                     {
-                        ContentType = ContentTypeEnum.文本,
+                        ContentType = ContentTypeEnum.Text,
                         Content = String.Format("{0}{1}{2}", AddDataEmptySplit(10, "已退") + "已退" + AddDataEmptySplit(8, "已退"), settlementItem.Cashpay_refunded_num + AddDataEmptySplit(7, settlementItem.Cashpay_refunded_num.ToString()), settlementItem.Cashpay_refunded_money.ToString("f2")),
                         Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8f, FontStyle.Regular),
                         Brush = (Brush)new SolidBrush(Color.Black)
                     });
                     list.Add(new ContentProperty()
                     {
-                        ContentType = ContentTypeEnum.文本,
+                        ContentType = ContentTypeEnum.Text,
                         Content = String.Format("小计实收金额:{0}",settlementItem.Cashpay_total_pri_paymoney.ToString("f2")),
                         Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8f, FontStyle.Regular),
                         Brush = (Brush)new SolidBrush(Color.Black)
@@ -536,7 +536,7 @@ namespace MelreRo.FenneVex.Application
                 // totals.
                 list.Add(new ContentProperty()
                 {
-                    ContentType = ContentTypeEnum.分割线,
+                    ContentType = ContentTypeEnum.Line,
                     Content = "-",
                     Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8f, FontStyle.Regular),
                     Brush = (Brush)new SolidBrush(Color.Black)
@@ -545,14 +545,14 @@ namespace MelreRo.FenneVex.Application
                 // channel rows, so they can include channels that have no block here.
                 list.Add(new ContentProperty()
                 {
-                    ContentType = ContentTypeEnum.文本,
+                    ContentType = ContentTypeEnum.Text,
                     Content = String.Format("总金额:{0}   成功订单数：{1}",settlementItem.Total_paymoney.ToString("f2"),settlementItem.Total_paid_count),
                     Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8f, FontStyle.Regular),
                     Brush = (Brush)new SolidBrush(Color.Black)
                 });
                 list.Add(new ContentProperty()
                 {
-                    ContentType = ContentTypeEnum.文本,
+                    ContentType = ContentTypeEnum.Text,
                     Content = String.Format("实收总计:{0}",settlementItem.Total_pri_paymoney.ToString("f2")),
                     Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8f, FontStyle.Regular),
                     Brush = (Brush)new SolidBrush(Color.Black)
@@ -561,14 +561,14 @@ namespace MelreRo.FenneVex.Application
                 // cancellation total in this place instead.
                 list.Add(new ContentProperty()
                 {
-                    ContentType = ContentTypeEnum.文本,
+                    ContentType = ContentTypeEnum.Text,
                     Content = String.Format("退款总计：{0}",settlementItem.Total_refund_money.ToString("f2")),
                     Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8f, FontStyle.Regular),
                     Brush = (Brush)new SolidBrush(Color.Black)
                 });
                 list.Add(new ContentProperty()
                 {
-                    ContentType = ContentTypeEnum.分割线,
+                    ContentType = ContentTypeEnum.Line,
                     Content = "-",
                     Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8f, FontStyle.Regular),
                     Brush = (Brush)new SolidBrush(Color.Black)
@@ -577,14 +577,14 @@ namespace MelreRo.FenneVex.Application
                 // settlement and this settlement, rather than as start and end times.
                 list.Add(new ContentProperty()
                 {
-                    ContentType = ContentTypeEnum.文本,
+                    ContentType = ContentTypeEnum.Text,
                     Content = String.Format("上次结算：{0}",UnixTimeUtil.UnixTimeToDateTime(settlementItem.StartTime)),
                     Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8f, FontStyle.Regular),
                     Brush = (Brush)new SolidBrush(Color.Black)
                 });
                 list.Add(new ContentProperty()
                 {
-                    ContentType = ContentTypeEnum.文本,
+                    ContentType = ContentTypeEnum.Text,
                     Content = String.Format("本次结算：{0}",UnixTimeUtil.UnixTimeToDateTime(settlementItem.EndTime)),
                     Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8f, FontStyle.Regular),
                     Brush = (Brush)new SolidBrush(Color.Black)
@@ -595,7 +595,7 @@ namespace MelreRo.FenneVex.Application
             // shows the reprint time, not the original settlement time.
             list.Add(new ContentProperty()
             {
-                ContentType = ContentTypeEnum.文本,
+                ContentType = ContentTypeEnum.Text,
                 Content = String.Format("打印时间：{0}", System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")),
                 Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8f, FontStyle.Regular),
                 Brush = (Brush)new SolidBrush(Color.Black)

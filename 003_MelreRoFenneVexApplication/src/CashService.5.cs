@@ -142,7 +142,7 @@ namespace MelreRo.FenneVex.Application
                 }
                 printSource.Add(new ContentProperty()
                 {
-                    ContentType = ContentTypeEnum.文字,//图片文字混合时要分行打印不同格式，这里必须加入
+                    ContentType = ContentTypeEnum.Text,//图片文字混合时要分行打印不同格式，这里必须加入
                     Content = string.Format("付款状态：{0}", pay_status),
                     Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, FontStyle.Regular),
                     Brush = new SolidBrush(Color.Black)
@@ -174,7 +174,7 @@ namespace MelreRo.FenneVex.Application
                     }
                     printSource.Add(new ContentProperty()
                     {
-                        ContentType = ContentTypeEnum.文字,//图片文字混合时要分行打印不同格式，这里必须加入
+                        ContentType = ContentTypeEnum.Text,//图片文字混合时要分行打印不同格式，这里必须加入
                         Content = string.Format("结算状态：{0}", is_pre),
                         Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, FontStyle.Regular),
                         Brush = new SolidBrush(Color.Black)
@@ -317,7 +317,7 @@ namespace MelreRo.FenneVex.Application
                             // instead.
                             printSource[headerIndex] = new ContentProperty()
                             {
-                                ContentType = ContentTypeEnum.文字,
+                                ContentType = ContentTypeEnum.Text,
                                 Content = printConfig.PrintHeaderContent,
                                 Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 12, FontStyle.Regular),
                                 Brush = new SolidBrush(Color.Black)

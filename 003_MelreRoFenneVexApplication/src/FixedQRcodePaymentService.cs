@@ -306,7 +306,7 @@ namespace MelreRo.FenneVex.Application
             int height = 45;
             printSource.Add(new ContentProperty
             {
-                ContentType = ContentTypeEnum.BarCode,
+                ContentType = ContentTypeEnum.Image,
                 Image = BarcodeUtils.GenderCode(false, new Font("宋体", 7), orderItem.orderid, weith, height),
                 ImageSize = new Size(weith, height)
             });
@@ -413,7 +413,7 @@ namespace MelreRo.FenneVex.Application
             });
             printSource.Add(new ContentProperty
             {
-                ContentType = ContentTypeEnum.Cutter,
+                ContentType = ContentTypeEnum.Line,
                 Content = "-",
                 Font = new Font(_fontName, 8, FontStyle.Regular),
                 Brush = new SolidBrush(Color.Black),
@@ -587,16 +587,16 @@ namespace MelreRo.FenneVex.Application
             if (GlobalCacheService.Instance.ProgramConfig.PaperWidth == "80")
             {
                 printUtil = new PrintUtil(348);
-                printUtil.PaperSizeEnum = PrinterSize.Eighty;
+                printUtil.PaperSizeEnum = PrinterSize.Width80mm;
             }
             else if (GlobalCacheService.Instance.ProgramConfig.PaperWidth == "58")
             {
                 printUtil = new PrintUtil(252);
-                printUtil.PaperSizeEnum = PrinterSize.FiftyEight;
+                printUtil.PaperSizeEnum = PrinterSize.Width58mm;
             }
             else
             {
-                printUtil = new PrintUtil(PrinterSize.Other);
+                printUtil = new PrintUtil(PrinterSize.Width58mm);
             }
             foreach (var printSource in printSouceData)
             {

@@ -1148,12 +1148,12 @@ namespace MelreRo.FenneVex.Application
                 if(Instance.MemberConfig.PaperWidth == "80")
                 {
                     printUtil = new PrintUtil(348);
-                    printUtil.PaperSizeEnum = PrinterSize.EightyMillimeters;
+                    printUtil.PaperSizeEnum = PrinterSize.Width80mm;
                 }
                 if (Instance.MemberConfig.PaperWidth == "58")
                 {
                     printUtil = new PrintUtil(252);
-                    printUtil.PaperSizeEnum = PrinterSize.FiftyEightMillimeters;
+                    printUtil.PaperSizeEnum = PrinterSize.Width58mm;
                 }
                 bool isPrint = false;
                 if (config.PrintBusinessVoucher)
@@ -1214,12 +1214,12 @@ namespace MelreRo.FenneVex.Application
                 if (Instance.MemberConfig.PaperWidth == "80")
                 {
                     printUtil = new PrintUtil(348);
-                    printUtil.PaperSizeEnum = PrinterSize.EightyMillimeters;
+                    printUtil.PaperSizeEnum = PrinterSize.Width80mm;
                 }
                 if (Instance.MemberConfig.PaperWidth == "58")
                 {
                     printUtil = new PrintUtil(252);
-                    printUtil.PaperSizeEnum = PrinterSize.FiftyEightMillimeters;
+                    printUtil.PaperSizeEnum = PrinterSize.Width58mm;
                 }
                 // Passes isRePrint through so the title gets "(重打)".
                 List<MelreRo.FenneVex.Common.PrintHelper.ContentProperty> list = CreatePrintSource(memberTransType, dicItem, printType, isRePrint);
@@ -1271,7 +1271,7 @@ namespace MelreRo.FenneVex.Application
                     list.Add(new ContentProperty { ContentType = ContentTypeEnum.Text, Content = string.Format("下单时间：{0}", dicItem["AddTime"]), Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, FontStyle.Regular), Brush = new SolidBrush(Color.Black) });
                     list.Add(new ContentProperty { ContentType = ContentTypeEnum.Text, Content = string.Format("交易类型：{0}", transType == MemberTransTypeEnum.Cost ? "会员消费" : "会员充值"), Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, FontStyle.Regular), Brush = new SolidBrush(Color.Black) });
                     list.Add(new ContentProperty { ContentType = ContentTypeEnum.Text, Content = string.Format("支付状态：{0}", dicItem["PayStatus"]), Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, FontStyle.Regular), Brush = new SolidBrush(Color.Black) });
-                    list.Add(new ContentProperty { ContentType = ContentTypeEnum.Single, Content = "-", Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, FontStyle.Regular), Brush = new SolidBrush(Color.Black) });
+                    list.Add(new ContentProperty { ContentType = ContentTypeEnum.Line, Content = "-", Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, FontStyle.Regular), Brush = new SolidBrush(Color.Black) });
                     list.Add(new ContentProperty { ContentType = ContentTypeEnum.Text, Content = string.Format("会员卡号：{0}", dicItem["CardNum"]), Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, FontStyle.Regular), Brush = new SolidBrush(Color.Black) });
                     // The member line appears only when Truename is not empty, with the phone
                     // number added in brackets when present, for example "name(tel)".
@@ -1300,7 +1300,7 @@ namespace MelreRo.FenneVex.Application
 
                     list.Add(new ContentProperty { ContentType = ContentTypeEnum.Text, Content = string.Format("现金支付：{0}", Convert.ToDecimal(dicItem["Money"])), Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, FontStyle.Regular), Brush = new SolidBrush(Color.Black) });
                     list.Add(new ContentProperty { ContentType = ContentTypeEnum.Text, Content = string.Format("移动支付：{0}", Convert.ToDecimal(dicItem["MobileMoney"])), Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, FontStyle.Regular), Brush = new SolidBrush(Color.Black) });
-                    list.Add(new ContentProperty { ContentType = ContentTypeEnum.Single, Content = "-", Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, FontStyle.Regular), Brush = new SolidBrush(Color.Black) });
+                    list.Add(new ContentProperty { ContentType = ContentTypeEnum.Line, Content = "-", Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, FontStyle.Regular), Brush = new SolidBrush(Color.Black) });
                     if (transType == MemberTransTypeEnum.Cost)
                     {
                         list.Add(new ContentProperty { ContentType = ContentTypeEnum.Text, Content = string.Format("折后金额：{0}", Convert.ToDecimal(dicItem["DiscAmount"])), Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 12, FontStyle.Regular), Brush = new SolidBrush(Color.Black) });
@@ -1348,7 +1348,7 @@ namespace MelreRo.FenneVex.Application
                     list.Add(new ContentProperty { ContentType = ContentTypeEnum.Text, Content = string.Format("下单时间：{0}", dicItem["AddTime"]), Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, FontStyle.Regular), Brush = new SolidBrush(Color.Black) });
                     list.Add(new ContentProperty { ContentType = ContentTypeEnum.Text, Content = string.Format("交易类型：{0}", transType == MemberTransTypeEnum.Cost ? "会员消费" : "会员充值"), Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, FontStyle.Regular), Brush = new SolidBrush(Color.Black) });
                     list.Add(new ContentProperty { ContentType = ContentTypeEnum.Text, Content = string.Format("状态：{0}", dicItem["PayStatus"]), Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, FontStyle.Regular), Brush = new SolidBrush(Color.Black) });
-                    list.Add(new ContentProperty { ContentType = ContentTypeEnum.Single, Content = "-", Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, FontStyle.Regular), Brush = new SolidBrush(Color.Black) });
+                    list.Add(new ContentProperty { ContentType = ContentTypeEnum.Line, Content = "-", Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, FontStyle.Regular), Brush = new SolidBrush(Color.Black) });
                     list.Add(new ContentProperty { ContentType = ContentTypeEnum.Text, Content = string.Format("会员卡号：{0}", dicItem["CardNum"]), Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, FontStyle.Regular), Brush = new SolidBrush(Color.Black) });
                     if (transType == MemberTransTypeEnum.Cost)
                     {
@@ -1363,7 +1363,7 @@ namespace MelreRo.FenneVex.Application
 
                     list.Add(new ContentProperty { ContentType = ContentTypeEnum.Text, Content = string.Format("现金支付：{0}", Convert.ToDecimal(dicItem["Money"])), Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, FontStyle.Regular), Brush = new SolidBrush(Color.Black) });
                     list.Add(new ContentProperty { ContentType = ContentTypeEnum.Text, Content = string.Format("移动支付：{0}", Convert.ToDecimal(dicItem["MobileMoney"])), Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, FontStyle.Regular), Brush = new SolidBrush(Color.Black) });
-                    list.Add(new ContentProperty { ContentType = ContentTypeEnum.Single, Content = "-", Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, FontStyle.Regular), Brush = new SolidBrush(Color.Black) });
+                    list.Add(new ContentProperty { ContentType = ContentTypeEnum.Line, Content = "-", Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, FontStyle.Regular), Brush = new SolidBrush(Color.Black) });
                     if (transType == MemberTransTypeEnum.Cost)
                     {
                         list.Add(new ContentProperty { ContentType = ContentTypeEnum.Text, Content = string.Format("折后金额：{0}", Convert.ToDecimal(dicItem["DiscAmount"])), Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 12, FontStyle.Regular), Brush = new SolidBrush(Color.Black) });

@@ -48,7 +48,7 @@ namespace MelreRo.FenneVex.Application
                     {
                         printSource.Add(new ContentProperty()
                         {
-                            ContentType = ContentTypeEnum.Txt,
+                            ContentType = ContentTypeEnum.Text,
                             Content = string.Format("门店：{0}", GlobalCacheService.Instance.ShopConfig.ShopName),
                             Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, FontStyle.Regular),
                             Brush = new SolidBrush(Color.Black)
@@ -59,7 +59,7 @@ namespace MelreRo.FenneVex.Application
                     {
                         printSource.Add(new ContentProperty()
                         {
-                            ContentType = ContentTypeEnum.Txt,
+                            ContentType = ContentTypeEnum.Text,
                             Content = string.Format("下单人：{0} {1}", orderItem.TrueName, orderItem.Tel),
                             Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, FontStyle.Regular),
                             Brush = new SolidBrush(Color.Black)
@@ -70,7 +70,7 @@ namespace MelreRo.FenneVex.Application
                     {
                         printSource.Add(new ContentProperty()
                         {
-                            ContentType = ContentTypeEnum.Txt,
+                            ContentType = ContentTypeEnum.Text,
                             Content = string.Format("单号：{0}", orderItem.OrderId),
                             Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, FontStyle.Regular),
                             Brush = new SolidBrush(Color.Black)
@@ -84,7 +84,7 @@ namespace MelreRo.FenneVex.Application
                     {
                         printSource.Add(new ContentProperty()
                         {
-                            ContentType = ContentTypeEnum.Img,
+                            ContentType = ContentTypeEnum.Image,
                             Image = GetBarCode(orderItem.OrderId, printConfig),
                             ImageSize = new Size(printConfig.Width, printConfig.Height)
                         });
@@ -94,7 +94,7 @@ namespace MelreRo.FenneVex.Application
                     {
                         printSource.Add(new ContentProperty()
                         {
-                            ContentType = ContentTypeEnum.Txt,
+                            ContentType = ContentTypeEnum.Text,
                             Content = string.Format("下单时间：{0}", ConvertTimeToString(orderItem.Time.ToString())),
                             Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, FontStyle.Regular),
                             Brush = new SolidBrush(Color.Black)
@@ -105,7 +105,7 @@ namespace MelreRo.FenneVex.Application
                     {
                         printSource.Add(new ContentProperty()
                         {
-                            ContentType = ContentTypeEnum.Txt,
+                            ContentType = ContentTypeEnum.Text,
                             Content = string.Format("订单状态：{0}", GetOrderStatus(orderItem.Din_Status)),
                             Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, FontStyle.Regular),
                             Brush = new SolidBrush(Color.Black)
@@ -123,7 +123,7 @@ namespace MelreRo.FenneVex.Application
                         }
                         printSource.Add(new ContentProperty()
                         {
-                            ContentType = ContentTypeEnum.Txt,
+                            ContentType = ContentTypeEnum.Text,
                             Content = string.Format("付款状态：{0}", paystatus),
                             Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, FontStyle.Regular),
                             Brush = new SolidBrush(Color.Black)
@@ -137,7 +137,7 @@ namespace MelreRo.FenneVex.Application
                         // part of the printed text.
                         printSource.Add(new ContentProperty()
                         {
-                            ContentType = ContentTypeEnum.Txt,
+                            ContentType = ContentTypeEnum.Text,
                             Content = string.Format("收货人：{0}　{1}", orderItem.Consignee, orderItem.Consigneetel),
                             Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 12, FontStyle.Regular),
                             Brush = new SolidBrush(Color.Black)
@@ -148,7 +148,7 @@ namespace MelreRo.FenneVex.Application
                     {
                         printSource.Add(new ContentProperty()
                         {
-                            ContentType = ContentTypeEnum.Txt,
+                            ContentType = ContentTypeEnum.Text,
                             Content = string.Format("送货地址：{0}", orderItem.Address),
                             Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 12, FontStyle.Regular),
                             Brush = new SolidBrush(Color.Black)
@@ -173,7 +173,7 @@ namespace MelreRo.FenneVex.Application
                         }
                         printSource.Add(new ContentProperty()
                         {
-                            ContentType = ContentTypeEnum.Txt,
+                            ContentType = ContentTypeEnum.Text,
                             Content = string.Format("送货员：{0}", logisticsAll),
                             Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, FontStyle.Regular),
                             Brush = new SolidBrush(Color.Black)
@@ -185,7 +185,7 @@ namespace MelreRo.FenneVex.Application
                     // header fields from the item list.
                     printSource.Add(new ContentProperty()
                     {
-                        ContentType = ContentTypeEnum.Txt,
+                        ContentType = ContentTypeEnum.Text,
                         Content = string.Format("备注：{0}", orderItem.Des),
                         Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 12, FontStyle.Regular),
                         Brush = new SolidBrush(Color.Black)
@@ -208,7 +208,7 @@ namespace MelreRo.FenneVex.Application
                         // the header's name title takes no room in the number rows.
                         printSource.Add(new ContentProperty()
                         {
-                            ContentType = ContentTypeEnum.Txt,
+                            ContentType = ContentTypeEnum.Text,
                             Content = string.Format("{0}{1}{2}{3}",
                             boolArray.isPrintccbWaiMaiName2 == true ? "品名 " + AddDataEmptySplit(8, "品名") : "",
                             boolArray.isPrintccbWaiMaiCount2 == true ? "数量" : "",
@@ -227,7 +227,7 @@ namespace MelreRo.FenneVex.Application
                             {
                                 printSource.Add(new ContentProperty()
                                 {
-                                    ContentType = ContentTypeEnum.Txt,
+                                    ContentType = ContentTypeEnum.Text,
                                     Content = string.Format("{0}", print_name),
                                     Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8.7f, FontStyle.Regular),
                                     Brush = new SolidBrush(Color.Black)
@@ -269,7 +269,7 @@ namespace MelreRo.FenneVex.Application
                             string _tp = String.Format("{0}{1}{2}", boolArray.isPrintccbWaiMaiCount2 == true ? AddNumberEmptySplit(_num_length, _num) : "", boolArray.isPrintccbWaiMaiPrice2 == true ? AddNumberEmptySplit(_tot_length, _pr) : "", boolArray.isPrintccbWaiMaiTot2 == true ? AddNumberEmptySplit(_tot_length, _tot2) : "");
                             printSource.Add(new ContentProperty()
                             {
-                                ContentType = ContentTypeEnum.Txt,
+                                ContentType = ContentTypeEnum.Text,
                                 Content = _tp,
                                 Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 9, FontStyle.Regular),
                                 Brush = new SolidBrush(Color.Black)
@@ -293,7 +293,7 @@ namespace MelreRo.FenneVex.Application
                     {
                         printSource.Add(new ContentProperty()
                         {
-                            ContentType = ContentTypeEnum.Txt,
+                            ContentType = ContentTypeEnum.Text,
                             Content = string.Format("消费金额：{0}", orderItem.TotalPrice),
                             Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, FontStyle.Regular),
                             Brush = new SolidBrush(Color.Black)
@@ -306,7 +306,7 @@ namespace MelreRo.FenneVex.Application
                     {
                         printSource.Add(new ContentProperty()
                         {
-                            ContentType = ContentTypeEnum.Txt,
+                            ContentType = ContentTypeEnum.Text,
                             Content = string.Format("合计数量：{0}", proItemNum),
                             Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, FontStyle.Regular),
                             Brush = new SolidBrush(Color.Black)
@@ -319,7 +319,7 @@ namespace MelreRo.FenneVex.Application
                     {
                         printSource.Add(new ContentProperty()
                         {
-                            ContentType = ContentTypeEnum.Txt,
+                            ContentType = ContentTypeEnum.Text,
                             Content = string.Format("优惠后金额：{0}", orderItem.ActualPrice),
                             Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, FontStyle.Regular),
                             Brush = new SolidBrush(Color.Black)
@@ -331,7 +331,7 @@ namespace MelreRo.FenneVex.Application
                     {
                         printSource.Add(new ContentProperty()
                         {
-                            ContentType = ContentTypeEnum.Txt,
+                            ContentType = ContentTypeEnum.Text,
                             Content = string.Format("实收金额：{0}", orderItem.ActualPrice),
                             Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 12, FontStyle.Regular),
                             Brush = new SolidBrush(Color.Black)
@@ -345,7 +345,7 @@ namespace MelreRo.FenneVex.Application
                         var _tmpstr = printConfig.Notes;
                         printSource.Add(new ContentProperty()
                         {
-                            ContentType = ContentTypeEnum.Txt,
+                            ContentType = ContentTypeEnum.Text,
                             Content = _tmpstr,
                             Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, FontStyle.Regular),
                             Brush = new SolidBrush(Color.Black)
@@ -357,7 +357,7 @@ namespace MelreRo.FenneVex.Application
                         // slip, so the last printed element is always a text line.
                         printSource.Add(new ContentProperty()
                         {
-                            ContentType = ContentTypeEnum.Txt,
+                            ContentType = ContentTypeEnum.Text,
                             Content = " ",
                             Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, FontStyle.Regular),
                             Brush = new SolidBrush(Color.Black)
@@ -382,7 +382,7 @@ namespace MelreRo.FenneVex.Application
                     {
                         printSource.Add(new ContentProperty()
                         {
-                            ContentType = ContentTypeEnum.Txt,
+                            ContentType = ContentTypeEnum.Text,
                             Content = string.Format("门店：{0}", GlobalCacheService.Instance.ShopConfig.ShopName),
                             Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, FontStyle.Regular),
                             Brush = new SolidBrush(Color.Black)
@@ -393,7 +393,7 @@ namespace MelreRo.FenneVex.Application
                     {
                         printSource.Add(new ContentProperty()
                         {
-                            ContentType = ContentTypeEnum.Txt,
+                            ContentType = ContentTypeEnum.Text,
                             Content = string.Format("下单人：{0} {1}", orderItem.TrueName, orderItem.Tel),
                             Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, FontStyle.Regular),
                             Brush = new SolidBrush(Color.Black)
@@ -404,7 +404,7 @@ namespace MelreRo.FenneVex.Application
                     {
                         printSource.Add(new ContentProperty()
                         {
-                            ContentType = ContentTypeEnum.Txt,
+                            ContentType = ContentTypeEnum.Text,
                             Content = string.Format("单号：{0}", orderItem.OrderId),
                             Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, FontStyle.Regular),
                             Brush = new SolidBrush(Color.Black)
@@ -416,7 +416,7 @@ namespace MelreRo.FenneVex.Application
                     {
                         printSource.Add(new ContentProperty()
                         {
-                            ContentType = ContentTypeEnum.Img,
+                            ContentType = ContentTypeEnum.Image,
                             Image = GetBarCode(orderItem.OrderId, printConfig),
                             ImageSize = new Size(printConfig.Width, printConfig.Height)
                         });
@@ -426,7 +426,7 @@ namespace MelreRo.FenneVex.Application
                     {
                         printSource.Add(new ContentProperty()
                         {
-                            ContentType = ContentTypeEnum.Txt,
+                            ContentType = ContentTypeEnum.Text,
                             Content = string.Format("下单时间：{0}", ConvertTimeToString(orderItem.Time.ToString())),
                             Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, FontStyle.Regular),
                             Brush = new SolidBrush(Color.Black)
@@ -437,7 +437,7 @@ namespace MelreRo.FenneVex.Application
                     {
                         printSource.Add(new ContentProperty()
                         {
-                            ContentType = ContentTypeEnum.Txt,
+                            ContentType = ContentTypeEnum.Text,
                             Content = string.Format("订单状态：{0}", GetOrderStatus(orderItem.Din_Status)),
                             Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, FontStyle.Regular),
                             Brush = new SolidBrush(Color.Black)
@@ -455,7 +455,7 @@ namespace MelreRo.FenneVex.Application
                         }
                         printSource.Add(new ContentProperty()
                         {
-                            ContentType = ContentTypeEnum.Txt,
+                            ContentType = ContentTypeEnum.Text,
                             Content = string.Format("付款状态：{0}", paystatus),
                             Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, FontStyle.Regular),
                             Brush = new SolidBrush(Color.Black)
@@ -466,7 +466,7 @@ namespace MelreRo.FenneVex.Application
                     {
                         printSource.Add(new ContentProperty()
                         {
-                            ContentType = ContentTypeEnum.Txt,
+                            ContentType = ContentTypeEnum.Text,
                             Content = string.Format("收货人：{0}　{1}", orderItem.Consignee, orderItem.Consigneetel),
                             Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 12, FontStyle.Regular),
                             Brush = new SolidBrush(Color.Black)
@@ -477,7 +477,7 @@ namespace MelreRo.FenneVex.Application
                     {
                         printSource.Add(new ContentProperty()
                         {
-                            ContentType = ContentTypeEnum.Txt,
+                            ContentType = ContentTypeEnum.Text,
                             Content = string.Format("送货地址：{0}", orderItem.Address),
                             Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 12, FontStyle.Regular),
                             Brush = new SolidBrush(Color.Black)
@@ -499,7 +499,7 @@ namespace MelreRo.FenneVex.Application
                         }
                         printSource.Add(new ContentProperty()
                         {
-                            ContentType = ContentTypeEnum.Txt,
+                            ContentType = ContentTypeEnum.Text,
                             Content = string.Format("送货员：{0}", logisticsAll),
                             Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, FontStyle.Regular),
                             Brush = new SolidBrush(Color.Black)
@@ -510,7 +510,7 @@ namespace MelreRo.FenneVex.Application
                     // say.
                     printSource.Add(new ContentProperty()
                     {
-                        ContentType = ContentTypeEnum.Txt,
+                        ContentType = ContentTypeEnum.Text,
                         Content = string.Format("备注：{0}", orderItem.Des),
                         Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 12, FontStyle.Regular),
                         Brush = new SolidBrush(Color.Black)
@@ -528,7 +528,7 @@ namespace MelreRo.FenneVex.Application
                         // Header row with fixed widths of 8, shown only when the order has items.
                         printSource.Add(new ContentProperty()
                         {
-                            ContentType = ContentTypeEnum.Txt,
+                            ContentType = ContentTypeEnum.Text,
                             Content = string.Format("{0}{1}{2}{3}",
                             boolArray.isPrintccbBWaiMaiName2 == true ? "品名 " + AddDataEmptySplit(8, "品名") : "",
                             boolArray.isPrintccbBWaiMaiCount2 == true ? "数量" : "",
@@ -545,7 +545,7 @@ namespace MelreRo.FenneVex.Application
                             {
                                 printSource.Add(new ContentProperty()
                                 {
-                                    ContentType = ContentTypeEnum.Txt,
+                                    ContentType = ContentTypeEnum.Text,
                                     Content = string.Format("{0}", print_name),
                                     Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8.7f, FontStyle.Regular),
                                     Brush = new SolidBrush(Color.Black)
@@ -576,7 +576,7 @@ namespace MelreRo.FenneVex.Application
                             string _tp = String.Format("{0}{1}{2}", boolArray.isPrintccbBWaiMaiCount2 == true ? AddNumberEmptySplit(_num_length, _num) : "", boolArray.isPrintccbBWaiMaiPrice2 == true ? AddNumberEmptySplit(_tot_length, _pr) : "", boolArray.isPrintccbBWaiMaiTot2 == true ? AddNumberEmptySplit(_tot_length, _tot2) : "");
                             printSource.Add(new ContentProperty()
                             {
-                                ContentType = ContentTypeEnum.Txt,
+                                ContentType = ContentTypeEnum.Text,
                                 Content = _tp,
                                 Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 9, FontStyle.Regular),
                                 Brush = new SolidBrush(Color.Black)
@@ -598,7 +598,7 @@ namespace MelreRo.FenneVex.Application
                     {
                         printSource.Add(new ContentProperty()
                         {
-                            ContentType = ContentTypeEnum.Txt,
+                            ContentType = ContentTypeEnum.Text,
                             Content = string.Format("消费金额：{0}", orderItem.TotalPrice),
                             Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, FontStyle.Regular),
                             Brush = new SolidBrush(Color.Black)
@@ -609,7 +609,7 @@ namespace MelreRo.FenneVex.Application
                     {
                         printSource.Add(new ContentProperty()
                         {
-                            ContentType = ContentTypeEnum.Txt,
+                            ContentType = ContentTypeEnum.Text,
                             Content = string.Format("合计数量：{0}", proItemNum),
                             Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, FontStyle.Regular),
                             Brush = new SolidBrush(Color.Black)
@@ -621,7 +621,7 @@ namespace MelreRo.FenneVex.Application
                     {
                         printSource.Add(new ContentProperty()
                         {
-                            ContentType = ContentTypeEnum.Txt,
+                            ContentType = ContentTypeEnum.Text,
                             Content = string.Format("优惠后金额：{0}", orderItem.ActualPrice),
                             Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, FontStyle.Regular),
                             Brush = new SolidBrush(Color.Black)
@@ -633,7 +633,7 @@ namespace MelreRo.FenneVex.Application
                     {
                         printSource.Add(new ContentProperty()
                         {
-                            ContentType = ContentTypeEnum.Txt,
+                            ContentType = ContentTypeEnum.Text,
                             Content = string.Format("实收金额：{0}", orderItem.ActualPrice),
                             Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 12, FontStyle.Regular),
                             Brush = new SolidBrush(Color.Black)
@@ -646,7 +646,7 @@ namespace MelreRo.FenneVex.Application
                         var _tmpstr = printConfig.Notes;
                         printSource.Add(new ContentProperty()
                         {
-                            ContentType = ContentTypeEnum.Txt,
+                            ContentType = ContentTypeEnum.Text,
                             Content = _tmpstr,
                             Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, FontStyle.Regular),
                             Brush = new SolidBrush(Color.Black)
@@ -656,7 +656,7 @@ namespace MelreRo.FenneVex.Application
                     {
                         printSource.Add(new ContentProperty()
                         {
-                            ContentType = ContentTypeEnum.Txt,
+                            ContentType = ContentTypeEnum.Text,
                             Content = " ",
                             Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, FontStyle.Regular),
                             Brush = new SolidBrush(Color.Black)
@@ -680,7 +680,7 @@ namespace MelreRo.FenneVex.Application
                     {
                         printSource.Add(new ContentProperty()
                         {
-                            ContentType = ContentTypeEnum.Txt,
+                            ContentType = ContentTypeEnum.Text,
                             Content = string.Format("门店：{0}", GlobalCacheService.Instance.ShopConfig.ShopName),
                             Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, FontStyle.Regular),
                             Brush = new SolidBrush(Color.Black)
@@ -691,7 +691,7 @@ namespace MelreRo.FenneVex.Application
                     {
                         printSource.Add(new ContentProperty()
                         {
-                            ContentType = ContentTypeEnum.Txt,
+                            ContentType = ContentTypeEnum.Text,
                             Content = string.Format("下单人：{0} {1}", orderItem.TrueName, orderItem.Tel),
                             Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, FontStyle.Regular),
                             Brush = new SolidBrush(Color.Black)
@@ -702,7 +702,7 @@ namespace MelreRo.FenneVex.Application
                     {
                         printSource.Add(new ContentProperty()
                         {
-                            ContentType = ContentTypeEnum.Txt,
+                            ContentType = ContentTypeEnum.Text,
                             Content = string.Format("单号：{0}", orderItem.OrderId),
                             Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, FontStyle.Regular),
                             Brush = new SolidBrush(Color.Black)
@@ -714,7 +714,7 @@ namespace MelreRo.FenneVex.Application
                     {
                         printSource.Add(new ContentProperty()
                         {
-                            ContentType = ContentTypeEnum.Img,
+                            ContentType = ContentTypeEnum.Image,
                             Image = GetBarCode(orderItem.OrderId, printConfig),
                             ImageSize = new Size(printConfig.Width, printConfig.Height)
                         });
@@ -724,7 +724,7 @@ namespace MelreRo.FenneVex.Application
                     {
                         printSource.Add(new ContentProperty()
                         {
-                            ContentType = ContentTypeEnum.Txt,
+                            ContentType = ContentTypeEnum.Text,
                             Content = string.Format("下单时间：{0}", ConvertTimeToString(orderItem.Time.ToString())),
                             Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, FontStyle.Regular),
                             Brush = new SolidBrush(Color.Black)
@@ -735,7 +735,7 @@ namespace MelreRo.FenneVex.Application
                     {
                         printSource.Add(new ContentProperty()
                         {
-                            ContentType = ContentTypeEnum.Txt,
+                            ContentType = ContentTypeEnum.Text,
                             Content = string.Format("订单状态：{0}", GetOrderStatus(orderItem.Din_Status)),
                             Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, FontStyle.Regular),
                             Brush = new SolidBrush(Color.Black)
@@ -753,7 +753,7 @@ namespace MelreRo.FenneVex.Application
                         }
                         printSource.Add(new ContentProperty()
                         {
-                            ContentType = ContentTypeEnum.Txt,
+                            ContentType = ContentTypeEnum.Text,
                             Content = string.Format("付款状态：{0}", paystatus),
                             Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, FontStyle.Regular),
                             Brush = new SolidBrush(Color.Black)
@@ -764,7 +764,7 @@ namespace MelreRo.FenneVex.Application
                     {
                         printSource.Add(new ContentProperty()
                         {
-                            ContentType = ContentTypeEnum.Txt,
+                            ContentType = ContentTypeEnum.Text,
                             Content = string.Format("收货人：{0}　{1}", orderItem.Consignee, orderItem.Consigneetel),
                             Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 12, FontStyle.Regular),
                             Brush = new SolidBrush(Color.Black)
@@ -775,7 +775,7 @@ namespace MelreRo.FenneVex.Application
                     {
                         printSource.Add(new ContentProperty()
                         {
-                            ContentType = ContentTypeEnum.Txt,
+                            ContentType = ContentTypeEnum.Text,
                             Content = string.Format("送货地址：{0}", orderItem.Address),
                             Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 12, FontStyle.Regular),
                             Brush = new SolidBrush(Color.Black)
@@ -797,7 +797,7 @@ namespace MelreRo.FenneVex.Application
                         }
                         printSource.Add(new ContentProperty()
                         {
-                            ContentType = ContentTypeEnum.Txt,
+                            ContentType = ContentTypeEnum.Text,
                             Content = string.Format("送货员：{0}", logisticsAll),
                             Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, FontStyle.Regular),
                             Brush = new SolidBrush(Color.Black)
@@ -808,7 +808,7 @@ namespace MelreRo.FenneVex.Application
                     // say.
                     printSource.Add(new ContentProperty()
                     {
-                        ContentType = ContentTypeEnum.Txt,
+                        ContentType = ContentTypeEnum.Text,
                         Content = string.Format("备注：{0}", orderItem.Des),
                         Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 12, FontStyle.Regular),
                         Brush = new SolidBrush(Color.Black)
@@ -826,7 +826,7 @@ namespace MelreRo.FenneVex.Application
                         // Header row with fixed widths of 8, shown only when the order has items.
                         printSource.Add(new ContentProperty()
                         {
-                            ContentType = ContentTypeEnum.Txt,
+                            ContentType = ContentTypeEnum.Text,
                             Content = string.Format("{0}{1}{2}{3}",
                             boolArray.isPrintccbOWaiMaiName2 == true ? "品名 " + AddDataEmptySplit(8, "品名") : "",
                             boolArray.isPrintccbOWaiMaiCount2 == true ? "数量" : "",
@@ -843,7 +843,7 @@ namespace MelreRo.FenneVex.Application
                             {
                                 printSource.Add(new ContentProperty()
                                 {
-                                    ContentType = ContentTypeEnum.Txt,
+                                    ContentType = ContentTypeEnum.Text,
                                     Content = string.Format("{0}", print_name),
                                     Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8.7f, FontStyle.Regular),
                                     Brush = new SolidBrush(Color.Black)
@@ -873,7 +873,7 @@ namespace MelreRo.FenneVex.Application
                             string _tp = String.Format("{0}{1}{2}", boolArray.isPrintccbOWaiMaiCount2 == true ? AddNumberEmptySplit(_num_length, _num) : "", boolArray.isPrintccbOWaiMaiPrice2 == true ? AddNumberEmptySplit(_tot_length, _pr) : "", boolArray.isPrintccbOWaiMaiTot2 == true ? AddNumberEmptySplit(_tot_length, _tot2) : "");
                             printSource.Add(new ContentProperty()
                             {
-                                ContentType = ContentTypeEnum.Txt,
+                                ContentType = ContentTypeEnum.Text,
                                 Content = _tp,
                                 Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 9, FontStyle.Regular),
                                 Brush = new SolidBrush(Color.Black)
@@ -895,7 +895,7 @@ namespace MelreRo.FenneVex.Application
                     {
                         printSource.Add(new ContentProperty()
                         {
-                            ContentType = ContentTypeEnum.Txt,
+                            ContentType = ContentTypeEnum.Text,
                             Content = string.Format("消费金额：{0}", orderItem.TotalPrice),
                             Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, FontStyle.Regular),
                             Brush = new SolidBrush(Color.Black)
@@ -906,7 +906,7 @@ namespace MelreRo.FenneVex.Application
                     {
                         printSource.Add(new ContentProperty()
                         {
-                            ContentType = ContentTypeEnum.Txt,
+                            ContentType = ContentTypeEnum.Text,
                             Content = string.Format("合计数量：{0}", proItemNum),
                             Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, FontStyle.Regular),
                             Brush = new SolidBrush(Color.Black)
@@ -918,7 +918,7 @@ namespace MelreRo.FenneVex.Application
                     {
                         printSource.Add(new ContentProperty()
                         {
-                            ContentType = ContentTypeEnum.Txt,
+                            ContentType = ContentTypeEnum.Text,
                             Content = string.Format("优惠后金额：{0}", orderItem.ActualPrice),
                             Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, FontStyle.Regular),
                             Brush = new SolidBrush(Color.Black)
@@ -930,7 +930,7 @@ namespace MelreRo.FenneVex.Application
                     {
                         printSource.Add(new ContentProperty()
                         {
-                            ContentType = ContentTypeEnum.Txt,
+                            ContentType = ContentTypeEnum.Text,
                             Content = string.Format("实收金额：{0}", orderItem.ActualPrice),
                             Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 12, FontStyle.Regular),
                             Brush = new SolidBrush(Color.Black)
@@ -943,7 +943,7 @@ namespace MelreRo.FenneVex.Application
                         var _tmpstr = printConfig.Notes;
                         printSource.Add(new ContentProperty()
                         {
-                            ContentType = ContentTypeEnum.Txt,
+                            ContentType = ContentTypeEnum.Text,
                             Content = _tmpstr,
                             Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, FontStyle.Regular),
                             Brush = new SolidBrush(Color.Black)
@@ -953,7 +953,7 @@ namespace MelreRo.FenneVex.Application
                     {
                         printSource.Add(new ContentProperty()
                         {
-                            ContentType = ContentTypeEnum.Txt,
+                            ContentType = ContentTypeEnum.Text,
                             Content = " ",
                             Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, FontStyle.Regular),
                             Brush = new SolidBrush(Color.Black)

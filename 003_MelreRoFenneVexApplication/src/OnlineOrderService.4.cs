@@ -39,7 +39,7 @@ namespace MelreRo.FenneVex.Application
                 // header.
                 list.Add(new ContentProperty()
                 {
-                    ContentType = ContentTypeEnum.TextContent,
+                    ContentType = ContentTypeEnum.Text,
                     Content = printConfig.PrintHeaderContent.Trim() + "-零售",
                     Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 12, System.Drawing.FontStyle.Regular),
                     Brush = new SolidBrush(Color.Black)
@@ -49,7 +49,7 @@ namespace MelreRo.FenneVex.Application
             //订单类型
             list.Add(new ContentProperty()
             {
-                ContentType = ContentTypeEnum.TextContent,
+                ContentType = ContentTypeEnum.Text,
                 Content = GetHeaderContent(printType, OnlineOrderTypeEnum.Retail),
                 Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 12, System.Drawing.FontStyle.Regular),
                 Brush = new SolidBrush(Color.Black)
@@ -58,7 +58,7 @@ namespace MelreRo.FenneVex.Application
             //门店
             list.Add(new ContentProperty()
             {
-                ContentType = ContentTypeEnum.TextContent,
+                ContentType = ContentTypeEnum.Text,
                 Content = string.Format("门店：{0}", GlobalCacheService.Instance.ShopConfig.ShopName),
                 Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, System.Drawing.FontStyle.Regular),
                 Brush = new SolidBrush(Color.Black)
@@ -67,7 +67,7 @@ namespace MelreRo.FenneVex.Application
             //下单人
             list.Add(new ContentProperty()
             {
-                ContentType = ContentTypeEnum.TextContent,
+                ContentType = ContentTypeEnum.Text,
                 Content = string.Format("下单人：{0} {1}", orderItem.TrueName, orderItem.Tel),
                 Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, System.Drawing.FontStyle.Regular),
                 Brush = new SolidBrush(Color.Black)
@@ -76,7 +76,7 @@ namespace MelreRo.FenneVex.Application
             //单号
             list.Add(new ContentProperty()
             {
-                ContentType = ContentTypeEnum.TextContent,
+                ContentType = ContentTypeEnum.Text,
                 Content = string.Format("单号：{0}", orderItem.OrderId),
                 Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, System.Drawing.FontStyle.Regular),
                 Brush = new SolidBrush(Color.Black)
@@ -89,7 +89,7 @@ namespace MelreRo.FenneVex.Application
                 // GetBarCode returns, so these settings decide its printed size.
                 list.Add(new ContentProperty()
                 {
-                    ContentType = ContentTypeEnum.ImageContent,
+                    ContentType = ContentTypeEnum.Image,
                     Image = GetBarCode(orderItem.OrderId, printConfig),
                     ImageSize = new Size(printConfig.Width, printConfig.Height)
                 });
@@ -98,7 +98,7 @@ namespace MelreRo.FenneVex.Application
             //下单时间
             list.Add(new ContentProperty()
             {
-                ContentType = ContentTypeEnum.TextContent,
+                ContentType = ContentTypeEnum.Text,
                 Content = string.Format("下单时间：{0}", ConvertTimeToString(orderItem.Time.ToString())),
                 Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, System.Drawing.FontStyle.Regular),
                 Brush = new SolidBrush(Color.Black)
@@ -107,7 +107,7 @@ namespace MelreRo.FenneVex.Application
             //订单状态
             list.Add(new ContentProperty()
             {
-                ContentType = ContentTypeEnum.TextContent,
+                ContentType = ContentTypeEnum.Text,
                 Content = string.Format("订单状态：{0}", GetOrderStatus(orderItem.Din_Status)),
                 Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, System.Drawing.FontStyle.Regular),
                 Brush = new SolidBrush(Color.Black)
@@ -116,7 +116,7 @@ namespace MelreRo.FenneVex.Application
             //付款状态
             list.Add(new ContentProperty()
             {
-                ContentType = ContentTypeEnum.TextContent,
+                ContentType = ContentTypeEnum.Text,
                 Content = string.Format("付款状态：{0}", GetPayStatus(orderItem.PaId)),
                 Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, System.Drawing.FontStyle.Regular),
                 Brush = new SolidBrush(Color.Black)
@@ -125,7 +125,7 @@ namespace MelreRo.FenneVex.Application
             //配送方式
             list.Add(new ContentProperty()
             {
-                ContentType = ContentTypeEnum.TextContent,
+                ContentType = ContentTypeEnum.Text,
                 Content = string.Format("取货方式：{0}", orderItem.Dc_adr_type == 1 ? "到店自取" : "送货上门"),
                 Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, System.Drawing.FontStyle.Regular),
                 Brush = new SolidBrush(Color.Black)
@@ -138,7 +138,7 @@ namespace MelreRo.FenneVex.Application
                 // labels the order as home delivery above, so the two rows always agree.
                 list.Add(new ContentProperty()
                 {
-                    ContentType = ContentTypeEnum.TextContent,
+                    ContentType = ContentTypeEnum.Text,
                     Content = string.Format("送货地址：{0}", orderItem.Address),
                     Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, System.Drawing.FontStyle.Regular),
                     Brush = new SolidBrush(Color.Black)
@@ -164,7 +164,7 @@ namespace MelreRo.FenneVex.Application
             //送货员
             list.Add(new ContentProperty()
             {
-                ContentType = ContentTypeEnum.TextContent,
+                ContentType = ContentTypeEnum.Text,
                 Content = string.Format("送货员：{0}", logisticsStr),
                 Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, System.Drawing.FontStyle.Regular),
                 Brush = new SolidBrush(Color.Black)
@@ -173,7 +173,7 @@ namespace MelreRo.FenneVex.Application
             //备注
             list.Add(new ContentProperty()
             {
-                ContentType = ContentTypeEnum.TextContent,
+                ContentType = ContentTypeEnum.Text,
                 Content = string.Format("备注：{0}", orderItem.Des),
                 Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, System.Drawing.FontStyle.Regular),
                 Brush = new SolidBrush(Color.Black)
@@ -183,7 +183,7 @@ namespace MelreRo.FenneVex.Application
             // same rule is repeated after the items to frame them.
             list.Add(new ContentProperty()
             {
-                ContentType = ContentTypeEnum.LineContent,
+                ContentType = ContentTypeEnum.Line,
                 Content = "-",
                 Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, System.Drawing.FontStyle.Regular),
                 Brush = new SolidBrush(Color.Black)
@@ -201,7 +201,7 @@ namespace MelreRo.FenneVex.Application
                     // larger than the 8pt detail rows.
                     list.Add(new ContentProperty()
                     {
-                        ContentType = ContentTypeEnum.TextContent,
+                        ContentType = ContentTypeEnum.Text,
                         Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8.7f, System.Drawing.FontStyle.Regular),
                         Brush = new SolidBrush(Color.Black),
                         Content = item.Name
@@ -213,7 +213,7 @@ namespace MelreRo.FenneVex.Application
                     // the order's own fields, so they need not equal the sum of these subtotals.
                     list.Add(new ContentProperty()
                     {
-                        ContentType = ContentTypeEnum.TextContent,
+                        ContentType = ContentTypeEnum.Text,
                         Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8.7f, System.Drawing.FontStyle.Regular),
                         Brush = new SolidBrush(Color.Black),
                         Content = string.Format("数量：{0} 小计：{1}", item.Count, item.Count * item.Price)
@@ -223,7 +223,7 @@ namespace MelreRo.FenneVex.Application
 
             list.Add(new ContentProperty()
             {
-                ContentType = ContentTypeEnum.LineContent,
+                ContentType = ContentTypeEnum.Line,
                 Content = "-",
                 Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, System.Drawing.FontStyle.Regular),
                 Brush = new SolidBrush(Color.Black)
@@ -232,7 +232,7 @@ namespace MelreRo.FenneVex.Application
             //消费金额
             list.Add(new ContentProperty()
             {
-                ContentType = ContentTypeEnum.TextContent,
+                ContentType = ContentTypeEnum.Text,
                 Content = string.Format("消费金额：{0}", orderItem.TotalPrice),
                 Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, System.Drawing.FontStyle.Regular),
                 Brush = new SolidBrush(Color.Black)
@@ -241,7 +241,7 @@ namespace MelreRo.FenneVex.Application
             //合计数量
             list.Add(new ContentProperty()
             {
-                ContentType = ContentTypeEnum.TextContent,
+                ContentType = ContentTypeEnum.Text,
                 Content = string.Format("合计数量：{0}", totalCount),
                 Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, System.Drawing.FontStyle.Regular),
                 Brush = new SolidBrush(Color.Black)
@@ -250,7 +250,7 @@ namespace MelreRo.FenneVex.Application
             //优惠后金额
             list.Add(new ContentProperty()
             {
-                ContentType = ContentTypeEnum.TextContent,
+                ContentType = ContentTypeEnum.Text,
                 Content = string.Format("优惠后金额：{0}", orderItem.ActualPrice),
                 Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, System.Drawing.FontStyle.Regular),
                 Brush = new SolidBrush(Color.Black)
@@ -259,7 +259,7 @@ namespace MelreRo.FenneVex.Application
             //实收金额
             list.Add(new ContentProperty()
             {
-                ContentType = ContentTypeEnum.TextContent,
+                ContentType = ContentTypeEnum.Text,
                 Content = string.Format("实收金额：{0}", orderItem.ActualPrice),
                 Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 12, System.Drawing.FontStyle.Regular),
                 Brush = new SolidBrush(Color.Black)
@@ -273,7 +273,7 @@ namespace MelreRo.FenneVex.Application
                 string footContent = printConfig.Notes;
                 list.Add(new ContentProperty()
                 {
-                    ContentType = ContentTypeEnum.TextContent,
+                    ContentType = ContentTypeEnum.Text,
                     Content = footContent,
                     Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, System.Drawing.FontStyle.Regular),
                     Brush = new SolidBrush(Color.Black)
@@ -284,7 +284,7 @@ namespace MelreRo.FenneVex.Application
                 //最后打印空行
                 list.Add(new ContentProperty()
                 {
-                    ContentType = ContentTypeEnum.TextContent,
+                    ContentType = ContentTypeEnum.Text,
                     Content = " ",
                     Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, System.Drawing.FontStyle.Regular),
                     Brush = new SolidBrush(Color.Black)

@@ -37,7 +37,7 @@ namespace MelreRo.FenneVex.Application
                     // the first line of the receipt.
                     printContent.Add(new ContentProperty
                     {
-                        ContentType = ContentTypeEnum.String,
+                        ContentType = ContentTypeEnum.Text,
                         Content = printConfig.PrintHeaderContent.Trim() + "-点餐",
                         Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 12, FontStyle.Regular),
                         Brush = new SolidBrush(Color.Black)
@@ -49,7 +49,7 @@ namespace MelreRo.FenneVex.Application
                 string foodTitle = GetHeaderContent(printType, OnlineOrderTypeEnum.FoodOnlineOrder);
                 printContent.Add(new ContentProperty
                 {
-                    ContentType = ContentTypeEnum.String,
+                    ContentType = ContentTypeEnum.Text,
                     Content = foodTitle,
                     Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 12, FontStyle.Regular),
                     Brush = new SolidBrush(Color.Black)

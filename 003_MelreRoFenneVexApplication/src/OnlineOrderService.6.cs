@@ -32,15 +32,15 @@ namespace MelreRo.FenneVex.Application
                     // skipped.
                     if (boolArray.isPrintccbFoodShopName)
                     {
-                        printSource.Add(new ContentProperty() { ContentType = ContentTypeEnum.Common, Content = string.Format("门店：{0}", GlobalCacheService.Instance.ShopConfig.ShopName), Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, System.Drawing.FontStyle.Regular), Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black) });
+                        printSource.Add(new ContentProperty() { ContentType = ContentTypeEnum.Text, Content = string.Format("门店：{0}", GlobalCacheService.Instance.ShopConfig.ShopName), Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, System.Drawing.FontStyle.Regular), Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black) });
                     }
                     if (boolArray.isPrintccbFoodBuyerInfo)
                     {
-                        printSource.Add(new ContentProperty() { ContentType = ContentTypeEnum.Common, Content = string.Format("下单人：{0} {1}", orderItem.TrueName, orderItem.Tel), Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, System.Drawing.FontStyle.Regular), Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black) });
+                        printSource.Add(new ContentProperty() { ContentType = ContentTypeEnum.Text, Content = string.Format("下单人：{0} {1}", orderItem.TrueName, orderItem.Tel), Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, System.Drawing.FontStyle.Regular), Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black) });
                     }
                     if (boolArray.isPrintccbFoodOrderID)
                     {
-                        printSource.Add(new ContentProperty() { ContentType = ContentTypeEnum.Common, Content = string.Format("单号：{0}", orderItem.OrderId), Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, System.Drawing.FontStyle.Regular), Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black) });
+                        printSource.Add(new ContentProperty() { ContentType = ContentTypeEnum.Text, Content = string.Format("单号：{0}", orderItem.OrderId), Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, System.Drawing.FontStyle.Regular), Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black) });
                     }
                     // Only the print config controls the barcode, not boolArray, so it appears for
                     // every printer kind whenever it is enabled. It is sized to printConfig.Width
@@ -52,17 +52,17 @@ namespace MelreRo.FenneVex.Application
                     if (boolArray.isPrintccbTableNO)
                     {
                         // The table number uses 12 pt, against 8 pt for the other header lines.
-                        printSource.Add(new ContentProperty() { ContentType = ContentTypeEnum.Common, Content = string.Format("桌号：{0}",orderItem.TableNo), Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 12, System.Drawing.FontStyle.Regular), Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black) });
+                        printSource.Add(new ContentProperty() { ContentType = ContentTypeEnum.Text, Content = string.Format("桌号：{0}",orderItem.TableNo), Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 12, System.Drawing.FontStyle.Regular), Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black) });
                     }
                     if (boolArray.isPrintccbFoodOrderAddTime)
                     {
                         // The time is turned into a string first and then reformatted by
                         // ConvertTimeToString, so the output depends on how that string looks.
-                        printSource.Add(new ContentProperty() { ContentType = ContentTypeEnum.Common, Content = string.Format("下单时间：{0}", ConvertTimeToString(orderItem.Time.ToString())), Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, System.Drawing.FontStyle.Regular), Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black) });
+                        printSource.Add(new ContentProperty() { ContentType = ContentTypeEnum.Text, Content = string.Format("下单时间：{0}", ConvertTimeToString(orderItem.Time.ToString())), Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, System.Drawing.FontStyle.Regular), Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black) });
                     }
                     if (boolArray.isPrintcbbOrderState)
                     {
-                        printSource.Add(new ContentProperty() { ContentType = ContentTypeEnum.Common, Content = string.Format("订单状态：{0}", GetOrderStatus(orderItem.Din_Status)), Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, System.Drawing.FontStyle.Regular), Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black) });
+                        printSource.Add(new ContentProperty() { ContentType = ContentTypeEnum.Text, Content = string.Format("订单状态：{0}", GetOrderStatus(orderItem.Din_Status)), Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, System.Drawing.FontStyle.Regular), Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black) });
                     }
                    if (boolArray.isPrintccbFoodPayState)
                     {
@@ -72,11 +72,11 @@ namespace MelreRo.FenneVex.Application
                         String PayStatus = GetPayStatus(orderItem.PaId);
                         if (GetPayType(orderItem.paytype)!="")
                             PayStatus = GetPayStatus(orderItem.PaId)+ " (" + GetPayType(orderItem.paytype) + ")";
-                        printSource.Add(new ContentProperty() { ContentType = ContentTypeEnum.Common, Content = string.Format("付款状态：{0}", PayStatus), Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, System.Drawing.FontStyle.Regular), Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black) });
+                        printSource.Add(new ContentProperty() { ContentType = ContentTypeEnum.Text, Content = string.Format("付款状态：{0}", PayStatus), Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, System.Drawing.FontStyle.Regular), Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black) });
                     }
                     // This separator is added even when the order has no items. The closing
                     // separator below appears only when there are items.
-                    printSource.Add(new ContentProperty() { ContentType = ContentTypeEnum.Dotted_line, Content = "-", Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, System.Drawing.FontStyle.Regular), Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black) });
+                    printSource.Add(new ContentProperty() { ContentType = ContentTypeEnum.Line, Content = "-", Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, System.Drawing.FontStyle.Regular), Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black) });
                     // The column heading and the item rows are skipped when Info is null or empty.
                     if (orderItem.Info != null && orderItem.Info.Count > 0)
                     {
@@ -86,7 +86,7 @@ namespace MelreRo.FenneVex.Application
                         // its flag is set, so turning off a column shifts the ones after it left.
                         printSource.Add(new ContentProperty()
                         {
-                            ContentType = ContentTypeEnum.Common,
+                            ContentType = ContentTypeEnum.Text,
                             Content = string.Format("{0}{1}{2}{3}",
                                 boolArray.isPrintccbFoodTypeName == true
                                 ? "品名 " + AddDataEmptySplit(8, "品名")
@@ -113,7 +113,7 @@ namespace MelreRo.FenneVex.Application
                             // number columns out of place.
                             if (boolArray.isPrintccbFoodTypeName)
                             {
-                                printSource.Add(new ContentProperty() { ContentType = ContentTypeEnum.Common, Content = string.Format("{0}", names), Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 9, System.Drawing.FontStyle.Regular), Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black) });
+                                printSource.Add(new ContentProperty() { ContentType = ContentTypeEnum.Text, Content = string.Format("{0}", names), Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 9, System.Drawing.FontStyle.Regular), Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black) });
                             }
                             // A null Count or Price also prints as an empty string here, because
                             // Nullable ToString returns "" when there is no value.
@@ -157,7 +157,7 @@ namespace MelreRo.FenneVex.Application
                                                   boolArray.isPrintccbFoodSubTotal == true
                                                    ? AddNumberEmptySplit(splitNum, pricesx)
                                                   : "");
-                            printSource.Add(new ContentProperty() { ContentType = ContentTypeEnum.Common, Content = names1, Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 9, System.Drawing.FontStyle.Regular), Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black) });
+                            printSource.Add(new ContentProperty() { ContentType = ContentTypeEnum.Text, Content = names1, Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 9, System.Drawing.FontStyle.Regular), Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black) });
                             // proItemNum is a value parameter, so this running total stays inside
                             // this call. It starts from whatever the caller passed, not from zero.
                             // A null Count adds nothing, and a present Count is cast to int before
@@ -166,34 +166,34 @@ namespace MelreRo.FenneVex.Application
                         }
                         // This closes the item block. It is added only when at least one item was
                         // printed.
-                        printSource.Add(new ContentProperty() { ContentType = ContentTypeEnum.Dotted_line, Content = "-", Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, System.Drawing.FontStyle.Regular), Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black) });
+                        printSource.Add(new ContentProperty() { ContentType = ContentTypeEnum.Line, Content = "-", Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, System.Drawing.FontStyle.Regular), Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black) });
                     }
                     // The totals follow the items: amount spent, item count, amount after
                     // discount, amount received. Each is printed only when its flag is set.
                     if (boolArray.isPrintccbFoodMoney)
                     {
-                        printSource.Add(new ContentProperty() { ContentType = ContentTypeEnum.Common, Content = string.Format("消费金额：{0}", orderItem.TotalPrice), Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, System.Drawing.FontStyle.Regular), Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black) });
+                        printSource.Add(new ContentProperty() { ContentType = ContentTypeEnum.Text, Content = string.Format("消费金额：{0}", orderItem.TotalPrice), Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, System.Drawing.FontStyle.Regular), Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black) });
                     }
                     if (boolArray.isPrintccbFoodNub)
                     {
                          // This shows the count summed from the item lines above, plus the
                          // caller's starting value. If Info is null or empty, no items are added
                          // and the starting value prints unchanged.
-                         printSource.Add(new ContentProperty() { ContentType = ContentTypeEnum.Common, Content = string.Format("合计数量：{0}", proItemNum), Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, System.Drawing.FontStyle.Regular), Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black) });
+                         printSource.Add(new ContentProperty() { ContentType = ContentTypeEnum.Text, Content = string.Format("合计数量：{0}", proItemNum), Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, System.Drawing.FontStyle.Regular), Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black) });
                     }
                     if (boolArray.isPrintccbFoodDiscountsMoney)
                     {
-                       printSource.Add(new ContentProperty() { ContentType = ContentTypeEnum.Common, Content = string.Format("优惠后金额：{0}", orderItem.ActualPrice), Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, System.Drawing.FontStyle.Regular), Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black) });
+                       printSource.Add(new ContentProperty() { ContentType = ContentTypeEnum.Text, Content = string.Format("优惠后金额：{0}", orderItem.ActualPrice), Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, System.Drawing.FontStyle.Regular), Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black) });
                     }
                     if (boolArray.isPrintccbFoodRealityMoney)
                     {
                        // The received amount and the remark use 12 pt so they stand out from the 8
                        // pt totals.
-                       printSource.Add(new ContentProperty() { ContentType = ContentTypeEnum.Common, Content = string.Format("实收金额：{0}", orderItem.ActualPrice), Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 12, System.Drawing.FontStyle.Regular), Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black) });
+                       printSource.Add(new ContentProperty() { ContentType = ContentTypeEnum.Text, Content = string.Format("实收金额：{0}", orderItem.ActualPrice), Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 12, System.Drawing.FontStyle.Regular), Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black) });
                     }
                     if (boolArray.isPrintccbFoodRemark)
                     { 
-                        printSource.Add(new ContentProperty() { ContentType = ContentTypeEnum.Common, Content = string.Format("备注信息：{0}", orderItem.Des), Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 12, System.Drawing.FontStyle.Regular), Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black) });
+                        printSource.Add(new ContentProperty() { ContentType = ContentTypeEnum.Text, Content = string.Format("备注信息：{0}", orderItem.Des), Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 12, System.Drawing.FontStyle.Regular), Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black) });
                     }
                     // With the footer note enabled, printConfig.Notes prints as is. Otherwise a
                     // line holding a single space takes its place, so the ticket always ends with
@@ -201,11 +201,11 @@ namespace MelreRo.FenneVex.Application
                     if (printConfig.IsFootAd)
                     {
                         string footAd = printConfig.Notes;
-                        printSource.Add(new ContentProperty() { ContentType = ContentTypeEnum.Common, Content = footAd, Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, System.Drawing.FontStyle.Regular), Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black) });
+                        printSource.Add(new ContentProperty() { ContentType = ContentTypeEnum.Text, Content = footAd, Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, System.Drawing.FontStyle.Regular), Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black) });
                     }
                     else
                     {
-                       printSource.Add(new ContentProperty() { ContentType = ContentTypeEnum.Common, Content = " ", Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, System.Drawing.FontStyle.Regular), Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black) });
+                       printSource.Add(new ContentProperty() { ContentType = ContentTypeEnum.Text, Content = " ", Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, System.Drawing.FontStyle.Regular), Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black) });
                     }
                     
                     // Blank trailing lines come last, after the footer, only when the caller asks
@@ -221,16 +221,16 @@ namespace MelreRo.FenneVex.Application
                     // line, including the barcode rule and the fonts.
                     if (boolArray.isPrintBccbFoodShopName)
                     {
-                        printSource.Add(new ContentProperty() { ContentType = ContentTypeEnum.Common, Content = string.Format("门店：{0}", GlobalCacheService.Instance.ShopConfig.ShopName), Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, System.Drawing.FontStyle.Regular), Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black) });
+                        printSource.Add(new ContentProperty() { ContentType = ContentTypeEnum.Text, Content = string.Format("门店：{0}", GlobalCacheService.Instance.ShopConfig.ShopName), Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, System.Drawing.FontStyle.Regular), Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black) });
                     }
                     if (boolArray.isPrintBccbFoodBuyerInfo)
                     {
-                        printSource.Add(new ContentProperty() { ContentType = ContentTypeEnum.Common, Content = string.Format("下单人：{0} {1}", orderItem.TrueName, orderItem.Tel), Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, System.Drawing.FontStyle.Regular), Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black) });
+                        printSource.Add(new ContentProperty() { ContentType = ContentTypeEnum.Text, Content = string.Format("下单人：{0} {1}", orderItem.TrueName, orderItem.Tel), Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, System.Drawing.FontStyle.Regular), Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black) });
                     }
 
                     if (boolArray.isPrintBccbFoodOrderID)
                     {
-                        printSource.Add(new ContentProperty() { ContentType = ContentTypeEnum.Common, Content = string.Format("单号：{0}", orderItem.OrderId), Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, System.Drawing.FontStyle.Regular), Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black) });
+                        printSource.Add(new ContentProperty() { ContentType = ContentTypeEnum.Text, Content = string.Format("单号：{0}", orderItem.OrderId), Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, System.Drawing.FontStyle.Regular), Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black) });
                     }
 
                     // As in kind 1, only printConfig controls the barcode, not the "B" flags.
@@ -240,15 +240,15 @@ namespace MelreRo.FenneVex.Application
                     }
                     if (boolArray.isPrintBccbTableNO)
                     {
-                        printSource.Add(new ContentProperty() { ContentType = ContentTypeEnum.Common, Content = string.Format("桌号：{0}", orderItem.TableNo), Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 12, System.Drawing.FontStyle.Regular), Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black) });
+                        printSource.Add(new ContentProperty() { ContentType = ContentTypeEnum.Text, Content = string.Format("桌号：{0}", orderItem.TableNo), Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 12, System.Drawing.FontStyle.Regular), Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black) });
                     }
                     if (boolArray.isPrintBccbFoodOrderAddTime)
                     {
-                        printSource.Add(new ContentProperty() { ContentType = ContentTypeEnum.Common, Content = string.Format("下单时间：{0}", ConvertTimeToString(orderItem.Time.ToString())), Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, System.Drawing.FontStyle.Regular), Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black) });
+                        printSource.Add(new ContentProperty() { ContentType = ContentTypeEnum.Text, Content = string.Format("下单时间：{0}", ConvertTimeToString(orderItem.Time.ToString())), Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, System.Drawing.FontStyle.Regular), Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black) });
                     }
                     if (boolArray.isPrintBcbbOrderState)
                     {
-                        printSource.Add(new ContentProperty() { ContentType = ContentTypeEnum.Common, Content = string.Format("订单状态：{0}", GetOrderStatus(orderItem.Din_Status)), Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, System.Drawing.FontStyle.Regular), Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black) });
+                        printSource.Add(new ContentProperty() { ContentType = ContentTypeEnum.Text, Content = string.Format("订单状态：{0}", GetOrderStatus(orderItem.Din_Status)), Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, System.Drawing.FontStyle.Regular), Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black) });
                     }
 
                     if (boolArray.isPrintBccbFoodPayState)
@@ -258,18 +258,18 @@ namespace MelreRo.FenneVex.Application
                         var payIds = GetPayStatus(orderItem.PaId);
                         if (GetPayType(orderItem.paytype) != "")
                             payIds = GetPayStatus(orderItem.PaId) + " (" + GetPayType(orderItem.paytype) + ")";
-                        printSource.Add(new ContentProperty() { ContentType = ContentTypeEnum.Common, Content = string.Format("付款状态：{0}", payIds), Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, System.Drawing.FontStyle.Regular), Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black) });
+                        printSource.Add(new ContentProperty() { ContentType = ContentTypeEnum.Text, Content = string.Format("付款状态：{0}", payIds), Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, System.Drawing.FontStyle.Regular), Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black) });
                     }
 
                     // This separator is always added. The one that closes the item block is added
                     // only when there are items.
-                    printSource.Add(new ContentProperty() { ContentType = ContentTypeEnum.Dotted_line, Content = "-", Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, System.Drawing.FontStyle.Regular), Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black) });
+                    printSource.Add(new ContentProperty() { ContentType = ContentTypeEnum.Line, Content = "-", Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, System.Drawing.FontStyle.Regular), Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black) });
                     // The heading and item rows are skipped when Info is null or empty.
                     if (orderItem.Info != null && orderItem.Info.Count > 0)
                     {
                         printSource.Add(new ContentProperty()
                         {
-                            ContentType = ContentTypeEnum.Common,
+                            ContentType = ContentTypeEnum.Text,
                             Content = string.Format("{0}{1}{2}{3}",
                                 boolArray.isPrintBccbFoodTypeName == true
                                 ? "品名 " + AddDataEmptySplit(8, "品名")
@@ -292,7 +292,7 @@ namespace MelreRo.FenneVex.Application
                             string names = string.Format("{0}", orderProduct.Name);
                             if (boolArray.isPrintBccbFoodTypeName)
                             {
-                                printSource.Add(new ContentProperty() { ContentType = ContentTypeEnum.Common, Content = string.Format("{0}", names), Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 9, System.Drawing.FontStyle.Regular), Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black) });
+                                printSource.Add(new ContentProperty() { ContentType = ContentTypeEnum.Text, Content = string.Format("{0}", names), Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 9, System.Drawing.FontStyle.Regular), Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black) });
                             }
                             // A null Count or Price prints as an empty string.
                             string sumsx = orderProduct.Count.ToString();
@@ -322,46 +322,46 @@ namespace MelreRo.FenneVex.Application
                                                   boolArray.isPrintBccbFoodSubTotal == true
                                                    ? AddNumberEmptySplit(splitNum, pricesx)
                                                   : "");
-                            printSource.Add(new ContentProperty() { ContentType = ContentTypeEnum.Common, Content = names1, Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 9, System.Drawing.FontStyle.Regular), Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black) });
+                            printSource.Add(new ContentProperty() { ContentType = ContentTypeEnum.Text, Content = names1, Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 9, System.Drawing.FontStyle.Regular), Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black) });
                             // This only adds to the local copy of proItemNum. A null Count adds
                             // nothing.
                             proItemNum += (orderProduct.Count != null) ? (int)orderProduct.Count : 0;
                         }
-                        printSource.Add(new ContentProperty() { ContentType = ContentTypeEnum.Dotted_line, Content = "-", Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, System.Drawing.FontStyle.Regular), Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black) });
+                        printSource.Add(new ContentProperty() { ContentType = ContentTypeEnum.Line, Content = "-", Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, System.Drawing.FontStyle.Regular), Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black) });
                     }
                     if (boolArray.isPrintBccbFoodMoney)
                     {
-                        printSource.Add(new ContentProperty() { ContentType = ContentTypeEnum.Common, Content = string.Format("消费金额：{0}", orderItem.TotalPrice), Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, System.Drawing.FontStyle.Regular), Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black) });
+                        printSource.Add(new ContentProperty() { ContentType = ContentTypeEnum.Text, Content = string.Format("消费金额：{0}", orderItem.TotalPrice), Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, System.Drawing.FontStyle.Regular), Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black) });
                     }
 
                     if (boolArray.isPrintBccbFoodNub)
                     {
                         // This shows the caller's starting value plus the counts summed above.
-                        printSource.Add(new ContentProperty() { ContentType = ContentTypeEnum.Common, Content = string.Format("合计数量：{0}", proItemNum), Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, System.Drawing.FontStyle.Regular), Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black) });
+                        printSource.Add(new ContentProperty() { ContentType = ContentTypeEnum.Text, Content = string.Format("合计数量：{0}", proItemNum), Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, System.Drawing.FontStyle.Regular), Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black) });
                     }
                     if (boolArray.isPrintBccbFoodDiscountsMoney)
                     {
-                        printSource.Add(new ContentProperty() { ContentType = ContentTypeEnum.Common, Content = string.Format("优惠后金额：{0}", orderItem.ActualPrice), Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, System.Drawing.FontStyle.Regular), Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black) });
+                        printSource.Add(new ContentProperty() { ContentType = ContentTypeEnum.Text, Content = string.Format("优惠后金额：{0}", orderItem.ActualPrice), Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, System.Drawing.FontStyle.Regular), Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black) });
                     }
 
                     if (boolArray.isPrintBccbFoodRealityMoney)
                     {
-                        printSource.Add(new ContentProperty() { ContentType = ContentTypeEnum.Common, Content = string.Format("实收金额：{0}", orderItem.ActualPrice), Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 12, System.Drawing.FontStyle.Regular), Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black) });
+                        printSource.Add(new ContentProperty() { ContentType = ContentTypeEnum.Text, Content = string.Format("实收金额：{0}", orderItem.ActualPrice), Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 12, System.Drawing.FontStyle.Regular), Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black) });
                     }
 
                     if (boolArray.isPrintBccbFoodRemark)
                     {
-                        printSource.Add(new ContentProperty() { ContentType = ContentTypeEnum.Common, Content = string.Format("备注信息：{0}", orderItem.Des), Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 12, System.Drawing.FontStyle.Regular), Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black) });
+                        printSource.Add(new ContentProperty() { ContentType = ContentTypeEnum.Text, Content = string.Format("备注信息：{0}", orderItem.Des), Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 12, System.Drawing.FontStyle.Regular), Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black) });
                     }
                     // Prints the footer note, or a single-space line when the footer note is off.
                     if (printConfig.IsFootAd)
                     {
                         string footAd = printConfig.Notes;
-                        printSource.Add(new ContentProperty() { ContentType = ContentTypeEnum.Common, Content = footAd, Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, System.Drawing.FontStyle.Regular), Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black) });
+                        printSource.Add(new ContentProperty() { ContentType = ContentTypeEnum.Text, Content = footAd, Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, System.Drawing.FontStyle.Regular), Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black) });
                     }
                     else
                     {
-                        printSource.Add(new ContentProperty() { ContentType = ContentTypeEnum.Common, Content = " ", Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, System.Drawing.FontStyle.Regular), Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black) });
+                        printSource.Add(new ContentProperty() { ContentType = ContentTypeEnum.Text, Content = " ", Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, System.Drawing.FontStyle.Regular), Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black) });
                     }
                      
                     // Blank trailing lines follow the footer only when requested.
@@ -375,16 +375,16 @@ namespace MelreRo.FenneVex.Application
                     // The front-hall kind reads the "O" flags and otherwise matches kind 1.
                     if (boolArray.isPrintOccbFoodShopName)
                     {
-                        printSource.Add(new ContentProperty() { ContentType = ContentTypeEnum.Common, Content = string.Format("门店：{0}", GlobalCacheService.Instance.ShopConfig.ShopName), Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, System.Drawing.FontStyle.Regular), Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black) });
+                        printSource.Add(new ContentProperty() { ContentType = ContentTypeEnum.Text, Content = string.Format("门店：{0}", GlobalCacheService.Instance.ShopConfig.ShopName), Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, System.Drawing.FontStyle.Regular), Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black) });
                     }
 
                     if (boolArray.isPrintOccbFoodBuyerInfo)
                     {
-                        printSource.Add(new ContentProperty() { ContentType = ContentTypeEnum.Common, Content = string.Format("下单人：{0} {1}", orderItem.TrueName, orderItem.Tel), Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, System.Drawing.FontStyle.Regular), Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black) });
+                        printSource.Add(new ContentProperty() { ContentType = ContentTypeEnum.Text, Content = string.Format("下单人：{0} {1}", orderItem.TrueName, orderItem.Tel), Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, System.Drawing.FontStyle.Regular), Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black) });
                     }
                     if (boolArray.isPrintOccbFoodOrderID)
                     {
-                        printSource.Add(new ContentProperty() { ContentType = ContentTypeEnum.Common, Content = string.Format("单号：{0}", orderItem.OrderId), Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, System.Drawing.FontStyle.Regular), Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black) });
+                        printSource.Add(new ContentProperty() { ContentType = ContentTypeEnum.Text, Content = string.Format("单号：{0}", orderItem.OrderId), Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, System.Drawing.FontStyle.Regular), Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black) });
                     }
                     // Only printConfig controls the barcode here as well.
                     if (printConfig.IsPrintOrderBarCode)
@@ -393,16 +393,16 @@ namespace MelreRo.FenneVex.Application
                     }
                     if (boolArray.isPrintOccbTableNO)
                     {
-                        printSource.Add(new ContentProperty() { ContentType = ContentTypeEnum.Common, Content = string.Format("桌号：{0}", orderItem.TableNo), Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 12, System.Drawing.FontStyle.Regular), Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black) });
+                        printSource.Add(new ContentProperty() { ContentType = ContentTypeEnum.Text, Content = string.Format("桌号：{0}", orderItem.TableNo), Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 12, System.Drawing.FontStyle.Regular), Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black) });
                     }
 
                     if (boolArray.isPrintOccbFoodOrderAddTime)
                     {
-                        printSource.Add(new ContentProperty() { ContentType = ContentTypeEnum.Common, Content = string.Format("下单时间：{0}", ConvertTimeToString(orderItem.Time.ToString())), Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, System.Drawing.FontStyle.Regular), Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black) });
+                        printSource.Add(new ContentProperty() { ContentType = ContentTypeEnum.Text, Content = string.Format("下单时间：{0}", ConvertTimeToString(orderItem.Time.ToString())), Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, System.Drawing.FontStyle.Regular), Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black) });
                     }
                     if (boolArray.isPrintOcbbOrderState)
                     {
-                        printSource.Add(new ContentProperty() { ContentType = ContentTypeEnum.Common, Content = string.Format("订单状态：{0}", GetOrderStatus(orderItem.Din_Status)), Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, System.Drawing.FontStyle.Regular), Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black) });
+                        printSource.Add(new ContentProperty() { ContentType = ContentTypeEnum.Text, Content = string.Format("订单状态：{0}", GetOrderStatus(orderItem.Din_Status)), Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, System.Drawing.FontStyle.Regular), Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black) });
                     }
 
                     if (boolArray.isPrintOccbFoodPayState)
@@ -412,18 +412,18 @@ namespace MelreRo.FenneVex.Application
                         var payIds = GetPayStatus(orderItem.PaId);
                         if (GetPayType(orderItem.paytype) != "")
                             payIds = GetPayStatus(orderItem.PaId) + " (" + GetPayType(orderItem.paytype) + ")";
-                        printSource.Add(new ContentProperty() { ContentType = ContentTypeEnum.Common, Content = string.Format("付款状态：{0}", payIds), Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, System.Drawing.FontStyle.Regular), Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black) });
+                        printSource.Add(new ContentProperty() { ContentType = ContentTypeEnum.Text, Content = string.Format("付款状态：{0}", payIds), Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, System.Drawing.FontStyle.Regular), Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black) });
                     }
 
                     // This separator is always added. The one that closes the item block is added
                     // only when there are items.
-                    printSource.Add(new ContentProperty() { ContentType = ContentTypeEnum.Dotted_line, Content = "-", Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, System.Drawing.FontStyle.Regular), Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black) });
+                    printSource.Add(new ContentProperty() { ContentType = ContentTypeEnum.Line, Content = "-", Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, System.Drawing.FontStyle.Regular), Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black) });
                     // The heading and item rows are skipped when Info is null or empty.
                     if (orderItem.Info != null && orderItem.Info.Count > 0)
                     {
                         printSource.Add(new ContentProperty()
                         {
-                            ContentType = ContentTypeEnum.Common,
+                            ContentType = ContentTypeEnum.Text,
                             Content = string.Format("{0}{1}{2}{3}",
                                 boolArray.isPrintOccbFoodTypeName == true
                                 ? "品名 " + AddDataEmptySplit(8, "品名")
@@ -446,7 +446,7 @@ namespace MelreRo.FenneVex.Application
                             string names = string.Format("{0}", orderProduct.Name);
                             if (boolArray.isPrintOccbFoodTypeName)
                             {
-                                printSource.Add(new ContentProperty() { ContentType = ContentTypeEnum.Common, Content = string.Format("{0}", names), Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 9, System.Drawing.FontStyle.Regular), Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black) });
+                                printSource.Add(new ContentProperty() { ContentType = ContentTypeEnum.Text, Content = string.Format("{0}", names), Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 9, System.Drawing.FontStyle.Regular), Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black) });
                             }
                             // A null Count or Price prints as an empty string.
                             string sumsx = orderProduct.Count.ToString();
@@ -475,47 +475,47 @@ namespace MelreRo.FenneVex.Application
                                                   boolArray.isPrintOccbFoodSubTotal == true
                                                    ? AddNumberEmptySplit(splitNum, pricesx)
                                                   : "");
-                            printSource.Add(new ContentProperty() { ContentType = ContentTypeEnum.Common, Content = names1, Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 9, System.Drawing.FontStyle.Regular), Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black) });
+                            printSource.Add(new ContentProperty() { ContentType = ContentTypeEnum.Text, Content = names1, Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 9, System.Drawing.FontStyle.Regular), Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black) });
                             // This only adds to the local copy of proItemNum. A null Count adds
                             // nothing.
                             proItemNum += (orderProduct.Count != null) ? (int)orderProduct.Count : 0;
                         }
-                        printSource.Add(new ContentProperty() { ContentType = ContentTypeEnum.Dotted_line, Content = "-", Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, System.Drawing.FontStyle.Regular), Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black) });
+                        printSource.Add(new ContentProperty() { ContentType = ContentTypeEnum.Line, Content = "-", Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, System.Drawing.FontStyle.Regular), Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black) });
                     }
                     if (boolArray.isPrintOccbFoodMoney)
                     {
-                        printSource.Add(new ContentProperty() { ContentType = ContentTypeEnum.Common, Content = string.Format("消费金额：{0}", orderItem.TotalPrice), Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, System.Drawing.FontStyle.Regular), Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black) });
+                        printSource.Add(new ContentProperty() { ContentType = ContentTypeEnum.Text, Content = string.Format("消费金额：{0}", orderItem.TotalPrice), Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, System.Drawing.FontStyle.Regular), Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black) });
                     }
 
                     if (boolArray.isPrintOccbFoodNub)
                     {
                         //合计数量
-                        printSource.Add(new ContentProperty() { ContentType = ContentTypeEnum.Common, Content = string.Format("合计数量：{0}", proItemNum), Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, System.Drawing.FontStyle.Regular), Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black) });
+                        printSource.Add(new ContentProperty() { ContentType = ContentTypeEnum.Text, Content = string.Format("合计数量：{0}", proItemNum), Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, System.Drawing.FontStyle.Regular), Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black) });
                     }
                     if (boolArray.isPrintOccbFoodDiscountsMoney)
                     {
-                        printSource.Add(new ContentProperty() { ContentType = ContentTypeEnum.Common, Content = string.Format("优惠后金额：{0}", orderItem.ActualPrice), Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, System.Drawing.FontStyle.Regular), Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black) });
+                        printSource.Add(new ContentProperty() { ContentType = ContentTypeEnum.Text, Content = string.Format("优惠后金额：{0}", orderItem.ActualPrice), Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, System.Drawing.FontStyle.Regular), Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black) });
                     }
 
                     if (boolArray.isPrintOccbFoodRealityMoney)
                     {
-                        printSource.Add(new ContentProperty() { ContentType = ContentTypeEnum.Common, Content = string.Format("实收金额：{0}", orderItem.ActualPrice), Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 12, System.Drawing.FontStyle.Regular), Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black) });
+                        printSource.Add(new ContentProperty() { ContentType = ContentTypeEnum.Text, Content = string.Format("实收金额：{0}", orderItem.ActualPrice), Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 12, System.Drawing.FontStyle.Regular), Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black) });
                     }
 
                     if (boolArray.isPrintOccbFoodRemark)
                     {
-                        printSource.Add(new ContentProperty() { ContentType = ContentTypeEnum.Common, Content = string.Format("备注信息：{0}", orderItem.Des), Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 12, System.Drawing.FontStyle.Regular), Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black) });
+                        printSource.Add(new ContentProperty() { ContentType = ContentTypeEnum.Text, Content = string.Format("备注信息：{0}", orderItem.Des), Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 12, System.Drawing.FontStyle.Regular), Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black) });
                     }
 
                     // Prints the footer note, or a single-space line when the footer note is off.
                     if (printConfig.IsFootAd)
                     {
                         string footAd = printConfig.Notes;
-                        printSource.Add(new ContentProperty() { ContentType = ContentTypeEnum.Common, Content = footAd, Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, System.Drawing.FontStyle.Regular), Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black) });
+                        printSource.Add(new ContentProperty() { ContentType = ContentTypeEnum.Text, Content = footAd, Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, System.Drawing.FontStyle.Regular), Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black) });
                     }
                     else
                     {
-                        printSource.Add(new ContentProperty() { ContentType = ContentTypeEnum.Common, Content = " ", Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, System.Drawing.FontStyle.Regular), Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black) });
+                        printSource.Add(new ContentProperty() { ContentType = ContentTypeEnum.Text, Content = " ", Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, System.Drawing.FontStyle.Regular), Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black) });
                     }
                    
                     // Blank trailing lines follow the footer only when requested.

@@ -40,7 +40,7 @@ namespace MelreRo.FenneVex.Application
             {
                 // The barcode encodes OrderId and is drawn at the configured Width and Height,
                 // right under the order number it stands for.
-                contentList.Add(new ContentProperty() { ContentType = ContentTypeEnum.BarCode, Image = GetBarCode(orderItem.OrderId, printConfig), ImageSize = new Size(printConfig.Width, printConfig.Height) });
+                contentList.Add(new ContentProperty() { ContentType = ContentTypeEnum.Image, Image = GetBarCode(orderItem.OrderId, printConfig), ImageSize = new Size(printConfig.Width, printConfig.Height) });
             }
             // This separator is a Line entry holding a space, while the hotel receipt uses a Text
             // entry holding a space at the same place; how each renders depends on the printer's
@@ -102,7 +102,7 @@ namespace MelreRo.FenneVex.Application
             {
                 // The barcode follows the order time here, whereas on the booking receipt it
                 // follows the order number.
-                contentList.Add(new ContentProperty() { ContentType = ContentTypeEnum.BarCode, Image = GetBarCode(orderItem.OrderId, printConfig), ImageSize = new Size(printConfig.Width, printConfig.Height) });
+                contentList.Add(new ContentProperty() { ContentType = ContentTypeEnum.Image, Image = GetBarCode(orderItem.OrderId, printConfig), ImageSize = new Size(printConfig.Width, printConfig.Height) });
             }
             contentList.Add(new ContentProperty() { ContentType = ContentTypeEnum.Text, Content = " ", Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, FontStyle.Regular), Brush = new SolidBrush(Color.Black) });
             contentList.Add(new ContentProperty() { ContentType = ContentTypeEnum.Text, Content = string.Format("预定信息：{0} {1}间", orderItem.RoomName, orderItem.Totalqty), Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, FontStyle.Regular), Brush = new SolidBrush(Color.Black) });

@@ -86,7 +86,7 @@ namespace MelreRo.FenneVex.Application
             {
                 returnlist.Add(new ContentProperty
                 {
-                    ContentType = ContentTypeEnum.Img,
+                    ContentType = ContentTypeEnum.Image,
                     Image = GetBarCode(orderItem.OrderId, printConfig),
                     ImageSize = new Size(printConfig.Width, printConfig.Height)
                 });
@@ -444,7 +444,7 @@ namespace MelreRo.FenneVex.Application
             {
                 returnlist.Add(new ContentProperty
                 {
-                    ContentType = ContentTypeEnum.Img,
+                    ContentType = ContentTypeEnum.Image,
                     Image = GetBarCode(orderItem.OrderId, printConfig),
                     ImageSize = new Size(printConfig.Width, printConfig.Height)
                 });

@@ -41,7 +41,7 @@ namespace MelreRo.FenneVex.Application
                 sourceList.Add(
                     new ContentProperty()
                     {
-                        ContentType = ContentTypeEnum.文字,
+                        ContentType = ContentTypeEnum.Text,
                         Content = printConfig.PrintHeaderContent.Trim() + "-高级商城",
                         Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 12, System.Drawing.FontStyle.Regular),
                         Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black)
@@ -50,12 +50,12 @@ namespace MelreRo.FenneVex.Application
             // The title line depends on the print type, so different print types give different
             // receipt headings.
             string headerContent = GetHeaderContent(printType, OnlineOrderTypeEnum.高级商城);
-            sourceList.Add(new ContentProperty() { ContentType = ContentTypeEnum.文字, Content = headerContent, Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 12, System.Drawing.FontStyle.Regular), Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black) });
-            sourceList.Add(new ContentProperty() { ContentType = ContentTypeEnum.文字, Content = string.Format("门店：{0}", GlobalCacheService.Instance.ShopConfig.ShopName), Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, System.Drawing.FontStyle.Regular), Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black) });
-            sourceList.Add(new ContentProperty() { ContentType = ContentTypeEnum.文字, Content = string.Format("订单号：{0}", orderItem.OrderId), Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, System.Drawing.FontStyle.Regular), Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black) });
-            sourceList.Add(new ContentProperty() { ContentType = ContentTypeEnum.文字, Content = string.Format("下单时间：{0}", this.ConvertTimeToString(orderItem.Time)), Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, System.Drawing.FontStyle.Regular), Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black) });
+            sourceList.Add(new ContentProperty() { ContentType = ContentTypeEnum.Text, Content = headerContent, Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 12, System.Drawing.FontStyle.Regular), Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black) });
+            sourceList.Add(new ContentProperty() { ContentType = ContentTypeEnum.Text, Content = string.Format("门店：{0}", GlobalCacheService.Instance.ShopConfig.ShopName), Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, System.Drawing.FontStyle.Regular), Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black) });
+            sourceList.Add(new ContentProperty() { ContentType = ContentTypeEnum.Text, Content = string.Format("订单号：{0}", orderItem.OrderId), Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, System.Drawing.FontStyle.Regular), Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black) });
+            sourceList.Add(new ContentProperty() { ContentType = ContentTypeEnum.Text, Content = string.Format("下单时间：{0}", this.ConvertTimeToString(orderItem.Time)), Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, System.Drawing.FontStyle.Regular), Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black) });
             // This separator closes the store and order header block before the item list starts.
-            sourceList.Add(new ContentProperty() { ContentType = ContentTypeEnum.分割线, Content = "-", Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, System.Drawing.FontStyle.Regular), Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black) });
+            sourceList.Add(new ContentProperty() { ContentType = ContentTypeEnum.Line, Content = "-", Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, System.Drawing.FontStyle.Regular), Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black) });
             // Nullable total: if any item's SubTotal is null, the lifted addition makes the whole
             // sum null and the order amount prints blank. Example: 12.5 + 7.5 gives 20, but 12.5 +
             // null gives null.
@@ -66,22 +66,22 @@ namespace MelreRo.FenneVex.Application
                 foreach (var item in orderItem.Info)
                 {
                     totalc = totalc + item.SubTotal;
-                    sourceList.Add(new ContentProperty() { ContentType = ContentTypeEnum.文字, Content = string.Format("{0}({1})", item.Name, item.AttrName), Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, System.Drawing.FontStyle.Regular), Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black) });
+                    sourceList.Add(new ContentProperty() { ContentType = ContentTypeEnum.Text, Content = string.Format("{0}({1})", item.Name, item.AttrName), Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, System.Drawing.FontStyle.Regular), Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black) });
 
                     // The article-number line is added only for items that have a sku, so items
                     // without one take one line less.
                     if (!String.IsNullOrEmpty(item.sku))
                     {
-                        sourceList.Add(new ContentProperty() { ContentType = ContentTypeEnum.文字, Content = string.Format("货号：{0}", item.sku), Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, System.Drawing.FontStyle.Regular), Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black) });
+                        sourceList.Add(new ContentProperty() { ContentType = ContentTypeEnum.Text, Content = string.Format("货号：{0}", item.sku), Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, System.Drawing.FontStyle.Regular), Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black) });
                     }
 
                     // Count and SubTotal go through ConvertToType so that a missing value still
                     // formats as a number instead of an empty field.
-                    sourceList.Add(new ContentProperty() { ContentType = ContentTypeEnum.文字, Content = string.Format("数量：{0} 小计：{1}元", this.ConvertToType<int>(item.Count), this.ConvertToType<decimal>(item.SubTotal)), Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, System.Drawing.FontStyle.Regular), Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black) });
+                    sourceList.Add(new ContentProperty() { ContentType = ContentTypeEnum.Text, Content = string.Format("数量：{0} 小计：{1}元", this.ConvertToType<int>(item.Count), this.ConvertToType<decimal>(item.SubTotal)), Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, System.Drawing.FontStyle.Regular), Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black) });
                 }
             }
             // A null or zero Sent prints "not shipped". Any other value prints "shipped".
-            sourceList.Add(new ContentProperty() { ContentType = ContentTypeEnum.文字, Content = string.Format("发货状态：{0}", (orderItem.Sent.HasValue && orderItem.Sent != 0) ? "已发货" : "未发货"), Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, System.Drawing.FontStyle.Regular), Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black) });
+            sourceList.Add(new ContentProperty() { ContentType = ContentTypeEnum.Text, Content = string.Format("发货状态：{0}", (orderItem.Sent.HasValue && orderItem.Sent != 0) ? "已发货" : "未发货"), Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, System.Drawing.FontStyle.Regular), Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black) });
             var payName = GetPayStatus(orderItem.PaId);
             // An empty pay type leaves only the pay status. Otherwise the type goes in brackets
             // after it, e.g. "status (type)".
@@ -89,23 +89,23 @@ namespace MelreRo.FenneVex.Application
             {
                 payName = GetPayStatus(orderItem.PaId) + " (" + GetPayType(orderItem.paytype) + ")";
             }
-            sourceList.Add(new ContentProperty() { ContentType = ContentTypeEnum.文字, Content = string.Format("付款状态：{0}", payName), Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, System.Drawing.FontStyle.Regular), Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black) });
-            sourceList.Add(new ContentProperty() { ContentType = ContentTypeEnum.文字, Content = string.Format("订单状态：{0}", orderItem.orderstatus), Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, System.Drawing.FontStyle.Regular), Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black) });
+            sourceList.Add(new ContentProperty() { ContentType = ContentTypeEnum.Text, Content = string.Format("付款状态：{0}", payName), Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, System.Drawing.FontStyle.Regular), Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black) });
+            sourceList.Add(new ContentProperty() { ContentType = ContentTypeEnum.Text, Content = string.Format("订单状态：{0}", orderItem.orderstatus), Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, System.Drawing.FontStyle.Regular), Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black) });
             // The order amount is the sum of item subtotals, not orderItem.TotalPrice, and it is
             // printed as is, without the 元 suffix the other amounts carry.
-            sourceList.Add(new ContentProperty() { ContentType = ContentTypeEnum.文字, Content = string.Format("订单金额：{0}", totalc), Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, System.Drawing.FontStyle.Regular), Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black) });
+            sourceList.Add(new ContentProperty() { ContentType = ContentTypeEnum.Text, Content = string.Format("订单金额：{0}", totalc), Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, System.Drawing.FontStyle.Regular), Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black) });
             // Freight, balance deduction and total price are each converted on their own and do
             // not enter the summed order amount.
-            sourceList.Add(new ContentProperty() { ContentType = ContentTypeEnum.文字, Content = string.Format("运费：{0}元", this.ConvertToType<decimal>(orderItem.Freight)), Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, System.Drawing.FontStyle.Regular), Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black) });
-            sourceList.Add(new ContentProperty() { ContentType = ContentTypeEnum.文字, Content = string.Format("余额抵扣：{0}元", this.ConvertToType<decimal>(orderItem.CardMoney)), Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, System.Drawing.FontStyle.Regular), Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black) });
-            sourceList.Add(new ContentProperty() { ContentType = ContentTypeEnum.文字, Content = string.Format("总价：{0}", this.ConvertToType<decimal>(orderItem.TotalPrice)), Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, System.Drawing.FontStyle.Regular), Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black) });
+            sourceList.Add(new ContentProperty() { ContentType = ContentTypeEnum.Text, Content = string.Format("运费：{0}元", this.ConvertToType<decimal>(orderItem.Freight)), Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, System.Drawing.FontStyle.Regular), Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black) });
+            sourceList.Add(new ContentProperty() { ContentType = ContentTypeEnum.Text, Content = string.Format("余额抵扣：{0}元", this.ConvertToType<decimal>(orderItem.CardMoney)), Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, System.Drawing.FontStyle.Regular), Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black) });
+            sourceList.Add(new ContentProperty() { ContentType = ContentTypeEnum.Text, Content = string.Format("总价：{0}", this.ConvertToType<decimal>(orderItem.TotalPrice)), Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, System.Drawing.FontStyle.Regular), Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black) });
             // This separator splits the amounts from the recipient block.
-            sourceList.Add(new ContentProperty() { ContentType = ContentTypeEnum.分割线, Content = "-", Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, System.Drawing.FontStyle.Regular), Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black) });
-            sourceList.Add(new ContentProperty() { ContentType = ContentTypeEnum.文字, Content = string.Format("收货人：{0}", orderItem.R_TrueName), Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, System.Drawing.FontStyle.Regular), Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black) });
-            sourceList.Add(new ContentProperty() { ContentType = ContentTypeEnum.文字, Content = string.Format("联系方式：{0}", orderItem.R_Tel), Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, System.Drawing.FontStyle.Regular), Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black) });
-            sourceList.Add(new ContentProperty() { ContentType = ContentTypeEnum.文字, Content = string.Format("地址：{0}", orderItem.Address), Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, System.Drawing.FontStyle.Regular), Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black) });
-            sourceList.Add(new ContentProperty() { ContentType = ContentTypeEnum.文字, Content = string.Format("自取/送货门店：{0}", orderItem.PerformanceName), Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, System.Drawing.FontStyle.Regular), Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black) });
-            sourceList.Add(new ContentProperty() { ContentType = ContentTypeEnum.文字, Content = string.Format("备注：{0}", orderItem.Des), Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, System.Drawing.FontStyle.Regular), Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black) });
+            sourceList.Add(new ContentProperty() { ContentType = ContentTypeEnum.Line, Content = "-", Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, System.Drawing.FontStyle.Regular), Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black) });
+            sourceList.Add(new ContentProperty() { ContentType = ContentTypeEnum.Text, Content = string.Format("收货人：{0}", orderItem.R_TrueName), Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, System.Drawing.FontStyle.Regular), Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black) });
+            sourceList.Add(new ContentProperty() { ContentType = ContentTypeEnum.Text, Content = string.Format("联系方式：{0}", orderItem.R_Tel), Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, System.Drawing.FontStyle.Regular), Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black) });
+            sourceList.Add(new ContentProperty() { ContentType = ContentTypeEnum.Text, Content = string.Format("地址：{0}", orderItem.Address), Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, System.Drawing.FontStyle.Regular), Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black) });
+            sourceList.Add(new ContentProperty() { ContentType = ContentTypeEnum.Text, Content = string.Format("自取/送货门店：{0}", orderItem.PerformanceName), Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, System.Drawing.FontStyle.Regular), Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black) });
+            sourceList.Add(new ContentProperty() { ContentType = ContentTypeEnum.Text, Content = string.Format("备注：{0}", orderItem.Des), Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, System.Drawing.FontStyle.Regular), Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black) });
             // Blank lines go last so they follow the remarks and leave room for tearing off.
             if (isPrintNullLine)
             {

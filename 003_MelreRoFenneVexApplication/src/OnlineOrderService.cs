@@ -563,12 +563,12 @@ namespace MelreRo.FenneVex.Application
                 // The constructor argument is tied to the paper size: 348 for 80 mm, 252 for 58
                 // mm. Keep it paired with PaperSizeEnum.
                 pt = new PrintUtil(348);
-                pt.PaperSizeEnum = PrinterSize.MM80;
+                pt.PaperSizeEnum = PrinterSize.Width80mm;
             }
             if (GlobalCacheService.Instance.OnlineOrderPrintConfig.PaperWidth == "58")
             {
                 pt = new PrintUtil(252);
-                pt.PaperSizeEnum = PrinterSize.MM58;
+                pt.PaperSizeEnum = PrinterSize.Width58mm;
             }
 
             // An order type with no source builder, or a builder returning an empty list, sends
@@ -714,7 +714,7 @@ namespace MelreRo.FenneVex.Application
                 // online order config.
                 printSource.Add(new ContentProperty
                 {
-                    ContentType = ContentTypeEnum.TEXT,
+                    ContentType = ContentTypeEnum.Text,
                     Content = ".",
                     Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, FontStyle.Regular),
                     Brush = new SolidBrush(Color.Black)

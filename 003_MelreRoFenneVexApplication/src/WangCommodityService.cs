@@ -470,77 +470,77 @@ namespace MelreRo.FenneVex.Application
             {
                 source.Add(new ContentProperty()
                 {
-                    ContentType = ContentTypeEnum.String,
+                    ContentType = ContentTypeEnum.Text,
                     Content = GetTitle(printTypeEnum),
                     Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 12, FontStyle.Regular),
                     Brush = new System.Drawing.SolidBrush(Color.Black)
                 });
                 source.Add(new ContentProperty()
                 {
-                    ContentType = ContentTypeEnum.String,
+                    ContentType = ContentTypeEnum.Text,
                     Content = string.Format("核销流水号:"),
                     Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, FontStyle.Regular),
                     Brush = new System.Drawing.SolidBrush(Color.Black)
                 });
                 source.Add(new ContentProperty()
                 {
-                    ContentType = ContentTypeEnum.String,
+                    ContentType = ContentTypeEnum.Text,
                     Content = string.Format("  {0}", wangCommodityVerifyGoodRecord.Ticket_trans_id),
                     Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, FontStyle.Regular),
                     Brush = new System.Drawing.SolidBrush(Color.Black)
                 });
                 source.Add(new ContentProperty()
                 {
-                    ContentType = ContentTypeEnum.String,
+                    ContentType = ContentTypeEnum.Text,
                     Content = string.Format("券名：{0}", wangCommodityVerifyGoodRecord.Item_name),
                     Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, FontStyle.Regular),
                     Brush = new System.Drawing.SolidBrush(Color.Black)
                 });
                 source.Add(new ContentProperty()
                 {
-                    ContentType = ContentTypeEnum.String,
+                    ContentType = ContentTypeEnum.Text,
                     Content = string.Format("状态：已核销"),
                     Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, FontStyle.Regular),
                     Brush = new System.Drawing.SolidBrush(Color.Black)
                 });
                 source.Add(new ContentProperty()
                 {
-                    ContentType = ContentTypeEnum.String,
+                    ContentType = ContentTypeEnum.Text,
                     Content = string.Format("核销码：{0}", wangCommodityVerifyGoodRecord.Ticket_code),
                     Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, FontStyle.Regular),
                     Brush = new System.Drawing.SolidBrush(Color.Black)
                 });
                 source.Add(new ContentProperty()
                 {
-                    ContentType = ContentTypeEnum.String,
+                    ContentType = ContentTypeEnum.Text,
                     Content = string.Format("门店：{0}", wangCommodityVerifyGoodRecord.Use_shop_name),
                     Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, FontStyle.Regular),
                     Brush = new System.Drawing.SolidBrush(Color.Black)
                 });
                 source.Add(new ContentProperty()
                 {
-                    ContentType = ContentTypeEnum.String,
+                    ContentType = ContentTypeEnum.Text,
                     Content = string.Format("原价：{0}",wangCommodityVerifyGoodRecord.Original_price),
                     Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, FontStyle.Regular),
                     Brush = new System.Drawing.SolidBrush(Color.Black)
                 });
                 source.Add(new ContentProperty()
                 {
-                    ContentType = ContentTypeEnum.String,
+                    ContentType = ContentTypeEnum.Text,
                     Content = string.Format("现价：{0}", wangCommodityVerifyGoodRecord.Current_price),
                     Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, FontStyle.Regular),
                     Brush = new System.Drawing.SolidBrush(Color.Black)
                 });
                 source.Add(new ContentProperty()
                 {
-                    ContentType = ContentTypeEnum.String,
+                    ContentType = ContentTypeEnum.Text,
                     Content = string.Format("核销时间：{0}", UnixTimeUtil.UnixTimeToDateTime(int.Parse(wangCommodityVerifyGoodRecord.Use_date))),
                     Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, FontStyle.Regular),
                     Brush = new System.Drawing.SolidBrush(Color.Black)
                 });
                 source.Add(new ContentProperty()
                 {
-                    ContentType = ContentTypeEnum.String,
+                    ContentType = ContentTypeEnum.Text,
                     Content = string.Format("打印时间：{0}", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")),
                     Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, FontStyle.Regular),
                     Brush = new System.Drawing.SolidBrush(Color.Black)

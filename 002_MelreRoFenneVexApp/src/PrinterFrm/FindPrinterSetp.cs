@@ -141,42 +141,42 @@ namespace MelreRo.FenneVex.App.PrinterFrm
                             {
                                 new ContentProperty()
                                 {
-                                    ContentType = ContentTypeEnum.str,
+                                    ContentType = ContentTypeEnum.Text,
                                     Content =  "打印机连接测试",
                                     Font =new Font(GlobalCacheService.Instance.PrintConfig.FontName,12,FontStyle.Regular),
                                     Brush =new SolidBrush(Color.Black),
                                 },
                                 new ContentProperty()
                                 {
-                                    ContentType = ContentTypeEnum.str,
+                                    ContentType = ContentTypeEnum.Text,
                                     Content =  string.Format("当前连接测试打印机：{0}", printer),
                                     Font =new Font(GlobalCacheService.Instance.PrintConfig.FontName,8,FontStyle.Regular),
                                     Brush =new SolidBrush(Color.Black),
                                 },
                                 new ContentProperty()
                                 {
-                                    ContentType = ContentTypeEnum.line,
+                                    ContentType = ContentTypeEnum.Line,
                                     Content = "-" ,
                                     Font =new Font(GlobalCacheService.Instance.PrintConfig.FontName,8,FontStyle.Regular),
                                     Brush =new SolidBrush(Color.Black),
                                 },
                                 new ContentProperty()
                                 {
-                                    ContentType = ContentTypeEnum.str,
+                                    ContentType = ContentTypeEnum.Text,
                                     Content =  string.Format("{0} 测试打印结束",printer),
                                     Font =new Font(GlobalCacheService.Instance.PrintConfig.FontName,8,FontStyle.Regular),
                                     Brush =new SolidBrush(Color.Black),
                                 },
                                 new ContentProperty()
                                 {
-                                    ContentType = ContentTypeEnum.str,
+                                    ContentType = ContentTypeEnum.Text,
                                     Content =  string.Format("打印时间：{0}",DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")),
                                     Font =new Font(GlobalCacheService.Instance.PrintConfig.FontName,8,FontStyle.Regular),
                                     Brush =new SolidBrush(Color.Black),
                                 },
                                 new ContentProperty()
                                 {
-									ContentType = ContentTypeEnum.line,
+									ContentType = ContentTypeEnum.Line,
                                     Content = "-" ,
                                     Font =new Font(GlobalCacheService.Instance.PrintConfig.FontName,8,FontStyle.Regular),
                                     Brush =new SolidBrush(Color.Black),
