@@ -50,6 +50,7 @@ namespace MelreRo.FenneVex.Common.PrintHelper
             using (var bmp = NewBitmap(1, 1))
             using (var g = Graphics.FromImage(bmp))
             {
+                g.ScaleTransform(Zoom, Zoom);
                 height = Layout(g, contents, false);
             }
             using (var receipt = NewBitmap(_width * Px * Zoom + 1, height * Px * Zoom + 1))
@@ -101,10 +102,11 @@ namespace MelreRo.FenneVex.Common.PrintHelper
                         using (var format = new StringFormat(StringFormat.GenericTypographic))
                         {
                             format.FormatFlags |= StringFormatFlags.MeasureTrailingSpaces | StringFormatFlags.NoWrap;
-                            float charWidth = g.MeasureString(item.Content, item.Font, PointF.Empty, format).Width;
-                            if (draw && charWidth > 0)
+                            // 量 100 个字符取平均，单个字符的宽度取整误差大
+                            float width100 = g.MeasureString(new StringBuilder().Insert(0, item.Content, 100).ToString(), item.Font, PointF.Empty, format).Width;
+                            if (draw && width100 > 0)
                             {
-                                string rule = new StringBuilder().Insert(0, item.Content, (int)(width / charWidth)).ToString();
+                                string rule = new StringBuilder().Insert(0, item.Content, (int)(width * 100 / width100)).ToString();
                                 g.DrawString(rule, item.Font, item.Brush, left, y, format);
                             }
                         }

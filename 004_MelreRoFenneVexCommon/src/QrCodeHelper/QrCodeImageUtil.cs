@@ -12,15 +12,18 @@ namespace MelreRo.FenneVex.Common.QrCodeHelper
     public static class QrCodeImageUtil
     {
         /// <summary>
-        /// 生成二维码图片（纠错等级 M）；logo 不为空时画在中央，savePath 不为空时另存到该文件
+        /// 每个模块的像素数；小票按图片像素数（1/100 英寸）打印时，二维码宽约 1.2～1.8 英寸，58 mm 纸也放得下
+        /// </summary>
+        private const int ModuleSize = 4;
+
+        /// <summary>
+        /// 生成二维码图片（纠错等级 M，模块大小固定）；logo 不为空时画在中央，savePath 不为空时另存到该文件
         /// </summary>
         public static Image CreateQrImage(string content, Image logo, string savePath)
         {
-            var writer = new BarcodeWriter
-            {
-                Format = BarcodeFormat.QR_CODE,
-                Options = new QrCodeEncodingOptions { Width = 300, Height = 300, Margin = 1, ErrorCorrection = ErrorCorrectionLevel.M, CharacterSet = "UTF-8" }
-            };
+            var options = new QrCodeEncodingOptions { ErrorCorrection = ErrorCorrectionLevel.M, CharacterSet = "UTF-8", DisableECI = true };
+            var writer = new BarcodeWriter { Format = BarcodeFormat.QR_CODE, Options = options };
+            options.Width = options.Height = writer.Encode(content).Width * ModuleSize;
             Bitmap image = writer.Write(content);
             if (logo != null)
             {
