@@ -1230,8 +1230,7 @@ namespace MelreRo.FenneVex.Module.MobilePay
                         Image qrImage = null;
                         if (!string.IsNullOrEmpty(payWaterRequest.Result.paycode))
                         {
-                            var result = QrCode.TwoDimensionCode.Encoder.Encode(payWaterRequest.Result.paycode);
-                            qrImage = QrCode.FillRenderer.FixedModuleSize(result, QrCode.Rendering.EccLevel.M);
+                            qrImage = MelreRo.FenneVex.Common.QrCodeHelper.QrCodeImageUtil.CreateQrImage(payWaterRequest.Result.paycode, null, null);
                         }
                         else
                         {
