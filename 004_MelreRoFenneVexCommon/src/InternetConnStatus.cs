@@ -1,0 +1,69 @@
+using System;
+using System.Net.NetworkInformation;
+using System.Net.Sockets;
+
+namespace MelreRo.FenneVex.Common
+{
+    /// <summary>
+    /// 网络连通检测
+    /// </summary>
+    public static class InternetConnStatus
+    {
+        private const int Timeout = 3000;
+
+        /// <summary>
+        /// ICMP Ping 主机，成功返回 true
+        /// </summary>
+        public static bool Ping(string host)
+        {
+            try
+            {
+                using (var ping = new Ping())
+                {
+                    return ping.Send(host, Timeout).Status == IPStatus.Success;
+                }
+            }
+            catch (Exception)
+            {
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// TCP 连接检测 Url（host 或 host:port，默认端口 80），连上返回 true
+        /// </summary>
+        public static bool Tcping(PingReff reff)
+        {
+            string host = reff.Url;
+            int port = 80;
+            int colon = host.LastIndexOf(':');
+            if (colon > 0 && int.TryParse(host.Substring(colon + 1), out port))
+            {
+                host = host.Substring(0, colon);
+            }
+            else
+            {
+                port = 80;
+            }
+            try
+            {
+                using (var client = new TcpClient())
+                {
+                    return client.ConnectAsync(host, port).Wait(Timeout) && client.Connected;
+                }
+            }
+            catch (Exception ex) when (ex is AggregateException || ex is SocketException || ex is ArgumentException)
+            {
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// Tcping 的目标
+        /// </summary>
+        public class PingReff
+        {
+            public string Url { get; set; }
+        }
+    }
+}
