@@ -139,7 +139,7 @@ namespace MelreRo.FenneVex.Infrastructure.Repository
         /// <returns></returns>
         private string GetCardType(CardCouponsTypeEnum cardType)
         {
-            // Any type not listed here, such as TPass or StorePass, yields an empty string, and
+            // Any type not listed here, such as TGpass or SCTGpass, yields an empty string, and
             // the list query then matches no rows.
             string cardTypeString = string.Empty;
             switch (cardType)
@@ -152,7 +152,7 @@ namespace MelreRo.FenneVex.Infrastructure.Repository
                     // in case from the ones sent by GetPassType.
                     cardTypeString = "platPass";
                     break;
-                case CardCouponsTypeEnum.WxPass:
+                case CardCouponsTypeEnum.Wxpass:
                     cardTypeString = "wxpass";
                     break;
             }
@@ -227,6 +227,26 @@ namespace MelreRo.FenneVex.Infrastructure.Repository
             }
         }
 
+        /// <summary>
+        /// 根据条件获取最后的核销时间，没有记录时为 0
+        /// </summary>
+        public int GetLastOrderTime(CardCouponsTypeEnum cardType, string starttime, string endtime)
+        {
+            try
+            {
+                using (var conn = Conn())
+                {
+                    string sql = "select Usetime from VerifyCode where Usetime>@starttime and Usetime<@endtime and Passtype=@passtype order by Usetime desc limit 1";
+                    return conn.Query<int>(sql, new { starttime, endtime, passtype = GetCardType(cardType) }).SingleOrDefault();
+                }
+            }
+            catch (Exception ex)
+            {
+                LogUtil.ErrorLog("获取最后的核销时间异常", ex);
+                return 0;
+            }
+        }
+
         #endregion
 
         #region 卡券网络校验相关
@@ -251,16 +271,16 @@ namespace MelreRo.FenneVex.Infrastructure.Repository
                 case CardCouponsTypeEnum.PlatPass:
                     passString = "platPass";
                     break;
-                case CardCouponsTypeEnum.WxPass:
+                case CardCouponsTypeEnum.Wxpass:
                     passString = "wxPass";
                     break;
                 case CardCouponsTypeEnum.AliPass:
                     passString = "aliPass";
                     break;
-                case CardCouponsTypeEnum.TPass:
+                case CardCouponsTypeEnum.TGpass:
                     passString = "tgPass";
                     break;
-                case CardCouponsTypeEnum.StorePass:
+                case CardCouponsTypeEnum.SCTGpass:
                     passString = "sctgPass";
                     break;
             }
@@ -330,7 +350,7 @@ namespace MelreRo.FenneVex.Infrastructure.Repository
             {
                 // Expired maps to 0 and not-used to 1, so the numbers do not follow the enum
                 // order.
-                case WxPassCouponStatusEnum.NotUse:
+                case WxPassCouponStatusEnum.UnUse:
                     wxPassCouponStatusDesc = "1";
                     break;
                 case WxPassCouponStatusEnum.Locked:
@@ -438,15 +458,15 @@ namespace MelreRo.FenneVex.Infrastructure.Repository
         /// <returns></returns>
         public ResponseModel VerifyCardCoupons(string key, string secretKey, CardCouponsTypeEnum passType, string vCode)
         {
-            // TPass and StorePass codes go to their own endpoints with a "code" key and no
+            // TGpass and SCTGpass codes go to their own endpoints with a "code" key and no
             // passtype.
-            if (passType == CardCouponsTypeEnum.TPass)
+            if (passType == CardCouponsTypeEnum.TGpass)
             {
                 var dic0 = _commonResultRepository.GetParameters(key, secretKey);
                 dic0.Add("code", vCode);
                 return _commonResultRepository.Request(ServerUrlConfig.VerifyCodeUrl, dic0, true);
             }
-            else if (passType == CardCouponsTypeEnum.StorePass)
+            else if (passType == CardCouponsTypeEnum.SCTGpass)
             {
                 var dic0 = _commonResultRepository.GetParameters(key, secretKey);
                 dic0.Add("code", vCode);

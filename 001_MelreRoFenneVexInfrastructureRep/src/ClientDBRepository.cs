@@ -173,23 +173,24 @@ namespace MelreRo.FenneVex.Infrastructure.Repository
             SqlDbTypeEnum dbType = columnItem.Type;
             switch (dbType)
             {
-                case SqlDbTypeEnum.Varchar:
-                    // Only Varchar and Integer carry a primary key option; Integer also takes
+                case SqlDbTypeEnum.VarChar:
+                    // Only VarChar and Integer carry a primary key option; Integer also takes
                     // AUTOINCREMENT, which SQLite allows only on an INTEGER PRIMARY KEY.
-                    return string.Format("{0}({1}) {2} {3} {4}", SqlDbTypeEnum.Varchar.ToString().ToUpper(), len, isPrimaryKey, isNull, defStr);
+                    return string.Format("{0}({1}) {2} {3} {4}", SqlDbTypeEnum.VarChar.ToString().ToUpper(), len, isPrimaryKey, isNull, defStr);
                 case SqlDbTypeEnum.Text:
                 case SqlDbTypeEnum.NText:
                     return string.Format("{0} {1} {2} {3}", SqlDbTypeEnum.Text.ToString().ToUpper(), isPrimaryKey, isNull, defStr);
                 case SqlDbTypeEnum.DateTime:
                     return string.Format("{0} {1} {2} {3}", SqlDbTypeEnum.DateTime.ToString().ToUpper(), isPrimaryKey, isNull, defStr);
+                case SqlDbTypeEnum.Int:
                 case SqlDbTypeEnum.Integer:
                     return string.Format("{0} {1} {2} {3} {4}", SqlDbTypeEnum.Integer.ToString().ToUpper(), isPrimaryKey, autoIncrement, isNull, defStr);
                 case SqlDbTypeEnum.Decimal:
                     return string.Format("{0} {1} {2} {3}", SqlDbTypeEnum.Decimal.ToString().ToUpper(), isPrimaryKey, isNull, defStr);
-                case SqlDbTypeEnum.NVarchar:
+                case SqlDbTypeEnum.NVarChar:
                 case SqlDbTypeEnum.Char:
-                    // NVarchar and Char both become NVARCHAR(len) and ignore IsPrimaryKey.
-                    return string.Format("{0}({1}) {2} {3}", SqlDbTypeEnum.NVarchar.ToString().ToUpper(), len, isNull, defStr);
+                    // NVarChar and Char both become NVARCHAR(len) and ignore IsPrimaryKey.
+                    return string.Format("{0}({1}) {2} {3}", SqlDbTypeEnum.NVarChar.ToString().ToUpper(), len, isNull, defStr);
                 default:
                     return string.Empty;
             }

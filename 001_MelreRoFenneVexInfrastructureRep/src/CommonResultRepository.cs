@@ -6,8 +6,6 @@ using MelreRo.FenneVex.Domain;
 using MelreRo.FenneVex.Domain.Config;
 using MelreRo.FenneVex.Domain.Enum;
 using MelreRo.FenneVex.Domain.Model;
-using MelreRo.FenneVex.Domain.LocalCommon;
-using MelreRo.FenneVex.Domain.RequestModel;
 
 namespace MelreRo.FenneVex.Infrastructure.Repository
 {
@@ -25,7 +23,7 @@ namespace MelreRo.FenneVex.Infrastructure.Repository
 
             return new ResponseModel
             {
-                Result = RepositoryCode.Failed,
+                Result = RepositoryCode.Fail,
                 Info = info ?? "请求远程服务器失败"
             };
 

@@ -7,9 +7,6 @@ using Dapper;
 using MelreRo.FenneVex.Domain.Config;
 using MelreRo.FenneVex.Domain.Enum;
 using MelreRo.FenneVex.Domain.Model;
-using MelreRo.FenneVex.Domain.Model.EntityModel;
-using MelreRo.FenneVex.Domain.Model.Request;
-using MelreRo.FenneVex.Domain.Model.ResponModel;
 
 namespace MelreRo.FenneVex.Infrastructure.Repository
 {
@@ -48,16 +45,16 @@ namespace MelreRo.FenneVex.Infrastructure.Repository
 
             switch (payTypeEnum)
             {
-                case PayTypeEnum.支付宝支付:
+                case PayTypeEnum.AliPay:
                     payTypeName = "alipay";
                     break;
-                case PayTypeEnum.微信支付:
+                case PayTypeEnum.WeiXinPay:
                     payTypeName = "wxpay";
                     break;
-                case PayTypeEnum.现金支付:
+                case PayTypeEnum.CashPay:
                     payTypeName = "cashpay";
                     break;
-                case PayTypeEnum.混合支付:
+                case PayTypeEnum.YunShanPay:
                     payTypeName = "unpay";
                     break;
             }

@@ -38,16 +38,16 @@ namespace MelreRo.FenneVex.Infrastructure.Repository
             string orderType = string.Empty;
             switch (onlineOrderTypeEnum)
             {
-                case OnlineOrderTypeEnum.food: orderType = "food"; break;
-                case OnlineOrderTypeEnum.waimai: orderType = "waimai"; break;
-                case OnlineOrderTypeEnum.book: orderType = "book"; break;
-                case OnlineOrderTypeEnum.retail: orderType = "retail"; break;
-                case OnlineOrderTypeEnum.hotel: orderType = "hotel"; break;
-                case OnlineOrderTypeEnum.shop: orderType = "shop"; break;
+                case OnlineOrderTypeEnum.Food: orderType = "food"; break;
+                case OnlineOrderTypeEnum.Waimai: orderType = "waimai"; break;
+                case OnlineOrderTypeEnum.Book: orderType = "book"; break;
+                case OnlineOrderTypeEnum.Retail: orderType = "retail"; break;
+                case OnlineOrderTypeEnum.Hotel: orderType = "hotel"; break;
+                case OnlineOrderTypeEnum.Shop: orderType = "shop"; break;
                 // Only server calls send "storepro2". Local rows store the order type as
                 // "storepro", so local queries must call this without isServer.
-                case OnlineOrderTypeEnum.storepro: orderType = isServer ? "storepro2" : "storepro"; break;
-                case OnlineOrderTypeEnum.groupon: orderType = "groupon"; break;
+                case OnlineOrderTypeEnum.Storepro: orderType = isServer ? "storepro2" : "storepro"; break;
+                case OnlineOrderTypeEnum.Groupon: orderType = "groupon"; break;
             }
 
             return orderType;
@@ -490,7 +490,7 @@ namespace MelreRo.FenneVex.Infrastructure.Repository
 
                     // Group-buy orders are listed without a date filter, so every stored groupon
                     // row counts toward paging.
-                    if (onlineOrderType != OnlineOrderTypeEnum.groupon)
+                    if (onlineOrderType != OnlineOrderTypeEnum.Groupon)
                     {
                         // datetime(addtime,'unixepoch') treats addtime as Unix seconds and yields
                         // a UTC date. That date is compared with the yyyy-MM-dd string in
@@ -506,7 +506,7 @@ namespace MelreRo.FenneVex.Infrastructure.Repository
                     page.DataCount = countList.Count();
 
                     string sql = string.Empty;
-                    if (onlineOrderType != OnlineOrderTypeEnum.groupon)
+                    if (onlineOrderType != OnlineOrderTypeEnum.Groupon)
                     {
                        // SQLite reads "limit a,b" as offset a, count b.
                        sql = string.Format("select * from OnlineOrderItem where  DATE(datetime( addtime, 'unixepoch'))=@ShortDate and  order_type='{0}' order by Time desc limit '{1}','{2}'", GetOnlineOrderType(onlineOrderType), intBegin, page.PageSize);
@@ -542,7 +542,7 @@ namespace MelreRo.FenneVex.Infrastructure.Repository
                     int intBegin = (page.CurrentPage - 1) * page.PageSize;
                     string countSql = string.Empty;
 
-                    if (orderType != OnlineOrderTypeEnum.groupon)
+                    if (orderType != OnlineOrderTypeEnum.Groupon)
                     {
                         countSql = string.Format("select * from OnlineOrderItem where order_type='{0}' and addtime>={1} and addtime<={2} order by Time desc ", GetOnlineOrderType(orderType), unixBegin, unixEnd);
                     }
@@ -557,7 +557,7 @@ namespace MelreRo.FenneVex.Infrastructure.Repository
                     page.DataCount = countList.Count();
 
                     string sql = string.Empty;
-                    if (orderType != OnlineOrderTypeEnum.groupon)
+                    if (orderType != OnlineOrderTypeEnum.Groupon)
                     {
                          sql = string.Format("select * from OnlineOrderItem where order_type='{0}' and addtime>={1} and addtime<={2} ", GetOnlineOrderType(orderType),unixBegin,unixEnd);
                     }
@@ -584,7 +584,7 @@ namespace MelreRo.FenneVex.Infrastructure.Repository
                     {
                         // For shop and storepro orders the progress shown is the delivery field
                         // sent. Other types use din_status.
-                        if(orderType==OnlineOrderTypeEnum.shop || orderType==OnlineOrderTypeEnum.storepro)
+                        if(orderType==OnlineOrderTypeEnum.Shop || orderType==OnlineOrderTypeEnum.Storepro)
                         {
                             sql = string.Format("{0} and sent='{1}' ", sql, orderStatus);
                         }

@@ -38,22 +38,22 @@ namespace MelreRo.FenneVex.Infrastructure.Repository
             string payType = string.Empty;
             switch (payTypeEnum)
             {
-                case PayTypeEnum.Ali:
+                case PayTypeEnum.AliPay:
                     payType = "alipay";
                     break;
-                case PayTypeEnum.WX:
+                case PayTypeEnum.WeiXinPay:
                     payType = "wxpay";
                     break;
-                case PayTypeEnum.BD:
+                case PayTypeEnum.BaiDuPay:
                     payType = "bdpay";
                     break;
-                case PayTypeEnum.Y:
+                case PayTypeEnum.CashPay:
                     payType = "cash";
                     break;
-                case PayTypeEnum.YL:
+                case PayTypeEnum.BestPay:
                     payType = "bestpay";
                     break;
-                case PayTypeEnum.Q:
+                case PayTypeEnum.YunShanPay:
                     payType = "unpay";
                     break;
             }
@@ -62,7 +62,7 @@ namespace MelreRo.FenneVex.Infrastructure.Repository
         }
 
         public ResponseModel BarCodePay(string key, string secretKey, string money, string dynamicId,
-            string guidValue, string strJsonGoodDetail, PayTypeEnum payType = PayTypeEnum.Ali, int mid = 0)
+            string guidValue, string strJsonGoodDetail, PayTypeEnum payType = PayTypeEnum.AliPay, int mid = 0)
         {
             // GetParameters supplies the base authenticated fields; the call-specific fields are
             // appended to it.
@@ -76,7 +76,7 @@ namespace MelreRo.FenneVex.Infrastructure.Repository
             return this._commonResultRepository.Request(ServerUrlConfig.BarCodePayUrl, dicPost, true);
         }
 
-        public string NewBarCodePay(string key, string secretKey, string service, string apikey, string money, string dynamicId = null, string nonce_str = "", string sign = "", PayTypeEnum payType = PayTypeEnum.YL, string strJsonGoodDetail = "", int mid = 0, string guidStr = "", string store_dis = "0")
+        public string NewBarCodePay(string key, string secretKey, string service, string apikey, string money, string dynamicId = null, string nonce_str = "", string sign = "", PayTypeEnum payType = PayTypeEnum.BestPay, string strJsonGoodDetail = "", int mid = 0, string guidStr = "", string store_dis = "0")
         {
             Dictionary<string, string> dicPost = new Dictionary<string, string>();
             dicPost.Add("money", money);
@@ -148,7 +148,7 @@ namespace MelreRo.FenneVex.Infrastructure.Repository
         }
 
 		public ResponseModel QrCodePay(string key, string secretKey, string money,
-			string guidValue, string strJsonGoodDetail, PayTypeEnum payType = PayTypeEnum.Ali, int mid = 0)
+			string guidValue, string strJsonGoodDetail, PayTypeEnum payType = PayTypeEnum.AliPay, int mid = 0)
         {
             Dictionary<string, string> dicPost = this._commonResultRepository.GetParameters(key, secretKey);
             dicPost.Add("money", money);
@@ -159,7 +159,7 @@ namespace MelreRo.FenneVex.Infrastructure.Repository
 			return this._commonResultRepository.Request(ServerUrlConfig.QrCodePayUrl, dicPost, true);
 		}
 
-        public string NewQrCodePay(string key, string secretKey, string service, string apikey, string money, string nonce_str = "", string sign = "", PayTypeEnum payType = PayTypeEnum.YL, string strJsonGoodDetail = "", int mid = 0, string guidStr = "", string store_dis = "0")
+        public string NewQrCodePay(string key, string secretKey, string service, string apikey, string money, string nonce_str = "", string sign = "", PayTypeEnum payType = PayTypeEnum.BestPay, string strJsonGoodDetail = "", int mid = 0, string guidStr = "", string store_dis = "0")
         {
             Dictionary<string, string> dicPost = new Dictionary<string, string>();
             dicPost.Add("money", money);
@@ -253,7 +253,7 @@ namespace MelreRo.FenneVex.Infrastructure.Repository
             return HttpWebRequestHelper.Instance.PostURL(ServerUrlConfig.GetNewCashPayUrl,dicPost);
 		}
 
-        public ResponseModel QrCodeRepay(string key, string secretKey, string orderId, PayTypeEnum payType = PayTypeEnum.Ali, int mid=0)
+        public ResponseModel QrCodeRepay(string key, string secretKey, string orderId, PayTypeEnum payType = PayTypeEnum.AliPay, int mid=0)
 		{
 			Dictionary<string, string> dicPost = this._commonResultRepository.GetParameters(key, secretKey);
 			dicPost.Add("orderid", orderId);
@@ -263,7 +263,7 @@ namespace MelreRo.FenneVex.Infrastructure.Repository
 		}
 
         public ResponseModel Refund(string key, string secretKey, string orderId, string money, string reason,
-           string shopAccount, string shopPassword, string guidValue, PayTypeEnum payType = PayTypeEnum.Ali, int mid = 0)
+           string shopAccount, string shopPassword, string guidValue, PayTypeEnum payType = PayTypeEnum.AliPay, int mid = 0)
         {
             Dictionary<string, string> dicPost = this._commonResultRepository.GetParameters(key, secretKey);
             dicPost.Add("orderid", orderId);
@@ -384,7 +384,7 @@ namespace MelreRo.FenneVex.Infrastructure.Repository
 		}
 
 
-        public ResponseModel GetOrderStatus(string key, string secretKey, string orderId, PayTypeEnum payType = PayTypeEnum.Ali)
+        public ResponseModel GetOrderStatus(string key, string secretKey, string orderId, PayTypeEnum payType = PayTypeEnum.AliPay)
         {
             Dictionary<string, string> dicPost = this._commonResultRepository.GetParameters(key, secretKey);
             dicPost.Add("orderid", orderId);
@@ -393,7 +393,7 @@ namespace MelreRo.FenneVex.Infrastructure.Repository
         }
 
         public ResponseModel GetAllOrderList(string key, string secretKey,Page page, 
-			string startTime="",string endTime="",string payStatus="",PayTypeEnum payType = PayTypeEnum.Ali)
+			string startTime="",string endTime="",string payStatus="",PayTypeEnum payType = PayTypeEnum.AliPay)
 		{
 		    Dictionary<string, string> dicPost = this._commonResultRepository.GetParameters(key, secretKey);
 		    dicPost = this._commonResultRepository.GetPageDic(page,dicPost);
@@ -404,7 +404,7 @@ namespace MelreRo.FenneVex.Infrastructure.Repository
 		}
 
 		public ResponseModel GetOrderList(string key, string secretKey, Page page,
-            string startTime = "", string endTime = "", string payStatus = "", PayTypeEnum payType = PayTypeEnum.Ali)
+            string startTime = "", string endTime = "", string payStatus = "", PayTypeEnum payType = PayTypeEnum.AliPay)
 		{
 			Dictionary<string, string> dicPost = this._commonResultRepository.GetParameters(key, secretKey);
 			dicPost = this._commonResultRepository.GetPageDic(page, dicPost);
@@ -504,7 +504,7 @@ namespace MelreRo.FenneVex.Infrastructure.Repository
 			return result;
 		}
 
-        public ResponseModel GetOrderDetail(string key, string secretKey, string orderId,PayTypeEnum payType = PayTypeEnum.Ali)
+        public ResponseModel GetOrderDetail(string key, string secretKey, string orderId,PayTypeEnum payType = PayTypeEnum.AliPay)
         {
             Dictionary<string, string> dicPost = this._commonResultRepository.GetParameters(key, secretKey);
             dicPost.Add("orderid", orderId);
@@ -529,9 +529,9 @@ namespace MelreRo.FenneVex.Infrastructure.Repository
             dicPost.Add("guid", guid);
             dicPost.Add("sign", GetParameterSignString(dicPost, secretKey));
 
-			// Cash orders (PayTypeEnum.Y) are looked up at the cash-order URL; every other pay
+			// Cash orders (PayTypeEnum.CashPay) are looked up at the cash-order URL; every other pay
 			// type uses the general order-detail URL.
-			string result = HttpWebRequestHelper.Instance.PostURL(payType == PayTypeEnum.Y?
+			string result = HttpWebRequestHelper.Instance.PostURL(payType == PayTypeEnum.CashPay?
                 ServerUrlConfig.GetNewCashOrderDetailUrl:ServerUrlConfig.GetNewOrderDetailUrl, dicPost);
             return result;
         }
@@ -592,7 +592,7 @@ namespace MelreRo.FenneVex.Infrastructure.Repository
         }
 
         public ResponseModel CancelOrder(string key, string secretKey, string orderId,
-            string guidValue,PayTypeEnum payType = PayTypeEnum.Ali, int mid = 0)
+            string guidValue,PayTypeEnum payType = PayTypeEnum.AliPay, int mid = 0)
         {
             Dictionary<string, string> dicPost = this._commonResultRepository.GetParameters(key, secretKey);
 			dicPost.Add("orderid", orderId);

@@ -24,7 +24,7 @@ namespace MelreRo.FenneVex.Infrastructure.Repository
             {
                 return new ResponseModel()
                 {
-                    Result = RepositoryCode.Failure,
+                    Result = RepositoryCode.Fail,
                     Info = "请求远程服务器失败"
                 };
             }
@@ -33,7 +33,7 @@ namespace MelreRo.FenneVex.Infrastructure.Repository
             {
                 return new ResponseModel()
                 {
-                    Result = RepositoryCode.Failure,
+                    Result = RepositoryCode.Fail,
                     Info = "服务器返回结果无法识别"
                 };
             }

@@ -8,6 +8,19 @@ namespace MelreRo.FenneVex.Infrastructure.Repository
     /// </summary>
     public class SqliteCommon
     {
+        static SqliteCommon()
+        {
+            // The SQL names parameters in another case than the models' properties (@Vcode for
+            // VCode); System.Data.SQLite matches them only when told to ignore case.
+            SQLiteConnection.Changed += (sender, e) =>
+            {
+                if (e.EventType == SQLiteConnectionEventType.NewCommand)
+                {
+                    ((SQLiteCommand)e.Command).Parameters.NoCase = true;
+                }
+            };
+        }
+
         /// <summary>
         /// 获取并打开本地库连接
         /// </summary>
