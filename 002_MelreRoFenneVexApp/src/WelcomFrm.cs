@@ -687,6 +687,8 @@ namespace MelreRo.FenneVex.App
         {
             // Runs on every start with the same column lists. New tables are declared with
             // CreateTableInfo, and extra columns for existing tables go through AddColumnInfo.
+            // The database file is opened at |DataDirectory|\Data\data.db3, so the folder must exist.
+            Directory.CreateDirectory(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data"));
             var clientDBService = new ClientDBService(new ClientDBRepository());
             var Online_Order_Item = new List<ColumnItem>();
             Online_Order_Item.Add(new ColumnItem
@@ -941,16 +943,6 @@ namespace MelreRo.FenneVex.App
                 IsPrimaryKey = false,
                 IsNull = true,
                 Len = 50,
-                Name = "TableNo",
-                Type = SqlDbTypeEnum.NVarchar,
-            });
-            Online_Order.Add(new ColumnItem
-            {
-                AutoIncrement = false,
-                DefValue = "",
-                IsPrimaryKey = false,
-                IsNull = true,
-                Len = 50,
                 Name = "rfdstatus",
                 Type = SqlDbTypeEnum.NVarchar,
             });
@@ -966,6 +958,31 @@ namespace MelreRo.FenneVex.App
             });
             // Target table is OnlineOrderItem, not a separate order table.
             clientDBService.AddColumnInfo("OnlineOrderItem", Online_Order);
+            // The OrderItem table with the columns the order records have always had; the later
+            // columns follow through AddColumnInfo below.
+            var Order_Item = new List<ColumnItem>
+            {
+                new ColumnItem { AutoIncrement = true, DefValue = "", IsPrimaryKey = true, IsNull = false, Len = 10, Name = "Id", Type = SqlDbTypeEnum.Integer },
+                new ColumnItem { DefValue = "", IsNull = true, Len = 100, Name = "Company", Type = SqlDbTypeEnum.NVarChar },
+                new ColumnItem { DefValue = "", IsNull = true, Len = 100, Name = "NickName", Type = SqlDbTypeEnum.NVarChar },
+                new ColumnItem { DefValue = "", IsNull = true, Len = 100, Name = "ShopName", Type = SqlDbTypeEnum.NVarChar },
+                new ColumnItem { DefValue = "", IsNull = true, Len = 0, Name = "AddTime", Type = SqlDbTypeEnum.Int },
+                new ColumnItem { DefValue = "", IsNull = true, Len = 100, Name = "Buyer_Account", Type = SqlDbTypeEnum.NVarChar },
+                new ColumnItem { DefValue = "", IsNull = true, Len = 100, Name = "Buyer_Id", Type = SqlDbTypeEnum.NVarChar },
+                new ColumnItem { DefValue = "", IsNull = true, Len = 0, Name = "Is_Refund", Type = SqlDbTypeEnum.Int },
+                new ColumnItem { DefValue = "", IsNull = true, Len = 50, Name = "OrderId", Type = SqlDbTypeEnum.NVarChar },
+                new ColumnItem { DefValue = "", IsNull = true, Len = 50, Name = "Payment", Type = SqlDbTypeEnum.NVarChar },
+                new ColumnItem { DefValue = "", IsNull = true, Len = 0, Name = "PayMoney", Type = SqlDbTypeEnum.Decimal },
+                new ColumnItem { DefValue = "", IsNull = true, Len = 0, Name = "PayStatus", Type = SqlDbTypeEnum.Int },
+                new ColumnItem { DefValue = "", IsNull = true, Len = 0, Name = "PayTime", Type = SqlDbTypeEnum.Int },
+                new ColumnItem { DefValue = "", IsNull = true, Len = 0, Name = "PayType", Type = SqlDbTypeEnum.Int },
+                new ColumnItem { DefValue = "", IsNull = true, Len = 200, Name = "Reason", Type = SqlDbTypeEnum.NVarChar },
+                new ColumnItem { DefValue = "", IsNull = true, Len = 0, Name = "RefundMoney", Type = SqlDbTypeEnum.Decimal },
+                new ColumnItem { DefValue = "", IsNull = true, Len = 0, Name = "RefundTime", Type = SqlDbTypeEnum.Int },
+                new ColumnItem { DefValue = "", IsNull = true, Len = 100, Name = "TradeNo", Type = SqlDbTypeEnum.NVarChar },
+                new ColumnItem { DefValue = "", IsNull = true, Len = 0, Name = "Pri_Paymoney", Type = SqlDbTypeEnum.Decimal },
+            };
+            clientDBService.CreateTableInfo("OrderItem", Order_Item);
             var orders = new List<ColumnItem>();
             orders.Add(new ColumnItem
             {
@@ -1671,6 +1688,20 @@ namespace MelreRo.FenneVex.App
                 Type = SqlDbTypeEnum.Int
             });
             clientDBService.CreateTableInfo("VerifyCode", Verify_Code);
+            // Discount goods kept by OrderRepository.AddOrUpdateGoodsItemBatch.
+            var Discount_Goods = new List<ColumnItem>
+            {
+                new ColumnItem { DefValue = "", IsNull = true, Len = 50, Name = "goods_id", Type = SqlDbTypeEnum.NVarChar },
+                new ColumnItem { DefValue = "", IsNull = true, Len = 200, Name = "goods_name", Type = SqlDbTypeEnum.NVarChar },
+                new ColumnItem { DefValue = "", IsNull = true, Len = 100, Name = "goods_tag", Type = SqlDbTypeEnum.NVarChar },
+                new ColumnItem { DefValue = "", IsNull = true, Len = 50, Name = "price", Type = SqlDbTypeEnum.NVarChar },
+                new ColumnItem { DefValue = "", IsNull = true, Len = 50, Name = "type", Type = SqlDbTypeEnum.NVarChar },
+                new ColumnItem { DefValue = "", IsNull = true, Len = 50, Name = "addtime", Type = SqlDbTypeEnum.NVarChar },
+                new ColumnItem { DefValue = "", IsNull = true, Len = 200, Name = "coupon_name", Type = SqlDbTypeEnum.NVarChar },
+                new ColumnItem { DefValue = "", IsNull = true, Len = 50, Name = "vtime_s", Type = SqlDbTypeEnum.NVarChar },
+                new ColumnItem { DefValue = "", IsNull = true, Len = 50, Name = "vtime_e", Type = SqlDbTypeEnum.NVarChar },
+            };
+            clientDBService.CreateTableInfo("DiscountGoods", Discount_Goods);
         }
         /// <summary>
         ///  检查更新
