@@ -28,6 +28,16 @@ namespace MelreRo.FenneVex.Domain.Enum
         /// <summary>
         /// 未使用
         /// </summary>
-        UnUse = 1
+        UnUse = 1,
+
+        /// <summary>
+        /// 未发放
+        /// </summary>
+        Nosendout = 2,
+
+        /// <summary>
+        /// 已发放
+        /// </summary>
+        Sendout = 3
     }
 }

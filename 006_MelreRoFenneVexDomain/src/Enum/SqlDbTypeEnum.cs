@@ -22,5 +22,7 @@ namespace MelreRo.FenneVex.Domain.Enum
         NVarChar = 7,
         Real = 8,
         VarChar = 9,
+        Text = 10,
+        NText = 11,
     }
 }

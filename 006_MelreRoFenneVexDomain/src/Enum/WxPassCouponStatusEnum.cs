@@ -28,6 +28,16 @@ namespace MelreRo.FenneVex.Domain.Enum
         /// <summary>
         /// 用户已领取拉取，正常可用
         /// </summary>
-        UnUse = 1
+        UnUse = 1,
+
+        /// <summary>
+        /// 已锁定
+        /// </summary>
+        Locked = 2,
+
+        /// <summary>
+        /// 已过期
+        /// </summary>
+        Expired = 3
     }
 }
