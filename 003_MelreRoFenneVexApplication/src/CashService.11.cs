@@ -18,7 +18,7 @@ namespace MelreRo.FenneVex.Application
         public ResultModel<object> GetNewCashQuery_Refund(string service, string apikey, string orderID, string secret, string nonce_str, string sign)
         {
             // The configured SecretKey is passed twice and the last two arguments are empty.
-            var sss = _orderRepository.GetNewCashQuery_Refund(GlobalCacheService.Instance.ProgramConfig.Key, GlobalCacheService.Instance.ProgramConfig.SecretKey, service, apikey, orderID, GlobalCacheService.Instance.ProgramConfig.SecretKey,"","");
+            dynamic sss = _orderRepository.GetNewCashQuery_Refund(GlobalCacheService.Instance.ProgramConfig.Key, GlobalCacheService.Instance.ProgramConfig.SecretKey, service, apikey, orderID, GlobalCacheService.Instance.ProgramConfig.SecretKey,"","");
             var sssd = JsonHelper.Deserialize(sss);
             // A null parse means no usable answer arrived, so the caller gets a "fetch again"
             // failure rather than an error.

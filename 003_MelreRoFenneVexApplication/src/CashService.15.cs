@@ -1,5 +1,4 @@
 using MelreRo.FenneVex.Domain.Model;
-using MelreRo.FenneVex.Infrastructure.CashWater;
 
 namespace MelreRo.FenneVex.Application{
         public partial class CashService:ICashService,ICashWaterService,IService

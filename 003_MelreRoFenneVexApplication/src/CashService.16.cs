@@ -1,6 +1,5 @@
 using MelreRo.FenneVex.Common;
 using MelreRo.FenneVex.Domain.Enum;
-using MelreRo.FenneVex.Domain.IRepository;
 using MelreRo.FenneVex.Domain.Model;
 using MelreRo.FenneVex.Infrastructure.Repository;
 using System;

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using MelreRo.FenneVex.Common;
 using MelreRo.FenneVex.Domain;
-using MelreRo.FenneVex.Domain.Constant;
 using MelreRo.FenneVex.Domain.Model;
 
 namespace MelreRo.FenneVex.Application

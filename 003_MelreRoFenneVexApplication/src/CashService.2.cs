@@ -1,12 +1,8 @@
 using MelreRo.FenneVex.Application;
 using MelreRo.FenneVex.Common;
-using MelreRo.FenneVex.Common.Config;
 using MelreRo.FenneVex.Domain;
 using MelreRo.FenneVex.Domain.Enum;
 using MelreRo.FenneVex.Domain.Model;
-using MelreRo.FenneVex.Domain.Model.Setting;
-using MelreRo.FenneVex.Domain.Model.Setting.ProgramMode;
-using MelreRo.FenneVex.Domain.Ref.Service;
 using MelreRo.FenneVex.Infrastructure;
 using System;
 

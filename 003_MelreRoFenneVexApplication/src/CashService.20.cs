@@ -3,9 +3,6 @@ using MelreRo.FenneVex.Common.PrintHelper;
 using MelreRo.FenneVex.Domain;
 using MelreRo.FenneVex.Domain.Config;
 using MelreRo.FenneVex.Domain.Enum;
-using MelreRo.FenneVex.Infrastructure.Const;
-using MelreRo.FenneVex.Infrastructure.Db;
-using MelreRo.FenneVex.Infrastructure.Log;
 using System;
 using System.Collections.Generic;
 

@@ -6,18 +6,11 @@ using System.Drawing;
 using System.Dynamic;
 
 using MelreRo.FenneVex.Common;
-using MelreRo.FenneVex.Common.ExcelHelper;
 using MelreRo.FenneVex.Common.PrintHelper;
 using MelreRo.FenneVex.Domain;
-using MelreRo.FenneVex.Domain.Rules;
 using MelreRo.FenneVex.Domain.Config;
-using MelreRo.FenneVex.Domain.Message;
-using MelreRo.FenneVex.Domain.Result;
 using MelreRo.FenneVex.Infrastructure;
 using Newtonsoft.Json;
-using MelreRo.FenneVex.Application.TcpListenerHandle.TcpRequestHandle;
-using MelreRo.FenneVex.Application.TcpListenerHandle;
-using MelreRo.FenneVex.Application.AsynTcpHandle;
 
 namespace MelreRo.FenneVex.Application
 {

@@ -1,13 +1,7 @@
 using MelreRo.FenneVex.Common;
 using MelreRo.FenneVex.Common.PrintHelper;
-using MelreRo.FenneVex.Common.RequestUtil;
-using MelreRo.FenneVex.Common.RequestUtil.EditableRequest;
 using MelreRo.FenneVex.Domain;
-using MelreRo.FenneVex.Domain.Commands;
-using MelreRo.FenneVex.Domain.Models;
 using MelreRo.FenneVex.Infrastructure;
-using MelreRo.FenneVex.Infrastructure.Http;
-using MelreRo.FenneVex.Infrastructure.Models;
 using System;
 using System.Collections.Generic;
 using System.Drawing;

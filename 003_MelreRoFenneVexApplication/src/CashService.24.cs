@@ -1,14 +1,9 @@
 using System.Collections.Generic;
 using MelreRo.FenneVex.Infrastructure;
-using MelreRo.FenneVex.DTO;
 using Newtonsoft.Json;
 using MelreRo.FenneVex.Common;
 using MelreRo.FenneVex.Common.PrintHelper;
 using System.Drawing;
-using MelreRo.FenneVex.Common.Convert;
-using MelreRo.FenneVex.Contract;
-using MelreRo.FenneVex.Infrastructure.DataStorage;
-using MelreRo.FenneVex.DTO.Enum;
 using System.Windows.Forms;
 
 namespace MelreRo.FenneVex.Application

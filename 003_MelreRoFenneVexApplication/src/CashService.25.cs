@@ -3,14 +3,11 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using MelreRo.FenneVex.Appliaction.SyncServices;
 using MelreRo.FenneVex.Common;
 using MelreRo.FenneVex.Common.PrintHelper;
-using MelreRo.FenneVex.Dao.Common;
 using MelreRo.FenneVex.Domain;
 using MelreRo.FenneVex.Domain.Config;
 using MelreRo.FenneVex.Domain.Enum;
-using MelreRo.FenneVex.Domain.Merch;
 using MelreRo.FenneVex.Domain.Model;
 using System.Dynamic;
 using Newtonsoft.Json;

@@ -1,13 +1,9 @@
 using MelreRo.FenneVex.Common;
-using MelreRo.FenneVex.Domain.Entity;
 using MelreRo.FenneVex.Domain.Enum;
 using MelreRo.FenneVex.Domain.Model;
-using MelreRo.FenneVex.Domain.Param;
-using MelreRo.FenneVex.Infrastructure.Extensions;
 using MelreRo.FenneVex.Infrastructure.Repository;
 using System;
 using MelreRo.FenneVex.Domain;
-using MelreRo.FenneVex.Infrastructure.Cache;
 using System.Windows.Forms;
 
 namespace MelreRo.FenneVex.Application
@@ -20,7 +16,7 @@ namespace MelreRo.FenneVex.Application
         /// </summary>
         public ResultModel<OrderStatus> GetPreOrderStatus(string orderId, PayTypeEnum payType = PayTypeEnum.WeiXinPay, string payService = "")
         {
-                var result = _orderRepository.Query_PreOrder(GlobalCacheService.Instance.ProgramConfig.Key, GlobalCacheService.Instance.ProgramConfig.SecretKey, payService, orderId, "", "");
+                dynamic result = _orderRepository.Query_PreOrder(GlobalCacheService.Instance.ProgramConfig.Key, GlobalCacheService.Instance.ProgramConfig.SecretKey, payService, orderId, "", "");
                 var ret = JsonHelper.Deserialize(result);
                 if (ret != null && ret.status == "10000")
                 {

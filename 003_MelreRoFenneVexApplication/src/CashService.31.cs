@@ -1,12 +1,6 @@
-using PortInterface;
-using PortInterface.Config;
-using PortInterface.Info;
-using PortInterface.Common;
 using MelreRo.FenneVex.Domain.Model;
-using MelreRo.FenneVex.Domain.Common;
 using MelreRo.FenneVex.Common;
 using System.Windows.Forms;
-using MelreRo.FenneVex.Infrastructure.Tools;
 namespace MelreRo.FenneVex.Application
 {
     /// <summary>

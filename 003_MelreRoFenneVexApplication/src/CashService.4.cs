@@ -1,6 +1,5 @@
 using MelreRo.FenneVex.Domain;
 using MelreRo.FenneVex.Domain.Model;
-using MelreRo.FenneVex.Infrastructure.Intefaces;
 using MelreRo.FenneVex.Domain.Enum;
 using Newtonsoft.Json;
 using System;
@@ -25,7 +24,7 @@ namespace MelreRo.FenneVex.Application
         {
             // Asks the gateway for the order's state using the configured key and secret; the last
             // two arguments are always passed empty here.
-            var json = _orderRepository.Query_PreOrderState(GlobalCacheService.Instance.ProgramConfig.Key,
+            dynamic json = _orderRepository.Query_PreOrderState(GlobalCacheService.Instance.ProgramConfig.Key,
                 GlobalCacheService.Instance.ProgramConfig.SecretKey, payService, orderId, "", "");
             dynamic result = JsonHelper.Deserialize(json);
             // Only status "10000" is treated as a usable reply; a null or any other status falls

@@ -7,7 +7,6 @@ using MelreRo.FenneVex.Common.PrintHelper;
 using MelreRo.FenneVex.Domain;
 using MelreRo.FenneVex.Domain.Config;
 using MelreRo.FenneVex.Domain.Enum;
-using MelreRo.FenneVex.Domain.Exceptions;
 using MelreRo.FenneVex.Domain.Model;
 
 namespace MelreRo.FenneVex.Application

@@ -3,7 +3,6 @@ using MelreRo.FenneVex.Domain;
 using MelreRo.FenneVex.Domain.Enum;
 using MelreRo.FenneVex.Domain.Model;
 using MelreRo.FenneVex.Infrastructure.Repository;
-using MelreRo.FenneVex.Infrastructure.Service;
 using Newtonsoft.Json.Linq;
 using Newtonsoft.Json;
 using System;

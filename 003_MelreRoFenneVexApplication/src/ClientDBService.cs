@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using MelreRo.FenneVex.Common;
 using MelreRo.FenneVex.Domain.Model; 
-using MelreRo.FenneVex.Domain.Common;
 
 namespace MelreRo.FenneVex.Application
 {

@@ -1,4 +1,3 @@
-using MelreRo.FenneVex.Infrastructure.Tools;
 using System;
 using System.Drawing;
 using System.IO;

@@ -431,6 +431,17 @@ namespace MelreRo.FenneVex.Application
             }
         }
 
+        /// <summary>
+        /// logs 不是数组（如 ""）时的退款记录：取 handle，logs 为数组时一并取出
+        /// </summary>
+        private RefundLogInfo UpdateHandle(ResponseModel response, RefundLogInfo logInfo)
+        {
+            var data = JObject.Parse(response.Data.ToString());
+            logInfo.handle = data["handle"] is JObject handle ? handle.ToObject<Handle>() : null;
+            logInfo.logs = data["logs"] is JArray logs ? logs.ToObject<List<Handle>>() : new List<Handle>();
+            return logInfo;
+        }
+
         public ResultModel<List<object>> RefundMoney(string oid, int agree, string reason)
         {
             // agree and reason are passed to the server unchanged. The call approves or rejects

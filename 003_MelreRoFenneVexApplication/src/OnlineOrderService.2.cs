@@ -1,14 +1,11 @@
 using MelreRo.FenneVex.Common;
 using MelreRo.FenneVex.Common.PrintHelper;
 using MelreRo.FenneVex.Domain.Config;
-using MelreRo.FenneVex.Domain.Const;
 using MelreRo.FenneVex.Domain.Enum;
 using MelreRo.FenneVex.Domain.Model;
 using MelreRo.FenneVex.Infrastructure;
-using MelreRo.FenneVex.Infrastructure.HttpWebAccess;
 using System;
 using System.Collections.Generic;
-using System.CPSS.Common;
 using System.Drawing;
 using System.Windows.Forms;
 

@@ -1,18 +1,11 @@
 using MelreRo.FenneVex.Common;
 using MelreRo.FenneVex.Common.PrintHelper;
 using MelreRo.FenneVex.Domain.Model;
-using MelreRo.FenneVex.Domain.Shop;
 using MelreRo.FenneVex.Domain.Config;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using Newtonsoft.Json;
-using MelreRo.FenneVex.Infrastructure.Config;
-using MelreRo.FenneVex.Domain.Repositories;
-using MelreRo.FenneVex.Domain.Distribution;
-using Infrastructure;
-using Infrastructure.Model;
-using MelreRo.FenneVex.Debug;
 using System.Drawing;
 
 namespace MelreRo.FenneVex.Application

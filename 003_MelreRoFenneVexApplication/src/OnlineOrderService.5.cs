@@ -6,8 +6,6 @@ using MelreRo.FenneVex.Domain;
 using MelreRo.FenneVex.Domain.Enum;
 using MelreRo.FenneVex.Domain.Model;
 using MelreRo.FenneVex.Domain.Config;
-using MelreRo.FenneVex.Type;
-using MelreRo.FenneVex.ViewModel;
 using MelreRo.FenneVex.Infrastructure;
 using MelreRo.FenneVex.Common;
 using MelreRo.FenneVex.Common.PrintHelper;

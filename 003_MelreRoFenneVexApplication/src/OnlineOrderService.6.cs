@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using MelreRo.FenneVex.Common;
 using Newtonsoft.Json;
 using MelreRo.FenneVex.Common.PrintHelper;
-using MelreRo.FenneVex.Common.Net;
-using MelreRo.FenneVex.Common.FilterHelper;
 using MelreRo.FenneVex.Domain.Config;
 using MelreRo.FenneVex.Domain.Model;
 

@@ -4,12 +4,10 @@ using System.Drawing;
 using System.Windows.Forms;
 using MelreRo.FenneVex.Common;
 using MelreRo.FenneVex.Common.PrintHelper;
-using MelreRo.FenneVex.Common.SystemFileConfig;
 using MelreRo.FenneVex.Domain;
 using MelreRo.FenneVex.Domain.Config;
 using MelreRo.FenneVex.Domain.Enum;
 using MelreRo.FenneVex.Domain.Model;
-using MelreRo.FenneVex.Domain.Request;
 
 namespace MelreRo.FenneVex.Application
 {

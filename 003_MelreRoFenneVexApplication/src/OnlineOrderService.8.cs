@@ -2,7 +2,6 @@ using MelreRo.FenneVex.Common.PrintHelper;
 using MelreRo.FenneVex.Domain.Config;
 using MelreRo.FenneVex.Domain.Enum;
 using MelreRo.FenneVex.Domain.Model;
-using MelreRo.FenneVex.Domain.Print;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;

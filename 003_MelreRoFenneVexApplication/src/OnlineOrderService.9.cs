@@ -2,20 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using MelreRo.FenneVex.Domain.Model;
-using MelreRo.FenneVex.Domain.Message;
 using MelreRo.FenneVex.Domain.Config;
-using MelreRo.FenneVex.Common.ActionResult;
 using MelreRo.FenneVex.Domain.Enum;
 using Newtonsoft.Json;
-using MelreRo.Frameworks.HttpService;
-using MelreRo.FenneVex.Domain.Api;
-using MelreRo.FenneVex.Common.Log;
-using MelreRo.Frameworks.HttpRequest;
 using MelreRo.FenneVex.Common.PrintHelper;
-using MelreRo.FenneVex.Domain.Constant;
-using MelreRo.FenneVex.Domain.Enum.SocketManager;
-using MelreRo.FenneVex.Service.Api;
-using MelreRo.FenneVex.Common.Helper;
 
 namespace MelreRo.FenneVex.Application
 {
@@ -77,7 +67,7 @@ namespace MelreRo.FenneVex.Application
 
                     // Count and SubTotal go through ConvertToType so that a missing value still
                     // formats as a number instead of an empty field.
-                    sourceList.Add(new ContentProperty() { ContentType = ContentTypeEnum.Text, Content = string.Format("数量：{0} 小计：{1}元", this.ConvertToType<int>(item.Count), this.ConvertToType<decimal>(item.SubTotal)), Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, System.Drawing.FontStyle.Regular), Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black) });
+                    sourceList.Add(new ContentProperty() { ContentType = ContentTypeEnum.Text, Content = string.Format("数量：{0} 小计：{1}元", ConvertToType<int>(item.Count), ConvertToType<decimal>(item.SubTotal)), Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, System.Drawing.FontStyle.Regular), Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black) });
                 }
             }
             // A null or zero Sent prints "not shipped". Any other value prints "shipped".
@@ -96,9 +86,9 @@ namespace MelreRo.FenneVex.Application
             sourceList.Add(new ContentProperty() { ContentType = ContentTypeEnum.Text, Content = string.Format("订单金额：{0}", totalc), Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, System.Drawing.FontStyle.Regular), Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black) });
             // Freight, balance deduction and total price are each converted on their own and do
             // not enter the summed order amount.
-            sourceList.Add(new ContentProperty() { ContentType = ContentTypeEnum.Text, Content = string.Format("运费：{0}元", this.ConvertToType<decimal>(orderItem.Freight)), Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, System.Drawing.FontStyle.Regular), Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black) });
-            sourceList.Add(new ContentProperty() { ContentType = ContentTypeEnum.Text, Content = string.Format("余额抵扣：{0}元", this.ConvertToType<decimal>(orderItem.CardMoney)), Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, System.Drawing.FontStyle.Regular), Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black) });
-            sourceList.Add(new ContentProperty() { ContentType = ContentTypeEnum.Text, Content = string.Format("总价：{0}", this.ConvertToType<decimal>(orderItem.TotalPrice)), Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, System.Drawing.FontStyle.Regular), Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black) });
+            sourceList.Add(new ContentProperty() { ContentType = ContentTypeEnum.Text, Content = string.Format("运费：{0}元", ConvertToType<decimal>(orderItem.Freight)), Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, System.Drawing.FontStyle.Regular), Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black) });
+            sourceList.Add(new ContentProperty() { ContentType = ContentTypeEnum.Text, Content = string.Format("余额抵扣：{0}元", ConvertToType<decimal>(orderItem.CardMoney)), Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, System.Drawing.FontStyle.Regular), Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black) });
+            sourceList.Add(new ContentProperty() { ContentType = ContentTypeEnum.Text, Content = string.Format("总价：{0}", ConvertToType<decimal>(orderItem.TotalPrice)), Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, System.Drawing.FontStyle.Regular), Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black) });
             // This separator splits the amounts from the recipient block.
             sourceList.Add(new ContentProperty() { ContentType = ContentTypeEnum.Line, Content = "-", Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, System.Drawing.FontStyle.Regular), Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black) });
             sourceList.Add(new ContentProperty() { ContentType = ContentTypeEnum.Text, Content = string.Format("收货人：{0}", orderItem.R_TrueName), Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, System.Drawing.FontStyle.Regular), Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black) });

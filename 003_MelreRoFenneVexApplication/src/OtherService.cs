@@ -2,7 +2,6 @@ using MelreRo.FenneVex.Common;
 using MelreRo.FenneVex.Domain;
 using MelreRo.FenneVex.Domain.Enum;
 using MelreRo.FenneVex.Domain.Model;
-using MelreRo.FenneVex.Domain.VO;
 
 namespace MelreRo.FenneVex.Application
 {

@@ -1,6 +1,5 @@
 using System;
 using MelreRo.FenneVex.Domain.Config;
-using MelreRo.FenneVex.Common.Logger;
 using MelreRo.FenneVex.Infrastructure.Repository;
 using MelreRo.FenneVex.Domain.Model;
 using Newtonsoft.Json;

@@ -2,7 +2,6 @@ using MelreRo.FenneVex.Common;
 using MelreRo.FenneVex.Common.PrintHelper;
 using MelreRo.FenneVex.Domain;
 using MelreRo.FenneVex.Domain.Config;
-using MelreRo.FenneVex.Domain.Entity;
 using MelreRo.FenneVex.Domain.Enum;
 using MelreRo.FenneVex.Domain.Model;
 using System;

@@ -574,7 +574,7 @@ namespace MelreRo.FenneVex.Application
                         {
                             if (responseResult.Status == 10000)
                             {
-                                string totalMoney = responseResult.Sum;
+                                var totalMoney = responseResult.Sum;
                                 wangOrderRecordArg.Result = true;
                                 wangOrderRecordArg.TotalMoney = responseResult.Sum;
                             }
@@ -623,7 +623,7 @@ namespace MelreRo.FenneVex.Application
                         {
                             if (responseResult.Status == 10000)
                             {
-                                string totalMoney = responseResult.Sum;
+                                var totalMoney = responseResult.Sum;
                                 wangOrderRecordArg.Result = true;
                                 wangOrderRecordArg.TotalRefundMoney = responseResult.Sum;
                             }
