@@ -1,0 +1,328 @@
+// Stand-in for the Windows user32.dll under Mono (stubs/native/user32.c hands each call on to the
+// method of the same name here). Messages reach the window's WndProc through Mono's own WinForms
+// message functions, windows are looked for among the program's own forms and controls, and
+// hotkeys are watched for in the program's message loop. Other programs' windows can't be reached
+// here: a call on such a handle fails as Windows does for a handle that is no window.
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.InteropServices;
+using System.Text;
+using System.Windows.Forms;
+
+namespace NativeStandIns
+{
+    public static class User32
+    {
+        // Signatures of the exports (Exports.Entry picks the one that fits each method).
+        private delegate IntPtr MessageCall(IntPtr hWnd, int msg, IntPtr wParam, IntPtr lParam);
+        private delegate bool PostCall(IntPtr hWnd, int msg, IntPtr wParam, IntPtr lParam);
+        private delegate IntPtr FindCall(string className, string windowName);
+        private delegate bool WindowCall(IntPtr hWnd);
+        private delegate IntPtr WindowHandleCall(IntPtr hWnd);
+        private delegate int WindowIntCall(IntPtr hWnd);
+        private delegate bool WindowFlagCall(IntPtr hWnd, bool flag);
+        private delegate bool WindowValueCall(IntPtr hWnd, int value);
+        private delegate int WindowIndexCall(IntPtr hWnd, int index);
+        private delegate bool WindowTwoValuesCall(IntPtr hWnd, int first, int second);
+        private delegate int WindowIndexValueCall(IntPtr hWnd, int index, int value);
+        private delegate int WindowBufferCall(IntPtr hWnd, IntPtr buffer, int size);
+        private delegate bool HotKeyCall(IntPtr hWnd, int id, int modifiers, int key);
+        private delegate IntPtr PointCall(Point point);
+        private delegate bool HandleParamCall(IntPtr handle, IntPtr lParam);
+        private delegate bool EnumChildCall(IntPtr parent, IntPtr proc, IntPtr lParam);
+
+        private const int WM_GETTEXT = 0x000D, WM_GETTEXTLENGTH = 0x000E, WM_KEYDOWN = 0x0100,
+            WM_SYSKEYDOWN = 0x0104, WM_HOTKEY = 0x0312, AW_HIDE = 0x10000, AW_ACTIVATE = 0x20000,
+            WS_VISIBLE = 0x10000000, WS_CHILD = 0x40000000;
+
+        private static readonly Type xplatUI = typeof(Control).Assembly.GetType("System.Windows.Forms.XplatUI");
+        private static readonly Type msgType = typeof(Control).Assembly.GetType("System.Windows.Forms.Msg");
+        private static readonly Type[] messageParameters = { typeof(IntPtr), msgType, typeof(IntPtr), typeof(IntPtr) };
+        private static readonly MethodInfo xplatSend = xplatUI.GetMethod("SendMessage", BindingFlags.NonPublic | BindingFlags.Static, null, messageParameters, null);
+        private static readonly MethodInfo xplatPost = xplatUI.GetMethod("PostMessage", BindingFlags.NonPublic | BindingFlags.Static, null, messageParameters, null);
+
+        private static readonly List<HotKey> hotKeys = new List<HotKey>();
+        private static readonly Dictionary<string, int> classLongs = new Dictionary<string, int>();
+
+        /// <summary>Delivers the message to the window's WndProc on its thread and waits for its result.</summary>
+        public static IntPtr SendMessage(IntPtr hWnd, int msg, IntPtr wParam, IntPtr lParam)
+        {
+            return OnWindowThread(hWnd, control =>
+            {
+                if (msg == WM_GETTEXT)
+                    return (IntPtr)CopyText(control.Text, lParam, wParam.ToInt32());
+                if (msg == WM_GETTEXTLENGTH)
+                    return (IntPtr)Encoding.UTF8.GetByteCount(control.Text);
+                return (IntPtr)xplatSend.Invoke(null, new object[] { hWnd, Enum.ToObject(msgType, msg), wParam, lParam });
+            });
+        }
+
+        /// <summary>Queues the message for the window's message loop.</summary>
+        public static bool PostMessage(IntPtr hWnd, int msg, IntPtr wParam, IntPtr lParam)
+        {
+            return Guarded(() => Control.FromHandle(hWnd) != null
+                && (bool)xplatPost.Invoke(null, new object[] { hWnd, Enum.ToObject(msgType, msg), wParam, lParam }));
+        }
+
+        /// <summary>The open top-level form with the caption; window classes are not kept, so a class name finds nothing.</summary>
+        public static IntPtr FindWindow(string className, string windowName)
+        {
+            return Guarded(() => className != null ? IntPtr.Zero : TopLevelForms()
+                .Where(f => windowName == null || f.Text == windowName).Select(f => f.Handle).FirstOrDefault());
+        }
+
+        public static bool SetForegroundWindow(IntPtr hWnd)
+        {
+            return OnWindowThread(hWnd, control => Activate(control));
+        }
+
+        /// <summary>Activates the window and gives back the form that was active before.</summary>
+        public static IntPtr SetActiveWindow(IntPtr hWnd)
+        {
+            return OnWindowThread(hWnd, control =>
+            {
+                Form active = Form.ActiveForm;
+                return Activate(control) && active != null ? active.Handle : IntPtr.Zero;
+            });
+        }
+
+        public static bool ShowWindowAsync(IntPtr hWnd, int cmdShow)
+        {
+            return Guarded(() =>
+            {
+                Control control = Control.FromHandle(hWnd);
+                if (control == null)
+                    return false;
+                control.BeginInvoke(new Action(() =>
+                {
+                    Form form = control as Form;
+                    if (form != null && cmdShow >= 1 && cmdShow != 5 && cmdShow != 8)
+                        form.WindowState = cmdShow == 3 ? FormWindowState.Maximized
+                            : cmdShow == 2 || cmdShow == 6 || cmdShow == 7 || cmdShow == 11 ? FormWindowState.Minimized : FormWindowState.Normal;
+                    control.Visible = cmdShow != 0;
+                }));
+                return true;
+            });
+        }
+
+        /// <summary>Shows or hides the window at once (Mono has no window animation).</summary>
+        public static bool AnimateWindow(IntPtr hWnd, int time, int flags)
+        {
+            return OnWindowThread(hWnd, control =>
+            {
+                bool show = (flags & AW_HIDE) == 0;
+                if (control.Visible != show)
+                    control.Visible = show;
+                if (show && (flags & AW_ACTIVATE) != 0)
+                    Activate(control);
+                return true;
+            });
+        }
+
+        /// <summary>No taskbar to flash; tells, as Windows does, whether the window was active.</summary>
+        public static bool FlashWindow(IntPtr hWnd, bool invert)
+        {
+            return OnWindowThread(hWnd, control => Form.ActiveForm != null && Form.ActiveForm == control.TopLevelControl);
+        }
+
+        /// <summary>Mono has no window classes: the value is kept per window and given back by GetClassLong.</summary>
+        public static int SetClassLong(IntPtr hWnd, int index, int value)
+        {
+            lock (classLongs)
+            {
+                int old = GetClassLong(hWnd, index);
+                if (Control.FromHandle(hWnd) != null)
+                    classLongs[hWnd + ":" + index] = value;
+                return old;
+            }
+        }
+
+        public static int GetClassLong(IntPtr hWnd, int index)
+        {
+            lock (classLongs)
+            {
+                int value;
+                return classLongs.TryGetValue(hWnd + ":" + index, out value) ? value : 0;
+            }
+        }
+
+        /// <summary>The innermost visible control of the program's shown forms under the screen point.</summary>
+        public static IntPtr WindowFromPoint(Point point)
+        {
+            Form[] forms = Guarded(() => TopLevelForms().Where(f => f.Visible).OrderBy(f => f != Form.ActiveForm).ToArray());
+            foreach (Form form in forms ?? new Form[0])
+            {
+                IntPtr found = OnWindowThread(form.Handle, control =>
+                {
+                    if (!control.Bounds.Contains(point))
+                        return IntPtr.Zero;
+                    Control child;
+                    while ((child = control.GetChildAtPoint(control.PointToClient(point), GetChildAtPointSkip.Invisible)) != null)
+                        control = child;
+                    return control.Handle;
+                });
+                if (found != IntPtr.Zero)
+                    return found;
+            }
+            return IntPtr.Zero;
+        }
+
+        public static int GetWindowText(IntPtr hWnd, IntPtr buffer, int size)
+        {
+            return OnWindowThread(hWnd, control => CopyText(control.Text, buffer, size));
+        }
+
+        public static int GetWindowTextLength(IntPtr hWnd)
+        {
+            return OnWindowThread(hWnd, control => Encoding.UTF8.GetByteCount(control.Text));
+        }
+
+        /// <summary>Fills rcWindow, rcClient and dwStyle of the WINDOWINFO at <paramref name="info"/>.</summary>
+        public static bool GetWindowInfo(IntPtr hWnd, IntPtr info)
+        {
+            return OnWindowThread(hWnd, control =>
+            {
+                Rectangle window = control.Parent == null ? control.Bounds : control.Parent.RectangleToScreen(control.Bounds);
+                Rectangle client = control.RectangleToScreen(control.ClientRectangle);
+                int[] values = { window.Left, window.Top, window.Right, window.Bottom, client.Left, client.Top, client.Right, client.Bottom,
+                    (control.Visible ? WS_VISIBLE : 0) | (control.Parent != null ? WS_CHILD : 0) };
+                Marshal.Copy(values, 0, info + 4, values.Length);
+                return true;
+            });
+        }
+
+        /// <summary>Calls <paramref name="proc"/> for each top-level form until it returns false.</summary>
+        public static bool EnumWindows(IntPtr proc, IntPtr lParam)
+        {
+            return Enumerate(Guarded(() => TopLevelForms().Select(f => f.Handle).ToArray()), proc, lParam);
+        }
+
+        /// <summary>Calls <paramref name="proc"/> for each control inside the window, depth first.</summary>
+        public static bool EnumChildWindows(IntPtr parent, IntPtr proc, IntPtr lParam)
+        {
+            if (parent == IntPtr.Zero)
+                return EnumWindows(proc, lParam);
+            return Enumerate(OnWindowThread(parent, control => Descendants(control).Select(c => c.Handle).ToArray()), proc, lParam);
+        }
+
+        /// <summary>
+        /// The key is watched for in the program's own windows, where WM_HOTKEY with the id is then
+        /// posted to <paramref name="hWnd"/>. A combination taken already fails, as on Windows.
+        /// </summary>
+        public static bool RegisterHotKey(IntPtr hWnd, int id, int modifiers, int key)
+        {
+            lock (hotKeys)
+            {
+                modifiers &= 0xF;
+                if (Control.FromHandle(hWnd) == null || hotKeys.Any(h => h.Key == key && h.Modifiers == modifiers))
+                    return false;
+                if (hotKeys.Count == 0)
+                    Application.AddMessageFilter(HotKey.Filter);
+                hotKeys.Add(new HotKey { Window = hWnd, Id = id, Modifiers = modifiers, Key = key });
+                return true;
+            }
+        }
+
+        public static bool UnregisterHotKey(IntPtr hWnd, int id)
+        {
+            lock (hotKeys)
+                return hotKeys.RemoveAll(h => h.Window == hWnd && h.Id == id) > 0;
+        }
+
+        private class HotKey : IMessageFilter
+        {
+            public static readonly HotKey Filter = new HotKey();
+            public IntPtr Window;
+            public int Id, Modifiers, Key;
+
+            public bool PreFilterMessage(ref Message m)
+            {
+                if (m.Msg != WM_KEYDOWN && m.Msg != WM_SYSKEYDOWN)
+                    return false;
+                Keys pressed = Control.ModifierKeys;
+                int key = m.WParam.ToInt32() & 0xFFFF;
+                // MOD_ALT 1, MOD_CONTROL 2, MOD_SHIFT 4; MOD_WIN (8) can't be seen here, so such keys never fire.
+                int modifiers = ((pressed & Keys.Alt) != 0 ? 1 : 0) | ((pressed & Keys.Control) != 0 ? 2 : 0) | ((pressed & Keys.Shift) != 0 ? 4 : 0);
+                HotKey hotKey;
+                lock (hotKeys)
+                    hotKey = hotKeys.FirstOrDefault(h => h.Key == key && h.Modifiers == modifiers);
+                return hotKey != null && PostMessage(hotKey.Window, WM_HOTKEY, (IntPtr)hotKey.Id, (IntPtr)((key << 16) | modifiers));
+            }
+        }
+
+        private static IEnumerable<Form> TopLevelForms()
+        {
+            return Application.OpenForms.Cast<Form>().ToArray().Where(f => f.TopLevel && f.IsHandleCreated);
+        }
+
+        private static IEnumerable<Control> Descendants(Control control)
+        {
+            return control.Controls.Cast<Control>().Where(c => c.IsHandleCreated).SelectMany(c => new[] { c }.Concat(Descendants(c)));
+        }
+
+        private static bool Activate(Control control)
+        {
+            Form form = control.TopLevelControl as Form;
+            if (form == null)
+                return false;
+            form.Activate();
+            return true;
+        }
+
+        [DllImport("libuser32.so")]
+        private static extern bool standin_enum_call(IntPtr proc, IntPtr hWnd, IntPtr lParam);
+
+        private static bool Enumerate(IntPtr[] handles, IntPtr proc, IntPtr lParam)
+        {
+            if (handles == null)
+                return false;
+            foreach (IntPtr handle in handles)
+                if (!standin_enum_call(proc, handle, lParam))
+                    break;
+            return true;
+        }
+
+        /// <summary>Writes the text as a NUL-ended UTF-8 string (Mono's ANSI) of at most size bytes.</summary>
+        private static int CopyText(string text, IntPtr buffer, int size)
+        {
+            if (size <= 0)
+                return 0;
+            while (Encoding.UTF8.GetByteCount(text) > size - 1)
+                text = text.Substring(0, text.Length - 1);
+            byte[] bytes = Encoding.UTF8.GetBytes(text + "\0");
+            Marshal.Copy(bytes, 0, buffer, bytes.Length);
+            return bytes.Length - 1;
+        }
+
+        /// <summary>
+        /// Runs the call on the thread of the window's control and waits for it. A handle that is no
+        /// window of this program gives the default, as Windows gives 0; no exception may reach the
+        /// native caller.
+        /// </summary>
+        private static T OnWindowThread<T>(IntPtr hWnd, Func<Control, T> call)
+        {
+            return Guarded(() =>
+            {
+                Control control = Control.FromHandle(hWnd);
+                if (control == null)
+                    return default(T);
+                return control.InvokeRequired ? (T)control.Invoke(new Func<T>(() => call(control))) : call(control);
+            });
+        }
+
+        private static T Guarded<T>(Func<T> call)
+        {
+            try
+            {
+                return call();
+            }
+            catch (Exception)
+            {
+                return default(T);
+            }
+        }
+    }
+}
