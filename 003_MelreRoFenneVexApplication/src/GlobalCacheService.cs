@@ -57,6 +57,38 @@ namespace MelreRo.FenneVex.Application
         /// </summary>
         public Dictionary<string, IntPtr> WindFrmIntPtrs { get; set; }
 
+        /// <summary>
+        /// 扫码下单的终端参数：门店取自当前操作员，设备号取自店铺信息
+        /// </summary>
+        public AppConfig AppConfig
+        {
+            get { return new AppConfig { Machine = Session.SId.ToString(), YHXEquipmentNo = ShopConfig == null ? string.Empty : ShopConfig.DeviceName ?? string.Empty, AppToken = ProgramConfig == null ? string.Empty : ProgramConfig.Key }; }
+        }
+
+        /// <summary>
+        /// 收银机信息：商户、门店取自当前操作员，机号为终端设备号
+        /// </summary>
+        public PosConfig PosConfig
+        {
+            get { return new PosConfig { PosName = Environment.MachineName, PostNo = AppConfig.YHXEquipmentNo, BShopId = Session.UId.ToString(), BStoresNo = Session.SId.ToString() }; }
+        }
+
+        /// <summary>
+        /// 当前操作员工号
+        /// </summary>
+        public WorkInfo WorkInfo
+        {
+            get { return new WorkInfo { WorkNo = Session.Id.ToString() }; }
+        }
+
+        /// <summary>
+        /// 开放接口地址（新接口服务器）
+        /// </summary>
+        public string OpenApiUrl
+        {
+            get { return ServerUrlConfig.NewServerUrl; }
+        }
+
         #region 端线广播退款单号
 
         /// <summary>
@@ -416,7 +448,7 @@ namespace MelreRo.FenneVex.Application
         /// <summary>
         /// 保存到config目录并初始化
         /// </summary>
-        public void SaveConfig(MelreRo.FenneVex.Domain.Enum.SaveConfigEnum saveConfigEnum)
+        public void SaveConfig(MelreRo.FenneVex.Domain.Enum.SaveConfigEnum saveConfigEnum = SaveConfigEnum.SaveProgramConfig)
         {
             switch (saveConfigEnum)
             {
