@@ -9,6 +9,7 @@ using MelreRo.FenneVex.Domain;
 using MelreRo.FenneVex.Domain.Config;
 using MelreRo.FenneVex.Domain.Enum;
 using MelreRo.FenneVex.Domain.Model;
+using Newtonsoft.Json.Linq;
 
 namespace MelreRo.FenneVex.Application
 {
@@ -70,6 +71,60 @@ namespace MelreRo.FenneVex.Application
                 _orderRepository.NewBarCodePay(GlobalCacheService.Instance.ProgramConfig.Key, GlobalCacheService.Instance.ProgramConfig.SecretKey, service, apikey, money, dynamicId, nonce_str, sign, PayTypeEnum.Custom, strJsonGoodDetail, GlobalCacheService.Instance.Session.Id, GlobalCacheService.Instance.GuidValue, UseDiscount);
             return response.ToString();
         }
+
+        private static int _cashOrderSeq;
+
+        public string GetCashOrderId()
+        {
+            return DateTime.Now.ToString("yyyyMMddHHmmssfff") + (Interlocked.Increment(ref _cashOrderSeq) % 1000).ToString("D3");
+        }
+
+        public Dictionary<string, object> CrateOrderItem(Dictionary<string, string> payParams, Action<OrderItem, Image, string> callback, IntPtr handle = default(IntPtr))
+        {
+            PayTypeEnum payType;
+            Enum.TryParse(payParams["pttype"], out payType);
+            string service = payParams["paymethod"];
+            var result = new Dictionary<string, object>();
+            var orderItem = new OrderItem { ItemList = new GoodsItem[0], RespCode = "-1", RespMsg = string.Empty };
+            string qrCode = null;
+            JObject response = JsonHelper.Deserialize<JObject>(NewPayOrder(service, GlobalCacheService.Instance.ProgramConfig.Key, payParams["total_fee"]));
+            if (response != null && (string)response["status"] != "10000")
+            {
+                orderItem.RespCode = (string)response["status"];
+                orderItem.RespMsg = (string)response["message"] ?? string.Empty;
+            }
+            else if (response != null)
+            {
+                orderItem.OrderId = (string)response["orderid"];
+                orderItem.Payment = (string)response["m_paytype"];
+                orderItem.PayType = (int?)response["paytype"];
+                orderItem.PayMoney = (float?)response["paymoney"];
+                orderItem.PayStatus = (int?)response["paystatus"];
+                orderItem.AddTime = (int?)response["order_time"];
+                orderItem.Is_Refund = 0;
+                orderItem.Company = (string)response["company"];
+                orderItem.ShopName = (string)response["shopname"];
+                orderItem.NickName = (string)response["nickname"];
+                qrCode = string.IsNullOrEmpty((string)response["code_url"]) ? (string)response["qr_code"] : (string)response["code_url"];
+                orderItem.RespCode = string.IsNullOrEmpty(qrCode) ? "01" : "00";
+                if (orderItem.RespCode == "00")
+                {
+                    result["qrimage"] = MelreRo.FenneVex.Common.QrCodeHelper.QrCodeImageUtil.CreateQrImage(qrCode, null, null);
+                    AddOrderWaterItem(orderItem);
+                }
+            }
+            // 回调在调用方拿到返回值之后执行，之后才开始查询支付状态
+            System.Threading.Tasks.Task.Factory.StartNew(() =>
+            {
+                callback(orderItem, result.ContainsKey("qrimage") ? (Image)result["qrimage"] : null, qrCode);
+                if (orderItem.RespCode == "00")
+                {
+                    ValidateOrderStatus(orderItem.OrderId, handle, payType, service);
+                }
+            });
+            return result;
+        }
+
         public string PrePayOrder(string service, string apikey, string money, string dynamicId = null, string nonce_str = "", string sign = "", string remark="")
         {
             // Prepayment follows the same rule: no dynamic code means a QR-code prepayment,

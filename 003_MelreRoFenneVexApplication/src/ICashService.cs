@@ -77,6 +77,17 @@ namespace MelreRo.FenneVex.Application
 
         string NewPayOrder(string service, string apikey, string money, string dynamicId = null, string nonce_str = "", string sign = "", PayTypeEnum payType = PayTypeEnum.Custom, string strJsonGoodDetail = "");
 
+        /// <summary>
+        /// 二维码下单（paymethod、pttype、total_fee），返回 qrimage；下单结果随后由 callback（订单、二维码图、二维码内容）给出，
+        /// 成功时记本地流水并开始查询支付状态，结果发给 handle 窗体（1124 超时、1125 取消、1126 成功）
+        /// </summary>
+        Dictionary<string, object> CrateOrderItem(Dictionary<string, string> payParams, Action<OrderItem, Image, string> callback, IntPtr handle = default(IntPtr));
+
+        /// <summary>
+        /// 生成收银订单号
+        /// </summary>
+        string GetCashOrderId();
+
 
         /// <summary>
         /// 收银

@@ -167,6 +167,21 @@ namespace MelreRo.FenneVex.Domain.Model
         public string mid { get; set; }
 
         public string PreRemarks { get; set; }
+
+        /// <summary>
+        /// 下单返回码：00 成功，01 无二维码，其它为服务器返回的失败码
+        /// </summary>
+        public string RespCode { get; set; }
+
+        /// <summary>
+        /// 下单返回信息
+        /// </summary>
+        public string RespMsg { get; set; }
+
+        /// <summary>
+        /// 订单商品
+        /// </summary>
+        public GoodsItem[] ItemList { get; set; }
     }
 
 
