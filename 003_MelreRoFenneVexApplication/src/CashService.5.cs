@@ -119,7 +119,7 @@ namespace MelreRo.FenneVex.Application
                 callback(orderItem, result.ContainsKey("qrimage") ? (Image)result["qrimage"] : null, qrCode);
                 if (orderItem.RespCode == "00")
                 {
-                    ValidateOrderStatus(orderItem.OrderId, handle, payType, service);
+                    ValidateOrderStatus(orderItem.OrderId, handle, payType);
                 }
             });
             return result;

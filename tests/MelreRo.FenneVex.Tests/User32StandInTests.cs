@@ -50,7 +50,7 @@ namespace MelreRo.FenneVex.Tests
                 .Invoke(null, new object[] { window.Handle, Enum.ToObject(msg, WM_KEYDOWN), (IntPtr)key, IntPtr.Zero });
             Stopwatch watch = Stopwatch.StartNew();
             while (watch.ElapsedMilliseconds < 300)
-                Application.DoEvents();
+                System.Windows.Forms.Application.DoEvents();
         }
     }
 }
