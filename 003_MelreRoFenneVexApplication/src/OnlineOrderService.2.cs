@@ -70,89 +70,86 @@ namespace MelreRo.FenneVex.Application
                 switch (printTypeImageUrl)
                 {
                     case "顾客联":
-                        // The anonymous object is passed with fixed member names, so the customer,
-                        // merchant and kitchen branches must all use the same names; only the
-                        // source settings differ, here the unprefixed ccb fields for the customer
-                        // copy.
+                        // The members carry the names CreateWaiMaiPrintPart reads for this copy,
+                        // here isPrint plus the unprefixed ccb fields of the customer copy.
                         CreateWaiMaiPrintPart(orderItem,
                             printConfig, isPrintNullLine, contentPropertyList, linePos,
                             new
                             {
-                                ccbWaiMaiAddress = GlobalCacheService.Instance.SeparatePrintConfigInfo.ccbWaiMaiAddress,
-                                ccbWaiMaiDeliveryman = GlobalCacheService.Instance.SeparatePrintConfigInfo.ccbWaiMaiDeliveryman,
-                                ccbWaiMaiConsignee = GlobalCacheService.Instance.SeparatePrintConfigInfo.ccbWaiMaiConsignee,
-                                ccbWaiMaiRealityMoney = GlobalCacheService.Instance.SeparatePrintConfigInfo.ccbWaiMaiRealityMoney,
-                                ccbWaiMaiDiscountsMoney = GlobalCacheService.Instance.SeparatePrintConfigInfo.ccbWaiMaiDiscountsMoney,
-                                ccbWaiMaiNub = GlobalCacheService.Instance.SeparatePrintConfigInfo.ccbWaiMaiNub,
-                                ccbWaiMaiMoney = GlobalCacheService.Instance.SeparatePrintConfigInfo.ccbWaiMaiMoney,
-                                ccbWaiMaiPayState = GlobalCacheService.Instance.SeparatePrintConfigInfo.ccbWaiMaiPayState,
-                                cbbWaiMaiOrderState = GlobalCacheService.Instance.SeparatePrintConfigInfo.cbbWaiMaiOrderState,
-                                ccbWaiMaiOrderAddTime = GlobalCacheService.Instance.SeparatePrintConfigInfo.ccbWaiMaiOrderAddTime,
+                                isPrintccbWaiMaiAddress = GlobalCacheService.Instance.SeparatePrintConfigInfo.ccbWaiMaiAddress,
+                                isPrintccbWaiMaiDeliveryman = GlobalCacheService.Instance.SeparatePrintConfigInfo.ccbWaiMaiDeliveryman,
+                                isPrintccbWaiMaiConsignee = GlobalCacheService.Instance.SeparatePrintConfigInfo.ccbWaiMaiConsignee,
+                                isPrintccbWaiMaiRealityMoney = GlobalCacheService.Instance.SeparatePrintConfigInfo.ccbWaiMaiRealityMoney,
+                                isPrintccbWaiMaiDiscountsMoney = GlobalCacheService.Instance.SeparatePrintConfigInfo.ccbWaiMaiDiscountsMoney,
+                                isPrintccbWaiMaiNub = GlobalCacheService.Instance.SeparatePrintConfigInfo.ccbWaiMaiNub,
+                                isPrintccbWaiMaiMoney = GlobalCacheService.Instance.SeparatePrintConfigInfo.ccbWaiMaiMoney,
+                                isPrintccbWaiMaiPayState = GlobalCacheService.Instance.SeparatePrintConfigInfo.ccbWaiMaiPayState,
+                                isPrintcbbWaiMaiOrderState = GlobalCacheService.Instance.SeparatePrintConfigInfo.cbbWaiMaiOrderState,
+                                isPrintccbWaiMaiOrderAddTime = GlobalCacheService.Instance.SeparatePrintConfigInfo.ccbWaiMaiOrderAddTime,
                                 ccbWaiMaiTableNO = GlobalCacheService.Instance.SeparatePrintConfigInfo.ccbWaiMaiTableNO,
-                                ccbWaiMaiOrderID = GlobalCacheService.Instance.SeparatePrintConfigInfo.ccbWaiMaiOrderID,
-                                ccbWaiMaiBuyerInfo = GlobalCacheService.Instance.SeparatePrintConfigInfo.ccbWaiMaiBuyerInfo,
-                                ccbWaiMaiShopName = GlobalCacheService.Instance.SeparatePrintConfigInfo.ccbWaiMaiShopName,
-                                ccbWaiMaiTot2 = GlobalCacheService.Instance.SeparatePrintConfigInfo.ccbWaiMaiTot2,
-                                ccbWaiMaiCount2 = GlobalCacheService.Instance.SeparatePrintConfigInfo.ccbWaiMaiCount2,
-                                ccbWaiMaiPrice2 = GlobalCacheService.Instance.SeparatePrintConfigInfo.ccbWaiMaiPrice2,
-                                ccbWaiMaiName2 = GlobalCacheService.Instance.SeparatePrintConfigInfo.ccbWaiMaiName2
+                                isPrintccbWaiMaiOrderID = GlobalCacheService.Instance.SeparatePrintConfigInfo.ccbWaiMaiOrderID,
+                                isPrintccbWaiMaiBuyerInfo = GlobalCacheService.Instance.SeparatePrintConfigInfo.ccbWaiMaiBuyerInfo,
+                                isPrintccbWaiMaiShopName = GlobalCacheService.Instance.SeparatePrintConfigInfo.ccbWaiMaiShopName,
+                                isPrintccbWaiMaiTot2 = GlobalCacheService.Instance.SeparatePrintConfigInfo.ccbWaiMaiTot2,
+                                isPrintccbWaiMaiCount2 = GlobalCacheService.Instance.SeparatePrintConfigInfo.ccbWaiMaiCount2,
+                                isPrintccbWaiMaiPrice2 = GlobalCacheService.Instance.SeparatePrintConfigInfo.ccbWaiMaiPrice2,
+                                isPrintccbWaiMaiName2 = GlobalCacheService.Instance.SeparatePrintConfigInfo.ccbWaiMaiName2
                             }, 1);
                         // Each copy contributes its fields only once; there is no fall-through
                         // between copies.
                         break;
                     case "商户联":
-                        // Same member names as the customer branch, filled from the ccbB/cbbB
-                        // settings; the trailing 2 tells CreateWaiMaiPrintPart which copy it is
-                        // building.
+                        // The ccbB/cbbB settings under their isPrint names; the trailing 2 tells
+                        // CreateWaiMaiPrintPart which copy it is building.
                         CreateWaiMaiPrintPart(orderItem,
                             printConfig, isPrintNullLine, contentPropertyList, linePos,
                             new
                             {
-                                ccbWaiMaiAddress = GlobalCacheService.Instance.SeparatePrintConfigInfo.ccbBWaiMaiAddress,
-                                ccbWaiMaiDeliveryman = GlobalCacheService.Instance.SeparatePrintConfigInfo.ccbBWaiMaiDeliveryman,
-                                ccbWaiMaiConsignee = GlobalCacheService.Instance.SeparatePrintConfigInfo.ccbBWaiMaiConsignee,
-                                ccbWaiMaiRealityMoney = GlobalCacheService.Instance.SeparatePrintConfigInfo.ccbBWaiMaiRealityMoney,
-                                ccbWaiMaiDiscountsMoney = GlobalCacheService.Instance.SeparatePrintConfigInfo.ccbBWaiMaiDiscountsMoney,
-                                ccbWaiMaiNub = GlobalCacheService.Instance.SeparatePrintConfigInfo.ccbBWaiMaiNub,
-                                ccbWaiMaiMoney = GlobalCacheService.Instance.SeparatePrintConfigInfo.ccbBWaiMaiMoney,
-                                ccbWaiMaiPayState = GlobalCacheService.Instance.SeparatePrintConfigInfo.ccbBWaiMaiPayState,
-                                cbbWaiMaiOrderState = GlobalCacheService.Instance.SeparatePrintConfigInfo.cbbBWaiMaiOrderState,
-                                ccbWaiMaiOrderAddTime = GlobalCacheService.Instance.SeparatePrintConfigInfo.ccbBWaiMaiOrderAddTime,
+                                isPrintccbBWaiMaiAddress = GlobalCacheService.Instance.SeparatePrintConfigInfo.ccbBWaiMaiAddress,
+                                isPrintccbBWaiMaiDeliveryman = GlobalCacheService.Instance.SeparatePrintConfigInfo.ccbBWaiMaiDeliveryman,
+                                isPrintccbBWaiMaiConsignee = GlobalCacheService.Instance.SeparatePrintConfigInfo.ccbBWaiMaiConsignee,
+                                isPrintccbBWaiMaiRealityMoney = GlobalCacheService.Instance.SeparatePrintConfigInfo.ccbBWaiMaiRealityMoney,
+                                isPrintccbBWaiMaiDiscountsMoney = GlobalCacheService.Instance.SeparatePrintConfigInfo.ccbBWaiMaiDiscountsMoney,
+                                isPrintccbBWaiMaiNub = GlobalCacheService.Instance.SeparatePrintConfigInfo.ccbBWaiMaiNub,
+                                isPrintccbBWaiMaiMoney = GlobalCacheService.Instance.SeparatePrintConfigInfo.ccbBWaiMaiMoney,
+                                isPrintccbBWaiMaiPayState = GlobalCacheService.Instance.SeparatePrintConfigInfo.ccbBWaiMaiPayState,
+                                isPrintcbbBWaiMaiOrderState = GlobalCacheService.Instance.SeparatePrintConfigInfo.cbbBWaiMaiOrderState,
+                                isPrintccbBWaiMaiOrderAddTime = GlobalCacheService.Instance.SeparatePrintConfigInfo.ccbBWaiMaiOrderAddTime,
                                 ccbWaiMaiTableNO = GlobalCacheService.Instance.SeparatePrintConfigInfo.ccbBWaiMaiTableNO,
-                                ccbWaiMaiOrderID = GlobalCacheService.Instance.SeparatePrintConfigInfo.ccbBWaiMaiOrderID,
-                                ccbWaiMaiBuyerInfo = GlobalCacheService.Instance.SeparatePrintConfigInfo.ccbBWaiMaiBuyerInfo,
-                                ccbWaiMaiShopName = GlobalCacheService.Instance.SeparatePrintConfigInfo.ccbBWaiMaiShopName,
-                                ccbWaiMaiTot2 = GlobalCacheService.Instance.SeparatePrintConfigInfo.ccbBWaiMaiTot2,
-                                ccbWaiMaiCount2 = GlobalCacheService.Instance.SeparatePrintConfigInfo.ccbBWaiMaiCount2,
-                                ccbWaiMaiPrice2 = GlobalCacheService.Instance.SeparatePrintConfigInfo.ccbBWaiMaiPrice2,
-                                ccbWaiMaiName2 = GlobalCacheService.Instance.SeparatePrintConfigInfo.ccbBWaiMaiName2
+                                isPrintccbBWaiMaiOrderID = GlobalCacheService.Instance.SeparatePrintConfigInfo.ccbBWaiMaiOrderID,
+                                isPrintccbBWaiMaiBuyerInfo = GlobalCacheService.Instance.SeparatePrintConfigInfo.ccbBWaiMaiBuyerInfo,
+                                isPrintccbBWaiMaiShopName = GlobalCacheService.Instance.SeparatePrintConfigInfo.ccbBWaiMaiShopName,
+                                isPrintccbBWaiMaiTot2 = GlobalCacheService.Instance.SeparatePrintConfigInfo.ccbBWaiMaiTot2,
+                                isPrintccbBWaiMaiCount2 = GlobalCacheService.Instance.SeparatePrintConfigInfo.ccbBWaiMaiCount2,
+                                isPrintccbBWaiMaiPrice2 = GlobalCacheService.Instance.SeparatePrintConfigInfo.ccbBWaiMaiPrice2,
+                                isPrintccbBWaiMaiName2 = GlobalCacheService.Instance.SeparatePrintConfigInfo.ccbBWaiMaiName2
                             }, 2);
                         break;
                     case "厨房联":
-                        // Same member names again, filled from the ccbO/cbbO settings, with 3 as
-                        // the copy marker.
+                        // The ccbO/cbbO settings under their isPrint names, with 3 as the copy
+                        // marker.
                         CreateWaiMaiPrintPart(orderItem,
                             printConfig, isPrintNullLine, contentPropertyList, linePos,
                             new
                             {
-                                ccbWaiMaiAddress = GlobalCacheService.Instance.SeparatePrintConfigInfo.ccbOWaiMaiAddress,
-                                ccbWaiMaiDeliveryman = GlobalCacheService.Instance.SeparatePrintConfigInfo.ccbOWaiMaiDeliveryman,
-                                ccbWaiMaiConsignee = GlobalCacheService.Instance.SeparatePrintConfigInfo.ccbOWaiMaiConsignee,
-                                ccbWaiMaiRealityMoney = GlobalCacheService.Instance.SeparatePrintConfigInfo.ccbOWaiMaiRealityMoney,
-                                ccbWaiMaiDiscountsMoney = GlobalCacheService.Instance.SeparatePrintConfigInfo.ccbOWaiMaiDiscountsMoney,
-                                ccbWaiMaiNub = GlobalCacheService.Instance.SeparatePrintConfigInfo.ccbOWaiMaiNub,
-                                ccbWaiMaiMoney = GlobalCacheService.Instance.SeparatePrintConfigInfo.ccbOWaiMaiMoney,
-                                ccbWaiMaiPayState = GlobalCacheService.Instance.SeparatePrintConfigInfo.ccbOWaiMaiPayState,
-                                cbbWaiMaiOrderState = GlobalCacheService.Instance.SeparatePrintConfigInfo.cbbOWaiMaiOrderState,
-                                ccbWaiMaiOrderAddTime = GlobalCacheService.Instance.SeparatePrintConfigInfo.ccbOWaiMaiOrderAddTime,
+                                isPrintccbOWaiMaiAddress = GlobalCacheService.Instance.SeparatePrintConfigInfo.ccbOWaiMaiAddress,
+                                isPrintccbOWaiMaiDeliveryman = GlobalCacheService.Instance.SeparatePrintConfigInfo.ccbOWaiMaiDeliveryman,
+                                isPrintccbOWaiMaiConsignee = GlobalCacheService.Instance.SeparatePrintConfigInfo.ccbOWaiMaiConsignee,
+                                isPrintccbOWaiMaiRealityMoney = GlobalCacheService.Instance.SeparatePrintConfigInfo.ccbOWaiMaiRealityMoney,
+                                isPrintccbOWaiMaiDiscountsMoney = GlobalCacheService.Instance.SeparatePrintConfigInfo.ccbOWaiMaiDiscountsMoney,
+                                isPrintccbOWaiMaiNub = GlobalCacheService.Instance.SeparatePrintConfigInfo.ccbOWaiMaiNub,
+                                isPrintccbOWaiMaiMoney = GlobalCacheService.Instance.SeparatePrintConfigInfo.ccbOWaiMaiMoney,
+                                isPrintccbOWaiMaiPayState = GlobalCacheService.Instance.SeparatePrintConfigInfo.ccbOWaiMaiPayState,
+                                isPrintcbbOWaiMaiOrderState = GlobalCacheService.Instance.SeparatePrintConfigInfo.cbbOWaiMaiOrderState,
+                                isPrintccbOWaiMaiOrderAddTime = GlobalCacheService.Instance.SeparatePrintConfigInfo.ccbOWaiMaiOrderAddTime,
                                 ccbWaiMaiTableNO = GlobalCacheService.Instance.SeparatePrintConfigInfo.ccbOWaiMaiTableNO,
-                                ccbWaiMaiOrderID = GlobalCacheService.Instance.SeparatePrintConfigInfo.ccbOWaiMaiOrderID,
-                                ccbWaiMaiBuyerInfo = GlobalCacheService.Instance.SeparatePrintConfigInfo.ccbOWaiMaiBuyerInfo,
-                                ccbWaiMaiShopName = GlobalCacheService.Instance.SeparatePrintConfigInfo.ccbOWaiMaiShopName,
-                                ccbWaiMaiTot2 = GlobalCacheService.Instance.SeparatePrintConfigInfo.ccbOWaiMaiTot2,
-                                ccbWaiMaiCount2 = GlobalCacheService.Instance.SeparatePrintConfigInfo.ccbOWaiMaiCount2,
-                                ccbWaiMaiPrice2 = GlobalCacheService.Instance.SeparatePrintConfigInfo.ccbOWaiMaiPrice2,
-                                ccbWaiMaiName2 = GlobalCacheService.Instance.SeparatePrintConfigInfo.ccbOWaiMaiName2
+                                isPrintccbOWaiMaiOrderID = GlobalCacheService.Instance.SeparatePrintConfigInfo.ccbOWaiMaiOrderID,
+                                isPrintccbOWaiMaiBuyerInfo = GlobalCacheService.Instance.SeparatePrintConfigInfo.ccbOWaiMaiBuyerInfo,
+                                isPrintccbOWaiMaiShopName = GlobalCacheService.Instance.SeparatePrintConfigInfo.ccbOWaiMaiShopName,
+                                isPrintccbOWaiMaiTot2 = GlobalCacheService.Instance.SeparatePrintConfigInfo.ccbOWaiMaiTot2,
+                                isPrintccbOWaiMaiCount2 = GlobalCacheService.Instance.SeparatePrintConfigInfo.ccbOWaiMaiCount2,
+                                isPrintccbOWaiMaiPrice2 = GlobalCacheService.Instance.SeparatePrintConfigInfo.ccbOWaiMaiPrice2,
+                                isPrintccbOWaiMaiName2 = GlobalCacheService.Instance.SeparatePrintConfigInfo.ccbOWaiMaiName2
                             }, 3);
                         break;
                 }

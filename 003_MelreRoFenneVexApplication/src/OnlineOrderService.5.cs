@@ -69,47 +69,46 @@ namespace MelreRo.FenneVex.Application
                         // caught by the compiler and only fails when that copy prints.
                         CreateFoodPrintPart(orderItem, printConfig, isPrintNullLine, printContent, contentIndex, (dynamic)new
                         {
-                            ccbFoodRemark = GlobalCacheService.Instance.SeparatePrintConfigInfo.ccbFoodRemark,
-                            ccbFoodRealityMoney = GlobalCacheService.Instance.SeparatePrintConfigInfo.ccbFoodRealityMoney,
-                            ccbFoodDiscountsMoney = GlobalCacheService.Instance.SeparatePrintConfigInfo.ccbFoodDiscountsMoney,
-                            ccbFoodNub = GlobalCacheService.Instance.SeparatePrintConfigInfo.ccbFoodNub,
-                            ccbFoodMoney = GlobalCacheService.Instance.SeparatePrintConfigInfo.ccbFoodMoney,
-                            ccbFoodPayState = GlobalCacheService.Instance.SeparatePrintConfigInfo.ccbFoodPayState,
-                            cbbOrderState = GlobalCacheService.Instance.SeparatePrintConfigInfo.cbbOrderState,
-                            ccbFoodOrderAddTime = GlobalCacheService.Instance.SeparatePrintConfigInfo.ccbFoodOrderAddTime,
-                            ccbTableNO = GlobalCacheService.Instance.SeparatePrintConfigInfo.ccbTableNO,
-                            ccbFoodOrderID = GlobalCacheService.Instance.SeparatePrintConfigInfo.ccbFoodOrderID,
-                            ccbFoodBuyerInfo = GlobalCacheService.Instance.SeparatePrintConfigInfo.ccbFoodBuyerInfo,
-                            ccbFoodShopName = GlobalCacheService.Instance.SeparatePrintConfigInfo.ccbFoodShopName,
-                            ccbFoodSubTotal = GlobalCacheService.Instance.SeparatePrintConfigInfo.ccbFoodSubTotal,
-                            ccbFoodCount = GlobalCacheService.Instance.SeparatePrintConfigInfo.ccbFoodCount,
-                            ccbFoodPrice = GlobalCacheService.Instance.SeparatePrintConfigInfo.ccbFoodPrice,
-                            ccbFoodTypeName = GlobalCacheService.Instance.SeparatePrintConfigInfo.ccbFoodTypeName
+                            isPrintccbFoodRemark = GlobalCacheService.Instance.SeparatePrintConfigInfo.ccbFoodRemark,
+                            isPrintccbFoodRealityMoney = GlobalCacheService.Instance.SeparatePrintConfigInfo.ccbFoodRealityMoney,
+                            isPrintccbFoodDiscountsMoney = GlobalCacheService.Instance.SeparatePrintConfigInfo.ccbFoodDiscountsMoney,
+                            isPrintccbFoodNub = GlobalCacheService.Instance.SeparatePrintConfigInfo.ccbFoodNub,
+                            isPrintccbFoodMoney = GlobalCacheService.Instance.SeparatePrintConfigInfo.ccbFoodMoney,
+                            isPrintccbFoodPayState = GlobalCacheService.Instance.SeparatePrintConfigInfo.ccbFoodPayState,
+                            isPrintcbbOrderState = GlobalCacheService.Instance.SeparatePrintConfigInfo.cbbOrderState,
+                            isPrintccbFoodOrderAddTime = GlobalCacheService.Instance.SeparatePrintConfigInfo.ccbFoodOrderAddTime,
+                            isPrintccbTableNO = GlobalCacheService.Instance.SeparatePrintConfigInfo.ccbTableNO,
+                            isPrintccbFoodOrderID = GlobalCacheService.Instance.SeparatePrintConfigInfo.ccbFoodOrderID,
+                            isPrintccbFoodBuyerInfo = GlobalCacheService.Instance.SeparatePrintConfigInfo.ccbFoodBuyerInfo,
+                            isPrintccbFoodShopName = GlobalCacheService.Instance.SeparatePrintConfigInfo.ccbFoodShopName,
+                            isPrintccbFoodSubTotal = GlobalCacheService.Instance.SeparatePrintConfigInfo.ccbFoodSubTotal,
+                            isPrintccbFoodCount = GlobalCacheService.Instance.SeparatePrintConfigInfo.ccbFoodCount,
+                            isPrintccbFoodPrice = GlobalCacheService.Instance.SeparatePrintConfigInfo.ccbFoodPrice,
+                            isPrintccbFoodTypeName = GlobalCacheService.Instance.SeparatePrintConfigInfo.ccbFoodTypeName
                         }, 1);
                         break;
                     case "商户联":
                         // The merchant copy reads the settings whose names carry a B after the
-                        // prefix, mapped onto the same member names the customer copy uses, so
-                        // CreateFoodPrintPart can handle every copy the same way. The trailing
-                        // number tells the copies apart: 1 customer, 2 merchant, 3 kitchen.
+                        // prefix, under the isPrintB names CreateFoodPrintPart reads for it. The
+                        // trailing number tells the copies apart: 1 customer, 2 merchant, 3 kitchen.
                         CreateFoodPrintPart(orderItem, printConfig, isPrintNullLine, printContent, contentIndex, (dynamic)new
                         {
-                            ccbFoodRemark = GlobalCacheService.Instance.SeparatePrintConfigInfo.ccbBFoodRemark,
-                            ccbFoodRealityMoney = GlobalCacheService.Instance.SeparatePrintConfigInfo.ccbBFoodRealityMoney,
-                            ccbFoodDiscountsMoney = GlobalCacheService.Instance.SeparatePrintConfigInfo.ccbBFoodDiscountsMoney,
-                            ccbFoodNub = GlobalCacheService.Instance.SeparatePrintConfigInfo.ccbBFoodNub,
-                            ccbFoodMoney = GlobalCacheService.Instance.SeparatePrintConfigInfo.ccbBFoodMoney,
-                            ccbFoodPayState = GlobalCacheService.Instance.SeparatePrintConfigInfo.ccbBFoodPayState,
-                            cbbOrderState = GlobalCacheService.Instance.SeparatePrintConfigInfo.cbbBOrderState,
-                            ccbFoodOrderAddTime = GlobalCacheService.Instance.SeparatePrintConfigInfo.ccbBFoodOrderAddTime,
-                            ccbTableNO = GlobalCacheService.Instance.SeparatePrintConfigInfo.ccbBTableNO,
-                            ccbFoodOrderID = GlobalCacheService.Instance.SeparatePrintConfigInfo.ccbBFoodOrderID,
-                            ccbFoodBuyerInfo = GlobalCacheService.Instance.SeparatePrintConfigInfo.ccbBFoodBuyerInfo,
-                            ccbFoodShopName = GlobalCacheService.Instance.SeparatePrintConfigInfo.ccbBFoodShopName,
-                            ccbFoodSubTotal = GlobalCacheService.Instance.SeparatePrintConfigInfo.ccbBFoodSubTotal,
-                            ccbFoodCount = GlobalCacheService.Instance.SeparatePrintConfigInfo.ccbBFoodCount,
-                            ccbFoodPrice = GlobalCacheService.Instance.SeparatePrintConfigInfo.ccbBFoodPrice,
-                            ccbFoodTypeName = GlobalCacheService.Instance.SeparatePrintConfigInfo.ccbBFoodTypeName
+                            isPrintBccbFoodRemark = GlobalCacheService.Instance.SeparatePrintConfigInfo.ccbBFoodRemark,
+                            isPrintBccbFoodRealityMoney = GlobalCacheService.Instance.SeparatePrintConfigInfo.ccbBFoodRealityMoney,
+                            isPrintBccbFoodDiscountsMoney = GlobalCacheService.Instance.SeparatePrintConfigInfo.ccbBFoodDiscountsMoney,
+                            isPrintBccbFoodNub = GlobalCacheService.Instance.SeparatePrintConfigInfo.ccbBFoodNub,
+                            isPrintBccbFoodMoney = GlobalCacheService.Instance.SeparatePrintConfigInfo.ccbBFoodMoney,
+                            isPrintBccbFoodPayState = GlobalCacheService.Instance.SeparatePrintConfigInfo.ccbBFoodPayState,
+                            isPrintBcbbOrderState = GlobalCacheService.Instance.SeparatePrintConfigInfo.cbbBOrderState,
+                            isPrintBccbFoodOrderAddTime = GlobalCacheService.Instance.SeparatePrintConfigInfo.ccbBFoodOrderAddTime,
+                            isPrintBccbTableNO = GlobalCacheService.Instance.SeparatePrintConfigInfo.ccbBTableNO,
+                            isPrintBccbFoodOrderID = GlobalCacheService.Instance.SeparatePrintConfigInfo.ccbBFoodOrderID,
+                            isPrintBccbFoodBuyerInfo = GlobalCacheService.Instance.SeparatePrintConfigInfo.ccbBFoodBuyerInfo,
+                            isPrintBccbFoodShopName = GlobalCacheService.Instance.SeparatePrintConfigInfo.ccbBFoodShopName,
+                            isPrintBccbFoodSubTotal = GlobalCacheService.Instance.SeparatePrintConfigInfo.ccbBFoodSubTotal,
+                            isPrintBccbFoodCount = GlobalCacheService.Instance.SeparatePrintConfigInfo.ccbBFoodCount,
+                            isPrintBccbFoodPrice = GlobalCacheService.Instance.SeparatePrintConfigInfo.ccbBFoodPrice,
+                            isPrintBccbFoodTypeName = GlobalCacheService.Instance.SeparatePrintConfigInfo.ccbBFoodTypeName
                         }, 2);
                         break;
                     case "厨房联":
@@ -118,22 +117,22 @@ namespace MelreRo.FenneVex.Application
                         // because CreateFoodPrintPart looks them up by name.
                         CreateFoodPrintPart(orderItem, printConfig, isPrintNullLine, printContent, contentIndex, (dynamic)new
                         {
-                            ccbFoodRemark = GlobalCacheService.Instance.SeparatePrintConfigInfo.ccbOFoodRemark,
-                            ccbFoodRealityMoney = GlobalCacheService.Instance.SeparatePrintConfigInfo.ccbOFoodRealityMoney,
-                            ccbFoodDiscountsMoney = GlobalCacheService.Instance.SeparatePrintConfigInfo.ccbOFoodDiscountsMoney,
-                            ccbFoodNub = GlobalCacheService.Instance.SeparatePrintConfigInfo.ccbOFoodNub,
-                            ccbFoodMoney = GlobalCacheService.Instance.SeparatePrintConfigInfo.ccbOFoodMoney,
-                            ccbFoodPayState = GlobalCacheService.Instance.SeparatePrintConfigInfo.ccbOFoodPayState,
-                            cbbOrderState = GlobalCacheService.Instance.SeparatePrintConfigInfo.cbbOOrderState,
-                            ccbFoodOrderAddTime = GlobalCacheService.Instance.SeparatePrintConfigInfo.ccbOFoodOrderAddTime,
-                            ccbTableNO = GlobalCacheService.Instance.SeparatePrintConfigInfo.ccbOTableNO,
-                            ccbFoodOrderID = GlobalCacheService.Instance.SeparatePrintConfigInfo.ccbOFoodOrderID,
-                            ccbFoodBuyerInfo = GlobalCacheService.Instance.SeparatePrintConfigInfo.ccbOFoodBuyerInfo,
-                            ccbFoodShopName = GlobalCacheService.Instance.SeparatePrintConfigInfo.ccbOFoodShopName,
-                            ccbFoodSubTotal = GlobalCacheService.Instance.SeparatePrintConfigInfo.ccbOFoodSubTotal,
-                            ccbFoodCount = GlobalCacheService.Instance.SeparatePrintConfigInfo.ccbOFoodCount,
-                            ccbFoodPrice = GlobalCacheService.Instance.SeparatePrintConfigInfo.ccbOFoodPrice,
-                            ccbFoodTypeName = GlobalCacheService.Instance.SeparatePrintConfigInfo.ccbOFoodTypeName
+                            isPrintOccbFoodRemark = GlobalCacheService.Instance.SeparatePrintConfigInfo.ccbOFoodRemark,
+                            isPrintOccbFoodRealityMoney = GlobalCacheService.Instance.SeparatePrintConfigInfo.ccbOFoodRealityMoney,
+                            isPrintOccbFoodDiscountsMoney = GlobalCacheService.Instance.SeparatePrintConfigInfo.ccbOFoodDiscountsMoney,
+                            isPrintOccbFoodNub = GlobalCacheService.Instance.SeparatePrintConfigInfo.ccbOFoodNub,
+                            isPrintOccbFoodMoney = GlobalCacheService.Instance.SeparatePrintConfigInfo.ccbOFoodMoney,
+                            isPrintOccbFoodPayState = GlobalCacheService.Instance.SeparatePrintConfigInfo.ccbOFoodPayState,
+                            isPrintOcbbOrderState = GlobalCacheService.Instance.SeparatePrintConfigInfo.cbbOOrderState,
+                            isPrintOccbFoodOrderAddTime = GlobalCacheService.Instance.SeparatePrintConfigInfo.ccbOFoodOrderAddTime,
+                            isPrintOccbTableNO = GlobalCacheService.Instance.SeparatePrintConfigInfo.ccbOTableNO,
+                            isPrintOccbFoodOrderID = GlobalCacheService.Instance.SeparatePrintConfigInfo.ccbOFoodOrderID,
+                            isPrintOccbFoodBuyerInfo = GlobalCacheService.Instance.SeparatePrintConfigInfo.ccbOFoodBuyerInfo,
+                            isPrintOccbFoodShopName = GlobalCacheService.Instance.SeparatePrintConfigInfo.ccbOFoodShopName,
+                            isPrintOccbFoodSubTotal = GlobalCacheService.Instance.SeparatePrintConfigInfo.ccbOFoodSubTotal,
+                            isPrintOccbFoodCount = GlobalCacheService.Instance.SeparatePrintConfigInfo.ccbOFoodCount,
+                            isPrintOccbFoodPrice = GlobalCacheService.Instance.SeparatePrintConfigInfo.ccbOFoodPrice,
+                            isPrintOccbFoodTypeName = GlobalCacheService.Instance.SeparatePrintConfigInfo.ccbOFoodTypeName
                         }, 3);
                         break;
                 }
