@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.IO;
+using System.Linq;
 using System.Net;
 using System.Windows.Forms;
 using MelreRo.FenneVex.Application;
@@ -65,7 +67,7 @@ namespace MelreRo.FenneVex.Tests
         /// <summary>顾客出示付款码的条码支付，并付款</summary>
         private string PaidBarcodeOrder(CashService cashService, string money)
         {
-            var pay = JObject.Parse(cashService.NewPayOrder("pay.order", PayServerFixture.Key, money, "280000000000000001"));
+            var pay = JObject.Parse(cashService.NewPayOrder("pay.order", PayServerFixture.Key, money, "134567890123456789"));
             CustomerPays((string)pay["orderid"]);
             return (string)pay["orderid"];
         }
@@ -112,6 +114,121 @@ namespace MelreRo.FenneVex.Tests
                 Assert.Equal(created.OrderId, status.OrderId);
                 Assert.Equal(8.80f, status.PayMoney);
             }
+        }
+        [Fact]
+        public void QrOrderRefusedForAWrongSignIsReportedByItsCodeWithoutPolling()
+        {
+            SignIn("notTheSecret");
+            OrderItem created = null;
+            var result = NewCashService().CrateOrderItem(QrParams("3.00"), (order, qrImage, qrCode) => created = order);
+            Assert.False(result.ContainsKey("qrimage"));
+            WaitFor(() => created != null);
+            Assert.NotEqual("00", created.RespCode);
+            Assert.NotEqual("01", created.RespCode);
+            Assert.NotEmpty(created.RespMsg);
+        }
+
+        [Fact]
+        public void RefundNeedsTheShopPasswordAndIsLoggedOnTheOrder()
+        {
+            var cashService = NewCashService();
+            string orderId = PaidBarcodeOrder(cashService, "20.00");
+
+            Assert.NotEqual(ResultCode.Success, cashService.Refund(orderId, "5.00", "退货", "admin", "654321", PayTypeEnum.WeiXinPay).Result);
+            Assert.Equal(ResultCode.Success, cashService.Refund(orderId, "5.00", "退货", "admin", "123456", PayTypeEnum.WeiXinPay).Result);
+
+            var log = cashService.GetOrderRefundLog(orderId);
+            Assert.Equal(ResultCode.Success, log.Result);
+            Assert.Equal("5.00", Assert.Single(log.Data.List).Refundmoney);
+        }
+
+        [Fact]
+        public void PaidOrderIsInTheOrderListAndItsDetailSaysPaid()
+        {
+            var cashService = NewCashService();
+            string orderId = PaidBarcodeOrder(cashService, "12.30");
+
+            var list = cashService.GetAllOrderList(new Page { CurrentPage = 1, PageSize = 100 }, "", "");
+            Assert.Equal(ResultCode.Success, list.Result);
+            Assert.Contains(list.Data.List, o => o.OrderId == orderId && o.PayMoney == 12.30f);
+
+            // 如 PayTypeFrm 关闭时的确认
+            var detail = JObject.Parse(cashService.NewGetOrderDetailByOrderId(orderId, PayTypeEnum.None, "", "", "", ""));
+            Assert.Equal("10000", (string)detail["status"]);
+            Assert.Equal("1", (string)detail["lists"][0]["paystatus"]);
+        }
+
+        [Fact]
+        public void SettlementSummaryOfThisPeriodCountsAPaidOrder()
+        {
+            var cashService = NewCashService();
+            // 如 MainFrm 交班时的汇总
+            Func<JObject> summary = () => JObject.Parse(cashService.Get_MerSummery(PayServerFixture.Key, PayServerFixture.SecretKey, "mer.summary", PayServerFixture.Key, "", "",
+                GlobalCacheService.Instance.GuidValue, GlobalCacheService.Instance.Session.Id, 1));
+            var before = summary();
+            PaidBarcodeOrder(cashService, "7.25");
+            var after = summary();
+
+            Assert.Equal("SUCCESS", (string)after["message"]);
+            Assert.Equal((int)before["wxpay"]["succ_count"] + 1, (int)after["wxpay"]["succ_count"]);
+            Assert.Equal((decimal)before["wxpay"]["succ_money"] + 7.25m, (decimal)after["wxpay"]["succ_money"]);
+        }
+
+        [Fact]
+        public void MemberFoundByCardPaysTheDiscountedPriceFromTheBalance()
+        {
+            // 如 uc_MemberScanCode：找会员、算折扣、扣款
+            var memberService = new MemberService(new MemberRepository(new CommonResultRepository()));
+            var found = memberService.GetMemberList(new Page { CurrentPage = 1, PageSize = 14 }, "", "100001");
+            Assert.Equal(ResultCode.Success, found.Result);
+            var member = memberService.GetMemberDetail(Assert.Single(found.Data.List).CardNum, 0).Data;
+            var discount = memberService.MemcComputeDiscount(member.Id, 10m).Data;
+            Assert.Equal(9.5m, discount.ActualPrice);
+
+            Assert.True(memberService.PayOrder(member.Id, 10m, 0, discount.ActualPrice.Value, discount.ActualPrice.Value, 0,
+                "xf" + DateTime.Now.ToString("yyyyMMddHHmmssfff"), int.Parse(member.CardId), "", 0, PayTypeEnum.ExService, ""));
+            Assert.Equal(member.Money - 9.5m, memberService.GetMemberDetail(member.CardNum, 0).Data.Money);
+        }
+
+        [Fact]
+        public void OnlineOrderIsAcceptedAndItsTicketReachesThePrinter()
+        {
+            string orderId = "F" + DateTime.Now.ToString("yyyyMMddHHmmssfff");
+            var order = new JObject
+            {
+                ["orderid"] = orderId, ["order_type"] = "food", ["truename"] = "Han Meimei", ["tel"] = "13900000000", ["tableno"] = "A3", ["des"] = "少辣",
+                ["time"] = UnixTimeUtil.GetUnixTime(DateTime.Now), ["paytype"] = "wxpay", ["paid"] = "1", ["din_status"] = "0", ["totalprice"] = "36.00", ["actualprice"] = "36.00",
+                ["info"] = new JArray(new JObject { ["name"] = "Noodles", ["count"] = 2, ["price"] = "18.00" }),
+            };
+            using (var client = new WebClient())
+            {
+                client.Headers[HttpRequestHeader.ContentType] = "application/json";
+                client.UploadString(_server.BaseUrl + "/admin/onlineorder?key=" + PayServerFixture.Key, order.ToString());
+            }
+            var repository = new OnlineOrderRepository(new CommonResultRepository());
+            var service = new OnlineOrderService(repository, repository);
+
+            service.UpdateOrderStatus(OnlineOrderTypeEnum.Food, orderId, 0, 1, 1, 0, "", "");
+            var accepted = service.GetOrderDetail(OnlineOrderTypeEnum.Food, orderId).Data;
+            Assert.Equal(1, accepted.Din_Status);
+
+            GlobalCacheService.Instance.PrintConfig = new PrintConfig();
+            GlobalCacheService.Instance.OnlineOrderPrintConfig = new OnlineOrderPrintConfig { PaperWidth = "80", IsShoper = true, FoodShopPrintName = "ReceiptPDF" };
+            const string spool = "/var/spool/cups-pdf/receipt";
+            string[] before = Directory.GetFiles(spool, "*.pdf");
+            Assert.Equal(ResultCode.Success, service.PrintVoucher(accepted, OnlineOrderTypeEnum.Food).Result);
+            WaitFor(() => Directory.GetFiles(spool, "*.pdf").Except(before).Any());
+        }
+
+        [Theory]
+        [InlineData("wxpay", PayTypeEnum.WeiXinPay)]
+        [InlineData("现金支付", PayTypeEnum.CashPay)]
+        [InlineData("unpay", PayTypeEnum.YunShanPay)]
+        [InlineData("ccpay", PayTypeEnum.DgPay)]
+        [InlineData("tenpay", PayTypeEnum.AliPay)]
+        public void ServerPayCodesMapToThePayTypes(string payment, PayTypeEnum payType)
+        {
+            Assert.Equal(payType, NewCashService().GetPayTypeEnum(payment));
         }
     }
 }
