@@ -2,10 +2,13 @@
 // method of the same name here). Messages reach the window's WndProc through Mono's own WinForms
 // message functions, windows are looked for among the program's own forms and controls, and
 // hotkeys are watched for in the program's message loop. Other programs' windows can't be reached
-// here: a call on such a handle fails as Windows does for a handle that is no window.
+// here: a call on such a handle fails as Windows does for a handle that is no window. The
+// low-level mouse hook sees the button messages of the program's own windows, and a layered
+// window shows the bitmap it is given (Gdi32.cs keeps the device contexts).
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Drawing.Imaging;
 using System.Linq;
 using System.Reflection;
 using System.Runtime.InteropServices;
@@ -33,10 +36,17 @@ namespace NativeStandIns
         private delegate IntPtr PointCall(Point point);
         private delegate bool HandleParamCall(IntPtr handle, IntPtr lParam);
         private delegate bool EnumChildCall(IntPtr parent, IntPtr proc, IntPtr lParam);
+        private delegate IntPtr HookSetCall(int idHook, IntPtr proc, IntPtr module, int threadId);
+        private delegate int WindowDCCall(IntPtr hWnd, IntPtr dc);
+        private delegate bool LayeredCall(IntPtr hWnd, IntPtr dcDst, IntPtr pointDst, IntPtr size, IntPtr dcSrc, IntPtr pointSrc, int key, IntPtr blend, int flags);
+        private delegate bool PositionCall(int x, int y);
+        private delegate void MouseEventCall(int flags, int dx, int dy, int data, IntPtr extraInfo);
 
         private const int WM_GETTEXT = 0x000D, WM_GETTEXTLENGTH = 0x000E, WM_KEYDOWN = 0x0100,
             WM_SYSKEYDOWN = 0x0104, WM_HOTKEY = 0x0312, AW_HIDE = 0x10000, AW_ACTIVATE = 0x20000,
-            WS_VISIBLE = 0x10000000, WS_CHILD = 0x40000000;
+            WS_VISIBLE = 0x10000000, WS_CHILD = 0x40000000, WS_EX_LAYERED = 0x80000, WH_MOUSE_LL = 14,
+            WM_LBUTTONDOWN = 0x0201, WM_LBUTTONUP = 0x0202, WM_MBUTTONDBLCLK = 0x0209, MK_LBUTTON = 1,
+            MOUSEEVENTF_LEFTDOWN = 2, MOUSEEVENTF_LEFTUP = 4;
 
         private static readonly Type xplatUI = typeof(Control).Assembly.GetType("System.Windows.Forms.XplatUI");
         private static readonly Type msgType = typeof(Control).Assembly.GetType("System.Windows.Forms.Msg");
@@ -46,6 +56,10 @@ namespace NativeStandIns
 
         private static readonly List<HotKey> hotKeys = new List<HotKey>();
         private static readonly Dictionary<string, int> classLongs = new Dictionary<string, int>();
+        private static readonly List<KeyValuePair<IntPtr, IntPtr>> mouseHooks = new List<KeyValuePair<IntPtr, IntPtr>>();
+        private static int lastHook;
+        [ThreadStatic]
+        private static Queue<IntPtr> hookChain;
 
         /// <summary>Delivers the message to the window's WndProc on its thread and waits for its result.</summary>
         public static IntPtr SendMessage(IntPtr hWnd, int msg, IntPtr wParam, IntPtr lParam)
@@ -232,6 +246,167 @@ namespace NativeStandIns
                 return hotKeys.RemoveAll(h => h.Window == hWnd && h.Id == id) > 0;
         }
 
+        /// <summary>
+        /// Only the low-level mouse hook: its procedure gets the button messages of the program's own
+        /// windows (other programs' input can't be seen), with a MSLLHOOKSTRUCT in screen coordinates.
+        /// </summary>
+        public static IntPtr SetWindowsHookEx(int idHook, IntPtr proc, IntPtr module, int threadId)
+        {
+            if (idHook != WH_MOUSE_LL || proc == IntPtr.Zero)
+                return IntPtr.Zero;
+            lock (mouseHooks)
+            {
+                if (lastHook == 0)
+                    Application.AddMessageFilter(new MouseHookFilter());
+                IntPtr hook = (IntPtr)(++lastHook);
+                mouseHooks.Add(new KeyValuePair<IntPtr, IntPtr>(hook, proc));
+                return hook;
+            }
+        }
+
+        public static bool UnhookWindowsHookEx(IntPtr hook)
+        {
+            lock (mouseHooks)
+                return mouseHooks.RemoveAll(h => h.Key == hook) > 0;
+        }
+
+        /// <summary>Calls the next procedure of the chain the message is going through (newest first), or gives 0 at its end.</summary>
+        public static IntPtr CallNextHookEx(IntPtr hook, int code, IntPtr wParam, IntPtr lParam)
+        {
+            return hookChain == null || hookChain.Count == 0 ? IntPtr.Zero : standin_hook_call(hookChain.Dequeue(), code, wParam, lParam);
+        }
+
+        private class MouseHookFilter : IMessageFilter
+        {
+            public bool PreFilterMessage(ref Message m)
+            {
+                if (m.Msg < WM_LBUTTONDOWN || m.Msg > WM_MBUTTONDBLCLK)
+                    return false;
+                Queue<IntPtr> outer = hookChain;
+                lock (mouseHooks)
+                    hookChain = new Queue<IntPtr>(mouseHooks.Select(h => h.Value).Reverse());
+                if (hookChain.Count == 0)
+                {
+                    hookChain = outer;
+                    return false;
+                }
+                // The hook sees no double clicks, only the button going down again.
+                int msg = (m.Msg - WM_LBUTTONDOWN) % 3 == 2 ? m.Msg - 2 : m.Msg;
+                Control control = Control.FromHandle(m.HWnd);
+                Point point = new Point((short)m.LParam.ToInt64(), (short)(m.LParam.ToInt64() >> 16));
+                point = control != null ? control.PointToScreen(point) : Cursor.Position;
+                // MSLLHOOKSTRUCT: pt, mouseData, flags, time, dwExtraInfo.
+                IntPtr info = Marshal.AllocHGlobal(16 + 2 * IntPtr.Size);
+                try
+                {
+                    Marshal.Copy(new[] { point.X, point.Y, 0, 0, Environment.TickCount, 0 }, 0, info, 6);
+                    Marshal.WriteIntPtr(info, 16 + IntPtr.Size, IntPtr.Zero);
+                    return CallNextHookEx(IntPtr.Zero, 0, (IntPtr)msg, info) != IntPtr.Zero;
+                }
+                finally
+                {
+                    hookChain = outer;
+                    Marshal.FreeHGlobal(info);
+                }
+            }
+        }
+
+        /// <summary>A device context of the screen or of a window of the program (Gdi32's table).</summary>
+        public static IntPtr GetDC(IntPtr hWnd)
+        {
+            return hWnd == IntPtr.Zero || Guarded(() => Control.FromHandle(hWnd) != null) ? Gdi32.NewDC() : IntPtr.Zero;
+        }
+
+        public static int ReleaseDC(IntPtr hWnd, IntPtr dc)
+        {
+            return Gdi32.DeleteDC(dc) ? 1 : 0;
+        }
+
+        /// <summary>
+        /// Moves and sizes the layered window and shows the bitmap selected into the source DC as its
+        /// background. Without a compositor there is no per-pixel alpha: the fully transparent pixels
+        /// are cut away by the window's region, the others are drawn over its back colour.
+        /// </summary>
+        public static bool UpdateLayeredWindow(IntPtr hWnd, IntPtr dcDst, IntPtr pointDst, IntPtr size, IntPtr dcSrc, IntPtr pointSrc, int key, IntPtr blend, int flags)
+        {
+            Bitmap image = Guarded(() =>
+            {
+                Bitmap selected = Gdi32.SelectedBitmap(dcSrc);
+                using (selected)
+                    return selected == null ? null : selected.Clone(new Rectangle(ReadPoint(pointSrc), (Size)ReadPoint(size)), PixelFormat.Format32bppArgb);
+            });
+            if (dcSrc != IntPtr.Zero && image == null)
+                return false;
+            return OnWindowThread(hWnd, control =>
+            {
+                Form form = control as Form;
+                CreateParams created = (CreateParams)typeof(Control).GetProperty("CreateParams", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(control, null);
+                if (form == null || (created.ExStyle & WS_EX_LAYERED) == 0)
+                    return false;
+                form.Location = ReadPoint(pointDst);
+                form.Size = (Size)ReadPoint(size);
+                if (image != null)
+                {
+                    form.BackgroundImage = image;
+                    form.Region = OpaqueRegion(image);
+                }
+                return true;
+            });
+        }
+
+        /// <summary>The pixels of the image whose alpha is not 0, row by row.</summary>
+        private static Region OpaqueRegion(Bitmap image)
+        {
+            Region region = new Region(Rectangle.Empty);
+            for (int y = 0; y < image.Height; y++)
+                for (int x = 0, start = -1; x <= image.Width; x++)
+                {
+                    bool opaque = x < image.Width && image.GetPixel(x, y).A != 0;
+                    if (opaque && start < 0)
+                        start = x;
+                    else if (!opaque && start >= 0)
+                    {
+                        region.Union(new Rectangle(start, y, x - start, 1));
+                        start = -1;
+                    }
+                }
+            return region;
+        }
+
+        private static Point ReadPoint(IntPtr point)
+        {
+            return new Point(Marshal.ReadInt32(point), Marshal.ReadInt32(point, 4));
+        }
+
+        /// <summary>Moves the pointer (on the whole display, as Windows does).</summary>
+        public static bool SetCursorPos(int x, int y)
+        {
+            return Guarded(() =>
+            {
+                Cursor.Position = new Point(x, y);
+                return true;
+            });
+        }
+
+        /// <summary>
+        /// A left press or release where the pointer is goes to the program's control under it, as
+        /// a button message with its client coordinates; over other programs' windows nothing happens.
+        /// </summary>
+        public static void mouse_event(int flags, int dx, int dy, int data, IntPtr extraInfo)
+        {
+            Point point = Guarded(() => Cursor.Position);
+            IntPtr hWnd = WindowFromPoint(point);
+            IntPtr lParam = OnWindowThread(hWnd, control =>
+            {
+                Point client = control.PointToClient(point);
+                return (IntPtr)((client.Y << 16) | (client.X & 0xFFFF));
+            });
+            if ((flags & MOUSEEVENTF_LEFTDOWN) != 0)
+                PostMessage(hWnd, WM_LBUTTONDOWN, (IntPtr)MK_LBUTTON, lParam);
+            if ((flags & MOUSEEVENTF_LEFTUP) != 0)
+                PostMessage(hWnd, WM_LBUTTONUP, IntPtr.Zero, lParam);
+        }
+
         private class HotKey : IMessageFilter
         {
             public static readonly HotKey Filter = new HotKey();
@@ -274,6 +449,9 @@ namespace NativeStandIns
 
         [DllImport("libuser32.so")]
         private static extern bool standin_enum_call(IntPtr proc, IntPtr hWnd, IntPtr lParam);
+
+        [DllImport("libuser32.so")]
+        private static extern IntPtr standin_hook_call(IntPtr proc, int code, IntPtr wParam, IntPtr lParam);
 
         private static bool Enumerate(IntPtr[] handles, IntPtr proc, IntPtr lParam)
         {

@@ -5,6 +5,7 @@
 #include "standin.h"
 
 typedef struct { int x, y; } POINT;
+typedef struct { int cx, cy; } SIZE;
 
 FORWARD(intptr_t, SendMessage, (void *hwnd, int msg, intptr_t wparam, intptr_t lparam), (hwnd, msg, wparam, lparam))
 FORWARD(int, PostMessage, (void *hwnd, int msg, intptr_t wparam, intptr_t lparam), (hwnd, msg, wparam, lparam))
@@ -24,6 +25,15 @@ FORWARD(int, EnumWindows, (void *proc, intptr_t lparam), (proc, lparam))
 FORWARD(int, EnumChildWindows, (void *parent, void *proc, intptr_t lparam), (parent, proc, lparam))
 FORWARD(int, RegisterHotKey, (void *hwnd, int id, unsigned modifiers, unsigned key), (hwnd, id, modifiers, key))
 FORWARD(int, UnregisterHotKey, (void *hwnd, int id), (hwnd, id))
+FORWARD(void *, SetWindowsHookEx, (int id, void *proc, void *module, int thread), (id, proc, module, thread))
+FORWARD(int, UnhookWindowsHookEx, (void *hook), (hook))
+FORWARD(intptr_t, CallNextHookEx, (void *hook, int code, intptr_t wparam, intptr_t lparam), (hook, code, wparam, lparam))
+FORWARD(void *, GetDC, (void *hwnd), (hwnd))
+FORWARD(int, ReleaseDC, (void *hwnd, void *dc), (hwnd, dc))
+FORWARD(int, UpdateLayeredWindow, (void *hwnd, void *dc_dst, POINT *pt_dst, SIZE *size, void *dc_src, POINT *pt_src, int key, void *blend, int flags),
+        (hwnd, dc_dst, pt_dst, size, dc_src, pt_src, key, blend, flags))
+FORWARD(int, SetCursorPos, (int x, int y), (x, y))
+FORWARD(void, mouse_event, (int flags, int dx, int dy, int data, intptr_t extra), (flags, dx, dy, data, extra))
 
 /* The ANSI spelling some callers name. */
 intptr_t SendMessageA(void *hwnd, int msg, intptr_t wparam, intptr_t lparam)
@@ -35,4 +45,10 @@ intptr_t SendMessageA(void *hwnd, int msg, intptr_t wparam, intptr_t lparam)
 int standin_enum_call(int (*proc)(void *, intptr_t), void *hwnd, intptr_t lparam)
 {
     return proc(hwnd, lparam);
+}
+
+/* Lets the managed side call a hook procedure of the program. */
+intptr_t standin_hook_call(intptr_t (*proc)(int, intptr_t, intptr_t), int code, intptr_t wparam, intptr_t lparam)
+{
+    return proc(code, wparam, lparam);
 }
