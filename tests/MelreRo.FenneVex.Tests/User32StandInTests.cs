@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.Drawing;
 using System.Reflection;
 using System.Windows.Forms;
 using MelreRo.FenneVex.Common;
@@ -10,7 +11,7 @@ namespace MelreRo.FenneVex.Tests
 {
     public class User32StandInTests
     {
-        private const int WM_KEYDOWN = 0x0100, WM_HOTKEY = 0x0312;
+        private const int WM_KEYDOWN = 0x0100, WM_HOTKEY = 0x0312, WM_LBUTTONDOWN = 0x0201, WM_LBUTTONUP = 0x0202;
 
         private class HotKeyForm : Form
         {
@@ -32,22 +33,46 @@ namespace MelreRo.FenneVex.Tests
                 form.Show();
                 Assert.True(HotKeysUtil.RegHotKey(form.Handle, 0, (uint)Keys.F9, 2));
 
-                PressKey(form, Keys.F9);
+                Post(form, WM_KEYDOWN, (IntPtr)Keys.F9, IntPtr.Zero);
                 Assert.Equal(new[] { HotKeysModifiers.HotkeyId + 2 }, form.HotKeyIds);
 
                 Assert.True(HotKeysUtil.UnregHotKey(form.Handle, 2));
-                PressKey(form, Keys.F9);
+                Post(form, WM_KEYDOWN, (IntPtr)Keys.F9, IntPtr.Zero);
                 Assert.Single(form.HotKeyIds);
             }
         }
 
-        /// <summary>Puts the key into the window's message queue, as Mono's WinForms does for a key press, and runs the loop a while.</summary>
-        private static void PressKey(Control window, Keys key)
+        [Fact]
+        public void MouseHookSeesALeftClickOnAFormOfTheProgramWithItsScreenPoint()
+        {
+            using (Form form = new Form())
+            {
+                form.Show();
+                MouseHook hook = new MouseHook();
+                List<string> events = new List<string>();
+                hook.MHookEvent += (sender, e) => events.Add(e.MButton + " " + e.X + "," + e.Y);
+                hook.SetHook();
+                try
+                {
+                    Post(form, WM_LBUTTONDOWN, (IntPtr)1, (IntPtr)((20 << 16) | 10));
+                    Post(form, WM_LBUTTONUP, IntPtr.Zero, (IntPtr)((20 << 16) | 10));
+                }
+                finally
+                {
+                    hook.UnLoadHook();
+                }
+                Point point = form.PointToScreen(new Point(10, 20));
+                Assert.Equal(new[] { "Down " + point.X + "," + point.Y, "Up " + point.X + "," + point.Y }, events);
+            }
+        }
+
+        /// <summary>Puts the message into the window's message queue, as Mono's WinForms does for input, and runs the loop a while.</summary>
+        private static void Post(Control window, int message, IntPtr wParam, IntPtr lParam)
         {
             Type xplatUI = typeof(Control).Assembly.GetType("System.Windows.Forms.XplatUI");
             Type msg = typeof(Control).Assembly.GetType("System.Windows.Forms.Msg");
             xplatUI.GetMethod("PostMessage", BindingFlags.NonPublic | BindingFlags.Static, null, new[] { typeof(IntPtr), msg, typeof(IntPtr), typeof(IntPtr) }, null)
-                .Invoke(null, new object[] { window.Handle, Enum.ToObject(msg, WM_KEYDOWN), (IntPtr)key, IntPtr.Zero });
+                .Invoke(null, new object[] { window.Handle, Enum.ToObject(msg, message), wParam, lParam });
             Stopwatch watch = Stopwatch.StartNew();
             while (watch.ElapsedMilliseconds < 300)
                 Application.DoEvents();
