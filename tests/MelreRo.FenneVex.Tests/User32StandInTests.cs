@@ -4,6 +4,8 @@ using System.Diagnostics;
 using System.Drawing;
 using System.Reflection;
 using System.Windows.Forms;
+using System.Threading.Tasks;
+using MelreRo.FenneVex.Application;
 using MelreRo.FenneVex.Common;
 using Xunit;
 
@@ -63,6 +65,38 @@ namespace MelreRo.FenneVex.Tests
                 }
                 Point point = form.PointToScreen(new Point(10, 20));
                 Assert.Equal(new[] { "Down " + point.X + "," + point.Y, "Up " + point.X + "," + point.Y }, events);
+            }
+        }
+
+        private class ResultForm : Form
+        {
+            public readonly List<string> Messages = new List<string>();
+
+            protected override void WndProc(ref Message m)
+            {
+                if (m.Msg >= 1124 && m.Msg <= 1135)
+                    Messages.Add(m.Msg + " " + m.WParam + " " + m.LParam);
+                base.WndProc(ref m);
+            }
+        }
+
+        [Fact]
+        public void PaymentResultFromAWorkerThreadRunsTheWaitingFormsWndProcFoundByCaption()
+        {
+            using (ResultForm form = new ResultForm { Text = "PayTypeFrm" })
+            {
+                form.Show();
+                IntPtr handle = Win32Api.FindWindow(null, "PayTypeFrm");
+                Assert.Equal(form.Handle, handle);
+                Assert.Equal(IntPtr.Zero, Win32Api.FindWindow(null, "NoSuchWindow"));
+
+                Task<int> send = Task.Run(() => new WinformNotifyService().NotifyPaySuccess(handle, 2, 77));
+                while (!send.IsCompleted)
+                    System.Windows.Forms.Application.DoEvents();
+                new WinformNotifyService().NotifyCustomerFrmAction(handle, 3);
+                Post(form, 0, IntPtr.Zero, IntPtr.Zero);
+
+                Assert.Equal(new[] { "1126 2 77", "1128 3 0" }, form.Messages);
             }
         }
 
