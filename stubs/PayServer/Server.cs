@@ -5,8 +5,11 @@
 // plug-in list GET, and computes every answer from the request and its state (Store.cs).
 // Plain HTTP/1.1 on 127.0.0.1 only; any Host and absolute-URI request lines (as sent through an
 // HTTP proxy) are answered by path. Each request and answer is logged to the console.
+// A fixed-QR payment (/admin/fixedqr) is pushed to the MQTT broker the data file's `mqtt` names,
+// through Debian's mosquitto_pub.
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -58,6 +61,7 @@ namespace PayServer
             _listener = new TcpListener(IPAddress.Loopback, port);
             _listener.Start();
             Port = ((IPEndPoint)_listener.LocalEndpoint).Port;
+            FixedQrPaid += Push;
             new Thread(AcceptLoop) { IsBackground = true }.Start();
         }
 
@@ -486,7 +490,7 @@ namespace PayServer
                     o = NewOrder(m, "pay", r["m_paytype"] == "" ? "alipay" : r["m_paytype"], "3", r["money"]);
                     o.Paid(r["buyer"]);
                     var info = o.ToJson();
-                    info["fix_qrcode"] = "1";
+                    info["fix_qrcode"] = 1;
                     info["pname"] = m.Shop("shopname");
                     FixedQrPaid?.Invoke(m, info);
                     return info;
@@ -499,6 +503,50 @@ namespace PayServer
                     return row;
             }
             return new JObject { ["error"] = "未知管理请求" };
+        }
+
+        private static readonly string[] PushFields = { "nickname", "shopname", "orderid", "paymoney", "addtime", "paytime",
+            "paystatus", "m_paytype", "pri_paymoney", "fix_qrcode", "pname", "buyer_account", "paytype", "remarks" };
+
+        /// <summary>
+        /// 固码支付推送：发布到 mqtt 配置的服务器，主题 lfiwin/p2p/商户的 client_id（即商户 key），QoS 1；
+        /// 没有 mqtt 配置时不推送
+        /// </summary>
+        private void Push(Merchant m, JObject info)
+        {
+            var mqtt = Store.Data["mqtt"] as JObject;
+            if (mqtt == null)
+            {
+                return;
+            }
+            string topic = "lfiwin/p2p/" + m.Key;
+            var message = new JObject
+            {
+                ["topic"] = topic, ["type"] = "fixcode", ["from_uid"] = m.S("uid"), ["from_user_type"] = "3",
+                ["addtime"] = Util.Now().ToString(),
+                ["data"] = new JObject(PushFields.Select(f => new JProperty(f, info[f]))),
+            };
+            string args = string.Format("-h {0} -p {1} -t {2} -q 1 -s", (string)mqtt["server"], (string)mqtt["port"], topic);
+            if ((string)mqtt["username"] != null && (string)mqtt["username"] != "")
+            {
+                args += string.Format(" -u \"{0}\" -P \"{1}\"", (string)mqtt["username"], (string)mqtt["password"]);
+            }
+            try
+            {
+                var psi = new ProcessStartInfo("mosquitto_pub", args) { UseShellExecute = false, RedirectStandardInput = true };
+                using (var p = Process.Start(psi))
+                {
+                    byte[] payload = Encoding.UTF8.GetBytes(Util.Json(message));
+                    p.StandardInput.BaseStream.Write(payload, 0, payload.Length);
+                    p.StandardInput.Close();
+                    bool done = p.WaitForExit(10000);
+                    Console.WriteLine("  mqtt {0} -> {1}", topic, done ? "exit " + p.ExitCode : "timeout");
+                }
+            }
+            catch (Exception e)
+            {
+                Console.WriteLine("  mqtt {0} -> {1}", topic, e.Message);
+            }
         }
 
         #endregion
