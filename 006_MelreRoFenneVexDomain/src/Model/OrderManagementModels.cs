@@ -182,6 +182,39 @@ namespace MelreRo.FenneVex.Domain.Model
         /// 订单商品
         /// </summary>
         public GoodsItem[] ItemList { get; set; }
+
+        /// <summary>
+        /// 支付通道（如 wxpay.comm）
+        /// </summary>
+        public string PayChannel { get; set; }
+
+        /// <summary>
+        /// 服务器订单号
+        /// </summary>
+        public string OSheetNo { get; set; }
+
+        public string BShopId { get; set; }
+
+        public string BStoresNo { get; set; }
+
+        /// <summary>
+        /// 收银机号
+        /// </summary>
+        public string PostNo { get; set; }
+
+        /// <summary>
+        /// 收银员号
+        /// </summary>
+        public string WorkNo { get; set; }
+
+        public string WorkPhone { get; set; }
+
+        public System.DateTime? OperateTime { get; set; }
+
+        /// <summary>
+        /// 是否退款：0 否
+        /// </summary>
+        public int? IsRefund { get; set; }
     }
 
 
