@@ -10,7 +10,7 @@ namespace MelreRo.FenneVex.Module.MobilePay
     /// Handlers are meant to be attached to mouse events of many controls; each reads the control
     /// from sender, so one method serves every control.
     /// </summary>
-    static class ControlCommStyle
+    public static class ControlCommStyle
     {
         public static void ControlMouseEnter(Object sender, EventArgs e)
         {
