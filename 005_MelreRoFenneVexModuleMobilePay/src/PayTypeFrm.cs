@@ -1,9 +1,9 @@
 using MelreRo.FenneVex.Application;
 using MelreRo.FenneVex.Common;
+using MelreRo.FenneVex.Common.AssemblyHelper;
 using MelreRo.FenneVex.Domain.Config;
 using MelreRo.FenneVex.Domain.Enum;
 using MelreRo.FenneVex.Domain.Model;
-using MelreRo.FenneVex.Domain.Server;
 using MelreRo.FenneVex.Infrastructure.Repository;
 using MelreRo.FenneVex.PluginApi;
 using MelreRo.FenneVex.Resources;
@@ -247,7 +247,7 @@ namespace MelreRo.FenneVex.Module.MobilePay
 
         private void SimulateKeys()
         {
-            AssemblyHelper.AssemblyHandler.Invoke(MemberService.Instance.SimulateConfigInfo, MemberService.Instance.SimulateConfigInfo, _mainHandle, "MelreRo.FenneVex.App.Simulation.PayCompleteKeySimulate", "");
+            AssemblyHandler.Invoke(MemberService.Instance.SimulateConfigInfo, MemberService.Instance.SimulateConfigInfo, _mainHandle, "MelreRo.FenneVex.App.Simulation.PayCompleteKeySimulate", "");
         }
 
         public void SimulateKeyCmd(string type)
@@ -513,6 +513,7 @@ namespace MelreRo.FenneVex.Module.MobilePay
             _keyboardDic[KeyboardAction.KeyEsc] = action => { return; };
             _keyboardDic[KeyboardAction.KeyUp] = action => { return; };
             _keyboardDic[KeyboardAction.KeyDown] = action => { return; };
+            _keyboardDic[KeyboardAction.KeyDel] = action => { return; };
             KeyDown += (sender, e) => { KeyboardActionImplementation(e.KeyValue, KeyboardAction.ActionDown); };
             KeyUp += (sender, e) => { KeyboardActionImplementation(e.KeyValue, KeyboardAction.ActionUp); };
             // 13 and 27 match the Tag values of the Enter and Esc labels. Clicks are sent as
