@@ -9,7 +9,6 @@ using System.Drawing;
 using System.Threading;
 using MelreRo.FenneVex.Infrastructure.Repository;
 using System.Runtime.InteropServices;
-using MelreRo.FenneVex.Domain.Common;
 
 namespace MelreRo.FenneVex.Module.MobilePay
 {

@@ -1,8 +1,6 @@
 using MelreRo.FenneVex.Application;
-using MelreRo.FenneVex.Application.ViewModels;
 using MelreRo.FenneVex.Common;
 using MelreRo.FenneVex.Domain.Enum;
-using MelreRo.FenneVex.Domain.Helper;
 using MelreRo.FenneVex.Domain.Model;
 using System;
 using System.Collections.Generic;

@@ -12,7 +12,6 @@ using MelreRo.FenneVex.Domain.Enum;
 using MelreRo.FenneVex.Domain.Model;
 using MelreRo.FenneVex.PluginApi;
 using MelreRo.FenneVex.Resources;
-using MelreRo.FenneVex.Api;
 using MelreRo.FenneVex.Domain.Config;
 
 namespace MelreRo.FenneVex.Module.MobilePay
@@ -1200,7 +1199,7 @@ namespace MelreRo.FenneVex.Module.MobilePay
                     var printConfig = GlobalCacheService.Instance.PrintConfig;
 
                     // Only a result of "101" counts as a successful request. The order item is
-                    // stored with WAIT_BUYER_PAY before the QR code is shown, so GetResult returns
+                    // stored with pay status 0 (waiting) before the QR code is shown, so GetResult returns
                     // it even when the payment later times out or is cancelled.
                     if (payWaterRequest != null && payWaterRequest.Result != null && payWaterRequest.Result.result == "101")
                     {
@@ -1209,12 +1208,13 @@ namespace MelreRo.FenneVex.Module.MobilePay
                         {
                             BShopId = GlobalCacheService.Instance.PosConfig.BShopId,
                             BStoresNo = GlobalCacheService.Instance.PosConfig.BStoresNo,
-                            OrderId = orderId,
+                            OrderId = payWaterRequest.Result.orderid,
                             OSheetNo = payWaterRequest.Result.orderid,
                             PayMoney = float.Parse(money),
                             OperateTime = DateTime.Now,
                             PayChannel = GetPayTypeApiStr(payType).Replace(".qrcode", ""),
-                            PayStatus = "WAIT_BUYER_PAY",
+                            PayStatus = 0,
+                            is_pre = "0",
                             PostNo = GlobalCacheService.Instance.PosConfig.PostNo,
                             WorkNo = GlobalCacheService.Instance.WorkInfo.WorkNo,
                             WorkPhone = string.Empty,
@@ -1251,6 +1251,9 @@ namespace MelreRo.FenneVex.Module.MobilePay
                             // Sets up the handlers on this pool thread and returns. The payment
                             // result arrives later through WndProc.
                             StartQrCodeWaitKeyAction(_resultOrderItem, qrImage, handle, payType);
+                            // 先记本地流水（成功时 UpdateOrderWaterItem 只更新已有的单），再查询押金付款状态
+                            (_cashService as ICashWaterService)?.AddOrderWaterItem(_resultOrderItem);
+                            _cashService.ValidatePreOrderStatus(_resultOrderItem.OrderId, handle, payType);
                         }
                         else
                         {
@@ -1877,5 +1880,62 @@ namespace MelreRo.FenneVex.Module.MobilePay
             }
         }
         #endregion
+
+        /// <summary>
+        /// 收款码接口：押金二维码在服务器下单
+        /// </summary>
+        private PrePayQrCodeApi GetApiModelInstance()
+        {
+            return new PrePayQrCodeApi(this);
+        }
+
+        private class PrePayQrCodeApi
+        {
+            private readonly uc_PrePayQrCode _owner;
+
+            public PrePayQrCodeApi(uc_PrePayQrCode owner)
+            {
+                _owner = owner;
+            }
+
+            /// <summary>
+            /// 经 ICashService.PrePayOrder 下押金二维码单；Result.result 为 "101" 表示已下单，paycode 为付款码内容
+            /// </summary>
+            public PrePayQrCodeResponse HttpPostRequest(PtCashMoneyToPayMentCommand command)
+            {
+                var response = JsonHelper.Deserialize<Newtonsoft.Json.Linq.JObject>(_owner._cashService.PrePayOrder(_owner.GetPayTypeApiStr((PayTypeEnum)command.paytype),
+                    GlobalCacheService.Instance.ProgramConfig.Key, command.accountsreceivable.ToString(), null, "", "", _owner._remark));
+                if (response == null)
+                {
+                    return null;
+                }
+                var status = (string)response["status"];
+                return new PrePayQrCodeResponse
+                {
+                    Result = new PrePayQrCodeResult
+                    {
+                        result = status == "10000" ? "101" : status,
+                        message = (string)response["message"],
+                        orderid = (string)response["orderid"],
+                        transno = (string)response["trade_no"],
+                        paycode = (string)response["code_url"]
+                    }
+                };
+            }
+        }
+
+        private class PrePayQrCodeResponse
+        {
+            public PrePayQrCodeResult Result { get; set; }
+        }
+
+        private class PrePayQrCodeResult
+        {
+            public string result { get; set; }
+            public string message { get; set; }
+            public string orderid { get; set; }
+            public string transno { get; set; }
+            public string paycode { get; set; }
+        }
     }
 }

@@ -395,6 +395,169 @@ namespace MelreRo.FenneVex.Module.MobilePay
         }
 
         /// <summary>
+        /// 提交押金（预授权）条码支付：按付款码下押金单，查询付款状态（此时 Esc 取消），
+        /// 付款成功后打印押金小票、播报、记录本地流水并通知收银窗体；未付款的押金单撤销后回到扫码
+        /// </summary>
+        /// <param name="money">金额</param>
+        /// <param name="barCode">顾客付款码</param>
+        /// <param name="strJsonGoodDetail">商品信息（押金下单不带商品）</param>
+        /// <param name="payType">付款码前缀对应的支付方式</param>
+        private void SubmitBarCodePayNew(string money, string barCode, string strJsonGoodDetail, PayTypeEnum payType)
+        {
+            ProgramConfig programConfig = GlobalCacheService.Instance.ProgramConfig;
+            PrintConfig printConfig = GlobalCacheService.Instance.PrintConfig;
+            try
+            {
+                var response = JsonHelper.Deserialize<Newtonsoft.Json.Linq.JObject>(_cashService.PrePayOrder(uc_ScanCode.GetBarCodePayService(payType), programConfig.Key, money, barCode, "", "", _remark));
+                bool isOrdered = response != null && (string)response["status"] == "10000";
+                Domain.ResultModel<Domain.Model.OrderStatus> status = null;
+                if (isOrdered)
+                {
+                    // 等待顾客付款期间，第一次 Esc 只请求取消
+                    _isCancelBarCodePay = false;
+                    this.Invoke(new Action(() =>
+                    {
+                        lblPayTypeResultDescription.Text = "正在等待用户付款,按[Esc]取消付款";
+                        IsLockEsc = false;
+                    }));
+                    for (int i = Convert.ToInt32(programConfig.TimeOut); i > 0 && !_isCancelBarCodePay; i--)
+                    {
+                        status = _cashService.GetPreOrderStatus((string)response["orderid"], payType);
+                        if (status.Result == ResultCode.Success)
+                        {
+                            break;
+                        }
+                        System.Threading.Thread.Sleep(1000);
+                    }
+                }
+
+                if (status == null || status.Result != ResultCode.Success)
+                {
+                    string text = !isOrdered ? string.Format("付款失败:{0}", response == null ? "无法连接服务器" : (string)response["message"])
+                        : _isCancelBarCodePay ? "取消订单付款成功" : "付款超时";
+                    if (isOrdered)
+                    {
+                        _cashService.GetPrePayCancel((string)response["orderid"], text);
+                        _cashService.NotifyCustomerFormAction(_mainHandle, _isCancelBarCodePay ? 4 : 3);
+                    }
+                    _isCancelBarCodePay = true;
+                    this.Invoke(new Action(() =>
+                    {
+                        lblPayTypeResultDescription.Text = text;
+                        pbPayTypeResult.Image = ImagesContainer.GetImage("icon_tiperror.png");
+                        IsLockEsc = false;
+                        // 稍后回到扫码状态，可重新扫码
+                        Sleep(3, () => UninstallPay());
+                    }));
+                    return;
+                }
+
+                var orderStatus = status.Data;
+                _resultOrderItem = new Domain.Model.OrderItem
+                {
+                    OrderId = orderStatus.OrderId,
+                    TradeNo = orderStatus.TradeNo,
+                    Payment = (string)response["m_paytype"],
+                    PayType = (int?)response["paytype"],
+                    Company = (string)response["company"],
+                    NickName = (string)response["nickname"],
+                    ShopName = (string)response["shopname"],
+                    Buyer_Account = orderStatus.Buyer_Account,
+                    PayMoney = orderStatus.PayMoney,
+                    Pri_Paymoney = orderStatus.Pri_PayMoney,
+                    TotalMoney = orderStatus.TotalMoney,
+                    PayStatus = orderStatus.PayStatus,
+                    PayTime = orderStatus.PayTime,
+                    AddTime = orderStatus.AddTime,
+                    Is_Refund = 0,
+                    is_pre = orderStatus.is_pre,
+                    pretime = orderStatus.pretime,
+                    PreRemarks = _remark,
+                    SuNum = 1,
+                    SuMoney = orderStatus.PayMoney
+                };
+                _isCancelBarCodePay = true;
+                this.Invoke(new Action(() =>
+                {
+                    lblPayTypeResultDescription.Text = printConfig.PrintName != "关闭打印功能" ? "付款成功,正在打印.." : string.Format("付款成功,{0}秒后自动关闭,按[Enter]直接关闭", programConfig.PayCompleteSecond);
+                    pbPayTypeResult.Image = ImagesContainer.GetImage("icon_prepay.png");
+                }));
+
+                _resultOrderItem.IsPrint = PrintDoubleVoucher(printConfig, _resultOrderItem, payType);
+
+                if (programConfig.UseCashSoundEffect)
+                {
+                    string sound = PayType.GetPayChinese(payType) + "收款" + money + "元";
+                    this.Invoke(new Action(() =>
+                    {
+                        if (programConfig.UseCustomCashSound)
+                            SoundService.Instance.PlaySound(programConfig.CustomCashSoundPath);
+                        else if (programConfig.UseCashSoundAndMoney == 0)
+                            SoundService.Instance.PlaySound(System.Windows.Forms.Application.StartupPath + "\\Sound\\CashSuccess.wav");
+                        else
+                            SpeechPaySuccess(sound, () => new MP3Player { FilePath = "\"" + System.Windows.Forms.Application.StartupPath + GlobalCacheService.Instance.BaiduSpeechSoundPath + sound + ".mp3\"" }.Play());
+                    }));
+                }
+
+                var cashWaterService = _cashService as ICashWaterService;
+                if (cashWaterService != null)
+                {
+                    cashWaterService.AddOrderWaterItem(_resultOrderItem);
+                }
+
+                // 有付款插件窗体时只回传事件；否则通知收银插件窗体，并带上订单号
+                if (_masterHandle != IntPtr.Zero)
+                {
+                    _cashService.NotifyCashResult(_masterHandle, 2, 0);
+                    _cashService.NotifyCashResult(_masterHandle, 1, 0);
+                }
+                else
+                {
+                    IntPtr cashHandle = IntPtr.Zero;
+                    this.Invoke(new Action(() =>
+                    {
+                        var holder = System.Windows.Forms.Application.OpenForms.OfType<PluginApi.IPluginFormHolder>().FirstOrDefault();
+                        var plugins = holder == null ? null : holder.GetPluginForms();
+                        var cashFrm = plugins == null ? null : plugins.Where(p => p.Key.ToLower() == "cash").Select(p => p.Value).FirstOrDefault();
+                        cashHandle = cashFrm == null ? IntPtr.Zero : cashFrm.Handle;
+                    }));
+                    if (cashHandle != IntPtr.Zero)
+                    {
+                        int orderId = System.Runtime.InteropServices.Marshal.StringToHGlobalAnsi(_resultOrderItem.OrderId).ToInt32();
+                        _cashService.NotifyCashResult(cashHandle, 2, orderId);
+                        if (_resultOrderItem.IsPrint)
+                        {
+                            _cashService.NotifyCashResult(cashHandle, 1, orderId);
+                        }
+                    }
+                }
+                _cashService.NotifyCustomerFormAction(_mainHandle, 2);
+
+                StartSleepWait(programConfig.PayCompleteSecond);
+                if (!IsDisposed)
+                {
+                    this.Invoke(new Action(() => { _resultEnter(); }));
+                }
+                _cashService.NotifyCustomerFormAction(_mainHandle, 0);
+            }
+            catch (Exception ex)
+            {
+                LogUtil.ErrorLog("押金条码支付异常", ex);
+                _isCancelBarCodePay = true;
+                if (!IsDisposed)
+                {
+                    this.Invoke(new Action(() =>
+                    {
+                        lblPayTypeResultDescription.Text = "付款失败:扫码付款异常.\r\n按[Enter]直接关闭";
+                        pbPayTypeResult.Image = ImagesContainer.GetImage("icon_tiperror.png");
+                        IsLockEnter = false;
+                        IsLockEsc = false;
+                    }));
+                }
+            }
+        }
+
+        /// <summary>
         /// 关闭付款界面
         /// </summary>
         /// <param name="closeType">0---不带参数的  1--带参数</param>
@@ -486,7 +649,7 @@ namespace MelreRo.FenneVex.Module.MobilePay
                 if (printConfig.IsShoper)
                 {
                     var printResult = _cashService.PrintVoucher(orderItem, PrintTypeEnum.Shop,
-                                prints, isCloudPrint: false, isShowPrintMsg: true, isSuppPrintCustomer:false);
+                                prints, isRePrint: false, ispre: true, isCashPluginFrm: false);
                     // hasSetPrintTip only reflects the most recent print stage. Each later stage
                     // overwrites it, and the final value is what the method returns.
                     hasSetPrintTip = printResult.Result == ResultCode.Success;
@@ -514,7 +677,7 @@ namespace MelreRo.FenneVex.Module.MobilePay
                     // printed. The cashier can skip it with Enter.
                     if (hasSetPrintTip) StartSleepWait(new decimal(5));
                     var printResult = _cashService.PrintVoucher(orderItem, PrintTypeEnum.Customer,
-                                prints, isCloudPrint: false, isShowPrintMsg: true, isSuppPrintCustomer:false);
+                                prints, isRePrint: false, ispre: true, isCashPluginFrm: false);
                     hasSetPrintTip = printResult.Result == ResultCode.Success;
                     if (this != null && !IsDisposed)
                     {

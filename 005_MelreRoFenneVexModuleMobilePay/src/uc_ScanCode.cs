@@ -4,7 +4,6 @@ using MelreRo.FenneVex.Domain;
 using MelreRo.FenneVex.Domain.Config;
 using MelreRo.FenneVex.Domain.Enum;
 using MelreRo.FenneVex.Domain.Model;
-using MelreRo.FenneVex.Infrastructure.Mobile.Order;
 using MelreRo.FenneVex.Infrastructure.Repository;
 using MelreRo.FenneVex.PluginApi;
 using MelreRo.FenneVex.Resources;
@@ -15,6 +14,8 @@ using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
+using System.Runtime.InteropServices;
+using Newtonsoft.Json.Linq;
 using static MelreRo.FenneVex.Module.MobilePay.PayChannelControl;
 
 namespace MelreRo.FenneVex.Module.MobilePay
@@ -374,6 +375,190 @@ namespace MelreRo.FenneVex.Module.MobilePay
                     ((TextBox)sender).Text = string.Empty;
                     lblPayTypeResultDescription.Text = "条码不符合,请重新扫描/输入";
                 }
+            }
+        }
+
+        /// <summary>
+        /// 提交条码支付 新接口：按付款码下单，查询付款状态（此时 Esc 取消付款），
+        /// 付款成功后打印小票、播报、记录本地流水并通知收银窗体；未付款的单在服务器撤销后回到扫码
+        /// </summary>
+        /// <param name="money">金额</param>
+        /// <param name="barCode">顾客付款码</param>
+        /// <param name="strJsonGoodDetail">商品信息 id|name|quantity|price|tag</param>
+        /// <param name="payType">付款码前缀对应的支付方式</param>
+        private void SubmitBarCodePayNew(string money, string barCode, string strJsonGoodDetail, PayTypeEnum payType)
+        {
+            ProgramConfig programConfig = GlobalCacheService.Instance.ProgramConfig;
+            PrintConfig printConfig = GlobalCacheService.Instance.PrintConfig;
+            try
+            {
+                JObject response = JsonHelper.Deserialize<JObject>(_cashService.NewPayOrder(GetBarCodePayService(payType), programConfig.Key, money, barCode, "", "", payType, strJsonGoodDetail));
+                bool isOrdered = response != null && (string)response["status"] == "10000";
+                ResultModel<OrderStatus> status = null;
+                if (isOrdered)
+                {
+                    // 等待顾客付款期间，第一次 Esc 只请求取消
+                    this._isCancelBarCodePay = false;
+                    this.Invoke(new Action(() =>
+                    {
+                        lblPayTypeResultDescription.Text = "正在等待用户付款,按[Esc]取消付款";
+                        this.IsLockEsc = false;
+                    }));
+                    // 约每秒查询一次，最多 TimeOut 次
+                    for (int i = Convert.ToInt32(programConfig.TimeOut); i > 0 && !this._isCancelBarCodePay; i--)
+                    {
+                        status = _cashService.GetOrderStatus((string)response["orderid"], payType);
+                        if (status.Result == ResultCode.Success)
+                        {
+                            break;
+                        }
+                        Thread.Sleep(1000);
+                    }
+                }
+
+                if (status == null || status.Result != ResultCode.Success)
+                {
+                    string text = !isOrdered ? string.Format("付款失败:{0}", response == null ? "无法连接服务器" : (string)response["message"])
+                        : this._isCancelBarCodePay ? "取消订单付款成功" : "付款超时";
+                    if (isOrdered)
+                    {
+                        _cashService.NewCancelOrder("pay.comm.cancel_order", programConfig.Key, (string)response["orderid"], programConfig.SecretKey);
+                        _cashService.NotifyCustomerFormAction(_mainHandle, this._isCancelBarCodePay ? 4 : 3);
+                    }
+                    this._isCancelBarCodePay = true;
+                    this.Invoke(new Action(() =>
+                    {
+                        lblPayTypeResultDescription.Text = text;
+                        pbPayTypeResult.Image = ImagesContainer.GetImage("icon_tiperror.png");
+                        this.IsLockEsc = false;
+                        // 稍后回到扫码状态，可重新扫码
+                        Sleep(3, () => UninstallPay());
+                    }));
+                    return;
+                }
+
+                OrderStatus orderStatus = status.Data;
+                _resultOrderItem = new OrderItem
+                {
+                    OrderId = orderStatus.OrderId,
+                    TradeNo = orderStatus.TradeNo,
+                    Payment = (string)response["m_paytype"],
+                    PayType = (int?)response["paytype"],
+                    Company = (string)response["company"],
+                    NickName = (string)response["nickname"],
+                    ShopName = (string)response["shopname"],
+                    Buyer_Account = orderStatus.Buyer_Account,
+                    PayMoney = orderStatus.PayMoney,
+                    Pri_Paymoney = orderStatus.Pri_PayMoney,
+                    CouponDiscount = orderStatus.CouponDiscount,
+                    StoreDiscount = orderStatus.StoreDiscount,
+                    TotalMoney = orderStatus.TotalMoney,
+                    PayStatus = orderStatus.PayStatus,
+                    PayTime = orderStatus.PayTime,
+                    AddTime = orderStatus.AddTime,
+                    Is_Refund = 0,
+                    SuNum = 1,
+                    SuMoney = orderStatus.PayMoney
+                };
+                this._isCancelBarCodePay = true;
+                this.Invoke(new Action(() =>
+                {
+                    lblPayTypeResultDescription.Text = printConfig.PrintName != "关闭打印功能" ? "付款成功,正在打印.." : string.Format("付款成功,{0}秒后自动关闭,按[Enter]直接关闭", programConfig.PayCompleteSecond);
+                    pbPayTypeResult.Image = ImagesContainer.GetImage("icon_tipsuccess.png");
+                }));
+
+                _resultOrderItem.IsPrint = PrintDoubleVoucher(printConfig, _resultOrderItem, payType);
+
+                if (programConfig.UseCashSoundEffect)
+                {
+                    string sound = PayType.GetPayChinese(payType) + "收款" + money + "元";
+                    this.Invoke(new Action(() =>
+                    {
+                        if (programConfig.UseCustomCashSound)
+                            SoundService.Instance.PlaySound(programConfig.CustomCashSoundPath);
+                        else if (programConfig.UseCashSoundAndMoney == 0)
+                            SoundService.Instance.PlaySound(System.Windows.Forms.Application.StartupPath + "\\Sound\\CashSuccess.wav");
+                        else
+                            SpeechPaySuccess(sound, () => new MP3Player { FilePath = "\"" + System.Windows.Forms.Application.StartupPath + GlobalCacheService.Instance.BaiduSpeechSoundPath + sound + ".mp3\"" }.Play());
+                    }));
+                }
+
+                ICashWaterService cashWaterService = _cashService as ICashWaterService;
+                if (cashWaterService != null)
+                {
+                    cashWaterService.AddOrderWaterItem(_resultOrderItem);
+                }
+
+                // 有付款插件窗体时只回传事件；否则通知收银插件窗体，并带上订单号
+                if (_masterHandle != IntPtr.Zero)
+                {
+                    _cashService.NotifyCashResult(_masterHandle, 2, 0);
+                    _cashService.NotifyCashResult(_masterHandle, 1, 0);
+                }
+                else
+                {
+                    IntPtr cashHandle = IntPtr.Zero;
+                    this.Invoke(new Action(() =>
+                    {
+                        IPluginFormHolder holder = System.Windows.Forms.Application.OpenForms.OfType<IPluginFormHolder>().FirstOrDefault();
+                        Dictionary<string, BaseForm> plugins = holder == null ? null : holder.GetPluginForms();
+                        BaseForm cashFrm = plugins == null ? null : plugins.Where(p => p.Key.ToLower() == "cash").Select(p => p.Value).FirstOrDefault();
+                        cashHandle = cashFrm == null ? IntPtr.Zero : cashFrm.Handle;
+                    }));
+                    if (cashHandle != IntPtr.Zero)
+                    {
+                        int orderId = Marshal.StringToHGlobalAnsi(_resultOrderItem.OrderId).ToInt32();
+                        _cashService.NotifyCashResult(cashHandle, 2, orderId);
+                        if (_resultOrderItem.IsPrint)
+                        {
+                            _cashService.NotifyCashResult(cashHandle, 1, orderId);
+                        }
+                    }
+                }
+                _cashService.NotifyCustomerFormAction(_mainHandle, 2);
+
+                StartSleepWait(programConfig.PayCompleteSecond);
+                if (!this.IsDisposed)
+                {
+                    this.Invoke(new Action(() => { _resultEnter(); }));
+                }
+                _cashService.NotifyCustomerFormAction(_mainHandle, 0);
+            }
+            catch (Exception ex)
+            {
+                LogUtil.ErrorLog("条码支付异常", ex);
+                this._isCancelBarCodePay = true;
+                if (!this.IsDisposed)
+                {
+                    this.Invoke(new Action(() =>
+                    {
+                        ShowScanPayError();
+                        this.IsLockEnter = false;
+                        this.IsLockEsc = false;
+                    }));
+                }
+            }
+        }
+
+        /// <summary>
+        /// 条码支付（含押金）的服务名，与二维码的 *.comm.qrcode 对应
+        /// </summary>
+        internal static string GetBarCodePayService(PayTypeEnum payType)
+        {
+            switch (payType)
+            {
+                case PayTypeEnum.AliPay:
+                    return "alipay.comm.barcode";
+                case PayTypeEnum.WeiXinPay:
+                    return "wxpay.comm.barcode";
+                case PayTypeEnum.BaiDuPay:
+                    return "bdpay.comm.barcode";
+                case PayTypeEnum.BestPay:
+                    return "best.comm.barcode";
+                case PayTypeEnum.DgPay:
+                    return "ccb.dgpay.barcode";
+                default:
+                    return "unpay.comm.barcode";
             }
         }
 

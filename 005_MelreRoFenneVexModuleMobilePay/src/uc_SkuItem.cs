@@ -1,7 +1,6 @@
 using MelreRo.FenneVex.Application;
 using MelreRo.FenneVex.Domain.Model;
 using MelreRo.FenneVex.Resources;
-using MelreRo.FenneVex.UI;
 using System;
 using System.Drawing;
 using System.Windows.Forms;

@@ -3,7 +3,6 @@ using MelreRo.FenneVex.Domain;
 using MelreRo.FenneVex.Domain.Enum;
 using MelreRo.FenneVex.Domain.Model;
 using MelreRo.FenneVex.Resources;
-using MelreRo.FenneVex.UI;
 using Newtonsoft.Json.Linq;
 using System;
 using System.Collections.Generic;

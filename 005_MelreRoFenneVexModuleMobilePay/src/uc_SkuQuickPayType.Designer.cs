@@ -1,5 +1,4 @@
 using System;
-using PluginApi.UI;
 using MelreRo.FenneVex.Application;
 using System.Windows.Forms;
 using MelreRo.FenneVex.Resources;

@@ -1,4 +1,3 @@
-using MelreRo.FenneVex.AgentMessage.Control;
 using MelreRo.FenneVex.Application;
 using MelreRo.FenneVex.Common;
 using MelreRo.FenneVex.Domain;
@@ -9,7 +8,6 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
-using PluginApi.UI;
 using System.Threading;
 
 namespace MelreRo.FenneVex.Module.MobilePay
