@@ -1,0 +1,200 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Reflection;
+using System.Threading.Tasks;
+using System.Windows.Forms;
+using MelreRo.FenneVex.Application;
+using MelreRo.FenneVex.Common;
+using MelreRo.FenneVex.Domain.Config;
+using MelreRo.FenneVex.Domain.Enum;
+using MelreRo.FenneVex.Domain.Model;
+using MelreRo.FenneVex.Infrastructure.Repository;
+using MelreRo.FenneVex.Module.MobilePay;
+using Newtonsoft.Json.Linq;
+using Xunit;
+
+namespace MelreRo.FenneVex.Tests
+{
+    /// <summary>
+    /// 005 的付款窗口：金额键盘的规则，付款码按前缀走各钱包，条码付款对着支付服务器替身直到本地流水
+    /// </summary>
+    [Collection("PayServer")]
+    public class MobilePayTests
+    {
+        private readonly PayServerFixture _server;
+
+        public MobilePayTests(PayServerFixture server)
+        {
+            _server = server;
+        }
+
+        private static object Call(object target, string method, params object[] args)
+        {
+            return target.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(target, args);
+        }
+
+        private static T Field<T>(object target, string name)
+        {
+            return (T)target.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(target);
+        }
+
+        private static void WaitFor(Func<bool> done)
+        {
+            var watch = Stopwatch.StartNew();
+            while (!done() && watch.ElapsedMilliseconds < 20000)
+            {
+                System.Windows.Forms.Application.DoEvents();
+                System.Threading.Thread.Sleep(20);
+            }
+            Assert.True(done());
+        }
+
+        [Fact]
+        public void AmountKeypadTakesDigitsOneDotTwoDecimalsNineIntegerDigitsAndDoubleZero()
+        {
+            using (var frm = new KeyboardForPayFrm(IntPtr.Zero, "", false))
+            {
+                Func<int[], string> press = keys =>
+                {
+                    foreach (int key in keys)
+                        Call(frm, "KeyboardActionImplementation", key, 1);
+                    return Field<Label>(frm, "lblMoney").Text;
+                };
+                Action click00 = () => typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Field<Label>(frm, "lblK00"), new object[] { EventArgs.Empty });
+
+                Assert.Equal("1", press(new[] { 97 }));                           // 小键盘 1 替换 0
+                Assert.Equal("12.", press(new[] { 50, 110, 190 }));               // 主键盘 2，小数点只记一次
+                Assert.Equal("12.34", press(new[] { 99, 100, 101 }));             // 小数最多两位
+                Assert.Equal("0", press(new[] { 27 }));                           // Esc 清零
+                click00();
+                Assert.Equal("0", press(new int[0]));                             // 0 上再按 00 还是 0
+                press(new[] { 101 });
+                click00();
+                Assert.Equal("500", press(new int[0]));
+                Assert.Equal("500123456", press(new[] { 97, 98, 99, 100, 101, 102 })); // 整数最多九位
+                Assert.Equal("500123456.7", press(new[] { 110, 103 }));
+
+                Func<string, ComputeSignEnum, string> compute = (amount, sign) => (string)Call(frm, "ComputeAmount", amount, sign, "");
+                Assert.Equal("12.", compute("12.3", ComputeSignEnum.Backspace));
+                Assert.Equal("", compute("", ComputeSignEnum.Backspace));
+                Assert.Equal("12", compute("12.", ComputeSignEnum.Enter));
+                Assert.Equal("0", compute("0.00", ComputeSignEnum.Enter));
+            }
+        }
+
+        /// <summary>像程序一样：配置指向替身，取店铺信息，登录；本地库 OrderItem 表按本地流水插入的列建好；不打印、不等待</summary>
+        private void SignInWithLocalStore()
+        {
+            GlobalCacheService.Instance.ProgramConfig = new ProgramConfig
+            {
+                Key = PayServerFixture.Key, SecretKey = PayServerFixture.SecretKey, LfKey = PayServerFixture.LfKey, LfSecretKey = PayServerFixture.LfSecretKey,
+                ServerUrl = _server.BaseUrl, NewServerUrl = _server.BaseUrl, TimeOut = "20", PayCompleteSecond = 0,
+            };
+            var cm = new CommonResultRepository();
+            GlobalCacheService.Instance.ShopConfig = JsonHelper.Deserialize<ShopConfig>(cm.Request(ServerUrlConfig.GetShopInfoUrl, cm.GetParameters(PayServerFixture.Key, PayServerFixture.SecretKey), true).Data);
+            Assert.Equal(ResultCode.Success, new UserService(new UserRepository(cm)).StaffLogin3("admin", "123456").Result);
+            GlobalCacheService.Instance.PrintConfig = new PrintConfig { PrintName = "关闭打印功能" };
+            GlobalCacheService.Instance.CommercialPayList = JObject.Parse("{\"pay.best\":\"1\",\"ccb_dgpay\":\"1\"}");
+
+            Directory.CreateDirectory(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data"));
+            const string columns = "Company,NickName,ShopName,AddTime,Buyer_Account,Buyer_Id,Is_Refund,OrderId,Payment,PayMoney,PayStatus,PayTime,PayType,Reason,RefundMoney,RefundTime,TradeNo,Pri_Paymoney,CouponDiscount,StoreDiscount,Dis_Name,TotalMoney,IsLocal,SuNum,SuMoney,FailNum,FaliMoney,CancelNum,CancelMoney,RefundNum,Remarks,Bank_Type,is_pre,pretime,mchnt_order_no,auth_mid,PreRemarks";
+            new ClientDBService(new ClientDBRepository()).CreateTableInfo("OrderItem", columns.Split(',').Select(name =>
+            {
+                Type type = typeof(OrderItem).GetProperty(name).PropertyType;
+                return new ColumnItem { Name = name, Len = 50, IsNull = true, Type = type == typeof(string) ? SqlDbTypeEnum.NVarChar : type == typeof(float?) ? SqlDbTypeEnum.Decimal : SqlDbTypeEnum.Int };
+            }).ToList());
+        }
+
+        /// <summary>替身上顾客用这个付款码付款；返回订单</summary>
+        private JObject CustomerPaysWithCode(string code)
+        {
+            using (var client = new WebClient())
+            {
+                var watch = Stopwatch.StartNew();
+                JObject order = null;
+                while (order == null && watch.ElapsedMilliseconds < 20000)
+                {
+                    System.Threading.Thread.Sleep(100);
+                    order = JObject.Parse(client.UploadString(_server.BaseUrl + "/admin/orders", "")).Value<JArray>("orders").Cast<JObject>()
+                        .FirstOrDefault(o => (string)o["dynamic_id"] == code && (string)o["paystatus"] == "0");
+                }
+                Assert.NotNull(order);
+                return JObject.Parse(client.UploadString(_server.BaseUrl + "/admin/pay?orderid=" + order["orderid"] + "&buyer=buyer@demo", ""));
+            }
+        }
+
+        /// <summary>扫码界面收到付款码回车（uc_ScanCode.ScanCode）</summary>
+        private static uc_ScanCode ScanCodePanel(Form host, Func<int> resultEnter)
+        {
+            var scan = new uc_ScanCode();
+            host.Controls.Add(scan);
+            host.Show();
+            scan.Init(new CashService(new OrderRepository(new CommonResultRepository()), new OrderRepository(new CommonResultRepository()), new WinformNotifyService()),
+                () => resultEnter(), null);
+            scan.Active("6.60");
+            return scan;
+        }
+
+        private static void Scan(uc_ScanCode scan, string code)
+        {
+            var box = Field<TextBox>(scan, "txtBarCode");
+            box.Text = code;
+            Call(scan, "ScanCode", box, new KeyEventArgs(Keys.Enter));
+        }
+
+        [Theory]
+        [InlineData("25", "alipay")]
+        [InlineData("13", "wxpay")]
+        [InlineData("31", "bdpay")]
+        [InlineData("51", "bestpay")]
+        [InlineData("62", "unpay")]
+        [InlineData("6240105", "dgpay")]
+        public void PayCodeGoesToTheWalletOfItsPrefixIsPaidAndRecordedLocally(string prefix, string wallet)
+        {
+            SignInWithLocalStore();
+            string code = prefix + DateTime.Now.Ticks;
+            using (var host = new Form())
+            {
+                int entered = 0;
+                var scan = ScanCodePanel(host, () => ++entered);
+                JObject paid = null;
+                Task.Run(() => paid = CustomerPaysWithCode(code));
+                Scan(scan, code);
+                WaitFor(() => entered > 0 && paid != null);
+
+                Assert.Equal(wallet, (string)paid["m_paytype"]);
+                OrderItem result = scan.GetResult();
+                Assert.Equal((string)paid["orderid"], result.OrderId);
+                Assert.Equal(1, result.PayStatus);
+                var cashWater = new CashService(new OrderRepository(new CommonResultRepository()), new OrderRepository(new CommonResultRepository()), new WinformNotifyService());
+                OrderItem local = cashWater.GetOrderItemByOrderId(result.OrderId);
+                Assert.NotNull(local);
+                Assert.Equal(6.60f, local.PayMoney);
+                Assert.Equal(wallet, local.Payment);
+                Assert.Equal(1, local.PayStatus);
+            }
+        }
+
+        [Theory]
+        [InlineData("99", "无效条码,请重新扫描/输入")]
+        [InlineData("51", "商家未开通翼支付通道")]
+        public void UnknownPrefixOrAClosedChannelIsRefusedAtTheCounter(string prefix, string message)
+        {
+            SignInWithLocalStore();
+            GlobalCacheService.Instance.CommercialPayList = JObject.Parse("{\"pay.best\":\"0\",\"ccb_dgpay\":\"1\"}");
+            string code = prefix + DateTime.Now.Ticks;
+            using (var host = new Form())
+            {
+                var scan = ScanCodePanel(host, () => 1);
+                Scan(scan, code);
+                var box = Field<TextBox>(scan, "txtBarCode");
+                WaitFor(() => !box.ReadOnly && box.Text == "");
+                Assert.Equal(message, Field<Label>(scan, "lblPayTypeResultDescription").Text);
+                Assert.Null(scan.GetResult());
+            }
+        }
+    }
+}
