@@ -1172,7 +1172,7 @@ namespace MelreRo.FenneVex.Module.MobilePay
 
                         StartQrCodeWaitKeyAction(x, qrImage, handle, payType);
                     }
-                });
+                }, handle);
             });
         }
 
