@@ -97,7 +97,7 @@ namespace MelreRo.FenneVex.Tests
             GlobalCacheService.Instance.ShopConfig = JsonHelper.Deserialize<ShopConfig>(cm.Request(ServerUrlConfig.GetShopInfoUrl, cm.GetParameters(PayServerFixture.Key, PayServerFixture.SecretKey), true).Data);
             Assert.Equal(ResultCode.Success, new UserService(new UserRepository(cm)).StaffLogin3("admin", "123456").Result);
             GlobalCacheService.Instance.PrintConfig = new PrintConfig { PrintName = "关闭打印功能" };
-            GlobalCacheService.Instance.CommercialPayList = JObject.Parse("{\"pay.best\":\"1\",\"ccb_dgpay\":\"1\"}");
+            GlobalCacheService.Instance.CommercialPayList = JObject.Parse("{\"alipay\":\"1\",\"wxpay\":\"1\",\"pay.best\":\"1\",\"ccb_dgpay\":\"1\"}");
 
             Directory.CreateDirectory(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data"));
             const string columns = "Company,NickName,ShopName,AddTime,Buyer_Account,Buyer_Id,Is_Refund,OrderId,Payment,PayMoney,PayStatus,PayTime,PayType,Reason,RefundMoney,RefundTime,TradeNo,Pri_Paymoney,CouponDiscount,StoreDiscount,Dis_Name,TotalMoney,IsLocal,SuNum,SuMoney,FailNum,FaliMoney,CancelNum,CancelMoney,RefundNum,Remarks,Bank_Type,is_pre,pretime,mchnt_order_no,auth_mid,PreRemarks";
@@ -175,6 +175,31 @@ namespace MelreRo.FenneVex.Tests
                 Assert.Equal(6.60f, local.PayMoney);
                 Assert.Equal(wallet, local.Payment);
                 Assert.Equal(1, local.PayStatus);
+            }
+        }
+
+        [Fact]
+        public void QrShownOnScreenIsPaidByTheCustomerAndTheLocalRecordTurnsPaid()
+        {
+            SignInWithLocalStore();
+            using (var host = new Form())
+            {
+                int entered = 0;
+                var qr = new uc_QrCode();
+                host.Controls.Add(qr);
+                host.Show();
+                var cashService = new CashService(new OrderRepository(new CommonResultRepository()), new OrderRepository(new CommonResultRepository()), new WinformNotifyService());
+                qr.Init(cashService, () => ++entered, null, null);
+                qr.Active("4.40");
+                qr.Enter();                                                       // 默认的钱包，出示二维码
+                WaitFor(() => qr.GetResult() != null);
+                string orderId = qr.GetResult().OrderId;
+                Assert.Equal(0, cashService.GetOrderItemByOrderId(orderId).PayStatus);
+
+                using (var client = new WebClient())
+                    client.UploadString(_server.BaseUrl + "/admin/pay?orderid=" + orderId + "&buyer=buyer@demo", "");
+                WaitFor(() => entered > 0);                                       // 付款成功消息到了本窗口
+                Assert.Equal(1, cashService.GetOrderItemByOrderId(orderId).PayStatus);
             }
         }
 
