@@ -1199,8 +1199,8 @@ namespace MelreRo.FenneVex.Module.MobilePay
                     var printConfig = GlobalCacheService.Instance.PrintConfig;
 
                     // Only a result of "101" counts as a successful request. The order item is
-                    // stored with pay status 0 (waiting) before the QR code is shown, so GetResult returns
-                    // it even when the payment later times out or is cancelled.
+                    // stored with pay status 0 (waiting) before the QR code is shown, so GetResult
+                    // returns it even when the payment later times out or is cancelled.
                     if (payWaterRequest != null && payWaterRequest.Result != null && payWaterRequest.Result.result == "101")
                     {
                         //保存数据
