@@ -1,0 +1,275 @@
+// Stand-in for the maker's cash module (see CashPlugIn.cs): its screen, with the members the
+// program calls on the form registered as "CashPlugInFrm".
+using MelreRo.FenneVex.Application;
+using MelreRo.FenneVex.Common;
+using MelreRo.FenneVex.Domain;
+using MelreRo.FenneVex.Domain.Config;
+using MelreRo.FenneVex.Domain.Enum;
+using MelreRo.FenneVex.Domain.Model;
+using MelreRo.FenneVex.Infrastructure.Repository;
+using MelreRo.FenneVex.Module.MobilePay;
+using MelreRo.FenneVex.PluginApi;
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Globalization;
+using System.Linq;
+using System.Windows.Forms;
+
+namespace MelreRo.FenneVex.Plugin.Cash
+{
+    /// <summary>
+    /// 收款界面：金额框和收款按钮启动付款控件（005 PayChannelControl）；本班汇总、退款、交班结算
+    /// </summary>
+    public class CashPlugInFrm : BaseForm
+    {
+        /// <summary>
+        /// 付款控件：主程序把扫码枪的付款码交给它（changeBarString），添加商品窗口用它的 uc_SkuPayType、enterSupp
+        /// </summary>
+        public PayChannelControl payChannelControl;
+
+        private readonly IAppContext _appContext;
+        private readonly CashService _cashService = new CashService(new OrderRepository(new CommonResultRepository()), new OrderRepository(new CommonResultRepository()), new WinformNotifyService());
+        private readonly TextBox txtMoney = new TextBox();
+        private readonly Button btnSure = new Button { Text = "收款" };
+        private readonly Label lblSummary = new Label();
+        private readonly Label lblGoodsKey = new Label();
+
+        public CashPlugInFrm(IAppContext appContext)
+        {
+            _appContext = appContext;
+            FormBorderStyle = FormBorderStyle.None;
+            BackColor = Color.FromArgb(248, 248, 248);
+            KeyPreview = true;
+            var btnRefund = new Button { Text = "退款" };
+            var btnSettlement = new Button { Text = "交班结算" };
+            lblSummary.SetBounds(20, 15, 640, 24);
+            txtMoney.SetBounds(20, 50, 160, 24);
+            btnSure.SetBounds(190, 48, 100, 28);
+            btnRefund.SetBounds(300, 48, 100, 28);
+            btnSettlement.SetBounds(410, 48, 100, 28);
+            lblGoodsKey.SetBounds(520, 53, 200, 24);
+            payChannelControl = new PayChannelControl { Location = new Point(20, 90) };
+            Controls.AddRange(new Control[] { lblSummary, txtMoney, btnSure, btnRefund, btnSettlement, lblGoodsKey, payChannelControl });
+
+            btnSure.Click += (sender, e) => Pay();
+            btnRefund.Click += (sender, e) => SelectOderInfor();
+            btnSettlement.Click += (sender, e) => AutoSettlement(false, null, "您未有未打印结算单的权限");
+            KeyUp += CashPlugInFrm_KeyUp;
+            // 付款结果通过插件表里的 "Cash" 窗体送回（masterHandle 为零）；付款控件收起后回到金额框
+            payChannelControl.Init(_cashService, new Dictionary<string, Action> { { "resultAction", () => { enableSureBtn(); dyClean(); reloadSummCtrText(); } } },
+                appContext.MainHandle, IntPtr.Zero, GlobalCacheService.Instance.ShopConfig.GetPayChannelAuthority());
+            changeGoodsKeyText(GlobalCacheService.Instance.ProgramConfig.GoodsKey);
+            Load += (sender, e) => reloadSummCtrText();
+        }
+
+        /// <summary>
+        /// 主程序按 "CashPlugInFrm" 找这个窗体
+        /// </summary>
+        protected override void OnHandleCreated(EventArgs e)
+        {
+            base.OnHandleCreated(e);
+            GlobalCacheService.Instance.WindFrmIntPtrs["CashPlugInFrm"] = Handle;
+        }
+
+        protected override void OnHandleDestroyed(EventArgs e)
+        {
+            if (!RecreatingHandle)
+                GlobalCacheService.Instance.WindFrmIntPtrs.Remove("CashPlugInFrm");
+            base.OnHandleDestroyed(e);
+        }
+
+        private void Pay()
+        {
+            decimal money;
+            if (!decimal.TryParse(txtMoney.Text.Trim(), out money) || money <= 0)
+            {
+                LFMessageBox.Show("请输入收款金额");
+                return;
+            }
+            btnSure.Enabled = false;
+            payChannelControl.Active(money.ToString("0.00", CultureInfo.InvariantCulture));
+            payChannelControl.Focus();
+        }
+
+        /// <summary>
+        /// 按键交给付款控件；停在扫码一步时告诉主窗体，扫码枪的付款码就送到这里
+        /// </summary>
+        private void CashPlugInFrm_KeyUp(object sender, KeyEventArgs e)
+        {
+            if (!payChannelControl.Enabled)
+            {
+                if (e.KeyCode == Keys.Enter && txtMoney.Focused)
+                    Pay();
+                return;
+            }
+            switch (e.KeyCode)
+            {
+                case Keys.Enter: payChannelControl.Enter(); break;
+                case Keys.Up: payChannelControl.Up(); break;
+                case Keys.Down: payChannelControl.Down(); break;
+                case Keys.Delete: payChannelControl.Delete(); break;
+                case Keys.Escape:
+                    if (payChannelControl.Esc() == 1)
+                    {
+                        enableSureBtn();
+                        dyClean();
+                    }
+                    break;
+            }
+            SetScanStep(payChannelControl.Enabled && payChannelControl.step == 1 ? 1 : 0);
+        }
+
+        private void SetScanStep(int step)
+        {
+            ((dynamic)Control.FromHandle(_appContext.MainHandle)).setSetp(step);
+        }
+
+        /// <summary>
+        /// 付款成功后让收款按钮可用
+        /// </summary>
+        public void enableSureBtn()
+        {
+            btnSure.Enabled = true;
+        }
+
+        /// <summary>
+        /// 收起本次收款：清空金额，回到金额框
+        /// </summary>
+        public void dyClean()
+        {
+            txtMoney.Clear();
+            txtMoney.Focus();
+            SetScanStep(0);
+        }
+
+        /// <summary>
+        /// 收银员退出：清掉未完成的收款
+        /// </summary>
+        public void LogOut()
+        {
+            enableSureBtn();
+            dyClean();
+        }
+
+        public void changeGoodsKeyText(string goodsKey)
+        {
+            lblGoodsKey.Text = "添加商品：" + goodsKey;
+        }
+
+        /// <summary>
+        /// 添加商品窗口扫到的商品码
+        /// </summary>
+        public void addGood(string goodsCode)
+        {
+            payChannelControl.uc_SkuPayType.AddGoodItem(goodsCode);
+        }
+
+        /// <summary>
+        /// 本结算周期里当前收银员的收款汇总
+        /// </summary>
+        public void reloadSummCtrText()
+        {
+            var wallets = Wallets(Summary(GlobalCacheService.Instance.Session.Id));
+            lblSummary.Text = string.Format("{0}  本班收款 {1} 笔 {2:0.00} 元，退款 {3:0.00} 元", GlobalCacheService.Instance.Session.TrueName,
+                wallets.Values.Sum(w => Num(w.succ_count)), wallets.Values.Sum(w => Num(w.succ_money)), wallets.Values.Sum(w => Num(w.ref_money)));
+        }
+
+        /// <summary>
+        /// 交班结算：汇总本周期、打印汇总单、记入结算记录，开新的结算周期。换班时结算换班前的收银员（session）
+        /// </summary>
+        public void AutoSettlement(bool isSwitch, UserEntity session, string noRightMsg)
+        {
+            UserEntity user = isSwitch && session != null ? session : GlobalCacheService.Instance.Session;
+            if (user.Is_Cash == -1)
+            {
+                LFMessageBox.Show(noRightMsg);
+                return;
+            }
+            NewResponseModel summary = Summary(user.Id);
+            var wallets = Wallets(summary);
+            if (wallets.Count == 0)
+            {
+                LFMessageBox.Show("无法获取结算数据，请稍后再试");
+                return;
+            }
+            int start = _cashService.GetSettlementTime(), end = UnixTimeUtil.GetUnixTime(DateTime.Now);
+            var item = new SettlementItem { GuidValue = GlobalCacheService.Instance.GuidValue, StartTime = start, EndTime = end, mid = user.Id };
+            foreach (var wallet in wallets)
+            {
+                string prefix = wallet.Key == "best" ? "Bestpay" : char.ToUpper(wallet.Key[0]) + wallet.Key.Substring(1);
+                var w = wallet.Value;
+                var values = new Dictionary<string, string> { { "_paid_num", w.succ_count }, { "_paid_money", w.succ_money }, { "_refunded_num", w.ref_count }, { "_refunded_money", w.ref_money },
+                    { "_canceled_num", w.cancel_count }, { "_canceled_money", w.cancel_money }, { "_total_pri_paymoney", w.pri_money }, { "_finish_num", w.finish_count }, { "_finish_money", w.finish_money } };
+                foreach (var value in values)
+                {
+                    var property = typeof(SettlementItem).GetProperty(prefix + value.Key);
+                    if (property != null)
+                        property.SetValue(item, Convert.ChangeType(Num(value.Value), property.PropertyType));
+                }
+            }
+            item.Total_paid_count = (int)wallets.Values.Sum(w => Num(w.succ_count));
+            item.Total_paymoney = (double)wallets.Values.Sum(w => Num(w.succ_money));
+            item.Total_pri_paymoney = (double)wallets.Values.Sum(w => Num(w.pri_money));
+            item.Total_refund_money = (double)wallets.Values.Sum(w => Num(w.ref_money));
+            item.Total_cancel_money = (double)wallets.Values.Sum(w => Num(w.cancel_money));
+            var print = _cashService.SummaryPrint(summary, start > 0 ? UnixTimeUtil.UnixTimeToDateTime(start) : DateTime.Today.ToString("yyyy-MM-dd HH:mm:ss"), UnixTimeUtil.UnixTimeToDateTime(end));
+            item.PrintStatus = print.Result == ResultCode.Success ? 1 : 0;
+            _cashService.AddSettlement(item);
+
+            // 新结算周期：先记在本地，再告诉服务器
+            var config = GlobalCacheService.Instance.ProgramConfig;
+            GlobalCacheService.Instance.GuidValue = Guid.NewGuid().ToString();
+            GlobalCacheService.Instance.UnSettlementInfo.AddGuidValue(GlobalCacheService.Instance.GuidValue);
+            var repository = new CommonResultRepository();
+            var parameters = repository.GetParameters(config.Key, config.SecretKey);
+            parameters.Add("guid", GlobalCacheService.Instance.GuidValue);
+            repository.Request(ServerUrlConfig.PostInitSettlementUrl, parameters, true);
+
+            reloadSummCtrText();
+            LFMessageBox.Show(string.Format("{0} 交班结算完成：收款 {1} 笔 {2:0.00} 元{3}", user.TrueName, item.Total_paid_count, item.Total_paymoney,
+                print.Result == ResultCode.Success ? "" : "\r\n" + print.Message), "交班结算", true, 3000);
+        }
+
+        /// <summary>
+        /// 退款：按订单号查订单，店员账号和密码确认后退款
+        /// </summary>
+        public void SelectOderInfor()
+        {
+            using (var frm = new RefundFrm(_cashService))
+            {
+                frm.ShowDialog(this);
+            }
+            reloadSummCtrText();
+        }
+
+        private NewResponseModel Summary(int mid)
+        {
+            var config = GlobalCacheService.Instance.ProgramConfig;
+            return JsonHelper.Deserialize<NewResponseModel>(_cashService.Get_MerSummery(config.Key, config.SecretKey, "mer.summary", config.Key, "", "", GlobalCacheService.Instance.GuidValue, mid, 1));
+        }
+
+        /// <summary>
+        /// 汇总里各钱包（alipay、wxpay、cashpay、best…）的数据
+        /// </summary>
+        private static Dictionary<string, SummaryItem> Wallets(NewResponseModel summary)
+        {
+            var wallets = new Dictionary<string, SummaryItem>();
+            if (summary == null || summary.Status != "10000")
+                return wallets;
+            foreach (var property in typeof(NewResponseModel).GetProperties().Where(p => p.PropertyType == typeof(object) && p.Name != "lists"))
+            {
+                var item = JsonHelper.Deserialize<SummaryItem>(property.GetValue(summary));
+                if (item != null)
+                    wallets[property.Name] = item;
+            }
+            return wallets;
+        }
+
+        internal static decimal Num(string text)
+        {
+            decimal value;
+            return decimal.TryParse(text, NumberStyles.Any, CultureInfo.InvariantCulture, out value) ? value : 0;
+        }
+    }
+}
