@@ -129,9 +129,9 @@ namespace MelreRo.FenneVex.Application
                     listPluginModels.Clear();
                     foreach (var item in directories)
                     {
-                        // Keeps the text after the last backslash. For example,
-                        // "C:\App\PlugIns\Cash" gives "Cash".
-                        string dir = item.Substring(item.LastIndexOf("\\") + 1);
+                        // Keeps the folder name. For example, "C:\App\PlugIns\Cash" gives
+                        // "Cash" (under Mono the path ends in "/Cash").
+                        string dir = Path.GetFileName(item);
 
                         foreach (var pluginInfoItem in listPluginInfoDes)
                         {
