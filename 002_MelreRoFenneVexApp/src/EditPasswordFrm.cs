@@ -1,6 +1,4 @@
 using MelreRo.FenneVex.Application;
-using MelreRo.FenneVex.App.Infrastructure;
-using MelreRo.FenneVex.Common.Helper;
 using MelreRo.FenneVex.PluginApi;
 using MelreRo.FenneVex.Resources;
 using MelreRo.FenneVex.Domain.Enum;
@@ -9,7 +7,7 @@ using System;
 using System.Drawing;
 using System.Threading.Tasks;
 using System.Windows.Forms;
-using MelreRo.FenneVex.Application.Model;
+using MelreRo.FenneVex.Module.MobilePay;
 
 namespace MelreRo.FenneVex.App
 {

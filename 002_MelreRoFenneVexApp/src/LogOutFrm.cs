@@ -7,6 +7,7 @@ using System;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
+using MelreRo.FenneVex.Module.MobilePay;
 
 namespace MelreRo.FenneVex.App
 {

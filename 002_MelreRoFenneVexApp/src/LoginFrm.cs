@@ -9,7 +9,6 @@ using System.Threading.Tasks;
 using System.Windows.Forms;
 using MelreRo.FenneVex.App.Controls;
 using MelreRo.FenneVex.Application;
-using MelreRo.FenneVex.Application.MessageImpl;
 using MelreRo.FenneVex.Common;
 using MelreRo.FenneVex.Domain;
 using MelreRo.FenneVex.Domain.Config;
@@ -18,11 +17,11 @@ using MelreRo.FenneVex.Domain.Model;
 using MelreRo.FenneVex.Infrastructure.Repository;
 using MelreRo.FenneVex.PluginApi;
 using MelreRo.FenneVex.Resources;
-using MelreRo.FenneVex.PluginApi.MessageService;
 using System.IO;
-using MelreRo.FenneVex.Domain.Enum.MessageEnum;
 using System.Drawing.Imaging;
 using System.Security.Cryptography;
+using MelreRo.FenneVex.Module.MobilePay;
+using LFMessageBox = MelreRo.FenneVex.App.Controls.LFMessageBox;
 
 namespace MelreRo.FenneVex.App
 {

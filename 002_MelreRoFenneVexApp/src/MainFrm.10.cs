@@ -9,6 +9,7 @@ using MelreRo.FenneVex.Domain.Config;
 using MelreRo.FenneVex.Module.MobilePay;
 using MelreRo.FenneVex.PluginApi;
 using GlobalServiceXmlType = MelreRo.FenneVex.Application.GlobalServiceXmlType;
+using LFMessageBox = MelreRo.FenneVex.App.Controls.LFMessageBox;
 
 namespace MelreRo.FenneVex.App
 {
@@ -666,7 +667,6 @@ namespace MelreRo.FenneVex.App
         /// </summary>
         private static int totType = 0;
 
-        private string commoney;
 
 
     }

@@ -10,20 +10,16 @@ using MelreRo.FenneVex.Common;
 using MelreRo.FenneVex.App.Controls;
 using MelreRo.FenneVex.Domain.Model;
 using MelreRo.FenneVex.Domain;
-using MelreRo.FenneVex.Domain.Model.CheckOut;
 using MelreRo.FenneVex.Domain.Enum;
-using MelreRo.FenneVex.ApiClient;
 using MelreRo.FenneVex.Domain.Config;
-using MelreRo.FenneVex.Domain.Exceptions;
 using Message = System.Windows.Forms.Message;
 using System.Net.Security;
 using MelreRo.FenneVex.PluginApi;
-using MelreRo.FenneVex.Domain.Model.Member;
 using MelreRo.FenneVex.Domain.Model.MQTT;
-using MelreRo.FenneVex.Domain.DomainService;
 using MelreRo.FenneVex.MQTT;
 using MelreRo.FenneVex.Module.MobilePay;
 using MelreRo.FenneVex.TesseractOcr;
+using LFMessageBox = MelreRo.FenneVex.App.Controls.LFMessageBox;
 
 namespace MelreRo.FenneVex.App
 {
@@ -438,7 +434,7 @@ namespace MelreRo.FenneVex.App
                                 // The clip is looked up by the exact spoken sentence, so changing
                                 // the wording in playContent changes the file name.
                                 var mp3Path = Path.Combine(System.Windows.Forms.Application.StartupPath, "SpeechSound", playContent + ".mp3");
-                                Common.MP3Player player = new Common.MP3Player() { FilePath = "\"" + mp3Path + "\"" };
+                                MP3Player player = new MP3Player() { FilePath = "\"" + mp3Path + "\"" };
                                 player.Play();
                             }, () =>
                             {

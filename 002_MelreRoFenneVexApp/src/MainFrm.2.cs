@@ -1,12 +1,9 @@
-using MelreRo.FenneVex.App.Helper;
 using MelreRo.FenneVex.Application;
 using MelreRo.FenneVex.Common;
 using MelreRo.FenneVex.Domain.Config;
-using MelreRo.FenneVex.Domain.Dto;
 using MelreRo.FenneVex.Domain.Enum;
 using MelreRo.FenneVex.Domain.Model;
 using MelreRo.FenneVex.Infrastructure.Repository;
-using MelreRo.FenneVex.MessageProcessing;
 using MelreRo.FenneVex.Ocr;
 using MelreRo.FenneVex.PluginApi;
 using MelreRo.FenneVex.Resources;

@@ -6,21 +6,15 @@ using MelreRo.FenneVex.Infrastructure.Repository;
 using MelreRo.FenneVex.PluginApi;
 using MelreRo.FenneVex.Domain.Model;
 using Newtonsoft.Json;
-using MelreRo.FenneVex.PluginApi.Util;
 using MelreRo.FenneVex.App.Controls;
-using TesseractOcr;
-using MelreRo.FenneVex.App.Controls.AddWaterForms;
 using Newtonsoft.Json.Linq;
 using System.Threading.Tasks;
-using MelreRo.FenneVex.App.Controls.Setting.Forms;
-using MelreRo.FenneVex.App.Controls.WaterForm;
 
 namespace MelreRo.FenneVex.App
 {
     public partial class MainFrm : BaseForm, IAppContext, IPluginFormHolder, IMessageFilter
     {
 
-        private string _macAddress;
 
         #region 预授权结算
         /// <summary>

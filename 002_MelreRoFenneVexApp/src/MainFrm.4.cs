@@ -5,18 +5,8 @@ using MelreRo.FenneVex.Domain.Model;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using Newtonsoft.Json.Converters;
-using MelreRo.FenneVex.Domain.Util;
-using MelreRo.FenneVex.PluginApi.Log;
-using MelreRo.FenneVex.Common.Hotkey;
-using MelreRo.FenneVex.Common.Serializer;
-using MelreRo.FenneVex.Common.Util;
-using MelreRo.FenneVex.Common.Timeout;
-using MelreRo.FenneVex.Domain.Service;
 using MelreRo.FenneVex.Infrastructure.Repository;
-using MelreRo.FenneVex.Common.Security;
-using MelreRo.FenneVex.PluginApi.Hotkey;
 using MelreRo.FenneVex.Common;
-using MelreRo.FenneVex.PluginApi.Timeout;
 using MelreRo.FenneVex.PluginApi;
 using MelreRo.FenneVex.Module.MobilePay;
 

@@ -9,8 +9,7 @@ using MelreRo.FenneVex.Infrastructure.Repository;
 using MelreRo.FenneVex.PluginApi;
 using Newtonsoft.Json;
 using MelreRo.FenneVex.Module.MobilePay;
-using MelreRo.FenneVex.Domain.Model.ViewModel;
-using MelreRo.FenneVex.Domain.Model.MainUI;
+using LFMessageBox = MelreRo.FenneVex.App.Controls.LFMessageBox;
 
 
 namespace MelreRo.FenneVex.App

@@ -4,14 +4,13 @@
   using System.Linq;
   using System.Runtime.Serialization.Formatters.Binary;
   using System.Windows.Forms;
-  using KXOcr;
   using MelreRo.FenneVex.App.Common;
   using MelreRo.FenneVex.App.Controls;
   using MelreRo.FenneVex.Common;
-  using MelreRo.FenneVex.Domain.Log;
   using MelreRo.FenneVex.Module.MobilePay;
   using MelreRo.FenneVex.PluginApi;
   using MelreRo.FenneVex.TesseractOcr;
+  using LFMessageBox = MelreRo.FenneVex.App.Controls.LFMessageBox;
   
   namespace MelreRo.FenneVex.App
   {

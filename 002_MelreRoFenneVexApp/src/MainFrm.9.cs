@@ -1,18 +1,14 @@
 using MelreRo.FenneVex.App.Common;
 using MelreRo.FenneVex.App.Controls;
-using MelreRo.FenneVex.App.GateWayService;
 using MelreRo.FenneVex.Application;
 using MelreRo.FenneVex.Common;
-using MelreRo.FenneVex.Common.CashFlow;
 using MelreRo.FenneVex.Domain.Enum;
 using MelreRo.FenneVex.Domain.Model;
-using MelreRo.FenneVex.Domain.Model.APIResult;
 using MelreRo.FenneVex.Infrastructure.Repository;
 using MelreRo.FenneVex.Module.MobilePay;
 using MelreRo.FenneVex.Ocr;
 using MelreRo.FenneVex.PluginApi;
 using MelreRo.FenneVex.Resources;
-using MelreRo.FenneVex.Speech;
 using Newtonsoft.Json.Linq;
 using System;
 using System.Collections.Generic;
@@ -23,6 +19,7 @@ using System.IO;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
+using LFMessageBox = MelreRo.FenneVex.App.Controls.LFMessageBox;
 
 
 
@@ -162,7 +159,7 @@ namespace MelreRo.FenneVex.App
                 {
                     // The save path is passed along, so later opens can load the cached file
                     // instead of requesting again.
-                    Image image = QrCodeHelper.QrCodeImageUtil.CreateQrImage(jdata["qrcode_url"].ToString(), null, GlobalCacheService.Instance.WSDQrCodeSavePath);
+                    Image image = FenneVex.Common.QrCodeHelper.QrCodeImageUtil.CreateQrImage(jdata["qrcode_url"].ToString(), null, GlobalCacheService.Instance.WSDQrCodeSavePath);
 
                     image = pictureProcess(image, lblWSDQRcode.Width, lblWSDQRcode.Height);
 

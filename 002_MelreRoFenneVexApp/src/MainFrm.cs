@@ -12,22 +12,17 @@ using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using MelreRo.FenneVex.App.Controls;
-using MelreRo.FenneVex.App.Converter;
 using MelreRo.FenneVex.Application;
-using MelreRo.FenneVex.Application.Core;
 using MelreRo.FenneVex.Common;
-using MelreRo.FenneVex.Common.Redis;
 using MelreRo.FenneVex.Domain.Config;
 using MelreRo.FenneVex.Domain.Enum;
 using MelreRo.FenneVex.Domain.Model.MQTT;
-using MelreRo.FenneVex.Infrastructure.Utils;
 using MelreRo.FenneVex.MQTT;
 using MelreRo.FenneVex.Module.MobilePay;
 using MelreRo.FenneVex.Ocr;
 using MelreRo.FenneVex.PluginApi;
 using MelreRo.FenneVex.Resources;
 using Newtonsoft.Json;
-using IniFile = MelreRo.FenneVex.Common.IniFile;
 using ProcessUtil = MelreRo.FenneVex.Common.ProcessUtil;
 using Application = System.Windows.Forms.Application;
 using Button = System.Windows.Forms.Button;
@@ -36,21 +31,19 @@ using MouseEventArgs = System.Windows.Forms.MouseEventArgs;
 using Panel = System.Windows.Forms.Panel;
 using PictureBox = System.Windows.Forms.PictureBox;
 using TextBox = System.Windows.Forms.TextBox;
+using LFMessageBox = MelreRo.FenneVex.App.Controls.LFMessageBox;
 
 namespace MelreRo.FenneVex.App
 {
     public partial class MainFrm : BaseForm, IAppContext, IPluginFormHolder, IMessageFilter
     {
-        private readonly string _plugInPath = Application.StartupPath;
+        private readonly string _plugInPath = System.Windows.Forms.Application.StartupPath;
 
         private PictureBox[] _navigateItems;
-        public static MiniFrm _miniFrm;
 
         private CustomerFrm _customerFrm;
         private NotifyFrm _notifyFrm;
         public OpaqueLayerFrm _opaqueLayerFrm;
-        private static PayTypeFrm _payTypeFrm;
-        private KeyboardForPayFrm _keyboardForPayFrm;
         private PayFrm _payFrm;
         private MemberPayTypeFrm _memberpayTypeFrm;
         private MemberKeyboardForPayFrm _memberkeyboardForPayFrm;
@@ -136,8 +129,6 @@ namespace MelreRo.FenneVex.App
             }
         }
 
-        [DllImport("User32.dll")]
-        public static extern IntPtr FindWindow(string lpClassName, string lpWindowName);
 
         [DllImport("KXScan.dll", CharSet = CharSet.Auto, CallingConvention = CallingConvention.Cdecl)]
         public static extern int InstallHook(int time, DllcallBack codeFunc, DllcallBack hscodFunc);
@@ -280,7 +271,7 @@ namespace MelreRo.FenneVex.App
             {
                 // Right "19" is checked against the session's job and rule id before anything
                 // opens; without it the user only gets a message and no menu action is queued.
-                bool ispower = Common.StrUtil.IsPower(GlobalCacheService.Instance.Session.Job, GlobalCacheService.Instance.Session.rule_id, "19");
+                bool ispower = StrUtil.IsPower(GlobalCacheService.Instance.Session.Job, GlobalCacheService.Instance.Session.rule_id, "19");
                 if (!ispower)
                 {
                     LFMessageBox.Show("提示：您还未拥有该权限功能，请联系客服！", "提示", MessageBoxButtons.OK);

@@ -7,6 +7,7 @@ using MelreRo.FenneVex.App.Controls;
 using MelreRo.FenneVex.Application;
 using MelreRo.FenneVex.Common;
 using MelreRo.FenneVex.Common.ScreenCapture;
+using static MelreRo.FenneVex.Common.Win32Api;
 using MelreRo.FenneVex.Domain.Enum;
 using MelreRo.FenneVex.Resources;
 using System.Diagnostics;

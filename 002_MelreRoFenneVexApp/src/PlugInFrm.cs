@@ -8,7 +8,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using MelreRo.FenneVex.Application;
-using MelreRo.FenneVex.StoreApi.Models;
 
 namespace MelreRo.FenneVex.App
 {

@@ -7,6 +7,7 @@ using MelreRo.FenneVex.Application;
 using MelreRo.FenneVex.Common;
 using MelreRo.FenneVex.Domain.Enum;
 using System.Linq;
+using MelreRo.FenneVex.Module.MobilePay;
 
 namespace MelreRo.FenneVex.App
 {

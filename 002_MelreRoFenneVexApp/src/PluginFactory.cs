@@ -1,8 +1,6 @@
-using MelreRo.Messaging;
 using MelreRo.FenneVex.Application;
 using MelreRo.FenneVex.PluginApi;
 using System.Windows.Forms;
-using MelreRo.FenneVex.App.Forms;
 using MelreRo.FenneVex.Common;
 using MelreRo.FenneVex.Domain.Model;
 using MelreRo.FenneVex.Infrastructure.Repository;

@@ -17,6 +17,8 @@ using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using static MelreRo.FenneVex.Common.Win32Api;
+using MelreRo.FenneVex.Module.MobilePay;
+using LFMessageBox = MelreRo.FenneVex.App.Controls.LFMessageBox;
 
 namespace MelreRo.FenneVex.App
 {

@@ -11,15 +11,12 @@ using System.Windows.Forms;
 
 using MelreRo;
 using MelreRo.FenneVex.App.Common;
-using MelreRo.FenneVex.App.SerialPort;
 using MelreRo.FenneVex.Application;
 using MelreRo.FenneVex.Common;
 using MelreRo.FenneVex.Domain.Config;
 using MelreRo.FenneVex.Domain.Enum;
 using MelreRo.FenneVex.Module.MobilePay;
-using MelreRo.FenneVex.Printer;
 using MelreRo.FenneVex.TesseractOcr;
-using MelreRo.FenneVex.App.Model;
 using MelreRo.FenneVex.App.Simulation;
 using MelreRo.FenneVex.App.Controls;
 namespace MelreRo.FenneVex.App

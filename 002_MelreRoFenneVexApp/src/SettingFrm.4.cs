@@ -5,14 +5,12 @@ using System.Linq.Expressions;
 using System.Drawing;
 using System.Windows.Forms;
 using MelreRo.FenneVex.Common;
-using MelreRo.FenneVex.Server;
 using MelreRo.FenneVex.App.Controls;
 using System.Threading.Tasks;
 using MelreRo.FenneVex.Application;
 using MelreRo.FenneVex.Common.PrintHelper;
 using MelreRo.FenneVex.Common.PrintHelper.Find;
 using System.Diagnostics;
-using MelreRo.FenneVex.Domain.Model.Enum;
 using MelreRo.FenneVex.Infrastructure.Repository;
 
 namespace MelreRo.FenneVex.App
@@ -47,7 +45,7 @@ namespace MelreRo.FenneVex.App
                 }
 
                 #region 获取域打印机
-                List<object> lstPrinter = SysPrintMap.PrinterList.Instance.Data;
+                List<object> lstPrinter = FenneVex.Common.PrintHelper.Find.SysPrintMap.PrinterList.Instance.Data;
                 lstPrinter.ForEach(x =>
                 {
                     // Skips printers already listed from the saved configuration, matching on the

@@ -7,13 +7,8 @@ using MelreRo.FenneVex.Common;
 using MelreRo.FenneVex.App.Controls;
 using MelreRo.FenneVex.Domain.Config;
 using MelreRo.FenneVex.Domain.Enum;
-using MelreRo.FenneVex.App.GuideQrCode;
-using MelreRo.FenneVex.Module.HuiYuanQuan;
 using MelreRo.FenneVex.Infrastructure.Repository;
-using MelreRo.FenneVex.App.PhotoOCR;
 using System.Threading;
-using MelreRo.FenneVex.App.Pasers;
-using MelreRo.FenneVex.Common.Extensions;
 using MelreRo.FenneVex.Resources;
 
 namespace MelreRo.FenneVex.App
@@ -652,9 +647,9 @@ namespace MelreRo.FenneVex.App
                 //二维码弹框配置
                 if (fixedQRCodePushChanged || NeedRstart)
                 {
-                    if (e_versoinchanged != null)
+                    if (EditMqttConfigEvn != null)
                     {
-                        e_versoinchanged(GlobalCacheService.Instance.ProgramConfig.ReceiveFixedQRcodePaymentPushMessge, NeedRstart);
+                        EditMqttConfigEvn(GlobalCacheService.Instance.ProgramConfig.ReceiveFixedQRcodePaymentPushMessge, NeedRstart);
                     }
                 }
 

@@ -7,18 +7,10 @@ using System.Net.NetworkInformation;
 using System.Text;
 using System.Windows.Forms;
 using MelreRo.FenneVex.App.Controls;
-using MelreRo.FenneVex.App.Utils;
 using MelreRo.FenneVex.Application;
-using MelreRo.FenneVex.Application.Module;
-using MelreRo.FenneVex.Application.Notice;
-using MelreRo.FenneVex.Application.Sync;
 using MelreRo.FenneVex.Domain.Config;
-using MelreRo.FenneVex.Domain.DeviceAdapter.Printer;
-using MelreRo.FenneVex.Domain.Entity;
 using MelreRo.FenneVex.Domain.Enum;
 using Microsoft.Win32;
-using MoblePayment;
-using MelreRo.FenneVex.Domain.Object;
 
 
 namespace MelreRo.FenneVex.App

@@ -7,12 +7,7 @@ using System.Windows.Forms;
 using System.Threading;
 using System.IO.Ports;
 
-using MelreRo.Cashier.PortCommServer;
-using MelreRo.FenneVex.App.ViewLogic.Domain;
-using MelreRo.Cashier.PortCommServer.Models;
-using MelreRo.Resources;
 using MelreRo.FenneVex.App.Common;
-using MelreRo.UCenter.Common.Ocr;
 
 namespace MelreRo.FenneVex.App
 {

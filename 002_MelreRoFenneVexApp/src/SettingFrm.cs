@@ -5,25 +5,13 @@ using System.Windows.Forms;
 using System.Threading;
 using System.Drawing.Imaging;
 using MelreRo.FenneVex.Common;
-using MelreRo.FenneVex.Common.Win32Api;
+using static MelreRo.FenneVex.Common.Win32Api;
 using MelreRo.FenneVex.Application;
-using MelreRo.FenneVex.App.ViewModel;
 using MelreRo.FenneVex.Resources;
 using MelreRo.FenneVex.App.Common;
-using MelreRo.FenneVex.Model;
-using MelreRo.FenneVex.Domain.Common;
 using MelreRo.FenneVex.Domain;
-using MelreRo.FenneVex.Domain.Entity;
 using MelreRo.FenneVex.Domain.Config;
-using MelreRo.FenneVex.App.TimerTask;
-using MelreRo.FenneVex.Infrastructure.Log;
-using Module.MobilePay;
 using Newtonsoft.Json;
-using MelreRo.FenneVex.View;
-using MelreRo.FenneVex.Infrastructure.Converting;
-using MelreRo.FenneVex.App.MessageEx;
-using Module.MobilePay.Common;
-using MelreRo.FenneVex.Domain.DTO;
 using MelreRo.FenneVex.App.Controls;
 
 namespace MelreRo.FenneVex.App
@@ -44,8 +32,8 @@ namespace MelreRo.FenneVex.App
 		/// The Enter and Leave handlers must keep it in step with the Text they set.
 		/// </summary>
 		public bool textboxHasText;
-        protected List<object> findWindowHandleInfo;
-        protected List<object> findTextHandleInfo;
+        protected List<dynamic> findWindowHandleInfo;
+        protected List<dynamic> findTextHandleInfo;
         private byte[] m_byTextBuffer;
         private POINT GetMoneyHanle_pt;
         private FrmShowRect m_frmRect;
@@ -55,7 +43,6 @@ namespace MelreRo.FenneVex.App
         private int _formY;
         private Point _mPoint;
         public event EditMqttConfigDelt EditMqttConfigEvn;
-        public delegate void EditMqttConfigDelt(bool isrequest);
 
         #region 控件
 

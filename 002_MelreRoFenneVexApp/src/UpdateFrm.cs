@@ -79,27 +79,27 @@ namespace MelreRo.FenneVex.App
 		private void InitStyle()
 		{
 			base.SetStyle(ControlStyles.UserPaint | ControlStyles.ResizeRedraw | ControlStyles.AllPaintingInWmPaint | ControlStyles.DoubleBuffer, true);
-			this.pnlTop.BackgroundImage = Resources.box_tbg;
-			this.pbClose.BackgroundImage = Resources.btn_close_hover;
+			this.pnlTop.BackgroundImage = Properties.Resources.box_tbg;
+			this.pbClose.BackgroundImage = Properties.Resources.btn_close_hover;
 			this.pbClose.MouseEnter += delegate(object sender, EventArgs args)
 			{
 				PictureBox pictureBox = (PictureBox)sender;
-				pictureBox.Image = Resources.btn_close_active;
+				pictureBox.Image = Properties.Resources.btn_close_active;
 			};
 			this.pbClose.MouseLeave += delegate(object sender, EventArgs args)
 			{
 				PictureBox pictureBox = (PictureBox)sender;
-				pictureBox.Image = Resources.btn_close_hover;
+				pictureBox.Image = Properties.Resources.btn_close_hover;
 			};
 			this.pbClose.MouseDown += delegate(object sender, MouseEventArgs args)
 			{
 				PictureBox pictureBox = (PictureBox)sender;
-				pictureBox.Image = Resources.btn_close_active;
+				pictureBox.Image = Properties.Resources.btn_close_active;
 			};
 			this.pbClose.MouseUp += delegate(object sender, MouseEventArgs args)
 			{
 				PictureBox pictureBox = (PictureBox)sender;
-				pictureBox.Image = Resources.btn_close_hover;
+				pictureBox.Image = Properties.Resources.btn_close_hover;
 			};
 		}
 

@@ -21,7 +21,7 @@ namespace MelreRo.FenneVex.App.Common {
                 if (_mouseSpeed == 2000)   //2秒
                 {
                     _mouseTimer.Stop();
-                    bool isBossKeyActive = Application.GlobalCacheService.Instance.ProgramConfig.ScreenBossKey;
+                    bool isBossKeyActive = !string.IsNullOrEmpty(Application.GlobalCacheService.Instance.ProgramConfig.ScreenBossKey);
                     callBack.Invoke();
                 }
             };

@@ -1,5 +1,6 @@
 using System;
 using System.Runtime.InteropServices; //导入命名空间
+using MelreRo.FenneVex.Module.MobilePay;
 
 namespace MelreRo.FenneVex.App.Common {
     public class Win32Utils {

@@ -5,6 +5,7 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
+using MelreRo.FenneVex.Module.MobilePay;
 
 namespace MelreRo.FenneVex.App.Controls
 {

@@ -1,6 +1,5 @@
 #define TRACE
 
-using MelreRo.FenneVex.Common.Helper;
 using System;
 using System.ComponentModel;
 using System.Drawing;

@@ -11,8 +11,8 @@ using MelreRo.FenneVex.Common.PrintHelper.Find.Forms;
 using MelreRo.FenneVex.Common.PrintHelper.Find.SysPrintMap;
 using MelreRo.FenneVex.Domain.Enum;
 using MelreRo.FenneVex.PluginApi;
-using MelreRo.FenneVex.Printers;
 using MelreRo.FenneVex.Resources;
+using MelreRo.FenneVex.Module.MobilePay;
 
 namespace MelreRo.FenneVex.App.PrinterFrm
 {

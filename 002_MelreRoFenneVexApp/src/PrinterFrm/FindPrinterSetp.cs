@@ -184,7 +184,7 @@ namespace MelreRo.FenneVex.App.PrinterFrm
                             };
                             try
                             {
-                                PrintHelper.PrintUtil print = new PrintHelper.PrintUtil(252);
+                                PrintUtil print = new PrintUtil(252);
                                 print.Print(printer, contentList.ToArray());
                                 label = 1;
                             }
