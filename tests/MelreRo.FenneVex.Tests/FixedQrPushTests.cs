@@ -4,7 +4,6 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
-using System.Text;
 using System.Threading;
 using System.Threading.Tasks;
 using MelreRo.FenneVex.Application;
@@ -12,8 +11,7 @@ using MelreRo.FenneVex.Domain.Config;
 using MelreRo.FenneVex.Domain.Enum;
 using MelreRo.FenneVex.Domain.Model;
 using MelreRo.FenneVex.Domain.Model.MQTT;
-using MqttClient;
-using Newtonsoft.Json;
+using MelreRo.FenneVex.MQTT;
 using Newtonsoft.Json.Linq;
 using Xunit;
 
@@ -80,22 +78,15 @@ namespace MelreRo.FenneVex.Tests
             GlobalCacheService.Instance.PrintConfig = new PrintConfig { PrintName = "ReceiptPDF", FixedQRcode_IsShoper = true };
             var service = new FixedQRcodePaymentService();
 
-            // 如 AliCloudMQTT：按服务端下发（DES 解密后）的配置连接并订阅，fixcode 消息转成订单
+            // 如 MainFrm.InitMQTT：按服务端下发（DES 解密后）的配置连接并订阅，fixcode 消息转成订单
             MQTTConfigInfor config = service.GetMQTTConfig();
             Assert.Equal("lfiwin/p2p/" + PayServerFixture.Key, config.Topic);
             var pushed = new TaskCompletionSource<FixcodeOrderInfor>();
-            var link = new MqttLink(config.server, int.Parse(config.port));
-            link.Received += (topic, payload) =>
-            {
-                var message = JsonConvert.DeserializeObject<MqttPublishMessge<FixcodeOrderInfor>>(Encoding.UTF8.GetString(payload));
-                if (message != null && message.type == MqttPublishMessgeTypeEnu.fixcode)
-                    pushed.TrySetResult(message.data);
-            };
-            link.Connect(config.client_id, config.username, config.password, 60, true);
+            var fixcode = new AliCloudMQTT(config);
+            fixcode.FixedQRcoderPaymentEvent += item => pushed.TrySetResult(item);
             JObject made;
             try
             {
-                link.Subscribe(config.Topic, 1);
                 using (var client = new WebClient())
                 {
                     made = JObject.Parse(client.UploadString(_server.BaseUrl + "/admin/fixedqr?money=12.50&m_paytype=wxpay&buyer=buyer-01&key=" + PayServerFixture.Key, ""));
@@ -104,7 +95,7 @@ namespace MelreRo.FenneVex.Tests
             }
             finally
             {
-                link.Disconnect();
+                fixcode.CloseConnect();
             }
 
             FixcodeOrderInfor order = pushed.Task.Result;

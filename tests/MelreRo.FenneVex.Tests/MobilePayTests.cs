@@ -85,7 +85,7 @@ namespace MelreRo.FenneVex.Tests
             }
         }
 
-        /// <summary>像程序一样：配置指向替身，取店铺信息，登录；本地库 OrderItem 表按本地流水插入的列建好；不打印、不等待</summary>
+        /// <summary>像程序一样：配置指向替身，取店铺信息，登录；本地库像程序启动时那样建好；不打印、不等待</summary>
         private void SignInWithLocalStore()
         {
             GlobalCacheService.Instance.ProgramConfig = new ProgramConfig
@@ -99,13 +99,7 @@ namespace MelreRo.FenneVex.Tests
             GlobalCacheService.Instance.PrintConfig = new PrintConfig { PrintName = "关闭打印功能" };
             GlobalCacheService.Instance.CommercialPayList = JObject.Parse("{\"alipay\":\"1\",\"wxpay\":\"1\",\"pay.best\":\"1\",\"ccb_dgpay\":\"1\"}");
 
-            Directory.CreateDirectory(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data"));
-            const string columns = "Company,NickName,ShopName,AddTime,Buyer_Account,Buyer_Id,Is_Refund,OrderId,Payment,PayMoney,PayStatus,PayTime,PayType,Reason,RefundMoney,RefundTime,TradeNo,Pri_Paymoney,CouponDiscount,StoreDiscount,Dis_Name,TotalMoney,IsLocal,SuNum,SuMoney,FailNum,FaliMoney,CancelNum,CancelMoney,RefundNum,Remarks,Bank_Type,is_pre,pretime,mchnt_order_no,auth_mid,PreRemarks";
-            new ClientDBService(new ClientDBRepository()).CreateTableInfo("OrderItem", columns.Split(',').Select(name =>
-            {
-                Type type = typeof(OrderItem).GetProperty(name).PropertyType;
-                return new ColumnItem { Name = name, Len = 50, IsNull = true, Type = type == typeof(string) ? SqlDbTypeEnum.NVarChar : type == typeof(float?) ? SqlDbTypeEnum.Decimal : SqlDbTypeEnum.Int };
-            }).ToList());
+            LocalRecordTests.CreateLocalStore();
         }
 
         /// <summary>替身上顾客用这个付款码付款；返回订单</summary>
