@@ -367,7 +367,6 @@ namespace MelreRo.FenneVex.App.UControl
             // pbPlugInImage
             // 
             this.pbPlugInImage.Cursor = System.Windows.Forms.Cursors.Default;
-            this.pbPlugInImage.ImageLocation = "http://192.168.1.250/Images/plugin_card.png";
             this.pbPlugInImage.Location = new System.Drawing.Point(10, 10);
             this.pbPlugInImage.Margin = new System.Windows.Forms.Padding(3, 4, 3, 4);
             this.pbPlugInImage.Name = "pbPlugInImage";
