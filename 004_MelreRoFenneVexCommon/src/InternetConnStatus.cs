@@ -1,4 +1,5 @@
 using System;
+using System.Net;
 using System.Net.NetworkInformation;
 using System.Net.Sockets;
 
@@ -30,7 +31,7 @@ namespace MelreRo.FenneVex.Common
         }
 
         /// <summary>
-        /// TCP 连接检测 Url（host 或 host:port，默认端口 80），连上返回 true
+        /// TCP 连接检测 Url（host 或 host:port，默认端口 80），连上返回 true；该地址设有默认代理时检测代理
         /// </summary>
         public static bool Tcping(PingReff reff)
         {
@@ -47,12 +48,20 @@ namespace MelreRo.FenneVex.Common
             }
             try
             {
+                var target = new Uri("http://" + host + ":" + port + "/");
+                var proxy = WebRequest.DefaultWebProxy;
+                if (proxy != null && !proxy.IsBypassed(target))
+                {
+                    target = proxy.GetProxy(target);
+                    host = target.Host;
+                    port = target.Port;
+                }
                 using (var client = new TcpClient())
                 {
                     return client.ConnectAsync(host, port).Wait(Timeout) && client.Connected;
                 }
             }
-            catch (Exception ex) when (ex is AggregateException || ex is SocketException || ex is ArgumentException)
+            catch (Exception ex) when (ex is AggregateException || ex is SocketException || ex is ArgumentException || ex is UriFormatException)
             {
                 return false;
             }
