@@ -405,6 +405,13 @@ namespace MelreRo.FenneVex.Application
             {
                 ProxyConfig = new MelreRo.FenneVex.Domain.Config.ProxyConfig();
             }
+            // 设了代理地址时，本进程的请求都经它发出（默认代理）
+            if (!string.IsNullOrWhiteSpace(ProxyConfig.ProxyAddress))
+            {
+                int port;
+                int.TryParse(ProxyConfig.ProxyPort, out port);
+                System.Net.WebRequest.DefaultWebProxy = new System.Net.WebProxy(ProxyConfig.ProxyAddress, port);
+            }
             #endregion
 
             #region 未结算单保存路径
