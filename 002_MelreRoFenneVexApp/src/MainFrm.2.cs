@@ -347,6 +347,12 @@ namespace MelreRo.FenneVex.App
                 SerialPortService.Instance.StopListenSerialPort();
             }
 
+            //智付通道识别支付码：扫码枪钩子，与设置保存时一致
+            if (GlobalCacheService.Instance.ProgramConfig.AutoIdentifyingPaymentCodes)
+            {
+                LogUtil.BehaviorLog("install hook " + mainInstallHook());
+            }
+
             //监测是否选中窗体句柄抓取
             if (GlobalCacheService.Instance.ProgramConfig.DistinguishMode == DistinguishMode.WindowHandle)
             {
