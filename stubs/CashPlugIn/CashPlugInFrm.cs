@@ -39,6 +39,7 @@ namespace MelreRo.FenneVex.Plugin.Cash
         {
             _appContext = appContext;
             FormBorderStyle = FormBorderStyle.None;
+            Dock = DockStyle.Fill;
             BackColor = Color.FromArgb(248, 248, 248);
             KeyPreview = true;
             var btnRefund = new Button { Text = "退款" };
