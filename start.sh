@@ -65,4 +65,7 @@ if [ "$(id -u)" = 0 ]; then
 fi
 
 cd "$app"
-FONTCONFIG_FILE=$root/stubs/fonts/fonts.conf MONO_IOMAP=all http_proxy="http://127.0.0.1:$port" mono MelreRo.FenneVex.App.exe
+# TEMP: the Windows temp folder variable the settings window reads
+TEMP=${TEMP:-/tmp} FONTCONFIG_FILE=$root/stubs/fonts/fonts.conf MONO_IOMAP=all http_proxy="http://127.0.0.1:$port" mono MelreRo.FenneVex.App.exe
+# the program restarts itself as a new process (after a proxy change, or from the mini window)
+while pgrep -f "mono.*MelreRo.FenneVex.App.exe" >/dev/null; do sleep 1; done
