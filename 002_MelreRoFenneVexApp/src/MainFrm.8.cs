@@ -102,16 +102,16 @@
                                           // The pay-type form is released first, and the keyboard
                                           // form after it, so the capture result opens on a clean
                                           // slate.
-                                          _memberpayTypeFrm.Close();
-                                          _memberpayTypeFrm.Dispose();
+                                          _memberpayTypeFrm?.Close();
+                                          _memberpayTypeFrm?.Dispose();
                                           _memberpayTypeFrm = null;
 
                                           if (checkNotExitsMemberKeyFrm() == true)
                                           {
                                               return;
                                           }
-                                          _memberkeyboardForPayFrm.Close();
-                                          _memberkeyboardForPayFrm.Dispose(); _memberkeyboardForPayFrm = null;
+                                          _memberkeyboardForPayFrm?.Close();
+                                          _memberkeyboardForPayFrm?.Dispose(); _memberkeyboardForPayFrm = null;
 
                                           // XYWH is "x,y,width,height" in screen pixels, and
                                           // "0,0,0,0" or empty means no capture area is set. For
