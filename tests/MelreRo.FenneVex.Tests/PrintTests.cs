@@ -36,7 +36,7 @@ namespace MelreRo.FenneVex.Tests
             };
             string[] before = Directory.GetFiles(OutDir, "*.pdf");
 
-            new PrintUtil(PrinterSize.Width80mm).Print(Printer, items);
+            new PrintUtil(PrinterSize.Width80mm).Print(Printer + ",驱动", items); // as the settings store it: "name,type"
 
             string pdf = null;
             for (int i = 0; i < 120 && (pdf == null || Run("lpstat", "-o " + Printer) != ""); i++)

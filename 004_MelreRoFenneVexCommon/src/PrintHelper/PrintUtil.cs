@@ -42,7 +42,7 @@ namespace MelreRo.FenneVex.Common.PrintHelper
         public PrinterSize PaperSizeEnum { get; set; }
 
         /// <summary>
-        /// 在指定打印机上打印；打印机不存在时抛出异常
+        /// 在指定打印机上打印；打印机不存在时抛出异常。设置里的打印机写作"名称,类型"，逗号前是打印机名
         /// </summary>
         public void Print(string printerName, ContentProperty[] contents)
         {
@@ -62,7 +62,7 @@ namespace MelreRo.FenneVex.Common.PrintHelper
                     g.ScaleTransform(Zoom, Zoom);
                     Layout(g, contents, true);
                 }
-                doc.PrinterSettings.PrinterName = printerName;
+                doc.PrinterSettings.PrinterName = printerName.Split(',')[0];
                 doc.PrintController = new StandardPrintController();
                 doc.DefaultPageSettings.PaperSize = new PaperSize(PaperSizeEnum.ToString(), _width, (int)Math.Ceiling(height));
                 doc.DefaultPageSettings.Margins = new Margins(0, 0, 0, 0);
