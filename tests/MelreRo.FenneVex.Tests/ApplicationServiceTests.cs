@@ -29,22 +29,7 @@ namespace MelreRo.FenneVex.Tests
         public ApplicationServiceTests(PayServerFixture server)
         {
             _server = server;
-            SignIn(PayServerFixture.SecretKey);
-        }
-
-        /// <summary>程序配置指向替身，像 WelcomFrm 一样取店铺信息，再像 LoginFrm 一样经 UserService 登录（它设置 Session）</summary>
-        private void SignIn(string secretKey)
-        {
-            GlobalCacheService.Instance.ProgramConfig = new ProgramConfig
-            {
-                Key = PayServerFixture.Key, SecretKey = secretKey, LfKey = PayServerFixture.LfKey, LfSecretKey = PayServerFixture.LfSecretKey,
-                ServerUrl = _server.BaseUrl, NewServerUrl = _server.BaseUrl, TimeOut = "20",
-            };
-            if (secretKey != PayServerFixture.SecretKey)
-                return;
-            var cm = new CommonResultRepository();
-            GlobalCacheService.Instance.ShopConfig = JsonHelper.Deserialize<ShopConfig>(cm.Request(ServerUrlConfig.GetShopInfoUrl, cm.GetParameters(PayServerFixture.Key, secretKey), true).Data);
-            Assert.Equal(ResultCode.Success, new UserService(new UserRepository(cm)).StaffLogin3("admin", "123456").Result);
+            _server.SignIn();
         }
 
         private static CashService NewCashService()
@@ -118,7 +103,7 @@ namespace MelreRo.FenneVex.Tests
         [Fact]
         public void QrOrderRefusedForAWrongSignIsReportedByItsCodeWithoutPolling()
         {
-            SignIn("notTheSecret");
+            _server.SignIn("notTheSecret");
             OrderItem created = null;
             var result = NewCashService().CrateOrderItem(QrParams("3.00"), (order, qrImage, qrCode) => created = order);
             Assert.False(result.ContainsKey("qrimage"));

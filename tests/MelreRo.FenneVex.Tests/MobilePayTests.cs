@@ -88,14 +88,8 @@ namespace MelreRo.FenneVex.Tests
         /// <summary>像程序一样：配置指向替身，取店铺信息，登录；本地库像程序启动时那样建好；不打印、不等待</summary>
         private void SignInWithLocalStore()
         {
-            GlobalCacheService.Instance.ProgramConfig = new ProgramConfig
-            {
-                Key = PayServerFixture.Key, SecretKey = PayServerFixture.SecretKey, LfKey = PayServerFixture.LfKey, LfSecretKey = PayServerFixture.LfSecretKey,
-                ServerUrl = _server.BaseUrl, NewServerUrl = _server.BaseUrl, TimeOut = "20", PayCompleteSecond = 0,
-            };
-            var cm = new CommonResultRepository();
-            GlobalCacheService.Instance.ShopConfig = JsonHelper.Deserialize<ShopConfig>(cm.Request(ServerUrlConfig.GetShopInfoUrl, cm.GetParameters(PayServerFixture.Key, PayServerFixture.SecretKey), true).Data);
-            Assert.Equal(ResultCode.Success, new UserService(new UserRepository(cm)).StaffLogin3("admin", "123456").Result);
+            _server.SignIn();
+            GlobalCacheService.Instance.ProgramConfig.PayCompleteSecond = 0;
             GlobalCacheService.Instance.PrintConfig = new PrintConfig { PrintName = "关闭打印功能" };
             GlobalCacheService.Instance.CommercialPayList = JObject.Parse("{\"alipay\":\"1\",\"wxpay\":\"1\",\"pay.best\":\"1\",\"ccb_dgpay\":\"1\"}");
 
