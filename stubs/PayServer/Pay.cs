@@ -317,7 +317,9 @@ namespace PayServer
                 case "query_order":
                     return o == null || o.Kind == "deposit" ? Util.NFail("1004", "订单不存在") : Util.NOk(o.ToJson());
                 case "order_list":
-                    return Util.NList(OrderList(r, x => cash ? x.Kind == "cash" : x.Kind != "deposit"), r["page_no"], r["page_size"]);
+                    // 列表（同步、流水单）里非现金和现金订单分开，现金的在 /payapi/cash/；按订单号查时哪种都查得到
+                    var orders = OrderList(r, x => cash ? x.Kind == "cash" : x.Kind != "deposit" && (r["orderid"] != "" || x.Kind != "cash")).ToList();
+                    return r["orderid"] != "" && orders.Count == 0 ? Util.NFail("1004", "订单不存在") : Util.NList(orders, r["page_no"], r["page_size"]);
                 case "cancel_order":
                     return Cancel(o) ? Util.NOk(o.ToJson()) : Util.NFail("1005", "订单不能撤销");
                 case "refund_order":
