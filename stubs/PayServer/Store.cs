@@ -176,6 +176,7 @@ namespace PayServer
                 ["orderid"] = OrderId, ["mch_orderid"] = OrderId, ["mchnt_order_no"] = OrderId,
                 ["trade_no"] = TradeNo, ["tradeno"] = TradeNo,
                 ["paymoney"] = money, ["pri_paymoney"] = money, ["totalmoney"] = money,
+                ["buyer_pay_amount"] = money,
                 ["receipt_amount"] = Util.Money(Money - RefundMoney),
                 ["coupon_fee"] = "0.00", ["coupondiscount"] = "0.00", ["storediscount"] = "0.00", ["dis_name"] = "",
                 ["paystatus"] = PayStatus.ToString(), ["paytime"] = PayTime.ToString(),
