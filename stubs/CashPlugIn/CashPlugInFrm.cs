@@ -1,5 +1,6 @@
 // Stand-in for the maker's cash module (see CashPlugIn.cs): its screen, with the members the
-// program calls on the form registered as "CashPlugInFrm".
+// program calls on the form registered as "CashPlugInFrm", and the order list, order-list slip,
+// refund log and settlement reprint it offers through CashService.
 using MelreRo.FenneVex.Application;
 using MelreRo.FenneVex.Common;
 using MelreRo.FenneVex.Domain;
@@ -14,12 +15,14 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Globalization;
 using System.Linq;
+using System.Text;
 using System.Windows.Forms;
 
 namespace MelreRo.FenneVex.Plugin.Cash
 {
     /// <summary>
-    /// 收款界面：金额框和收款按钮启动付款控件（005 PayChannelControl）；本班汇总、退款、交班结算
+    /// 收款界面：金额框和收款按钮启动付款控件（005 PayChannelControl）；本班汇总、退款、交班结算；
+    /// 订单流水（同步、筛选、打印、退款记录）和结算记录补打
     /// </summary>
     public class CashPlugInFrm : BaseForm
     {
@@ -34,6 +37,20 @@ namespace MelreRo.FenneVex.Plugin.Cash
         private readonly Button btnSure = new Button { Text = "收款" };
         private readonly Label lblSummary = new Label();
         private readonly Label lblGoodsKey = new Label();
+        private readonly DateTimePicker dtpDay = new DateTimePicker { Format = DateTimePickerFormat.Custom, CustomFormat = "yyyy-MM-dd" };
+        private readonly ComboBox cboPayment = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList };
+        private readonly ComboBox cboStatus = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList };
+        private readonly TextBox txtOrderId = new TextBox();
+        private readonly ListView lvOrders = new ListView { View = View.Details, FullRowSelect = true, HideSelection = false, MultiSelect = false };
+        private readonly Label lblOrders = new Label();
+        private readonly ComboBox cboSettlements = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList };
+        private List<SettlementItem> _settlements = new List<SettlementItem>();
+
+        /// <summary>
+        /// 状态筛选的名称和 GetOrderList 的状态码（4 已支付未退款、1 有退款、0 未支付、3 已撤销）
+        /// </summary>
+        private static readonly string[] StatusNames = { "全部状态", "已支付", "已退款", "未支付", "已撤销" };
+        private static readonly int[] StatusCodes = { -1, 4, 1, 0, 3 };
 
         public CashPlugInFrm(IAppContext appContext)
         {
@@ -53,6 +70,40 @@ namespace MelreRo.FenneVex.Plugin.Cash
             payChannelControl = new PayChannelControl { Location = new Point(20, 90) };
             Controls.AddRange(new Control[] { lblSummary, txtMoney, btnSure, btnRefund, btnSettlement, lblGoodsKey, payChannelControl });
 
+            // 订单流水：所选日期的本地流水，按支付方式、状态、订单号筛选；结算记录补打
+            var btnQuery = new Button { Text = "查询" };
+            var btnSync = new Button { Text = "同步订单" };
+            var btnPrintList = new Button { Text = "打印流水" };
+            var btnRefundLog = new Button { Text = "退款记录" };
+            var btnRePrint = new Button { Text = "补打结算单" };
+            cboPayment.Items.Add("全部支付方式");
+            cboPayment.SelectedIndex = 0;
+            cboStatus.Items.AddRange(StatusNames);
+            cboStatus.SelectedIndex = 0;
+            lvOrders.Columns.Add("订单号", 150);
+            lvOrders.Columns.Add("时间", 130);
+            lvOrders.Columns.Add("支付方式", 70);
+            lvOrders.Columns.Add("金额", 60);
+            lvOrders.Columns.Add("状态", 110);
+            dtpDay.SetBounds(330, 90, 110, 24);
+            cboPayment.SetBounds(445, 90, 100, 24);
+            cboStatus.SetBounds(550, 90, 80, 24);
+            txtOrderId.SetBounds(635, 90, 140, 24);
+            btnQuery.SetBounds(780, 88, 80, 28);
+            lvOrders.SetBounds(330, 125, 530, 290);
+            lblOrders.SetBounds(330, 420, 530, 24);
+            btnSync.SetBounds(330, 448, 100, 28);
+            btnPrintList.SetBounds(440, 448, 100, 28);
+            btnRefundLog.SetBounds(550, 448, 100, 28);
+            cboSettlements.SetBounds(330, 492, 420, 24);
+            btnRePrint.SetBounds(760, 490, 100, 28);
+            Controls.AddRange(new Control[] { dtpDay, cboPayment, cboStatus, txtOrderId, btnQuery, lvOrders, lblOrders, btnSync, btnPrintList, btnRefundLog, cboSettlements, btnRePrint });
+            btnQuery.Click += (sender, e) => QueryOrders();
+            btnSync.Click += (sender, e) => SyncOrders();
+            btnPrintList.Click += (sender, e) => PrintOrderList();
+            btnRefundLog.Click += (sender, e) => ShowRefundLog();
+            btnRePrint.Click += (sender, e) => RePrintSettlement();
+
             btnSure.Click += (sender, e) => Pay();
             btnRefund.Click += (sender, e) => SelectOderInfor();
             btnSettlement.Click += (sender, e) => AutoSettlement(false, null, "您未有未打印结算单的权限");
@@ -61,7 +112,7 @@ namespace MelreRo.FenneVex.Plugin.Cash
             payChannelControl.Init(_cashService, new Dictionary<string, Action> { { "resultAction", () => { enableSureBtn(); dyClean(); reloadSummCtrText(); } } },
                 appContext.MainHandle, IntPtr.Zero, GlobalCacheService.Instance.ShopConfig.GetPayChannelAuthority());
             changeGoodsKeyText(GlobalCacheService.Instance.ProgramConfig.GoodsKey);
-            Load += (sender, e) => reloadSummCtrText();
+            Load += (sender, e) => { reloadSummCtrText(); QueryOrders(); LoadSettlements(); };
         }
 
         /// <summary>
@@ -217,6 +268,7 @@ namespace MelreRo.FenneVex.Plugin.Cash
             var print = _cashService.SummaryPrint(summary, start > 0 ? UnixTimeUtil.UnixTimeToDateTime(start) : DateTime.Today.ToString("yyyy-MM-dd HH:mm:ss"), UnixTimeUtil.UnixTimeToDateTime(end));
             item.PrintStatus = print.Result == ResultCode.Success ? 1 : 0;
             _cashService.AddSettlement(item);
+            LoadSettlements();
 
             // 新结算周期：先记在本地，再告诉服务器
             var config = GlobalCacheService.Instance.ProgramConfig;
@@ -242,6 +294,110 @@ namespace MelreRo.FenneVex.Plugin.Cash
                 frm.ShowDialog(this);
             }
             reloadSummCtrText();
+        }
+
+        /// <summary>
+        /// 本地流水里所选日期的订单，按筛选条件；不按支付方式筛选时，支付方式的选项取自列出的订单
+        /// </summary>
+        private void QueryOrders()
+        {
+            DateTime day = dtpDay.Value.Date;
+            string payment = cboPayment.SelectedIndex > 0 ? (string)cboPayment.SelectedItem : "";
+            var info = new WaterOrderInfo();
+            var orders = _cashService.GetOrderList(txtOrderId.Text.Trim(), payment, StatusCodes[cboStatus.SelectedIndex], UnixTimeUtil.GetUnixTime(day),
+                UnixTimeUtil.GetUnixTime(day.AddDays(1).AddSeconds(-1)), info, new Page { CurrentPage = 1, PageSize = 100 });
+            lvOrders.Items.Clear();
+            foreach (var o in orders)
+            {
+                string status = o.PayStatus == 1 ? "已支付" : o.PayStatus == 2 ? "已撤销" : "未支付";
+                if (o.RefundMoney > 0)
+                    status += string.Format("，已退 {0:0.00}", o.RefundMoney);
+                lvOrders.Items.Add(new ListViewItem(new[] { o.OrderId, UnixTimeUtil.UnixTimeToDateTime(o.AddTime ?? 0), o.Payment, string.Format("{0:0.00}", o.PayMoney), status }) { Tag = o });
+            }
+            lblOrders.Text = string.Format("共 {0} 笔，有效订单 {1} 笔 {2:0.00} 元", orders.Count, info.OrderNum, info.Amount);
+            if (payment == "")
+            {
+                cboPayment.Items.Clear();
+                cboPayment.Items.Add("全部支付方式");
+                cboPayment.Items.AddRange(orders.Select(o => o.Payment).Where(p => !string.IsNullOrEmpty(p)).Distinct().ToArray<object>());
+                cboPayment.SelectedIndex = 0;
+            }
+        }
+
+        /// <summary>
+        /// 把服务器上所选日期的订单（非现金和现金）同步进本地流水
+        /// </summary>
+        private void SyncOrders()
+        {
+            string message;
+            DateTime day = dtpDay.Value.Date;
+            _cashService.SyncData(out message, 0, 0, day.ToString("yyyy-MM-dd 00:00:00"), day.ToString("yyyy-MM-dd 23:59:59"));
+            QueryOrders();
+            LFMessageBox.Show(message);
+        }
+
+        /// <summary>
+        /// 打印所选日期已支付订单的流水单
+        /// </summary>
+        private void PrintOrderList()
+        {
+            DateTime day = dtpDay.Value.Date;
+            var result = _cashService.CashPlugOrderListPrit(day.ToString("yyyy-MM-dd 00:00:00"), day.ToString("yyyy-MM-dd 23:59:59"));
+            LFMessageBox.Show(result.Result == ResultCode.Success ? "订单流水已打印" : result.Message);
+        }
+
+        /// <summary>
+        /// 选中订单的退款记录：退款日志，再查退款单号（现金订单查现金退款，其它按支付方式，同退款小票）
+        /// </summary>
+        private void ShowRefundLog()
+        {
+            var order = lvOrders.SelectedItems.Count > 0 ? (OrderItem)lvOrders.SelectedItems[0].Tag : null;
+            if (order == null)
+            {
+                LFMessageBox.Show("请先在列表中选择订单");
+                return;
+            }
+            var log = _cashService.GetOrderRefundLog(order.OrderId);
+            if (log.Result != ResultCode.Success)
+            {
+                LFMessageBox.Show(log.Message);
+                return;
+            }
+            var config = GlobalCacheService.Instance.ProgramConfig;
+            var refunds = order.Payment == "cash"
+                ? _cashService.GetNewCashQuery_Refund("query.refund", config.Key, order.OrderId, config.SecretKey, "", "")
+                : _cashService.GetNewQuery_Refund(_cashService.service_convent(order.Payment, order.Bank_Type), config.Key, order.OrderId, config.SecretKey, "", "");
+            var text = new StringBuilder(string.Format("订单 {0} 退款 {1} 笔", order.OrderId, log.Data.Count));
+            foreach (var item in log.Data.List ?? new List<OrderRefundItem>())
+                text.AppendFormat("\r\n{0}  {1} 元  {2}  {3}", UnixTimeUtil.UnixTimeToDateTime((int)Num(item.Refundtime)), item.Refundmoney, item.Reason, item.Staff);
+            if (refunds.Result == ResultCode.Success)
+            {
+                foreach (dynamic item in (List<object>)refunds.Data)
+                    text.AppendFormat("\r\n退款单号 {0}", item.refund_no);
+            }
+            LFMessageBox.Show(text.ToString(), "退款记录");
+        }
+
+        /// <summary>
+        /// 当前收银员的结算记录（新的在前）
+        /// </summary>
+        private void LoadSettlements()
+        {
+            _settlements = _cashService.GetSettlementItemList(new Page { CurrentPage = 1, PageSize = 20 }) ?? new List<SettlementItem>();
+            cboSettlements.Items.Clear();
+            foreach (var s in _settlements)
+                cboSettlements.Items.Add(string.Format("{0} 结算  收款 {1} 笔 {2:0.00} 元", UnixTimeUtil.UnixTimeToDateTime(s.EndTime), s.Total_paid_count, s.Total_paymoney));
+            if (cboSettlements.Items.Count > 0)
+                cboSettlements.SelectedIndex = 0;
+        }
+
+        /// <summary>
+        /// 补打所选的结算单（标为重打）
+        /// </summary>
+        private void RePrintSettlement()
+        {
+            var result = _cashService.PrintSettlementVoucher(cboSettlements.SelectedIndex >= 0 ? _settlements[cboSettlements.SelectedIndex] : null, true);
+            LFMessageBox.Show(result.Result == ResultCode.Success ? "结算单已补打" : result.Message);
         }
 
         private NewResponseModel Summary(int mid)
