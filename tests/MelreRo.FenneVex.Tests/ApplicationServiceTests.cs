@@ -57,6 +57,27 @@ namespace MelreRo.FenneVex.Tests
             return (string)pay["orderid"];
         }
 
+        /// <summary>现金收款，如 uc_CashPayType</summary>
+        private static string PaidCashOrder(CashService cashService, string money)
+        {
+            return cashService.NewCashPay("pay.order", PayServerFixture.Key, money, "现金消费", GlobalCacheService.Instance.GuidValue, PayServerFixture.SecretKey, 0, "", "", "").Data.orderid;
+        }
+
+        private static string Today(string time)
+        {
+            return DateTime.Today.ToString("yyyy-MM-dd ") + time;
+        }
+
+        /// <summary>打印到替身打印机 ReceiptPDF，等它写出新的 PDF</summary>
+        private static void PrintsToTheReceiptPrinter(Func<ResultCode> print)
+        {
+            GlobalCacheService.Instance.PrintConfig = new PrintConfig { PrintName = "ReceiptPDF" };
+            const string spool = "/var/spool/cups-pdf/receipt";
+            string[] before = Directory.GetFiles(spool, "*.pdf");
+            Assert.Equal(ResultCode.Success, print());
+            WaitFor(() => Directory.GetFiles(spool, "*.pdf").Except(before).Any());
+        }
+
         private static void WaitFor(Func<bool> done)
         {
             var watch = Stopwatch.StartNew();
@@ -203,6 +224,82 @@ namespace MelreRo.FenneVex.Tests
             string[] before = Directory.GetFiles(spool, "*.pdf");
             Assert.Equal(ResultCode.Success, service.PrintVoucher(accepted, OnlineOrderTypeEnum.Food).Result);
             WaitFor(() => Directory.GetFiles(spool, "*.pdf").Except(before).Any());
+        }
+
+        [Fact]
+        public void SyncBringsTheDaysOrdersWithTheirRefundsIntoTheLocalLog()
+        {
+            LocalRecordTests.CreateLocalStore();
+            var cashService = NewCashService();
+            string card = PaidBarcodeOrder(cashService, "9.00"), cash = PaidCashOrder(cashService, "4.00");
+            Assert.Equal(ResultCode.Success, cashService.Refund(card, "2.00", "退货", "admin", "123456", PayTypeEnum.WeiXinPay).Result);
+
+            string message;
+            cashService.SyncData(out message, 0, 0, Today("00:00:00"), Today("23:59:59"));
+
+            Assert.StartsWith("操作记录", message);
+            Assert.Equal(2f, cashService.GetOrderItemByOrderId(card).RefundMoney);
+            Assert.Equal("cash", cashService.GetOrderItemByOrderId(cash).Payment);
+        }
+
+        [Fact]
+        public void OrderListOfTheLocalLogIsFilteredByPayTypeStatusAndOrderNumber()
+        {
+            LocalRecordTests.CreateLocalStore();
+            var cashService = NewCashService();
+            int now = UnixTimeUtil.GetUnixTime(DateTime.Now);
+            // 如付款界面记下的流水
+            var card = new OrderItem { OrderId = "W" + DateTime.Now.Ticks, AddTime = now, Payment = "wxpay", PayMoney = 7f, PayStatus = 1, Is_Refund = 1, RefundMoney = 2f };
+            var cash = new OrderItem { OrderId = "C" + DateTime.Now.Ticks, AddTime = now, Payment = "cash", PayMoney = 3f, PayStatus = 1, Is_Refund = 0 };
+            Assert.True(cashService.AddOrderWaterItem(card) && cashService.AddOrderWaterItem(cash));
+            Func<string, string, int, List<string>> list = (orderId, payment, status) => cashService.GetOrderList(orderId, payment, status, now - 60, now + 60,
+                new WaterOrderInfo(), new Page { CurrentPage = 1, PageSize = 500 }).ConvertAll(o => o.OrderId);
+
+            Assert.Contains(cash.OrderId, list("", "cash", -1));
+            Assert.DoesNotContain(card.OrderId, list("", "cash", -1));
+            Assert.Contains(card.OrderId, list("", "", 1));
+            Assert.DoesNotContain(card.OrderId, list("", "", 4));
+            Assert.Equal(new[] { cash.OrderId }, list(cash.OrderId, "", -1));
+            Assert.Empty(list("20000101000000000", "", -1)); // 本地和服务器都没有
+        }
+
+        [Fact]
+        public void OrderListSlipOfTheDayReachesThePrinterAndADayWithoutOrdersIsRefused()
+        {
+            var cashService = NewCashService();
+            PaidBarcodeOrder(cashService, "5.50");
+            PaidCashOrder(cashService, "2.00");
+
+            PrintsToTheReceiptPrinter(() => cashService.CashPlugOrderListPrit(Today("00:00:00"), Today("23:59:59")).Result);
+            Assert.Equal("无订单数据！", cashService.CashPlugOrderListPrit("2000-01-01 00:00:00", "2000-01-01 23:59:59").Message);
+        }
+
+        [Fact]
+        public void RefundQueryListsTheRefundOfACardOrderAndOfACashOrder()
+        {
+            var cashService = NewCashService();
+            string card = PaidBarcodeOrder(cashService, "10.00"), cash = PaidCashOrder(cashService, "6.00");
+            cashService.Refund(card, "4.00", "退货", "admin", "123456", PayTypeEnum.WeiXinPay);
+            cashService.Refund(cash, "1.50", "找零", "admin", "123456", PayTypeEnum.CashPay);
+
+            // 如退款小票：现金订单查现金退款，其它按支付方式
+            var cardRefunds = cashService.GetNewQuery_Refund(cashService.service_convent("wxpay", "pay"), PayServerFixture.Key, card, PayServerFixture.SecretKey, "", "");
+            var cashRefunds = cashService.GetNewCashQuery_Refund("query.refund", PayServerFixture.Key, cash, PayServerFixture.SecretKey, "", "");
+            Assert.Equal("4.00", (string)((dynamic)Assert.Single((List<object>)cardRefunds.Data)).refundmoney);
+            Assert.Equal("1.50", (string)((dynamic)Assert.Single((List<object>)cashRefunds.Data)).refundmoney);
+        }
+
+        [Fact]
+        public void PastSettlementOfThisCashierIsListedAndReprinted()
+        {
+            LocalRecordTests.CreateLocalStore();
+            var cashService = NewCashService();
+            int now = UnixTimeUtil.GetUnixTime(DateTime.Now);
+            var settled = new SettlementItem { GuidValue = Guid.NewGuid().ToString(), StartTime = now - 3600, EndTime = now, mid = GlobalCacheService.Instance.Session.Id, Total_paid_count = 2, Total_paymoney = 12.5 };
+            Assert.True(cashService.AddSettlement(settled));
+
+            var past = cashService.GetSettlementItemList(new Page { CurrentPage = 1, PageSize = 20 }).Single(s => s.GuidValue == settled.GuidValue);
+            PrintsToTheReceiptPrinter(() => cashService.PrintSettlementVoucher(past, true).Result);
         }
 
         [Theory]
