@@ -32,6 +32,25 @@ if [ ! -f "$run/paydata.json" ]; then
                  "rule_id": "1,11,17,18,19", "rule_name": "manager", "is_cash": "1", "is_cross_device": "1" } ]
   } ],
   "notices": [ { "title": "Welcome", "cont": "Hello", "pubtime": "1700000000" } ],
+  "koubei": {
+    "shops": [ { "shop_id": "S01", "user_id": "2088000000000001", "main_shop_name": "Demo Store", "branch_shop_name": "Main", "refund_pwd": "666666" } ],
+    "orders": [
+      { "out_trade_no": "K001", "trade_no": "T001", "trade_status": "TRADE_SUCCESS", "order_status": "603", "subject": "Lunch", "user_id": "2088000000000001",
+        "shop_id": "S01", "shop_name": "Demo Store", "table_num": "A1", "total_amount": "30.00", "receipt_amount": "30.00", "buyer_pay_amount": "30.00",
+        "invoice_amount": "30.00", "point_amount": "0", "refund": "0", "gmt_create": "1796126400", "gmt_payment": "1796126405",
+        "buyer_logon_id": "buyer@demo", "detail": "[{\"food_id\":1,\"subject\":\"Noodles\",\"price\":\"15.00\",\"num\":2}]",
+        "fund_bill_list": "[{\"amount\":\"30.00\",\"fundchannel\":\"ALIPAYACCOUNT\"}]" } ],
+    "reserves": [
+      { "out_trade_no": "R001", "trade_no": "T101", "trade_status": "TRADE_SUCCESS", "order_status": "600", "subject": "Room for 4", "user_id": "2088000000000001",
+        "shop_id": "S01", "shop_name": "Demo Store", "total_amount": "100.00", "receipt_amount": "100.00", "invoice_amount": "100.00", "point_amount": "0",
+        "contact": "Li Lei", "tel": "13800000000", "product_name": "Small room", "product_type": "1", "reserve_time": "2026-12-20 18:00:00", "duration": "2",
+        "period": "evening", "gmt_create": "1796119200", "gmt_payment": "1796119205", "fund_bill_list": "[]" } ],
+    "tables": [ { "user_id": "2088000000000001", "shop_id": "S01", "table_id": "1", "table_num": "A1", "table_name": "Window", "max": 4, "mix": 1, "table_type": "1", "table_status": "1" } ],
+    "products": [ { "product_id": "P01", "user_id": "2088000000000001", "shop_id": "S01", "subject": "Small room", "original_price": "120.00", "price": "100.00", "product_status": 1 } ],
+    "tickets": [ { "ticket_code": "888800001111", "user_id": "2088000000000001", "shop_id": "S01", "item_id": "I01", "item_name": "Coffee voucher", "use_shop_name": "Demo Store", "ticket_trans_id": "TT01",
+                   "original_price": "20.00", "current_price": "15.00", "buyer_pay_amount": "15.00", "receipt_amount": "15.00", "discount_amount": "5.00",
+                   "koubei_subsidy_amount": "0", "invoice_amount": "15.00" } ]
+  },
   "update": { "versionCode": "1.0.0", "version": "1.0.0", "downurl": "", "updatecate": "" }
 }
 EOF

@@ -5,6 +5,7 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
+using MelreRo.FenneVex.Common;
 using Newtonsoft.Json.Linq;
 
 namespace PayServer
@@ -129,6 +130,11 @@ namespace PayServer
             string[] keys = { "user_id", "shop_id", "out_trade_no", "trade_no", "table_num", "table_id", "ticket_code", "product_id" };
             Func<string, JObject> one = t => Store.Table("koubei", t).Children<JObject>().FirstOrDefault(x => Util.Match(x, r, keys));
             JObject row;
+            // 退款（和预订改成退款中、已退款）要门店的退款密码（明文或小写 MD5）
+            if ((r.Name == "ktv_refund" || r.Name == "edit_reserve" && (r["refund_pwd"] != "" || r["order_status"] == "607" || r["order_status"] == "672")) && !RefundPwdOk(r))
+            {
+                return KFail("退款密码错误");
+            }
             switch (r.Name)
             {
                 case "get_koubei_shop":
@@ -153,7 +159,7 @@ namespace PayServer
                         return KFail("券码不存在或已核销");
                     }
                     row.Remove();
-                    row["use_date"] = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
+                    row["use_date"] = DateTimeOffset.Now.ToUnixTimeSeconds().ToString();
                     row["use_shop_id"] = r["shop_id"];
                     row["request_id"] = Store.NewId();
                     Store.Table("koubei", "verifies").Add(row);
@@ -224,6 +230,13 @@ namespace PayServer
             return null;
         }
 
+        private bool RefundPwdOk(Request r)
+        {
+            var shop = Store.Table("koubei", "shops").Children<JObject>().FirstOrDefault(x => Util.Match(x, r, "shop_id"));
+            string pwd = shop == null ? null : (string)shop["refund_pwd"];
+            return string.IsNullOrEmpty(pwd) || r["refund_pwd"] == pwd || string.Equals(r["refund_pwd"], EncryptUtil.Md5(pwd), StringComparison.OrdinalIgnoreCase);
+        }
+
         private JObject KList(Request r, string table, string name)
         {
             var rows = Store.Table("koubei", table).Children<JObject>()
@@ -231,7 +244,7 @@ namespace PayServer
             var page = Util.Page(rows, r["page_no"], r["page_size"], out int total, out int pages, out int current);
             return KOk(new JObject
             {
-                ["total_items"] = total, ["page_size"] = r["page_size"], ["total_page_no"] = pages, ["current_page_no"] = current,
+                ["total_items"] = total, ["page_size"] = Util.Int(r["page_size"]) > 0 ? Util.Int(r["page_size"]) : total, ["total_page_no"] = pages, ["current_page_no"] = current,
                 [name] = new JArray(page),
             });
         }
