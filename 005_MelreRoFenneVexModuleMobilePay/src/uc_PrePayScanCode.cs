@@ -583,11 +583,11 @@ namespace MelreRo.FenneVex.Module.MobilePay
             else
             {
                 #region 小结界面，关闭小结界面上微信公众号支付，显示小结界面
-                (this.Parent as PayChannelControl).UnActiveEx();
+                (this.Parent as PrePayChannelControl).UnActiveEx();
 
-                // The cashier-plugin handle is read from the window cache. A zero handle means
-                // that form is not present.
-                if (GlobalCacheService.Instance.WindFrmIntPtrs["CashPlugInFrm"] != IntPtr.Zero)//收银插件界面
+                // The cashier-plugin handle is read from the window cache. A missing or zero
+                // handle means that form is not present.
+                if (GlobalCacheService.Instance.WindFrmIntPtrs.ContainsKey("CashPlugInFrm") && GlobalCacheService.Instance.WindFrmIntPtrs["CashPlugInFrm"] != IntPtr.Zero)//收银插件界面
                 {
                     ((dynamic)Control.FromHandle(GlobalCacheService.Instance.WindFrmIntPtrs["CashPlugInFrm"])).enableSureBtn();//付款成功后，让确认按钮使能
                     ((dynamic)Control.FromHandle(GlobalCacheService.Instance.WindFrmIntPtrs["CashPlugInFrm"])).dyClean();//将微信界面隐藏
