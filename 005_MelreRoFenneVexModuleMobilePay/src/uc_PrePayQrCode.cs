@@ -1213,6 +1213,8 @@ namespace MelreRo.FenneVex.Module.MobilePay
                             PayMoney = float.Parse(money),
                             OperateTime = DateTime.Now,
                             PayChannel = GetPayTypeApiStr(payType).Replace(".qrcode", ""),
+                            Payment = payWaterRequest.Result.m_paytype,
+                            PayType = payWaterRequest.Result.paytype,
                             PayStatus = 0,
                             is_pre = "0",
                             PostNo = GlobalCacheService.Instance.PosConfig.PostNo,
@@ -1715,7 +1717,7 @@ namespace MelreRo.FenneVex.Module.MobilePay
                 //商户小票
                 if (printConfig.IsShoper)
                 {
-                    var shopStatus = _cashService.PrintVoucher(orderItem, PrintTypeEnum.Shop, printLogo);
+                    var shopStatus = _cashService.PrintVoucher(orderItem, PrintTypeEnum.Shop, printLogo, ispre: true);
                     if (shopStatus.Result != ResultCode.Success)
                     {
                         if (!IsDisposed)
@@ -1745,7 +1747,7 @@ namespace MelreRo.FenneVex.Module.MobilePay
                     // ends it early, as the label offers.
                     if (isPrintValidate)
                         this.StartSleepWait(GlobalCacheService.Instance.ProgramConfig.PayCompleteSecond);
-                    var customerStatus = _cashService.PrintVoucher(orderItem, PrintTypeEnum.Customer, printLogo);
+                    var customerStatus = _cashService.PrintVoucher(orderItem, PrintTypeEnum.Customer, printLogo, ispre: true);
                     if (!IsDisposed)
                     {
                         this.Invoke(new Action(() =>
@@ -1899,7 +1901,7 @@ namespace MelreRo.FenneVex.Module.MobilePay
             }
 
             /// <summary>
-            /// 经 ICashService.PrePayOrder 下押金二维码单；Result.result 为 "101" 表示已下单，paycode 为付款码内容
+            /// 经 ICashService.PrePayOrder 下押金二维码单；Result.result 为 "101" 表示已下单，paycode 为付款码内容，m_paytype、paytype 是小票上的钱包和付款方式
             /// </summary>
             public PrePayQrCodeResponse HttpPostRequest(PtCashMoneyToPayMentCommand command)
             {
@@ -1918,7 +1920,9 @@ namespace MelreRo.FenneVex.Module.MobilePay
                         message = (string)response["message"],
                         orderid = (string)response["orderid"],
                         transno = (string)response["trade_no"],
-                        paycode = (string)response["code_url"]
+                        paycode = (string)response["code_url"],
+                        m_paytype = (string)response["m_paytype"],
+                        paytype = (int?)response["paytype"]
                     }
                 };
             }
@@ -1936,6 +1940,8 @@ namespace MelreRo.FenneVex.Module.MobilePay
             public string orderid { get; set; }
             public string transno { get; set; }
             public string paycode { get; set; }
+            public string m_paytype { get; set; }
+            public int? paytype { get; set; }
         }
     }
 }
