@@ -165,7 +165,7 @@ namespace PayServer
         }
 
         /// <summary>
-        /// 订单的全部字段（新旧接口各取所需），数值也用字符串
+        /// 订单的全部字段（新旧接口各取所需），数值也用字符串；结算了的押金实收（pri_paymoney）是结算金额
         /// </summary>
         public JObject ToJson()
         {
@@ -175,7 +175,7 @@ namespace PayServer
             {
                 ["orderid"] = OrderId, ["mch_orderid"] = OrderId, ["mchnt_order_no"] = OrderId,
                 ["trade_no"] = TradeNo, ["tradeno"] = TradeNo,
-                ["paymoney"] = money, ["pri_paymoney"] = money, ["totalmoney"] = money,
+                ["paymoney"] = money, ["pri_paymoney"] = IsPre == 1 ? Util.Money(Finish) : money, ["totalmoney"] = money,
                 ["receipt_amount"] = Util.Money(Money - RefundMoney),
                 ["coupon_fee"] = "0.00", ["coupondiscount"] = "0.00", ["storediscount"] = "0.00", ["dis_name"] = "",
                 ["paystatus"] = PayStatus.ToString(), ["paytime"] = PayTime.ToString(),
