@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
@@ -19,7 +20,7 @@ using Xunit;
 namespace MelreRo.FenneVex.Tests
 {
     /// <summary>
-    /// 005 的付款窗口：金额键盘的规则，付款码按前缀走各钱包，条码付款对着支付服务器替身直到本地流水
+    /// 005 的付款窗口：金额键盘的规则，付款码按前缀走各钱包，条码付款对着支付服务器替身直到本地流水；押金收款到结算
     /// </summary>
     [Collection("PayServer")]
     public class MobilePayTests
@@ -188,6 +189,39 @@ namespace MelreRo.FenneVex.Tests
                     client.UploadString(_server.BaseUrl + "/admin/pay?orderid=" + orderId + "&buyer=buyer@demo", "");
                 WaitFor(() => entered > 0);                                       // 付款成功消息到了本窗口
                 Assert.Equal(1, cashService.GetOrderItemByOrderId(orderId).PayStatus);
+            }
+        }
+
+        [Fact]
+        public void DepositTakenByPayCodeOnTheDepositScreensIsPaidRecordedAndCompletedWithTheFinalAmount()
+        {
+            SignInWithLocalStore();
+            string code = "13" + DateTime.Now.Ticks;
+            using (var host = new Form())
+            {
+                var cashService = new CashService(new OrderRepository(new CommonResultRepository()), new OrderRepository(new CommonResultRepository()), new WinformNotifyService());
+                var deposit = new PrePayChannelControl();
+                host.Controls.Add(deposit);
+                host.Show();
+                int closed = 0;
+                deposit.Init(cashService, new Dictionary<string, Action> { { "resultAction", () => ++closed } }, IntPtr.Zero, IntPtr.Zero, null);
+                deposit.Active("100.00");
+                deposit.Down();                                                   // 备注 → 付款码
+                deposit.Enter();                                                  // 扫码界面
+                JObject paid = null;
+                Task.Run(() => paid = CustomerPaysWithCode(code));
+                deposit.changeBarString(code);                                    // 扫码枪的付款码，回车
+                Call(deposit.uc_ScanCode, "ScanCode", Field<TextBox>(deposit.uc_ScanCode, "txtBarCode"), new KeyEventArgs(Keys.Enter));
+                WaitFor(() => closed > 0 && paid != null);
+
+                OrderItem result = deposit.uc_ScanCode.GetResult();
+                Assert.Equal((string)paid["orderid"], result.OrderId);
+                Assert.Equal("0", result.is_pre);                                 // 押金冻结，未结算
+                Assert.Equal(100f, cashService.GetOrderItemByOrderId(result.OrderId).PayMoney);
+                Assert.Equal("10000", (string)JObject.Parse(cashService.GetPrePayFinish(result.OrderId, "80"))["status"]);
+                OrderStatus finished = cashService.GetPreOrderDepositStatus(result.OrderId).Data;
+                Assert.Equal("1", finished.is_pre);
+                Assert.Equal(80f, finished.Pri_PayMoney);
             }
         }
 
