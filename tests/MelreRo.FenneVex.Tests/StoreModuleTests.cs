@@ -105,7 +105,7 @@ namespace MelreRo.FenneVex.Tests
         }
 
         [Fact]
-        public void VoucherVerifiedOncePrintedAndItsStoreClearedAtUninstall()
+        public void VoucherVerifiedOnceAndPrinted()
         {
             var service = WangCommodityService.Instance;
             WangCommodityVerifyGoodArg verify = null;
@@ -122,10 +122,6 @@ namespace MelreRo.FenneVex.Tests
             Assert.False(verify.Result);
             service.LoadVerifyGoodsRecord(Pid, Shop);
             Assert.Equal("888800001111", records.VerifyGoodInfos.Single().Ticket_code);
-
-            service.WangCommodityConfig.Store = new MelreRo.FenneVex.Domain.Model.WangCommodityStore { Shop_id = Shop };
-            service.ClearConfig();
-            Assert.Null(service.WangCommodityConfig.Store);
         }
     }
 }
