@@ -14,7 +14,7 @@ namespace MelreRo.FenneVex.Infrastructure.Repository
     /// <summary>
     /// 卡券流水Repository
     /// </summary>
-    public class CardCouponsRepository : SqliteCommon, ICardCouponsClientRepository
+    public class CardCouponsRepository : SqliteCommon, ICardCouponsRepository, ICardCouponsClientRepository
     {
         private ICommonResultRepository _commonResultRepository;
 
