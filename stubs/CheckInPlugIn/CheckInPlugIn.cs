@@ -3,6 +3,7 @@
 // loads it from PlugIns\CheckIn\ through IPlugIn and shows its screen, which signs members in
 // through the program's ScannerService.
 using MelreRo.FenneVex.Application;
+using MelreRo.FenneVex.Domain.Model;
 using MelreRo.FenneVex.Infrastructure.Repository;
 using MelreRo.FenneVex.PluginApi;
 
@@ -35,7 +36,7 @@ namespace MelreRo.FenneVex.Plugin.CheckIn
             var txtName = Box();
             AddJob("签到", Caption("卡号"), txtCardNum, Caption("手机号"), txtTel, Caption("姓名"), txtName,
                 Act("签到", () => Show("签到", _scannerService.Scanner(txtCardNum.Text.Trim(), txtTel.Text.Trim(), txtName.Text.Trim()))),
-                Act("签到列表", () => Show("签到列表", _scannerService.ScannerList(txtName.Text.Trim(), txtCardNum.Text.Trim(), txtTel.Text.Trim()))));
+                Act("签到列表", () => Show("签到列表", _scannerService.ScannerList(txtName.Text.Trim(), txtCardNum.Text.Trim(), txtTel.Text.Trim(), new Page { CurrentPage = 1, PageSize = 20 }))));
         }
     }
 }

@@ -8,6 +8,7 @@ using MelreRo.FenneVex.Common;
 using MelreRo.FenneVex.Domain;
 using MelreRo.FenneVex.Domain.Enum;
 using MelreRo.FenneVex.PluginApi;
+using Newtonsoft.Json;
 using System;
 using System.Drawing;
 using System.Windows.Forms;
@@ -52,6 +53,14 @@ namespace MelreRo.FenneVex.Plugin
         }
 
         /// <summary>
+        /// 主窗体每次切到模块时调用（MainFrm 经 dynamic）：焦点放到第一个输入框
+        /// </summary>
+        public void txtFocus()
+        {
+            plJobs.SelectNextControl(plJobs, true, true, true, true);
+        }
+
+        /// <summary>
         /// 一项业务一行：说明文字，再是它的输入框和按钮
         /// </summary>
         protected void AddJob(string title, params Control[] controls)
@@ -65,6 +74,11 @@ namespace MelreRo.FenneVex.Plugin
         protected static TextBox Box(int width = 100, string text = "")
         {
             return new TextBox { Width = width, Text = text };
+        }
+
+        protected static ComboBox Choice(int width = 120)
+        {
+            return new ComboBox { Width = width, DropDownStyle = ComboBoxStyle.DropDownList };
         }
 
         protected static Label Caption(string text)
@@ -102,12 +116,12 @@ namespace MelreRo.FenneVex.Plugin
         }
 
         /// <summary>
-        /// 列出服务的结果：成功时是数据，失败时是提示
+        /// 列出服务的结果：成功时是数据（空的字段不列），没有数据或失败时是提示
         /// </summary>
         protected bool Show<T>(string job, ResultModel<T> result)
         {
             bool success = result.Result == ResultCode.Success;
-            Show(job + (success ? "：成功 " + JsonHelper.Serialize(result.Data) : "：" + result.Message));
+            Show(job + (success && result.Data != null ? "：成功 " + JsonConvert.SerializeObject(result.Data, new JsonSerializerSettings { NullValueHandling = NullValueHandling.Ignore }) : "：" + result.Message));
             return success;
         }
     }
