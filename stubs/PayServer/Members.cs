@@ -16,6 +16,7 @@ namespace PayServer
         private static JObject MemberJson(Merchant m, JObject mem)
         {
             var j = (JObject)mem.DeepClone();
+            j["true_cardnum"] = mem["cardnum"];
             var card = m.Row("cards", "cardid", (string)mem["cardid"]);
             if (card != null)
             {
@@ -264,9 +265,9 @@ namespace PayServer
                 case "sendPlatPass":
                 case "sendAlipass":
                 case "sendWxpass":
-                    // 发券：按模板（modelid / tpl_id / card_id）给会员或微信、支付宝用户发一张
+                    // 发券：按模板（平台券的 id 即 modelid，支付宝券的 tpl_id，微信券的 card_id）给会员或微信、支付宝用户发一张
                     pass = r.Name.Substring(4, r.Name.Length - 8).ToLowerInvariant();
-                    var tpl = m.Rows("coupons").FirstOrDefault(c => PassType(c) == pass && (string)c["id"] == r["modelid"] + r["tpl_id"] + r["card_id"]);
+                    var tpl = m.Rows("coupons").FirstOrDefault(c => PassType(c) == pass && ((string)c["tpl_id"] ?? (string)c["card_id"] ?? (string)c["id"]) == r["modelid"] + r["tpl_id"] + r["card_id"]);
                     if (tpl == null || (pass == "plat" && mem == null) || (tpl["remain_num"] != null && Util.Int((string)tpl["remain_num"]) <= 0))
                     {
                         return Util.Fail("券或会员不存在，或券已发完");
