@@ -1,6 +1,4 @@
 using System;
-using System.ComponentModel;
-using System.Diagnostics;
 using System.IO;
 using System.Speech.Synthesis;
 
@@ -13,13 +11,15 @@ namespace MelreRo.FenneVex.Common
     {
         private static readonly SpeechHelper _instance = new SpeechHelper();
 
+        private static readonly SpeechSynthesizer _synthesizer = new SpeechSynthesizer();
+
         public static SpeechHelper Instance
         {
             get { return _instance; }
         }
 
         /// <summary>
-        /// 程序目录有 SpeechSound\{text}.mp3 时由 playMp3 播放；否则以语音合成朗读 text（Windows 用 System.Speech，其他系统用 espeak-ng）；无法合成时由 playSound 播放提示音
+        /// 程序目录有 SpeechSound\{text}.mp3 时由 playMp3 播放；否则以框架的语音合成（System.Speech）朗读 text；无法合成时由 playSound 播放提示音
         /// </summary>
         public void SpeechPaySuccess(string text, Action playMp3, Action playSound)
         {
@@ -35,41 +35,15 @@ namespace MelreRo.FenneVex.Common
 
         private static bool Speak(string text)
         {
-            if (Environment.OSVersion.Platform == PlatformID.Win32NT)
-            {
-                return WindowsSpeech.Speak(text);
-            }
             try
             {
-                Process.Start(new ProcessStartInfo("espeak-ng", "-v cmn \"" + text.Replace("\"", "") + "\"") { UseShellExecute = false });
+                _synthesizer.SpeakAsync(text);
                 return true;
             }
-            catch (Win32Exception ex)
+            catch (InvalidOperationException ex)
             {
-                LogUtil.ErrorLog("SpeechHelper: espeak-ng 不可用", ex);
+                LogUtil.ErrorLog("SpeechHelper", ex);
                 return false;
-            }
-        }
-
-        /// <summary>
-        /// System.Speech 只在 Windows 下加载
-        /// </summary>
-        private static class WindowsSpeech
-        {
-            private static readonly SpeechSynthesizer _synthesizer = new SpeechSynthesizer();
-
-            public static bool Speak(string text)
-            {
-                try
-                {
-                    _synthesizer.SpeakAsync(text);
-                    return true;
-                }
-                catch (InvalidOperationException ex)
-                {
-                    LogUtil.ErrorLog("SpeechHelper", ex);
-                    return false;
-                }
             }
         }
     }
