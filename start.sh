@@ -29,7 +29,10 @@ if [ ! -f "$run/paydata.json" ]; then
     "services": { "alipay": "1", "wxpay": "1", "unpay": "1", "bdpay": "0", "best": "0", "pay.best": "0",
                   "ccb_dgpay": "0", "lspay.unpay": "0", "heli.unpay": "0", "fuiou.unpay": "0", "is_high_precision": "0" },
     "staff": [ { "mid": "11", "username": "admin", "password": "123456", "truename": "Admin", "job": "1",
-                 "rule_id": "1,11,17,18,19", "rule_name": "manager", "is_cash": "1", "is_cross_device": "1" } ]
+                 "rule_id": "1,11,17,18,19", "rule_name": "manager", "is_cash": "1", "is_cross_device": "1" } ],
+    "cards": [ { "cardid": "1", "cardname": "Gold", "cardtype": "1", "discountrate": "9.5", "level": "1" } ],
+    "members": [ { "id": "1", "cardid": "1", "cardnum": "100001", "truename": "Li Lei", "tel": "13800000000",
+                   "money": "100.00", "freemoney": "0.00", "avail_score": "0", "password": "8888" } ]
   } ],
   "notices": [ { "title": "Welcome", "cont": "Hello", "pubtime": "1700000000" } ],
   "update": { "versionCode": "1.0.0", "version": "1.0.0", "downurl": "", "updatecate": "" }

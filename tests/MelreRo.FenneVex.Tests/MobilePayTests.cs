@@ -167,6 +167,58 @@ namespace MelreRo.FenneVex.Tests
         }
 
         [Fact]
+        public void MemberSalePaidByWalletBarcodeIsRecordedAsTheMembersPaymentAtTheServer()
+        {
+            SignInWithLocalStore();
+            GlobalCacheService.Instance.WindFrmIntPtrs = GlobalCacheService.Instance.WindFrmIntPtrs ?? new System.Collections.Generic.Dictionary<string, IntPtr>(); // 如程序启动时的 Init
+            var memberService = new MemberService(new MemberRepository(new CommonResultRepository()));
+            var member = memberService.GetMemberDetail("100001", 0).Data;
+            var discount = memberService.MemcComputeDiscount(member.Id, 50m).Data;
+            var expenses = _server.Server.Store.ByKey(PayServerFixture.Key).Table("memberlog");
+            int before = expenses.Count;
+            string code = "25" + DateTime.Now.Ticks;
+            // 像 Program 一样记下窗体事件里的异常（这里没有程序目录的 Config，单品面板读不到设置）
+            System.Threading.ThreadExceptionEventHandler logged = (sender, e) => LogUtil.ErrorLog("ThreadException", e.Exception);
+            System.Windows.Forms.Application.ThreadException += logged;
+            using (var main = new Form())
+            {
+                main.Show();
+                var memberFrm = new MemberPayChannelTypeFrm("50", main.Handle, memberService, discount, member);
+                memberFrm.Show();
+                // 会员的手机支付打开嵌套的 PayTypeFrm：回车到条码，扫顾客的付款码，顾客在替身上付款
+                bool scanned = false;
+                var watch = Stopwatch.StartNew();
+                var driver = new System.Windows.Forms.Timer { Interval = 100 };
+                driver.Tick += (sender, e) =>
+                {
+                    PayTypeFrm pay = System.Windows.Forms.Application.OpenForms.OfType<PayTypeFrm>().FirstOrDefault();
+                    if (pay == null || !pay.Visible)
+                        return;
+                    if (watch.ElapsedMilliseconds > 30000)
+                        pay.Close();
+                    else if (!pay.payChannelControl.uc_ScanCode.Visible)
+                        pay.SelfAction("13");
+                    else if (!scanned)
+                    {
+                        scanned = true;
+                        Scan(pay.payChannelControl.uc_ScanCode, code);
+                        Task.Run(() => CustomerPaysWithCode(code));
+                    }
+                };
+                driver.Start();
+                Call(memberFrm, "PayMobileChannel");
+                driver.Stop();
+            }
+            System.Windows.Forms.Application.ThreadException -= logged;
+
+            JObject expense = (JObject)expenses.Last;
+            Assert.Equal(before + 1, expenses.Count);
+            Assert.Equal("expense", (string)expense["type"]);
+            Assert.Equal(member.Id.ToString(), (string)expense["memberid"]);
+            Assert.Equal("47.50", (string)expense["actualexpense"]);
+        }
+
+        [Fact]
         public void QrShownOnScreenIsPaidByTheCustomerAndTheLocalRecordTurnsPaid()
         {
             SignInWithLocalStore();
