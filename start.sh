@@ -32,7 +32,10 @@ if [ ! -f "$run/paydata.json" ]; then
                  "rule_id": "1,11,17,18,19", "rule_name": "manager", "is_cash": "1", "is_cross_device": "1" } ],
     "cards": [ { "cardid": "1", "cardname": "Gold", "cardtype": "1", "discountrate": "9.5", "level": "1" } ],
     "members": [ { "id": "1", "cardid": "1", "cardnum": "100001", "truename": "Li Lei", "tel": "13800000000",
-                   "money": "100.00", "freemoney": "0.00", "avail_score": "0", "password": "8888" } ]
+                   "money": "100.00", "freemoney": "0.00", "avail_score": "0", "password": "8888" } ],
+    "skus": [ { "item_goods_id": "6901", "brand_name": "Tea", "sku_name": "Tea 2 off", "item_price": "10", "min_consume": "10",
+                "worth_value": "2", "budget_total": "100", "start_time": "0", "end_time": "0", "relative_time": "0", "sku_type": "0",
+                "use_instructions": "", "user_win_count": "0", "user_win_frequen": "", "get_type": "0" } ]
   } ],
   "notices": [ { "title": "Welcome", "cont": "Hello", "pubtime": "1700000000" } ],
   "update": { "versionCode": "1.0.0", "version": "1.0.0", "downurl": "", "updatecate": "" }

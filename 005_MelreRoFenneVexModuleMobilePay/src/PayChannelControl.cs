@@ -218,6 +218,7 @@ namespace MelreRo.FenneVex.Module.MobilePay
                 uc_CashPayType.DisPrewWinEv += new uc_CashPayType.CashOrderCloseForm(uc_CashPayType_DisPrewWinEv);
             }
             isUseSingleVoucher = GlobalCacheService.Instance.ProgramConfig.UseSingleVoucher;
+            isUseQuickSingleVoucher = GlobalCacheService.Instance.ProgramConfig.QuickSingleVoucher;
             ShowPayTypePanel();//根据是否使用单据来选择展示当前面板//
             GlobalCacheService.Instance.OnValueChange += Instance_OnValueChange;
 
