@@ -41,8 +41,8 @@ namespace MelreRo.FenneVex.Module.MobilePay
 
 
         /// <summary>
-        /// Late-bound call: the form behind maIntPtr must expose mainUnHook at run time, or the
-        /// call throws.
+        /// Late-bound call: the form behind maIntPtr must expose mainUnHook (and mainInstallHook,
+        /// called on closing) at run time, or the call throws.
         /// </summary>
         public LFCashForm(string money, IntPtr maIntPtr)
         {
@@ -106,6 +106,11 @@ namespace MelreRo.FenneVex.Module.MobilePay
                 if (MelreRo.FenneVex.Common.Win32Api.FindWindow(null, "PayTypeFrm") != IntPtr.Zero)
                 {
                     StopFocus();
+                }
+                // 构造时经主窗口卸下的扫码枪钩子，识别支付码开启时装回
+                if (_maIntPtr != IntPtr.Zero && GlobalCacheService.Instance.ProgramConfig.AutoIdentifyingPaymentCodes)
+                {
+                    ((dynamic)Control.FromHandle(_maIntPtr)).mainInstallHook();
                 }
 
                 // Forces the close to go ahead whatever earlier FormClosing handlers set.
