@@ -380,7 +380,8 @@ namespace MelreRo.FenneVex.Module.MobilePay
 
         /// <summary>
         /// 提交条码支付 新接口：按付款码下单，查询付款状态（此时 Esc 取消付款），
-        /// 付款成功后打印小票、播报、记录本地流水并通知收银窗体；未付款的单在服务器撤销后回到扫码
+        /// 付款成功后打印小票、播报、记录本地流水并通知收银窗体；未付款的单在服务器撤销后回到扫码；
+        /// 付款窗口已关闭（句柄已销毁）时，结果步骤不再碰这个窗口
         /// </summary>
         /// <param name="money">金额</param>
         /// <param name="barCode">顾客付款码</param>
@@ -399,6 +400,7 @@ namespace MelreRo.FenneVex.Module.MobilePay
                 {
                     // 等待顾客付款期间，第一次 Esc 只请求取消
                     this._isCancelBarCodePay = false;
+                    if (this.IsHandleCreated)
                     this.Invoke(new Action(() =>
                     {
                         lblPayTypeResultDescription.Text = "正在等待用户付款,按[Esc]取消付款";
@@ -426,6 +428,7 @@ namespace MelreRo.FenneVex.Module.MobilePay
                         _cashService.NotifyCustomerFormAction(_mainHandle, this._isCancelBarCodePay ? 4 : 3);
                     }
                     this._isCancelBarCodePay = true;
+                    if (this.IsHandleCreated)
                     this.Invoke(new Action(() =>
                     {
                         lblPayTypeResultDescription.Text = text;
@@ -461,6 +464,7 @@ namespace MelreRo.FenneVex.Module.MobilePay
                     SuMoney = orderStatus.PayMoney
                 };
                 this._isCancelBarCodePay = true;
+                if (this.IsHandleCreated)
                 this.Invoke(new Action(() =>
                 {
                     lblPayTypeResultDescription.Text = printConfig.PrintName != "关闭打印功能" ? "付款成功,正在打印.." : string.Format("付款成功,{0}秒后自动关闭,按[Enter]直接关闭", programConfig.PayCompleteSecond);
@@ -469,7 +473,7 @@ namespace MelreRo.FenneVex.Module.MobilePay
 
                 _resultOrderItem.IsPrint = PrintDoubleVoucher(printConfig, _resultOrderItem, payType);
 
-                if (programConfig.UseCashSoundEffect)
+                if (programConfig.UseCashSoundEffect && this.IsHandleCreated)
                 {
                     string sound = PayType.GetPayChinese(payType) + "收款" + money + "元";
                     this.Invoke(new Action(() =>
@@ -498,6 +502,7 @@ namespace MelreRo.FenneVex.Module.MobilePay
                 else
                 {
                     IntPtr cashHandle = IntPtr.Zero;
+                    if (this.IsHandleCreated)
                     this.Invoke(new Action(() =>
                     {
                         IPluginFormHolder holder = System.Windows.Forms.Application.OpenForms.OfType<IPluginFormHolder>().FirstOrDefault();
@@ -518,7 +523,7 @@ namespace MelreRo.FenneVex.Module.MobilePay
                 _cashService.NotifyCustomerFormAction(_mainHandle, 2);
 
                 StartSleepWait(programConfig.PayCompleteSecond);
-                if (!this.IsDisposed)
+                if (this.IsHandleCreated)
                 {
                     this.Invoke(new Action(() => { _resultEnter(); }));
                 }
@@ -528,7 +533,7 @@ namespace MelreRo.FenneVex.Module.MobilePay
             {
                 LogUtil.ErrorLog("条码支付异常", ex);
                 this._isCancelBarCodePay = true;
-                if (!this.IsDisposed)
+                if (this.IsHandleCreated)
                 {
                     this.Invoke(new Action(() =>
                     {
