@@ -10,6 +10,7 @@ using MelreRo.FenneVex.Domain.Enum;
 using MelreRo.FenneVex.PluginApi;
 using System;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 
 namespace MelreRo.FenneVex.Plugin
@@ -49,6 +50,16 @@ namespace MelreRo.FenneVex.Plugin
             if (!RecreatingHandle)
                 GlobalCacheService.Instance.WindFrmIntPtrs.Remove(_registeredName);
             base.OnHandleDestroyed(e);
+        }
+
+        /// <summary>
+        /// 主程序切换到模块时调用（dynamic）：焦点放到第一个输入框
+        /// </summary>
+        public void txtFocus()
+        {
+            var box = plJobs.Controls.Cast<Control>().SelectMany(row => row.Controls.OfType<TextBox>()).FirstOrDefault();
+            if (box != null)
+                box.Focus();
         }
 
         /// <summary>
