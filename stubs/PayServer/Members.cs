@@ -310,6 +310,10 @@ namespace PayServer
                     // 核销券码：passtype 为 platPass / aliPass / wxPass 时只找这一类
                     pass = r.Name == "storeproVerifyCode" ? "storepro" : r["passtype"].Replace("Pass", "").ToLowerInvariant();
                     var c2 = issued.Children<JObject>().FirstOrDefault(c => (string)c["vcode"] == r["vcode"] + r["code"] && (pass == "" || PassType(c) == pass));
+                    if (c2 == null && r.Name == "verify_code")
+                    {
+                        return null; // 线上订单的核销码，见 Online.cs
+                    }
                     if (c2 == null || (string)c2["status"] != "0")
                     {
                         return Util.Fail("券码不存在或已使用");

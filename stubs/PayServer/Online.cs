@@ -59,8 +59,8 @@ namespace PayServer
                     m.Table("delivers").Add(new JObject { ["order_type"] = r["order_type"], ["dname"] = r["dname"], ["dtel"] = r["dtel"] });
                     return Util.Ok(null);
                 case "printOrder":
-                    // order_status 1 为未打印、2 为已打印；只给 addtime 之后的
-                    var list = orders.Where(x => ((string)x["printed"] == "1") == (r["order_status"] == "2") && Util.Int((string)x["addtime"]) > Util.Int(r["addtime"])
+                    // 未打印的订单：order_status 1 为新订单、2 为已接单（din_status 1）；只给 addtime 之后的
+                    var list = orders.Where(x => (string)x["printed"] != "1" && Util.Int((string)x["din_status"]) == (r["order_status"] == "2" ? 1 : 0) && Util.Int((string)x["addtime"]) > Util.Int(r["addtime"])
                         && (r["orderid"] == "" || (string)x["orderid"] == r["orderid"])).ToList();
                     return Util.Ok(new JObject
                     {
@@ -104,7 +104,21 @@ namespace PayServer
                     refund["failurereason"] = r["failurereason"];
                     refund["operationtime"] = Util.Now();
                     refund["refundtime"] = r["status"] == "1" ? Util.Now() : 0;
+                    foreach (var x in orders.Where(x => (string)x["orderid"] == (string)refund["orderid"]))
+                    {
+                        x["rfdstatus"] = refund["status"];
+                    }
                     return Util.Ok(null);
+                case "verify_code":
+                    // 线上订单商品的核销码（券码不是会员券时）
+                    var item = orders.SelectMany(x => x["info"]?.Children<JObject>() ?? Enumerable.Empty<JObject>()).FirstOrDefault(x => r["code"] != "" && (string)x["code"] == r["code"]);
+                    if (item == null || (string)item["verify"] == "1")
+                    {
+                        return Util.Fail("核销码不存在或已核销");
+                    }
+                    item["verify"] = 1;
+                    item["verify_time"] = Util.Now();
+                    return Util.Ok(item);
             }
             return null;
         }

@@ -456,7 +456,7 @@ namespace PayServer
         }
 
         /// <summary>
-        /// 管理请求（顾客一侧的替代）：/admin/orders、/admin/pay、/admin/cancel、/admin/fixedqr、/admin/onlineorder
+        /// 管理请求（顾客一侧的替代）：/admin/orders、/admin/pay、/admin/cancel、/admin/fixedqr、/admin/onlineorder、/admin/orderrefund
         /// </summary>
         private JObject Admin(Request r)
         {
@@ -497,9 +497,31 @@ namespace PayServer
                 case "onlineorder":
                     m = r["key"] == "" ? Store.Merchants.FirstOrDefault() : Store.ByKey(r["key"]);
                     var row = r.Body.Length > 0 && r.ContentType.Contains("json") ? JObject.Parse(Encoding.UTF8.GetString(r.Body)) : new JObject();
+                    // 已有的订单号：改这张订单（如顾客呼叫服务员的 calltime）
+                    var old = m.Rows("onlineorders").FirstOrDefault(x => (string)x["orderid"] == (string)row["orderid"]);
+                    if (old != null)
+                    {
+                        old.Merge(row);
+                        return old;
+                    }
                     row["orderid"] = (string)row["orderid"] ?? Store.NewId();
                     row["addtime"] = (string)row["addtime"] ?? Util.Now().ToString();
                     m.Table("onlineorders").Add(row);
+                    return row;
+                case "orderrefund":
+                    // 顾客对线上订单申请退款（orderid、refundmoney、refundreason）；diningtype 缺省时堂食（food）为 1，其它为 2
+                    m = r["key"] == "" ? Store.Merchants.FirstOrDefault() : Store.ByKey(r["key"]);
+                    var online = m?.Rows("onlineorders").FirstOrDefault(x => (string)x["orderid"] == r["orderid"]);
+                    if (online == null)
+                    {
+                        return new JObject { ["error"] = "没有这个线上订单" };
+                    }
+                    row = new JObject
+                    {
+                        ["id"] = Store.NewId(), ["orderid"] = r["orderid"], ["diningtype"] = r["diningtype"] != "" ? r["diningtype"] : (string)online["order_type"] == "food" ? "1" : "2",
+                        ["addtime"] = Util.Now(), ["refundmoney"] = r["refundmoney"], ["refundreason"] = r["refundreason"], ["status"] = "0",
+                    };
+                    m.Table("orderrefunds").Add(row);
                     return row;
             }
             return new JObject { ["error"] = "未知管理请求" };
