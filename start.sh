@@ -29,7 +29,8 @@ if [ ! -f "$run/paydata.json" ]; then
     "services": { "alipay": "1", "wxpay": "1", "unpay": "1", "bdpay": "0", "best": "0", "pay.best": "0",
                   "ccb_dgpay": "0", "lspay.unpay": "0", "heli.unpay": "0", "fuiou.unpay": "0", "is_high_precision": "0" },
     "staff": [ { "mid": "11", "username": "admin", "password": "123456", "truename": "Admin", "job": "1",
-                 "rule_id": "1,11,17,18,19", "rule_name": "manager", "is_cash": "1", "is_cross_device": "1" } ]
+                 "rule_id": "1,11,17,18,19", "rule_name": "manager", "is_cash": "1", "is_cross_device": "1" } ],
+    "shoptype": { "food": 1, "waimai": 1, "book": 1, "retail": 1, "hotel": 1, "shop": 1, "storepro": 1, "groupon": 1 }
   } ],
   "notices": [ { "title": "Welcome", "cont": "Hello", "pubtime": "1700000000" } ],
   "update": { "versionCode": "1.0.0", "version": "1.0.0", "downurl": "", "updatecate": "" }
