@@ -35,7 +35,8 @@ if [ ! -f "$run/paydata.json" ]; then
                    "money": "100.00", "freemoney": "0.00", "avail_score": "0", "password": "8888" } ],
     "skus": [ { "item_goods_id": "6901", "brand_name": "Tea", "sku_name": "Tea 2 off", "item_price": "10", "min_consume": "10",
                 "worth_value": "2", "budget_total": "100", "start_time": "0", "end_time": "0", "relative_time": "0", "sku_type": "0",
-                "use_instructions": "", "user_win_count": "0", "user_win_frequen": "", "get_type": "0" } ]
+                "use_instructions": "", "user_win_count": "0", "user_win_frequen": "", "get_type": "0" } ],
+    "shoptype": { "food": 1, "waimai": 1, "book": 1, "retail": 1, "hotel": 1, "shop": 1, "storepro": 1, "groupon": 1 }
   } ],
   "notices": [ { "title": "Welcome", "cont": "Hello", "pubtime": "1700000000" } ],
   "koubei": {
