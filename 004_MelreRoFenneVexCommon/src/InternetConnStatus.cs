@@ -13,12 +13,17 @@ namespace MelreRo.FenneVex.Common
         private const int Timeout = 3000;
 
         /// <summary>
-        /// ICMP Ping 主机，成功返回 true
+        /// ICMP Ping 主机，成功返回 true；该主机设有默认代理时以 Tcping 检测代理
         /// </summary>
         public static bool Ping(string host)
         {
             try
             {
+                var proxy = WebRequest.DefaultWebProxy;
+                if (proxy != null && !proxy.IsBypassed(new Uri("http://" + host + "/")))
+                {
+                    return Tcping(new PingReff { Url = host });
+                }
                 using (var ping = new Ping())
                 {
                     return ping.Send(host, Timeout).Status == IPStatus.Success;
