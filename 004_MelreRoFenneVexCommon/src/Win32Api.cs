@@ -1,8 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Linq;
 using System.Runtime.InteropServices;
 using System.Text;
+using System.Windows.Forms;
 
 namespace MelreRo.FenneVex.Common
 {
@@ -70,7 +72,9 @@ namespace MelreRo.FenneVex.Common
         public void GetAllFormHandleByMoneyText(string text, Action<IntPtr, IntPtr, RECT, string> action)
         {
             bool found = false;
-            foreach (IntPtr top in windowsPtrs)
+            // The program's own windows are left out: the amount is read from another program,
+            // and the box it was typed into would be found too.
+            foreach (IntPtr top in windowsPtrs.Where(h => Control.FromHandle(h) == null))
             {
                 string prevText = string.Empty;
                 foreach (IntPtr child in GetChildWindows(top))

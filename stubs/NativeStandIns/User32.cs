@@ -1,10 +1,12 @@
 // Stand-in for the Windows user32.dll under Mono (stubs/native/user32.c hands each call on to the
 // method of the same name here). Messages reach the window's WndProc through Mono's own WinForms
 // message functions, windows are looked for among the program's own forms and controls, and
-// hotkeys are watched for in the program's message loop. Other programs' windows can't be reached
-// here: a call on such a handle fails as Windows does for a handle that is no window. The
-// low-level mouse hook sees the button messages of the program's own windows, and a layered
-// window shows the bitmap it is given (Gdi32.cs keeps the device contexts).
+// hotkeys are watched for in the program's message loop. Other programs' windows are the X
+// display's (X11.cs): they are found under a point, by enumeration and by caption, and give
+// their name as their text and their place; other calls on them fail as Windows does for a
+// handle that is no window. The low-level mouse hook sees the button messages of the program's
+// own windows, and a layered window shows the bitmap it is given (Gdi32.cs keeps the device
+// contexts).
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -64,14 +66,11 @@ namespace NativeStandIns
         /// <summary>Delivers the message to the window's WndProc on its thread and waits for its result.</summary>
         public static IntPtr SendMessage(IntPtr hWnd, int msg, IntPtr wParam, IntPtr lParam)
         {
-            return OnWindowThread(hWnd, control =>
-            {
-                if (msg == WM_GETTEXT)
-                    return (IntPtr)CopyText(control.Text, lParam, wParam.ToInt32());
-                if (msg == WM_GETTEXTLENGTH)
-                    return (IntPtr)Encoding.UTF8.GetByteCount(control.Text);
-                return (IntPtr)xplatSend.Invoke(null, new object[] { hWnd, Enum.ToObject(msgType, msg), wParam, lParam });
-            });
+            if (msg == WM_GETTEXT)
+                return (IntPtr)GetWindowText(hWnd, lParam, wParam.ToInt32());
+            if (msg == WM_GETTEXTLENGTH)
+                return (IntPtr)GetWindowTextLength(hWnd);
+            return OnWindowThread(hWnd, control => (IntPtr)xplatSend.Invoke(null, new object[] { hWnd, Enum.ToObject(msgType, msg), wParam, lParam }));
         }
 
         /// <summary>Queues the message for the window's message loop.</summary>
@@ -81,11 +80,15 @@ namespace NativeStandIns
                 && (bool)xplatPost.Invoke(null, new object[] { hWnd, Enum.ToObject(msgType, msg), wParam, lParam }));
         }
 
-        /// <summary>The open top-level form with the caption; window classes are not kept, so a class name finds nothing.</summary>
+        /// <summary>
+        /// The open top-level form with the caption, else another program's top-level window with
+        /// it; window classes are not kept, so a class name finds nothing.
+        /// </summary>
         public static IntPtr FindWindow(string className, string windowName)
         {
-            return Guarded(() => className != null ? IntPtr.Zero : TopLevelForms()
+            IntPtr found = Guarded(() => className != null ? IntPtr.Zero : TopLevelForms()
                 .Where(f => windowName == null || f.Text == windowName).Select(f => f.Handle).FirstOrDefault());
+            return found != IntPtr.Zero || className != null || windowName == null ? found : X11.Find(windowName);
         }
 
         public static bool SetForegroundWindow(IntPtr hWnd)
@@ -163,15 +166,21 @@ namespace NativeStandIns
             }
         }
 
-        /// <summary>The innermost visible control of the program's shown forms under the screen point.</summary>
+        /// <summary>
+        /// The innermost shown window under the screen point of the topmost top-level window there:
+        /// a control of the program's form (where the form's region holds the point), or another
+        /// program's window.
+        /// </summary>
         public static IntPtr WindowFromPoint(Point point)
         {
-            Form[] forms = Guarded(() => TopLevelForms().Where(f => f.Visible).OrderBy(f => f != Form.ActiveForm).ToArray());
-            foreach (Form form in forms ?? new Form[0])
+            foreach (IntPtr window in X11.TopLevelsAt(point))
             {
-                IntPtr found = OnWindowThread(form.Handle, control =>
+                IntPtr own = Guarded(() => X11.Own(window));
+                if (own == IntPtr.Zero)
+                    return X11.InnermostAt(window, point);
+                IntPtr found = OnWindowThread(own, control =>
                 {
-                    if (!control.Bounds.Contains(point))
+                    if (!control.Bounds.Contains(point) || (control.Region != null && !control.Region.IsVisible(control.PointToClient(point))))
                         return IntPtr.Zero;
                     Control child;
                     while ((child = control.GetChildAtPoint(control.PointToClient(point), GetChildAtPointSkip.Invisible)) != null)
@@ -186,18 +195,29 @@ namespace NativeStandIns
 
         public static int GetWindowText(IntPtr hWnd, IntPtr buffer, int size)
         {
-            return OnWindowThread(hWnd, control => CopyText(control.Text, buffer, size));
+            string text = TextOf(hWnd);
+            return text == null ? 0 : CopyText(text, buffer, size);
         }
 
         public static int GetWindowTextLength(IntPtr hWnd)
         {
-            return OnWindowThread(hWnd, control => Encoding.UTF8.GetByteCount(control.Text));
+            string text = TextOf(hWnd);
+            return text == null ? 0 : Encoding.UTF8.GetByteCount(text);
+        }
+
+        /// <summary>A control's text, or the name of another program's window; null for a handle that is no window.</summary>
+        private static string TextOf(IntPtr hWnd)
+        {
+            return Guarded(() => Control.FromHandle(hWnd) == null) ? X11.Text(hWnd) : OnWindowThread(hWnd, control => control.Text);
         }
 
         /// <summary>Fills rcWindow, rcClient and dwStyle of the WINDOWINFO at <paramref name="info"/>.</summary>
         public static bool GetWindowInfo(IntPtr hWnd, IntPtr info)
         {
-            return OnWindowThread(hWnd, control =>
+            int[] other = Guarded(() => Control.FromHandle(hWnd) == null) ? X11.Info(hWnd, WS_VISIBLE, WS_CHILD) : null;
+            if (other != null)
+                Marshal.Copy(other, 0, info + 4, other.Length);
+            return other != null || OnWindowThread(hWnd, control =>
             {
                 Rectangle window = control.Parent == null ? control.Bounds : control.Parent.RectangleToScreen(control.Bounds);
                 Rectangle client = control.RectangleToScreen(control.ClientRectangle);
@@ -208,17 +228,19 @@ namespace NativeStandIns
             });
         }
 
-        /// <summary>Calls <paramref name="proc"/> for each top-level form until it returns false.</summary>
+        /// <summary>Calls <paramref name="proc"/> for each top-level form, then each other program's top-level window, until it returns false.</summary>
         public static bool EnumWindows(IntPtr proc, IntPtr lParam)
         {
-            return Enumerate(Guarded(() => TopLevelForms().Select(f => f.Handle).ToArray()), proc, lParam);
+            return Enumerate(Guarded(() => TopLevelForms().Select(f => f.Handle).Concat(X11.TopLevels()).ToArray()), proc, lParam);
         }
 
-        /// <summary>Calls <paramref name="proc"/> for each control inside the window, depth first.</summary>
+        /// <summary>Calls <paramref name="proc"/> for each control, or other program's window, inside the window, depth first.</summary>
         public static bool EnumChildWindows(IntPtr parent, IntPtr proc, IntPtr lParam)
         {
             if (parent == IntPtr.Zero)
                 return EnumWindows(proc, lParam);
+            if (Guarded(() => Control.FromHandle(parent) == null))
+                return Enumerate(X11.Descendants(parent), proc, lParam);
             return Enumerate(OnWindowThread(parent, control => Descendants(control).Select(c => c.Handle).ToArray()), proc, lParam);
         }
 

@@ -47,6 +47,12 @@ int standin_enum_call(int (*proc)(void *, intptr_t), void *hwnd, intptr_t lparam
     return proc(hwnd, lparam);
 }
 
+/* Lets the managed side hand an X error on to the handler set before its own (Mono's). */
+int standin_xerror_call(int (*handler)(void *, void *), void *display, void *event)
+{
+    return handler(display, event);
+}
+
 /* Lets the managed side call a hook procedure of the program. */
 intptr_t standin_hook_call(intptr_t (*proc)(int, intptr_t, intptr_t), int code, intptr_t wparam, intptr_t lparam)
 {

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Drawing;
+using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
 using System.Threading.Tasks;
@@ -97,6 +98,40 @@ namespace MelreRo.FenneVex.Tests
                 Post(form, 0, IntPtr.Zero, IntPtr.Zero);
 
                 Assert.Equal(new[] { "1126 2 77", "1128 3 0" }, form.Messages);
+            }
+        }
+
+        /// <summary>
+        /// The settings' amount search (唯一金额, 识别) looks through the windows of the display: it
+        /// reports the till's window showing the amount, with the text before it, and not the
+        /// program's own box the amount was typed into.
+        /// </summary>
+        [Fact]
+        public void AmountSearchFindsTheTillsWindowAndNotTheBoxTheAmountWasTypedIn()
+        {
+            string till = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../stubs/native/out/till"));
+            using (Form form = new Form())
+            using (Process process = Process.Start(new ProcessStartInfo(till, "88.66") { UseShellExecute = false, RedirectStandardInput = true }))
+            {
+                try
+                {
+                    form.Controls.Add(new TextBox { Text = "88.66" });
+                    form.Show();
+                    Stopwatch watch = Stopwatch.StartNew();
+                    while (Win32Api.FindWindow(null, "Till 88.66") == IntPtr.Zero && watch.ElapsedMilliseconds < 5000)
+                        System.Windows.Forms.Application.DoEvents();
+
+                    Win32Api win32 = new Win32Api();
+                    win32.Transform();
+                    List<string> found = new List<string>();
+                    win32.GetAllFormHandleByMoneyText("88.66", (control, window, rect, previous) =>
+                        found.Add(win32.GetWindowTextByHandle(window) + " / " + previous + " / " + win32.GetWindowTextBySendMessage(control)));
+                    Assert.Equal(new[] { "Till 88.66 / Total / 88.66" }, found);
+                }
+                finally
+                {
+                    process.Kill();
+                }
             }
         }
 
