@@ -65,7 +65,8 @@ if [ "$(id -u)" = 0 ]; then
 fi
 
 cd "$app"
-# TEMP: the Windows temp folder variable the settings window reads
-TEMP=${TEMP:-/tmp} FONTCONFIG_FILE=$root/stubs/fonts/fonts.conf MONO_IOMAP=all http_proxy="http://127.0.0.1:$port" mono MelreRo.FenneVex.App.exe
+# TEMP: the Windows temp folder variable the settings window reads; LD_PRELOAD: modem lines for
+# the serial port stand-in (stubs/serial/cable.sh)
+TEMP=${TEMP:-/tmp} LD_PRELOAD=$app/libserialpty.so FONTCONFIG_FILE=$root/stubs/fonts/fonts.conf MONO_IOMAP=all http_proxy="http://127.0.0.1:$port" mono MelreRo.FenneVex.App.exe
 # the program restarts itself as a new process (after a proxy change, or from the mini window)
 while pgrep -f "mono.*MelreRo.FenneVex.App.exe" >/dev/null; do sleep 1; done

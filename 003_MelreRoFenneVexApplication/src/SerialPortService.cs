@@ -45,6 +45,24 @@ namespace MelreRo.FenneVex.Application
 
         private SerialPortService()
         {
+            // Mono's SerialPort never raises DataReceived: there the timer looks for waiting bytes
+            // of the listened port every 100 ms and hands them to the same handler.
+            timers_timer.Interval = 100;
+            timers_timer.AutoReset = false;
+            timers_timer.Elapsed += (sender, e) =>
+            {
+                SerialPort port = serialPortListen;
+                try
+                {
+                    if (port != null && port.IsOpen && port.BytesToRead > 0)
+                        serialPortListen_DataReceived(port, null);
+                }
+                catch (Exception)
+                {
+                }
+                if (port != null && port == serialPortListen)
+                    timers_timer.Start();
+            };
         }
 
         /// <summary>
@@ -132,6 +150,8 @@ namespace MelreRo.FenneVex.Application
                         {
                             serialPortListen.Open();
                             LogUtil.BehaviorLog(string.Format("ListenSerialPort串口{0}开启", serialPortListen.PortName));
+                            if (Type.GetType("Mono.Runtime") != null)
+                                timers_timer.Start();
                         }
                         catch (Exception exception)
                         {
