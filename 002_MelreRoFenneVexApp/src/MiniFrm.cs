@@ -294,8 +294,9 @@ namespace MelreRo.FenneVex.App
                         m.Result = (IntPtr)2;
                         return;
                     // WM_NCLBUTTONDBLCLK toggles the main window. It is reported because
-                    // CreateParams adds CS_DBLCLKS.
+                    // CreateParams adds CS_DBLCLKS. Mono sends the client WM_LBUTTONDBLCLK instead.
                     case 0x00A3://双击
+                    case 0x0203:
                         if (!MainFrm.Visible)
                         {
                             MainFrm.Show();
@@ -305,8 +306,9 @@ namespace MelreRo.FenneVex.App
                             MainFrm.Hide();
                         }
                         return;
-                    // WM_NCRBUTTONDOWN opens the menu at the cursor.
+                    // WM_NCRBUTTONDOWN opens the menu at the cursor; Mono sends WM_RBUTTONDOWN.
                     case 0x00A4://右键
+                    case 0x0204:
                         cmsRightMenu.Show(Cursor.Position);
                         return;
 
