@@ -40,6 +40,9 @@ namespace MelreRo.FenneVex.App
                 PlugInNavigateFrm setFrm = new PlugInNavigateFrm(_appContext.MainHandle);
                 setFrm.TopMost = true;
                 setFrm.ShowDialog();
+                // Disposed once closed: disposed inside its modal loop, under Mono it left the
+                // owner disabled.
+                setFrm.Dispose();
             };
 
             this.Load += new EventHandler(LoadForm);

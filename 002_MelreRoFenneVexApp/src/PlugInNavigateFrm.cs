@@ -65,7 +65,7 @@ namespace MelreRo.FenneVex.App
             // Entries are loaded on Load, so the control is filled each time the form is shown,
             // not when it is constructed.
             this.Load += (sender, e) => { InitData(); };
-            pbClose.Click += (sender, e) => { this.Dispose(); };
+            pbClose.Click += (sender, e) => { this.Close(); };
 
             lblCancel.MouseEnter += ControlCommStyle.CancelControlMouseEnter;
             lblCancel.MouseLeave += ControlCommStyle.CancelControlMouseLeave;
@@ -73,7 +73,7 @@ namespace MelreRo.FenneVex.App
             lblCancel.MouseUp += ControlCommStyle.CancelControlMouseUp;
             lblCancel.Click += (sender, e) =>
             {
-                this.Dispose();
+                this.Close();
             };
             lblSave.MouseEnter += ControlCommStyle.ControlMouseEnter;
             lblSave.MouseLeave += ControlCommStyle.ControlMouseLeave;
@@ -108,7 +108,7 @@ namespace MelreRo.FenneVex.App
                 service.NotifyUpdateNavigate(_mainHandle);//通知主窗口更新系统导航
             }
             // Save always closes the dialog, whether or not the main window was notified.
-            this.Dispose();//关闭此窗口
+            this.Close();//关闭此窗口
         }
 
         void InitControlColor()

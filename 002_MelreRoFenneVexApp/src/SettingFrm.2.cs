@@ -291,6 +291,7 @@ namespace MelreRo.FenneVex.App
 				fm.BringToFront();
 				fm.TopMost = true;
 				fm.ShowDialog(Owner);
+				fm.Dispose();
 			};
 
 			lblGetScreenPoint.Click += (_, __) =>

@@ -64,9 +64,10 @@ namespace MelreRo.FenneVex.App.PrinterFrm
                 InitListHeader();
                 printers.Add("关闭打印机");
             };
-            // Runs on every way out: the Save button and the close button both call Dispose. It
-            // stores the current row names in tempPrints. The printers list is used only when no
-            // rows are left, and removing a row never removes its name from printers.
+            // Runs on every way out: the Save button and the close button both close the dialog,
+            // and the settings window then disposes it. It stores the current row names in
+            // tempPrints. The printers list is used only when no rows are left, and removing a row
+            // never removes its name from printers.
             this.Disposed += (s, e) =>
             {
                 List<String> atemp = new List<String>();
@@ -286,9 +287,9 @@ namespace MelreRo.FenneVex.App.PrinterFrm
                     }
                 }
                 GlobalCacheService.Instance.SaveConfig(SaveConfigEnum.SavePrintConfig);
-                // Dispose also fires the Disposed handler, which updates tempPrints and refreshes
-                // the settings window.
-                this.Dispose();
+                // The settings window disposes the closed dialog, which fires the Disposed handler:
+                // it updates tempPrints and refreshes the settings window.
+                this.Close();
             };
         }
         /// <summary>
@@ -328,9 +329,9 @@ namespace MelreRo.FenneVex.App.PrinterFrm
         /// </summary>
         private void CloseForm()
         {
-            // Dispose without saving. SelfPrinters keeps its old contents, but the Disposed
+            // Close without saving. SelfPrinters keeps its old contents, but the Disposed
             // handler still writes tempPrints.
-            this.Dispose();
+            this.Close();
         }
         private void save()
         {
