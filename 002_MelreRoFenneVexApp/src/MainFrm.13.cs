@@ -32,6 +32,8 @@ namespace MelreRo.FenneVex.App
             }
             catch
             { }
+            // The tray icon is removed here: left to the finalizer, exit hangs under Mono.
+            notifyIcon.Dispose();
             Environment.Exit(0);
         }
 

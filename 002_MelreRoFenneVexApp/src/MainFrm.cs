@@ -86,7 +86,7 @@ namespace MelreRo.FenneVex.App
         private Label lblUser;
         private PictureBox pbUser;
         private Panel plUserContainer;
-        private NotifyIcon notifyIcon;
+        public NotifyIcon notifyIcon;
         private ContextMenuStrip cmsNotifyIconMenu;
         private ToolStripMenuItem tsmiNOpenMainForm;
         private ToolStripMenuItem tsmiNAbout;

@@ -366,6 +366,7 @@ namespace MelreRo.FenneVex.App
                 }
                 catch
                 { }
+                MainFrm.notifyIcon.Dispose();
                 Environment.Exit(0);
             }
         }
