@@ -182,8 +182,8 @@ namespace MelreRo.FenneVex.App
 
         private void CloseForm(object sender,EventArgs e)
         {
-            // Config_bak is copied back over config before the window closes.
-            KDirCopy.Copy("Config_bak", "config");
+            // Config is backed up into Config_bak before the window closes.
+            KDirCopy.Copy("Config_bak", "Config");
             SetOpaqueLayerFrmHide(_mainHandle);
             Dispose();
         }

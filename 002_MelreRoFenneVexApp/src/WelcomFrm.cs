@@ -374,12 +374,12 @@ namespace MelreRo.FenneVex.App
                     }
                     else
                     {
-                        // not_block false skips the server check. The config is refreshed from
+                        // not_block false skips the server check. Config is backed up into
                         // Config_bak, then the result depends on tip_cmd.
                         if (not_block) ValidateKey();
                         else
                         {
-                            KDirCopy.Copy("Config_bak", "config");
+                            KDirCopy.Copy("Config_bak", "Config");
                             InvokeAction(() =>
                             {
                                 // tip_cmd false is first use, so the key panel is reopened.
