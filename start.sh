@@ -66,6 +66,7 @@ fi
 
 cd "$app"
 # TEMP: the Windows temp folder variable the settings window reads
-TEMP=${TEMP:-/tmp} FONTCONFIG_FILE=$root/stubs/fonts/fonts.conf MONO_IOMAP=all http_proxy="http://127.0.0.1:$port" mono MelreRo.FenneVex.App.exe
-# the program restarts itself as a new process (after a proxy change, or from the mini window)
+TEMP=${TEMP:-/tmp} FONTCONFIG_FILE=$root/stubs/fonts/fonts.conf MONO_IOMAP=all http_proxy="http://127.0.0.1:$port" mono MelreRo.FenneVex.App.exe || true
+# the program restarts itself as a new process (after a proxy change, or from the mini window,
+# whose restart kills the old process)
 while pgrep -f "mono.*MelreRo.FenneVex.App.exe" >/dev/null; do sleep 1; done
