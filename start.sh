@@ -64,6 +64,8 @@ if [ "$(id -u)" = 0 ]; then
     bash stubs/printer/setup.sh >/dev/null && echo "Printer ReceiptPDF: receipts go to /var/spool/cups-pdf/receipt/"
 fi
 
+# the fonts stand-in names fonts when it scans them: scan afresh, not from an older cache
+rm -rf "${XDG_CACHE_HOME:-$HOME/.cache}/fennevex-fonts"
 cd "$app"
 # TEMP: the Windows temp folder variable the settings window reads
 TEMP=${TEMP:-/tmp} FONTCONFIG_FILE=$root/stubs/fonts/fonts.conf MONO_IOMAP=all http_proxy="http://127.0.0.1:$port" mono MelreRo.FenneVex.App.exe
