@@ -306,8 +306,9 @@ namespace MelreRo.FenneVex.App
 
             // Accepted keys are A-Z (65-90), digits 0-9 (48-57) and numeric keypad 0-9 (96-105).
             // Each is added only when a modifier has already been written, so a bare letter or
-            // digit never becomes a shortcut.
-            if (((e.KeyValue >= 65) && (e.KeyValue <= 90)) || ((e.KeyValue >= 48) && (e.KeyValue <= 57)) || ((e.KeyValue >= 96) && (e.KeyValue <= 105)))
+            // digit never becomes a shortcut. The key code is compared, as Mono's KeyValue also
+            // holds the modifier bits.
+            if ((((int)e.KeyCode >= 65) && ((int)e.KeyCode <= 90)) || (((int)e.KeyCode >= 48) && ((int)e.KeyCode <= 57)) || (((int)e.KeyCode >= 96) && ((int)e.KeyCode <= 105)))
             {
                 if (!string.IsNullOrEmpty(txt))
                 {
@@ -317,7 +318,7 @@ namespace MelreRo.FenneVex.App
 
             // F1-F12 (112-123) are accepted alone or after modifiers, e.g. pressing F5 alone
             // yields "F5" and Ctrl+F5 yields "Ctrl + F5".
-            if (e.KeyValue >= 112 && e.KeyValue <= 123)
+            if ((int)e.KeyCode >= 112 && (int)e.KeyCode <= 123)
             {
                 txt += e.KeyCode;
             }

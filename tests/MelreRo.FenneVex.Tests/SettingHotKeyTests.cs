@@ -1,0 +1,39 @@
+using System.Reflection;
+using System.Runtime.Serialization;
+using System.Windows.Forms;
+using MelreRo.FenneVex.App;
+using Xunit;
+
+namespace MelreRo.FenneVex.Tests
+{
+    /// <summary>
+    /// 设置窗口的快捷键框：按下的组合键经 SettingFrm 的按键处理写成 "Ctrl + R" 这样的文字
+    /// </summary>
+    public class SettingHotKeyTests
+    {
+        [Fact]
+        public void HotkeyBoxWritesModifierCombinationsAndDropsBareLettersAndLoneModifiers()
+        {
+            object frm = FormatterServices.GetUninitializedObject(typeof(SettingFrm));
+            MethodInfo down = typeof(SettingFrm).GetMethod("QuickKeyKeyDown", BindingFlags.NonPublic | BindingFlags.Instance);
+            MethodInfo up = typeof(SettingFrm).GetMethod("QuickKeyKeyUp", BindingFlags.NonPublic | BindingFlags.Instance);
+            using (TextBox box = new TextBox())
+            {
+                System.Func<Keys[], string> press = keys =>
+                {
+                    foreach (Keys key in keys)
+                        down.Invoke(frm, new object[] { box, new KeyEventArgs(key) });
+                    for (int i = keys.Length - 1; i >= 0; i--)
+                        up.Invoke(frm, new object[] { box, new KeyEventArgs(keys[i]) });
+                    return box.Text;
+                };
+                Assert.Equal("Ctrl + R", press(new[] { Keys.ControlKey | Keys.Control, Keys.R | Keys.Control }));
+                Assert.Equal("Alt + Z", press(new[] { Keys.Menu | Keys.Alt, Keys.Z | Keys.Alt }));
+                Assert.Equal("Ctrl + F8", press(new[] { Keys.ControlKey | Keys.Control, Keys.F8 | Keys.Control }));
+                Assert.Equal("F8", press(new[] { Keys.F8 }));
+                Assert.Equal("", press(new[] { Keys.R }));
+                Assert.Equal("", press(new[] { Keys.ControlKey | Keys.Control }));
+            }
+        }
+    }
+}
