@@ -211,6 +211,10 @@ namespace MelreRo.FenneVex.Module.MobilePay
                 // nothing.
                 if (e.KeyCode == Keys.Return && GlobalCacheService.Instance.goodsListObj != null && GlobalCacheService.Instance.goodsListObj.Count > 0)
                 {
+                    // The box is multiline: the Enter must not also go in as a new line, which would
+                    // stand before every later code (the refusal's SendKeys backspace is lost where
+                    // no window is active, as under Mono without a window manager).
+                    e.SuppressKeyPress = true;
                     addDynamicGoodItem();
                 }
                 else if (e.KeyCode == Keys.Escape)
