@@ -90,6 +90,8 @@ if [ "$(id -u)" = 0 ]; then
     bash stubs/printer/setup.sh >/dev/null && echo "Printer ReceiptPDF: receipts go to /var/spool/cups-pdf/receipt/"
 fi
 
+# the fonts stand-in names fonts when it scans them: scan afresh, not from an older cache
+rm -rf "${XDG_CACHE_HOME:-$HOME/.cache}/fennevex-fonts"
 cd "$app"
 # TEMP: the Windows temp folder variable the settings window reads; LD_PRELOAD: modem lines for
 # the serial port stand-in (stubs/serial/cable.sh)
