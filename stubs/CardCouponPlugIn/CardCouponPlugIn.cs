@@ -18,14 +18,8 @@ namespace MelreRo.FenneVex.Plugin.CardCoupon
     /// <summary>
     /// 卡券营销插件入口
     /// </summary>
-    public class CardCouponPlugIn : IPlugIn
+    public class CardCouponPlugIn : StandInPlugIn<CardCouponPlugInFrm>
     {
-        public IAppContext AppContext { get; set; }
-
-        public BaseForm CreatePlugInForm()
-        {
-            return new CardCouponPlugInFrm(AppContext);
-        }
     }
 
     /// <summary>

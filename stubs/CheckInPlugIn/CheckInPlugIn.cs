@@ -12,14 +12,8 @@ namespace MelreRo.FenneVex.Plugin.CheckIn
     /// <summary>
     /// 会员签到插件入口
     /// </summary>
-    public class CheckInPlugIn : IPlugIn
+    public class CheckInPlugIn : StandInPlugIn<CheckInPlugInFrm>
     {
-        public IAppContext AppContext { get; set; }
-
-        public BaseForm CreatePlugInForm()
-        {
-            return new CheckInPlugInFrm(AppContext);
-        }
     }
 
     /// <summary>

@@ -18,14 +18,8 @@ namespace MelreRo.FenneVex.Plugin.Member
     /// <summary>
     /// 会员管理插件入口
     /// </summary>
-    public class MemberPlugIn : IPlugIn
+    public class MemberPlugIn : StandInPlugIn<MemberPlugInFrm>
     {
-        public IAppContext AppContext { get; set; }
-
-        public BaseForm CreatePlugInForm()
-        {
-            return new MemberPlugInFrm(AppContext);
-        }
     }
 
     /// <summary>

@@ -25,14 +25,8 @@ namespace MelreRo.FenneVex.Plugin.OnlineOrder
     /// <summary>
     /// 在线订单插件入口
     /// </summary>
-    public class OnlineOrderPlugIn : IPlugIn
+    public class OnlineOrderPlugIn : StandInPlugIn<PrintAssistantFrm>
     {
-        public IAppContext AppContext { get; set; }
-
-        public BaseForm CreatePlugInForm()
-        {
-            return new PrintAssistantFrm(AppContext);
-        }
     }
 
     /// <summary>

@@ -23,14 +23,8 @@ namespace MelreRo.FenneVex.Plugin.PrePay
     /// <summary>
     /// 押金收款插件入口
     /// </summary>
-    public class PrePayPlugIn : IPlugIn
+    public class PrePayPlugIn : StandInPlugIn<PrePayPlugInFrm>
     {
-        public IAppContext AppContext { get; set; }
-
-        public BaseForm CreatePlugInForm()
-        {
-            return new PrePayPlugInFrm(AppContext);
-        }
     }
 
     /// <summary>

@@ -16,6 +16,19 @@ using System.Windows.Forms;
 namespace MelreRo.FenneVex.Plugin
 {
     /// <summary>
+    /// 业务插件入口：主窗体在模块的命名空间里找到实现 IPlugIn 的入口（它的子类），创建它并取它的窗体 TForm
+    /// </summary>
+    public abstract class StandInPlugIn<TForm> : IPlugIn where TForm : BaseForm
+    {
+        public IAppContext AppContext { get; set; }
+
+        public BaseForm CreatePlugInForm()
+        {
+            return (TForm)Activator.CreateInstance(typeof(TForm), AppContext);
+        }
+    }
+
+    /// <summary>
     /// 业务插件界面：每项业务一行（说明、输入框、按钮），结果列在下方
     /// </summary>
     public class StandInModuleFrm : BaseForm

@@ -11,14 +11,8 @@ namespace MelreRo.FenneVex.Plugin.WangCommodity
     /// <summary>
     /// 旺商商品插件入口
     /// </summary>
-    public class WangCommodityPlugIn : IPlugIn
+    public class WangCommodityPlugIn : StandInPlugIn<WangCommodityPlugInFrm>
     {
-        public IAppContext AppContext { get; set; }
-
-        public BaseForm CreatePlugInForm()
-        {
-            return new WangCommodityPlugInFrm(AppContext);
-        }
     }
 
     /// <summary>

@@ -14,14 +14,8 @@ namespace MelreRo.FenneVex.Plugin.WangOrder
     /// <summary>
     /// 旺商点单插件入口
     /// </summary>
-    public class WangOrderPlugIn : IPlugIn
+    public class WangOrderPlugIn : StandInPlugIn<WangOrderPlugInFrm>
     {
-        public IAppContext AppContext { get; set; }
-
-        public BaseForm CreatePlugInForm()
-        {
-            return new WangOrderPlugInFrm(AppContext);
-        }
     }
 
     /// <summary>

@@ -11,14 +11,8 @@ namespace MelreRo.FenneVex.Plugin.WangReserve
     /// <summary>
     /// 旺商预订插件入口
     /// </summary>
-    public class WangReservePlugIn : IPlugIn
+    public class WangReservePlugIn : StandInPlugIn<WangReservePlugInFrm>
     {
-        public IAppContext AppContext { get; set; }
-
-        public BaseForm CreatePlugInForm()
-        {
-            return new WangReservePlugInFrm(AppContext);
-        }
     }
 
     /// <summary>
