@@ -299,8 +299,12 @@ namespace MelreRo.FenneVex.App
                     var ptr = GlobalCacheService.Instance.WindFrmIntPtrs["CashPlugInFrm"];
                     if (ptr != IntPtr.Zero)
                     {
+                        GlobalCacheService.Instance.isLogOutChangeOnline = true;
+                        GlobalCacheService.Instance.logOutPrewUserName = session.LoginName;
                         ((dynamic)Control.FromHandle(GlobalCacheService.Instance.WindFrmIntPtrs["CashPlugInFrm"]))
                                                                             .AutoSettlement(true, session, "您未有未打印结算单的权限");
+                        GlobalCacheService.Instance.isLogOutChangeOnline = false;
+                        GlobalCacheService.Instance.logOutPrewUserName = null;
                     }
                 }
                 (Control.FromHandle(_mainHandle) as MainFrm).SetOpaqueLayerFrmHide();

@@ -527,11 +527,12 @@ namespace MelreRo.FenneVex.Application
             });
 
             // The clerk name comes from the current login session at print time, not from the
-            // summary data.
+            // summary data; while a switch of account settles the previous shift, from
+            // logOutPrewUserName, as on the settlement slip.
             contentSource.Add(new ContentProperty()
             {
                 ContentType = ContentTypeEnum.Text,
-                Content = string.Format("操作店员：{0}", GlobalCacheService.Instance.Session.LoginName),
+                Content = string.Format("操作店员：{0}", GlobalCacheService.Instance.isLogOutChangeOnline ? GlobalCacheService.Instance.logOutPrewUserName : GlobalCacheService.Instance.Session.LoginName),
                 Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 8, System.Drawing.FontStyle.Regular),
                 Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black),
             });
