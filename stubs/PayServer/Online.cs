@@ -37,6 +37,8 @@ namespace PayServer
                         })),
                     });
                 case "getOrderDetail":
+                    // 按订单号找：退款申请的去处理对除堂食外的类型都按零售来问
+                    o = orders.FirstOrDefault(x => (string)x["orderid"] == r["orderid"]);
                     return o == null ? Util.Fail("订单不存在") : Util.Ok(o);
                 case "updateOrder":
                     if (o == null)
