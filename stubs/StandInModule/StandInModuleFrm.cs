@@ -129,12 +129,13 @@ namespace MelreRo.FenneVex.Plugin
         }
 
         /// <summary>
-        /// 列出服务的结果：成功时是数据（空的字段不列），没有数据或失败时是提示
+        /// 列出服务的结果：成功时是数据（空的字段不列），没有数据或失败时是提示，成功而既没有数据也没有提示时是“成功”
         /// </summary>
         protected bool Show<T>(string job, ResultModel<T> result)
         {
             bool success = result.Result == ResultCode.Success;
-            Show(job + (success && result.Data != null ? "：成功 " + JsonConvert.SerializeObject(result.Data, new JsonSerializerSettings { NullValueHandling = NullValueHandling.Ignore }) : "：" + result.Message));
+            Show(job + (success && result.Data != null ? "：成功 " + JsonConvert.SerializeObject(result.Data, new JsonSerializerSettings { NullValueHandling = NullValueHandling.Ignore })
+                : "：" + (success && string.IsNullOrEmpty(result.Message) ? "成功" : result.Message)));
             return success;
         }
     }
