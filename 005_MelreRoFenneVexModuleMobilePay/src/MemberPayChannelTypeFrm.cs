@@ -565,10 +565,9 @@ namespace MelreRo.FenneVex.Module.MobilePay
                     // MobileMoney and DiscAmount are both the discounted price rounded to two
                     // places. YuEAmount and Money are fixed at "0" on this path.
                     urlParams.Add("MobileMoney", Math.Round(double.Parse(_memberInfo.ActualPrice.ToString()), 2, MidpointRounding.AwayFromZero).ToString());
-                    // The remaining balance is cash plus free balance minus the discounted price.
-                    // For example, 100 + 20 - 35.5 gives 84.5. The amount paid by mobile is still
-                    // subtracted here.
-                    urlParams.Add("BalMoney", ((_memberInfo2.Money + _memberInfo2.Freemoney) - Convert.ToDecimal(_memberInfo.ActualPrice)).ToString());
+                    // The remaining balance is cash plus free balance, which a payment by mobile
+                    // leaves untouched. For example, 100 + 20 gives 120.
+                    urlParams.Add("BalMoney", (_memberInfo2.Money + _memberInfo2.Freemoney).ToString());
                     urlParams.Add("DiscAmount", Math.Round(double.Parse(_memberInfo.ActualPrice.ToString()), 2, MidpointRounding.AwayFromZero).ToString());
                     urlParams.Add("PayTime", System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"));
                     urlParams.Add("Remarks", "");

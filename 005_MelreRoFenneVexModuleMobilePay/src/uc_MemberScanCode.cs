@@ -397,7 +397,7 @@ namespace MelreRo.FenneVex.Module.MobilePay
                                 dic.Add("Amount", this._money);
                                 // The discount rate is printed as it comes back, followed by 折.
                                 dic.Add("DiscInfo", "会员折扣" + rspDiscountModel.Data.Discountrate.ToString() + "折");
-                                dic.Add("YuEAmount", this._money);
+                                dic.Add("YuEAmount", rspDiscountModel.Data.ActualPrice.ToString());
                                 dic.Add("Money", "0");
                                 dic.Add("MobileMoney", "0");
                                 // Two decimals, so 14.5 prints as "14.50".
@@ -648,7 +648,7 @@ namespace MelreRo.FenneVex.Module.MobilePay
                                 dic.Add("CardNum", this._memberInfo.true_cardnum);
                                 dic.Add("Amount", this._money);
                                 dic.Add("DiscInfo", "会员折扣" + rspDiscountModel.Data.Discountrate.ToString() + "折");
-                                dic.Add("YuEAmount", this._money);
+                                dic.Add("YuEAmount", rspDiscountModel.Data.ActualPrice.ToString());
                                 dic.Add("Money", "0");
                                 dic.Add("MobileMoney", "0");
                                 dic.Add("BalMoney", resultMoney.ToString("f2"));
