@@ -1484,6 +1484,7 @@ namespace MelreRo.FenneVex.Module.MobilePay
 
                 orderItem.PayStatus = temporaryObj.PayStatus;
                 orderItem.PayTime = temporaryObj.PayTime;
+                orderItem.AddTime = temporaryObj.AddTime;
                 orderItem.OrderId = temporaryObj.OrderId;
                 orderItem.TradeNo = temporaryObj.TradeNo;
                 // Missing nullable amounts are stored as zero rather than null.
