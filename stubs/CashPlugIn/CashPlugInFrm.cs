@@ -108,6 +108,8 @@ namespace MelreRo.FenneVex.Plugin.Cash
             btnRefund.Click += (sender, e) => SelectOderInfor();
             btnSettlement.Click += (sender, e) => AutoSettlement(false, null, "您未有未打印结算单的权限");
             KeyUp += CashPlugInFrm_KeyUp;
+            // 停在扫码一步（按键或点选扫码）时告诉主窗体，扫码枪的付款码就送到这里
+            payChannelControl.uc_ScanCode.VisibleChanged += (sender, e) => SetScanStep(payChannelControl.uc_ScanCode.Visible ? 1 : 0);
             // 付款结果通过插件表里的 "Cash" 窗体送回（masterHandle 为零）；付款控件收起后回到金额框
             payChannelControl.Init(_cashService, new Dictionary<string, Action> { { "resultAction", () => { enableSureBtn(); dyClean(); reloadSummCtrText(); } } },
                 appContext.MainHandle, IntPtr.Zero, GlobalCacheService.Instance.ShopConfig.GetPayChannelAuthority());
@@ -145,7 +147,7 @@ namespace MelreRo.FenneVex.Plugin.Cash
         }
 
         /// <summary>
-        /// 按键交给付款控件；停在扫码一步时告诉主窗体，扫码枪的付款码就送到这里
+        /// 按键交给付款控件
         /// </summary>
         private void CashPlugInFrm_KeyUp(object sender, KeyEventArgs e)
         {
@@ -169,7 +171,6 @@ namespace MelreRo.FenneVex.Plugin.Cash
                     }
                     break;
             }
-            SetScanStep(payChannelControl.Enabled && payChannelControl.step == 1 ? 1 : 0);
         }
 
         private void SetScanStep(int step)
