@@ -45,6 +45,7 @@ namespace MelreRo.FenneVex.Plugin.Cash
         private readonly Label lblOrders = new Label();
         private readonly ComboBox cboSettlements = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList };
         private List<SettlementItem> _settlements = new List<SettlementItem>();
+        private ILookup<string, string> _paySpellings;
 
         /// <summary>
         /// 状态筛选的名称和 GetOrderList 的状态码（4 已支付未退款、1 有退款、0 未支付、3 已撤销）
@@ -298,31 +299,50 @@ namespace MelreRo.FenneVex.Plugin.Cash
         }
 
         /// <summary>
-        /// 本地流水里所选日期的订单，按筛选条件；不按支付方式筛选时，支付方式的选项取自列出的订单
+        /// 本地流水里所选日期的订单，按筛选条件；不按支付方式筛选时，支付方式的选项取自列出的订单。
+        /// 流水里一种支付方式有两种写法（同步的订单记名称，收款记代码），选项和列表都显示名称，按名称筛选时每种写法各查一次
         /// </summary>
         private void QueryOrders()
         {
             DateTime day = dtpDay.Value.Date;
             string payment = cboPayment.SelectedIndex > 0 ? (string)cboPayment.SelectedItem : "";
             var info = new WaterOrderInfo();
-            var orders = _cashService.GetOrderList(txtOrderId.Text.Trim(), payment, StatusCodes[cboStatus.SelectedIndex], UnixTimeUtil.GetUnixTime(day),
-                UnixTimeUtil.GetUnixTime(day.AddDays(1).AddSeconds(-1)), info, new Page { CurrentPage = 1, PageSize = 100 });
+            var orders = new List<OrderItem>();
+            foreach (var spelling in payment == "" || txtOrderId.Text.Trim() != "" ? new[] { payment } : _paySpellings[payment])
+            {
+                var part = new WaterOrderInfo();
+                orders.AddRange(_cashService.GetOrderList(txtOrderId.Text.Trim(), spelling, StatusCodes[cboStatus.SelectedIndex], UnixTimeUtil.GetUnixTime(day),
+                    UnixTimeUtil.GetUnixTime(day.AddDays(1).AddSeconds(-1)), part, new Page { CurrentPage = 1, PageSize = 100 }));
+                info.OrderNum += part.OrderNum;
+                info.Amount += part.Amount;
+            }
+            orders = orders.OrderByDescending(o => o.AddTime).ToList();
             lvOrders.Items.Clear();
             foreach (var o in orders)
             {
                 string status = o.PayStatus == 1 ? "已支付" : o.PayStatus == 2 ? "已撤销" : "未支付";
                 if (o.RefundMoney > 0)
                     status += string.Format("，已退 {0:0.00}", o.RefundMoney);
-                lvOrders.Items.Add(new ListViewItem(new[] { o.OrderId, UnixTimeUtil.UnixTimeToDateTime(o.AddTime ?? 0), o.Payment, string.Format("{0:0.00}", o.PayMoney), status }) { Tag = o });
+                lvOrders.Items.Add(new ListViewItem(new[] { o.OrderId, UnixTimeUtil.UnixTimeToDateTime(o.AddTime ?? 0), PayName(o.Payment), string.Format("{0:0.00}", o.PayMoney), status }) { Tag = o });
             }
             lblOrders.Text = string.Format("共 {0} 笔，有效订单 {1} 笔 {2:0.00} 元", orders.Count, info.OrderNum, info.Amount);
             if (payment == "")
             {
                 cboPayment.Items.Clear();
                 cboPayment.Items.Add("全部支付方式");
-                cboPayment.Items.AddRange(orders.Select(o => o.Payment).Where(p => !string.IsNullOrEmpty(p)).Distinct().ToArray<object>());
+                _paySpellings = orders.Select(o => o.Payment).Where(p => !string.IsNullOrEmpty(p)).Distinct().ToLookup(PayName);
+                cboPayment.Items.AddRange(_paySpellings.Select(g => g.Key).ToArray<object>());
                 cboPayment.SelectedIndex = 0;
             }
+        }
+
+        /// <summary>
+        /// 支付方式代码的名称（alipay 为 支付宝）；已是名称或不认识的代码原样
+        /// </summary>
+        private static string PayName(string payment)
+        {
+            string name = FixedQRcodePaymentService.GetPayTypeName(payment ?? "");
+            return name == "" ? payment : name;
         }
 
         /// <summary>
