@@ -403,8 +403,10 @@ namespace MelreRo.FenneVex.App
                     var orderStatus = orderResult.Data;
                     if (orderStatus.OrderId == orderItem.OrderId)
                     {
-                        // For cash orders, the server's trade number, discount, pay type and buyer
-                        // are not copied. Fixed cash texts are written instead.
+                        // For cash orders, the server's trade number, discount and buyer are not
+                        // copied. Fixed cash texts are written instead. The pay kind (PayType: 1
+                        // barcode, 2 cash, else QR) stays as recorded: the status's payType is the
+                        // wallet's number.
                         if (orderItem.PayType == 2 && orderItem.PayType != null)
                         {
                             orderItem.Buyer_Account = "现金支付";
@@ -420,10 +422,6 @@ namespace MelreRo.FenneVex.App
                             if (orderStatus.CouponDiscount != null)
                             {
                                 orderItem.CouponDiscount = float.Parse(orderStatus.CouponDiscount.ToString());
-                            }
-                            if (orderStatus.payType != null)
-                            {
-                                orderItem.PayType = int.Parse(orderStatus.payType.ToString());
                             }
                             if (orderStatus.Buyer_Account != null)
                             {

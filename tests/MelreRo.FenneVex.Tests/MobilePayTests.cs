@@ -168,6 +168,33 @@ namespace MelreRo.FenneVex.Tests
         }
 
         [Fact]
+        public void ReprintOfALastBarcodeSalePrintsItAsABarcodePayment()
+        {
+            SignInWithLocalStore();
+            string code = "13" + DateTime.Now.Ticks;
+            using (var host = new Form())
+            using (var main = new MelreRo.FenneVex.App.MainFrm())
+            {
+                int entered = 0;
+                var scan = ScanCodePanel(host, () => ++entered);
+                Task.Run(() => CustomerPaysWithCode(code));
+                Scan(scan, code);
+                WaitFor(() => entered > 0);
+                GlobalCacheService.Instance.ProgramConfig.PaperWidth = "80";
+                GlobalCacheService.Instance.PrintConfig = new PrintConfig { PrintName = PrintTests.Printer + ",驱动", IsShoper = true };
+                string[] before = PrintTests.Receipts();
+
+                Call(main, "DoPrintLastCash");                                    // 重打上一笔（热键）
+
+                string png = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+                PrintTests.Run("pdftoppm", string.Format("-r 300 -gray -singlefile -png \"{0}\" \"{1}\"", PrintTests.NewReceipt(before), png));
+                string text = PrintTests.Run("tesseract", string.Format("\"{0}.png\" stdout -l chi_sim", png)).Replace(" ", "");
+                File.Delete(png + ".png");
+                Assert.Contains("微信条码支付", text);
+            }
+        }
+
+        [Fact]
         public void MemberSalePaidByWalletBarcodeIsRecordedAsTheMembersPaymentAtTheServer()
         {
             SignInWithLocalStore();

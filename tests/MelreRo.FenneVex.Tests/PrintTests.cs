@@ -17,7 +17,7 @@ namespace MelreRo.FenneVex.Tests
     /// </summary>
     public class PrintTests
     {
-        private const string Printer = "ReceiptPDF";
+        internal const string Printer = "ReceiptPDF";
         private const string OutDir = "/var/spool/cups-pdf/receipt";
 
         [Fact]
@@ -34,17 +34,11 @@ namespace MelreRo.FenneVex.Tests
                 new ContentProperty { ContentType = ContentTypeEnum.Image, Image = QrCodeImageUtil.CreateQrImage("https://pay.invalid/o/20261213001", null, null), ImageSize = new Size(150, 150), Left = 20 },
                 new ContentProperty { ContentType = ContentTypeEnum.Text, Content = "Total Paid 12.50", Font = font, Brush = brush },
             };
-            string[] before = Directory.GetFiles(OutDir, "*.pdf");
+            string[] before = Receipts();
 
             new PrintUtil(PrinterSize.Width80mm).Print(Printer + ",驱动", items); // as the settings store it: "name,type"
 
-            string pdf = null;
-            for (int i = 0; i < 120 && (pdf == null || Run("lpstat", "-o " + Printer) != ""); i++)
-            {
-                Thread.Sleep(500);
-                pdf = Directory.GetFiles(OutDir, "*.pdf").Except(before).OrderBy(File.GetLastWriteTime).LastOrDefault();
-            }
-            Assert.NotNull(pdf);
+            string pdf = NewReceipt(before);
             string png = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
             try
             {
@@ -65,9 +59,29 @@ namespace MelreRo.FenneVex.Tests
             }
         }
 
-        private static string Run(string file, string args)
+        internal static string[] Receipts()
         {
-            using (var p = Process.Start(new ProcessStartInfo(file, args) { UseShellExecute = false, RedirectStandardOutput = true }))
+            return Directory.GetFiles(OutDir, "*.pdf");
+        }
+
+        /// <summary>打印队列走空后，比 before 多出的那张小票</summary>
+        internal static string NewReceipt(string[] before)
+        {
+            string pdf = null;
+            for (int i = 0; i < 120 && (pdf == null || Run("lpstat", "-o " + Printer) != ""); i++)
+            {
+                Thread.Sleep(500);
+                pdf = Receipts().Except(before).OrderBy(File.GetLastWriteTime).LastOrDefault();
+            }
+            Assert.NotNull(pdf);
+            return pdf;
+        }
+
+        internal static string Run(string file, string args)
+        {
+            var start = new ProcessStartInfo(file, args) { UseShellExecute = false, RedirectStandardOutput = true };
+            start.EnvironmentVariables["OMP_THREAD_LIMIT"] = "1"; // tesseract's own threads crawl on a busy machine (chi_sim: minutes instead of a second)
+            using (var p = Process.Start(start))
             {
                 var output = p.StandardOutput.ReadToEndAsync();
                 Assert.True(p.WaitForExit(60000), file + " timed out");
