@@ -32,7 +32,7 @@ namespace PayServer
         }
 
         /// <summary>
-        /// 新建订单；mode 为 1 条码、2 二维码、3 固码、0 现金
+        /// 新建订单；mode（订单的 paytype）为 1 条码、4 二维码、3 固码、0 现金，同客户端读 paytype：1 条码、2 现金、其它二维码
         /// </summary>
         private Order NewOrder(Merchant m, string kind, string wallet, string mode, string money)
         {
@@ -41,7 +41,7 @@ namespace PayServer
                 Merchant = m, OrderId = Store.NewId(), Kind = kind, PayType = wallet, Mode = mode,
                 Money = Util.Dec(money), OrderTime = Util.Now(),
             };
-            o.QrCode = mode == "2" ? "qr://" + wallet + "/" + o.OrderId : "";
+            o.QrCode = mode == "4" ? "qr://" + wallet + "/" + o.OrderId : "";
             m.Orders.Add(o);
             return o;
         }
@@ -224,7 +224,7 @@ namespace PayServer
                     return Util.Ok(m.Info["shop"]);
                 case "barcode":
                 case "qrcode":
-                    o = CreatePay(r, "pay", r.Name == "barcode" ? "1" : "2");
+                    o = CreatePay(r, "pay", r.Name == "barcode" ? "1" : "4");
                     return o == null ? Util.Fail("金额或付款码不正确") : Util.Ok(SimplyOrder(o), "等待用户支付", 2);
                 case "repay":
                     if (o == null || o.PayStatus != 0)
@@ -306,7 +306,7 @@ namespace PayServer
             {
                 case "barcode":
                 case "qrcode":
-                    o = CreatePay(r, "pay", r.Name == "barcode" ? "1" : "2");
+                    o = CreatePay(r, "pay", r.Name == "barcode" ? "1" : "4");
                     return o == null ? Util.NFail("1003", "金额或付款码不正确") : Util.NOk(o.ToJson());
                 case "pay_order":
                     if (!string.Equals(r["auth_token"], EncryptUtil.Md5(r["apikey"]), StringComparison.OrdinalIgnoreCase))
@@ -358,7 +358,7 @@ namespace PayServer
             {
                 case "barcode":
                 case "qrcode":
-                    o = CreatePay(r, "deposit", r.Name == "barcode" ? "1" : "2");
+                    o = CreatePay(r, "deposit", r.Name == "barcode" ? "1" : "4");
                     return o == null ? Util.NFail("1003", "金额或付款码不正确") : Util.NOk(o.ToJson());
                 case "query_order":
                 case "query_deposit":
