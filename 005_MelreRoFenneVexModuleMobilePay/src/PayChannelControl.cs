@@ -342,6 +342,17 @@ namespace MelreRo.FenneVex.Module.MobilePay
         public int Enter()
         {
             int result = 0;
+            // The quick coupon list goes on to the chooser, through Enter as through its 确认, as
+            // _clickFunc does for the goods list, and lets Enter through.
+            if (this.Enabled && step == 0 && uc_SkuQuickPayType.Visible)
+            {
+                uc_SkuQuickPayType.Visible = false;
+                uc_CheckPayType.Visible = true;
+                uc_CheckPayType.Enabled = true;
+                uc_CheckPayType.Active(0);
+                enterSupp = true;
+                return result;
+            }
             if (!enterSupp)
             {
                 // Nothing is handled here. The method returns enterSetp, which _clickFunc sets to

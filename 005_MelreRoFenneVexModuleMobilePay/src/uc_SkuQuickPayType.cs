@@ -44,6 +44,7 @@ namespace MelreRo.FenneVex.Module.MobilePay
             this.cashService = cashService;
 
             pnlUseSku.Click += new EventHandler(lblChkUseSku_Click);
+            button1.Click += (s, e) => _clickAction();
         }
         protected override void OnLoad(EventArgs e)
         {
