@@ -696,9 +696,11 @@
                   //客显信息操作
                   if ((int)m.WParam == 0)
                   {
-                      // Sub-command 0 first disposes any open member pay-type or quick channel
-                      // form, found by window title, so a reset display is not left beside a
-                      // pending payment.
+                      // Sub-command 0 first disposes any open member pay-type form and closes any
+                      // quick channel form, found by window title, so a reset display is not left
+                      // beside a pending payment. The channel form is shown modally, and its caller
+                      // disposes it once ShowDialog returns: disposed inside its modal loop, under
+                      // Mono the loop never ended and left the main window disabled.
                       Action actionTypeClose = null; Action actionQuickTypeClose = null;
                       {
                           IntPtr MemberPayTypeFrmHwnd = Win32Api.FindWindow(null, "MemberPayTypeFrm");
@@ -719,7 +721,7 @@
                                   actionQuickTypeClose = new Action(() =>
                                   {
                                       MemberPayChannelTypeFrm quickFrm = Control.FromHandle(QuickMemberPayTypeFrmHwnd) as MemberPayChannelTypeFrm;
-                                      quickFrm.Dispose();
+                                      quickFrm.Close();
                                   });
                               this.Invoke(actionQuickTypeClose);
                           }
@@ -727,7 +729,7 @@
   
                   }
                   // All display updates, the reset included, apply only while the customer form is
-                  // visible. The forms above are disposed even when it is hidden.
+                  // visible. The forms above are disposed or closed even when it is hidden.
                   if (_customerFrm.Visible)
                   {
                       switch ((int)m.WParam)

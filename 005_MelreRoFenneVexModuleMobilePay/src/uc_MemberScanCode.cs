@@ -295,6 +295,10 @@ namespace MelreRo.FenneVex.Module.MobilePay
                             payChannelFrm.BringToFront();
                             payChannelFrm.TopMost = true;
                             payChannelFrm.ShowDialog(this);
+                            // Disposed once closed: the main window's customer display reset
+                            // only closes it, since disposed inside its modal loop, under Mono it
+                            // left the main window disabled.
+                            payChannelFrm.Dispose();
 
                             if (!payChannelFrm.payType || payChannelFrm.isesc)
                             {
@@ -556,6 +560,7 @@ namespace MelreRo.FenneVex.Module.MobilePay
                             payChannelFrm.ShowDialog(this);
                             payChannelFrm.BringToFront();
                             payChannelFrm.TopMost = true;
+                            payChannelFrm.Dispose();
                             if (!payChannelFrm.payType || payChannelFrm.isesc)
                             {
                                 canPay = false;
