@@ -41,7 +41,7 @@ namespace MelreRo.FenneVex.Application
             get
             {
                 // Resolved from the executable's folder, not the current working directory.
-                return Path.Combine(System.Windows.Forms.Application.StartupPath, "Plugins");
+                return Path.Combine(System.Windows.Forms.Application.StartupPath, "PlugIns");
             }
         }
 
@@ -142,8 +142,9 @@ namespace MelreRo.FenneVex.Application
                                 PlugInModel plugInModel = new PlugInModel();
                                 plugInModel.Name = dir;
                                 plugInModel.DisplayName = pluginInfoItem.PluginFunctionDes;
-                                // For "Cash" this gives "<root>\Cash\Cash_icon.png".
-                                plugInModel.DisplayPicture = string.Format("{0}\\{1}\\{1}_icon.png", Instance.PluginRootDierctory, dir);
+                                // For "Cash" this gives "<root>\Cash\Cash_icon.png" (with "/" under
+                                // Mono, whose picture box hands the path to libgdiplus as it is).
+                                plugInModel.DisplayPicture = Path.Combine(Instance.PluginRootDierctory, dir, dir + "_icon.png");
                                 // This is a format string left for the caller to fill. For "Cash"
                                 // it is "Cash_{0}.png".
                                 plugInModel.Tag = dir + "_{0}.png";
