@@ -113,7 +113,7 @@ namespace MelreRo.FenneVex.Application
                     AddOrderWaterItem(orderItem);
                 }
             }
-            // 回调在调用方拿到返回值之后执行，之后才开始查询支付状态
+            // 回调在后台任务中执行，可能早于调用方拿到返回值，所以二维码图片随回调一并传入；回调之后才开始查询支付状态
             System.Threading.Tasks.Task.Factory.StartNew(() =>
             {
                 callback(orderItem, result.ContainsKey("qrimage") ? (Image)result["qrimage"] : null, qrCode);

@@ -1161,7 +1161,7 @@ namespace MelreRo.FenneVex.Module.MobilePay
                     }
                     else
                     {
-                        Image qrImage = payResult["qrimage"] as Image;
+                        Image qrImage = y;
                         this.Invoke(new Action(() =>
                         {
                             // 231 by 231 matches the width of pbPayTypeResult (231 by 264). The
