@@ -405,11 +405,10 @@ namespace MelreRo.FenneVex.Application
             {
                 ProxyConfig = new MelreRo.FenneVex.Domain.Config.ProxyConfig();
             }
-            // 设了代理地址时，本进程的请求都经它发出（默认代理）
-            if (!string.IsNullOrWhiteSpace(ProxyConfig.ProxyAddress))
+            // 设了代理地址和有效端口（1-65535）时，本进程的请求都经它发出（默认代理）；否则保留默认代理，以便启动后在代理面板改正
+            int port;
+            if (!string.IsNullOrWhiteSpace(ProxyConfig.ProxyAddress) && int.TryParse(ProxyConfig.ProxyPort, out port) && port >= 1 && port <= 65535)
             {
-                int port;
-                int.TryParse(ProxyConfig.ProxyPort, out port);
                 System.Net.WebRequest.DefaultWebProxy = new System.Net.WebProxy(ProxyConfig.ProxyAddress, port);
             }
             #endregion
