@@ -1868,9 +1868,9 @@ namespace MelreRo.FenneVex.App
         }
 
         /// <summary>
-        /// ProxyConfig must be non-null here. Only a changed address or port is saved. Saving ends
-        /// this thread's message loop and starts a new copy of the executable after 500 ms, so the
-        /// proxy takes effect in the new process. Unchanged values just return to the key panel.
+        /// ProxyConfig must be non-null here. Only a changed address or port is saved. Saving starts
+        /// a new copy of the executable after 500 ms and ends this process, so the proxy takes
+        /// effect in the new process. Unchanged values just return to the key panel.
         /// </summary>
         private void btnProxySet_Click(object sender, EventArgs e)
         {
@@ -1884,6 +1884,10 @@ namespace MelreRo.FenneVex.App
                 object path = System.Windows.Forms.Application.ExecutablePath;
                 Thread.Sleep(500);
                 rt.Start(path);
+                // Under Mono ExitThread ends only this dialog's loop, and a hidden login that
+                // opened it would keep the old process alive, so it ends once the copy is started.
+                rt.Join();
+                Environment.Exit(0);
                 void shellStart(object obj)
                 {
                     Process myprocess = new System.Diagnostics.Process();
