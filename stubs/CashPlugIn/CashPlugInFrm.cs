@@ -45,7 +45,11 @@ namespace MelreRo.FenneVex.Plugin.Cash
         private readonly Label lblOrders = new Label();
         private readonly ComboBox cboSettlements = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList };
         private List<SettlementItem> _settlements = new List<SettlementItem>();
-        private ILookup<string, string> _paySpellings;
+
+        /// <summary>
+        /// 收款记下的支付方式代码；支付方式的选项是 GetPayTypeName 给它们的名称
+        /// </summary>
+        private static readonly string[] PayCodes = { "alipay", "wxpay", "cash", "unpay", "unipay", "best", "bdpay", "dgpay" };
 
         /// <summary>
         /// 状态筛选的名称和 GetOrderList 的状态码（4 已支付未退款、1 有退款、0 未支付、3 已撤销）
@@ -78,6 +82,7 @@ namespace MelreRo.FenneVex.Plugin.Cash
             var btnRefundLog = new Button { Text = "退款记录" };
             var btnRePrint = new Button { Text = "补打结算单" };
             cboPayment.Items.Add("全部支付方式");
+            cboPayment.Items.AddRange(PayCodes.Select(PayName).Distinct().ToArray<object>());
             cboPayment.SelectedIndex = 0;
             cboStatus.Items.AddRange(StatusNames);
             cboStatus.SelectedIndex = 0;
@@ -299,8 +304,8 @@ namespace MelreRo.FenneVex.Plugin.Cash
         }
 
         /// <summary>
-        /// 本地流水里所选日期的订单，按筛选条件；不按支付方式筛选时，支付方式的选项取自列出的订单。
-        /// 流水里一种支付方式有两种写法（同步的订单记名称，收款记代码），选项和列表都显示名称，按名称筛选时每种写法各查一次
+        /// 本地流水里所选日期的订单，按筛选条件。
+        /// 流水里一种支付方式有两种写法（同步的订单记名称，收款记代码），选项和列表都显示名称，按名称筛选时查名称和 GetPayTypeName 给它这个名称的每个代码
         /// </summary>
         private void QueryOrders()
         {
@@ -308,7 +313,7 @@ namespace MelreRo.FenneVex.Plugin.Cash
             string payment = cboPayment.SelectedIndex > 0 ? (string)cboPayment.SelectedItem : "";
             var info = new WaterOrderInfo();
             var orders = new List<OrderItem>();
-            foreach (var spelling in payment == "" || txtOrderId.Text.Trim() != "" ? new[] { payment } : _paySpellings[payment])
+            foreach (var spelling in payment == "" || txtOrderId.Text.Trim() != "" ? new[] { payment } : PayCodes.Where(c => PayName(c) == payment).Concat(new[] { payment }))
             {
                 var part = new WaterOrderInfo();
                 orders.AddRange(_cashService.GetOrderList(txtOrderId.Text.Trim(), spelling, StatusCodes[cboStatus.SelectedIndex], UnixTimeUtil.GetUnixTime(day),
@@ -326,14 +331,6 @@ namespace MelreRo.FenneVex.Plugin.Cash
                 lvOrders.Items.Add(new ListViewItem(new[] { o.OrderId, UnixTimeUtil.UnixTimeToDateTime(o.AddTime ?? 0), PayName(o.Payment), string.Format("{0:0.00}", o.PayMoney), status }) { Tag = o });
             }
             lblOrders.Text = string.Format("共 {0} 笔，有效订单 {1} 笔 {2:0.00} 元", orders.Count, info.OrderNum, info.Amount);
-            if (payment == "")
-            {
-                cboPayment.Items.Clear();
-                cboPayment.Items.Add("全部支付方式");
-                _paySpellings = orders.Select(o => o.Payment).Where(p => !string.IsNullOrEmpty(p)).Distinct().ToLookup(PayName);
-                cboPayment.Items.AddRange(_paySpellings.Select(g => g.Key).ToArray<object>());
-                cboPayment.SelectedIndex = 0;
-            }
         }
 
         /// <summary>
