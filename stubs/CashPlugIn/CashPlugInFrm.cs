@@ -253,6 +253,9 @@ namespace MelreRo.FenneVex.Plugin.Cash
                 return;
             }
             int start = _cashService.GetSettlementTime(), end = UnixTimeUtil.GetUnixTime(DateTime.Now);
+            // 还没有结算记录时从当天零点算起，结算单和结算记录记同一个开始时间
+            if (start <= 0)
+                start = UnixTimeUtil.GetUnixTime(DateTime.Today);
             var item = new SettlementItem { GuidValue = GlobalCacheService.Instance.GuidValue, StartTime = start, EndTime = end, mid = user.Id };
             foreach (var wallet in wallets)
             {
@@ -272,7 +275,7 @@ namespace MelreRo.FenneVex.Plugin.Cash
             item.Total_pri_paymoney = (double)wallets.Values.Sum(w => Num(w.pri_money));
             item.Total_refund_money = (double)wallets.Values.Sum(w => Num(w.ref_money));
             item.Total_cancel_money = (double)wallets.Values.Sum(w => Num(w.cancel_money));
-            var print = _cashService.SummaryPrint(summary, start > 0 ? UnixTimeUtil.UnixTimeToDateTime(start) : DateTime.Today.ToString("yyyy-MM-dd HH:mm:ss"), UnixTimeUtil.UnixTimeToDateTime(end));
+            var print = _cashService.SummaryPrint(summary, UnixTimeUtil.UnixTimeToDateTime(start), UnixTimeUtil.UnixTimeToDateTime(end));
             item.PrintStatus = print.Result == ResultCode.Success ? 1 : 0;
             _cashService.AddSettlement(item);
             LoadSettlements();
