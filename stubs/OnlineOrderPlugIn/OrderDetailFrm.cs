@@ -7,6 +7,7 @@ using MelreRo.FenneVex.Domain;
 using MelreRo.FenneVex.Domain.Enum;
 using MelreRo.FenneVex.Domain.Model;
 using MelreRo.FenneVex.PluginApi;
+using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
@@ -85,7 +86,7 @@ namespace MelreRo.FenneVex.Plugin.OnlineOrder
         }
 
         /// <summary>
-        /// 同意（1）或拒绝（0）订单的退款申请：从退款记录取申请，交给服务器
+        /// 同意（1）或拒绝（0）订单的退款申请：从退款记录取申请，交给服务器，成功后本地订单也改
         /// </summary>
         public static string DecideRefund(IOnlineOrderService onlineOrderService, string orderId, int agree, string reason)
         {
@@ -93,7 +94,25 @@ namespace MelreRo.FenneVex.Plugin.OnlineOrder
             if (log.Data == null || log.Data.handle == null)
                 return "退款申请：" + log.Message;
             var result = onlineOrderService.RefundMoney(log.Data.handle.id, agree, reason);
+            if (result.Result == ResultCode.Success)
+                UpdateClientOrder(onlineOrderService, orderId);
             return (agree == 1 ? "同意退款：" : "拒绝退款：") + (result.Result == ResultCode.Success ? "成功" : result.Message);
+        }
+
+        /// <summary>
+        /// 本地订单照服务器上的订单改（含退款状态），按本地订单记的类型去问
+        /// </summary>
+        private static void UpdateClientOrder(IOnlineOrderService onlineOrderService, string orderId)
+        {
+            var clientService = (IOnlineOrderClientService)onlineOrderService;
+            foreach (var row in clientService.GetOrderList(new List<string> { orderId }) ?? new List<OnlineOrderItem>())
+            {
+                var type = (OnlineOrderTypeEnum)Enum.Parse(typeof(OnlineOrderTypeEnum), row.Order_type, true);
+                var order = onlineOrderService.GetOrderDetail(type, orderId).Data;
+                if (order != null)
+                    clientService.UpdateClientOrderStatus(type, orderId, order.TableId, order.TableNo, order.Din_Status, order.Sent, order.PaId,
+                        order.Logistics, order.Logisticsid, order.TotalPrice, order.ActualPrice, order.rfdstatus, order.orderstatus);
+            }
         }
     }
 
