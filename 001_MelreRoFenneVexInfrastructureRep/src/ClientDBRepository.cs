@@ -82,6 +82,11 @@ namespace MelreRo.FenneVex.Infrastructure.Repository
                         if (!ExistsFieldInfo(tableName, item.Name))
                         {
                             string type = GetDbTypeInfo(item);
+                            // SQLite refuses to add a NOT NULL column without a default to a table that has rows, so such a column is added as nullable.
+                            if (!item.IsNull && string.IsNullOrWhiteSpace(item.DefValue))
+                            {
+                                type = type.Replace("NOT NULL", "NULL");
+                            }
                             sb.AppendFormat("ALTER TABLE [{0}] ADD [{1}] {2};", tableName, item.Name, type);
                         }
                     }
