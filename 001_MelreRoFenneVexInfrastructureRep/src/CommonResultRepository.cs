@@ -218,6 +218,10 @@ namespace MelreRo.FenneVex.Infrastructure.Repository
 
             }
             string responseResult = HttpWebRequestHelper.Instance.HttpGetRequest(url);   //发送请求数据并返回结果 
+            if (string.IsNullOrEmpty(responseResult))
+            {
+                return RequestExceptionResult();
+            }
             return new ResponseModel
             {
                 Data=responseResult,
