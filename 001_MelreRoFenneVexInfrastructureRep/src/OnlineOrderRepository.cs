@@ -407,6 +407,7 @@ namespace MelreRo.FenneVex.Infrastructure.Repository
                         {
                             LogUtil.ErrorLog(string.Empty, ex);
                             transaction.Rollback();
+                            row = 0;
                         }
                     }
                 }
@@ -492,10 +493,10 @@ namespace MelreRo.FenneVex.Infrastructure.Repository
                     // row counts toward paging.
                     if (onlineOrderType != OnlineOrderTypeEnum.Groupon)
                     {
-                        // datetime(addtime,'unixepoch') treats addtime as Unix seconds and yields
-                        // a UTC date. That date is compared with the yyyy-MM-dd string in
+                        // datetime(addtime,'unixepoch','localtime') treats addtime as Unix seconds and yields
+                        // a local date. That date is compared with the yyyy-MM-dd string in
                         // @ShortDate.
-                        countSql = string.Format("select * from OnlineOrderItem where DATE(datetime( addtime, 'unixepoch'))=@ShortDate and order_type='{0}' order by Time desc ", GetOnlineOrderType(onlineOrderType));
+                        countSql = string.Format("select * from OnlineOrderItem where DATE(datetime( addtime, 'unixepoch', 'localtime'))=@ShortDate and order_type='{0}' order by Time desc ", GetOnlineOrderType(onlineOrderType));
                     }
                     else {
                         countSql = string.Format("select * from OnlineOrderItem where  order_type='{0}' order by Time desc ", GetOnlineOrderType(onlineOrderType));
@@ -509,7 +510,7 @@ namespace MelreRo.FenneVex.Infrastructure.Repository
                     if (onlineOrderType != OnlineOrderTypeEnum.Groupon)
                     {
                        // SQLite reads "limit a,b" as offset a, count b.
-                       sql = string.Format("select * from OnlineOrderItem where  DATE(datetime( addtime, 'unixepoch'))=@ShortDate and  order_type='{0}' order by Time desc limit '{1}','{2}'", GetOnlineOrderType(onlineOrderType), intBegin, page.PageSize);
+                       sql = string.Format("select * from OnlineOrderItem where  DATE(datetime( addtime, 'unixepoch', 'localtime'))=@ShortDate and  order_type='{0}' order by Time desc limit '{1}','{2}'", GetOnlineOrderType(onlineOrderType), intBegin, page.PageSize);
                     }
                     else
                     {
