@@ -272,6 +272,8 @@ namespace MelreRo.FenneVex.Infrastructure.Repository
             dicPost.Add("password", shopPassword);
             dicPost.Add("m_paytype", GetPayType(payType));
             dicPost.Add("guid", guidValue);
+            dicPost.Add("reason", reason);
+            dicPost.Add("refundmoney", money);
             return this._commonResultRepository.Request(ServerUrlConfig.RefundUrl, dicPost, true);
 
         }
@@ -1008,9 +1010,11 @@ namespace MelreRo.FenneVex.Infrastructure.Repository
                             }
                             transaction.Commit();
                         }
-                        catch (Exception)
+                        catch (Exception ex)
                         {
+                            LogUtil.ErrorLog("添加订单流水异常", ex);
                             transaction.Rollback();
+                            row = 0;
                         }
                     }
                 }
@@ -1164,9 +1168,11 @@ namespace MelreRo.FenneVex.Infrastructure.Repository
                             }
                             transaction.Commit();
                         }
-                        catch (Exception)
+                        catch (Exception ex)
                         {
+                            LogUtil.ErrorLog("添加优惠商品异常", ex);
                             transaction.Rollback();
+                            return 0;
                         }
                     }
                 }
@@ -1178,8 +1184,7 @@ namespace MelreRo.FenneVex.Infrastructure.Repository
                 return 0;
             }
 
-            // Returns 1 whenever the outer block does not throw, including when the inner
-            // transaction rolled back.
+            // Returns 1 when the transaction committed; a rolled-back transaction returns 0.
             return 1;
         }
 
@@ -1209,9 +1214,11 @@ namespace MelreRo.FenneVex.Infrastructure.Repository
                             }
                             transaction.Commit();
                         }
-                        catch (Exception)
+                        catch (Exception ex)
                         {
+                            LogUtil.ErrorLog("添加订单流水异常", ex);
                             transaction.Rollback();
+                            row = 0;
                         }
                     }
                 }
@@ -1337,6 +1344,7 @@ namespace MelreRo.FenneVex.Infrastructure.Repository
                             // Any failure rolls back every update in the batch.
                             LogUtil.ErrorLog(string.Empty, ex);
                             transaction.Rollback();
+                            row = 0;
                         }
                     }
                 }
