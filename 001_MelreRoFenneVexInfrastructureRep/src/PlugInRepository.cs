@@ -19,7 +19,7 @@ namespace MelreRo.FenneVex.Infrastructure.Repository
             string result = HttpWebRequestHelper.Instance.HttpGetRequest(ServerUrlConfig.PlugInServerUrl);
             // Re-encodes the text by taking its gb2312 bytes and reading them as UTF-8; this must
             // happen before the JSON is parsed.
-            result = Encoding.UTF8.GetString(Encoding.GetEncoding("gb2312").GetBytes(result));
+            result = Encoding.UTF8.GetString(Encoding.GetEncoding("gb2312").GetBytes(result ?? string.Empty));
             if (string.IsNullOrEmpty(result))
             {
                 return new ResponseModel()
