@@ -40,7 +40,10 @@ namespace MelreRo.FenneVex.App
             }
             else
             {
-                this.pbResult.Image = System.Drawing.Image.FromFile(qrCodeImagePath).GetThumbnailImage(231, 231, null, new System.IntPtr());
+                using (System.Drawing.Image fullImage = System.Drawing.Image.FromFile(qrCodeImagePath))
+                {
+                    this.pbResult.Image = fullImage.GetThumbnailImage(231, 231, null, new System.IntPtr());
+                }
                 this.lblTip.Text = "请扫描当前屏幕二维码";
             }
         }
