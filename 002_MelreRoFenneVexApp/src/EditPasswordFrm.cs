@@ -25,6 +25,7 @@ namespace MelreRo.FenneVex.App
       InitEvent();
       InitControlColor();
       ColorService.Instance.OnAppColorChanged += Instance_OnAppColorChanged;
+      this.Disposed += (s, e) => ColorService.Instance.OnAppColorChanged -= Instance_OnAppColorChanged;
     }
 
     private void InitStyle()
@@ -145,6 +146,8 @@ namespace MelreRo.FenneVex.App
       {
         // Reading the exception marks the task's fault as observed.
         var exception = t.Exception;
+        if (this.IsDisposed) return;
+        this.Invoke(new Action(() => { lblNotify.Text = String.Format(lblNotify.Tag.ToString(), exception.GetBaseException().Message); }));
       }, TaskContinuationOptions.OnlyOnFaulted).ContinueWith(t => t.Dispose());
     }
 
