@@ -168,11 +168,11 @@ namespace MelreRo.FenneVex.App
                                     if (_payTypeFrm != null)
                                         _payTypeFrm = null;
                                     // Only these three spellings of zero are caught. The method
-                                    // returns before any window opens, and the saved voucher
-                                    // setting is not written back on this path.
+                                    // returns before any window opens.
                                     if (money == "0" || money == "0.0" || money == "0.00")
                                     {
                                         LFMessageBox.Show(this, "当前金额为0, 请确认后再收款。");
+                                        GlobalCacheService.Instance.ProgramConfig.UseSingleVoucher = useVoucher;
                                         return;
                                     }
 
@@ -188,6 +188,7 @@ namespace MelreRo.FenneVex.App
                                         IntPtr ptr3 = Win32Api.FindWindow(null, "PayGoodsFrm");
                                         if (ptr3 != IntPtr.Zero)
                                         {
+                                            GlobalCacheService.Instance.ProgramConfig.UseSingleVoucher = useVoucher;
                                             return;
                                         }
                                         else
@@ -374,6 +375,7 @@ namespace MelreRo.FenneVex.App
                     // is not started.
                     if (Win32Api.FindWindow(null, "PayTypeFrm") != IntPtr.Zero)
                     {
+                        GlobalCacheService.Instance.ProgramConfig.UseSingleVoucher = useVoucher;
                         return;
                     }
 
@@ -403,13 +405,17 @@ namespace MelreRo.FenneVex.App
                     // True means a payment window was already open. Both results end the method
                     // here.
                     if (AlertWindowHandleBox(auto, barstr))
+                    {
+                        GlobalCacheService.Instance.ProgramConfig.UseSingleVoucher = useVoucher;
                         return;
+                    }
 
                 }
                 else
                 {
                     if (Win32Api.FindWindow(null, "PayTypeFrm") != IntPtr.Zero)
                     {
+                        GlobalCacheService.Instance.ProgramConfig.UseSingleVoucher = useVoucher;
                         return;
                     }
                     if (!string.IsNullOrEmpty(GlobalCacheService.Instance.ProgramConfig.ProcessName))
@@ -418,9 +424,10 @@ namespace MelreRo.FenneVex.App
                         // instance.
                         if (!string.IsNullOrEmpty(form.commoney))
                         {
-                            // float.Parse throws if the text is not a number, and this branch has
-                            // no catch.
-                            float totMoney = float.Parse(form.commoney);
+                            // Text that is not a number is read as zero and shows the no-data
+                            // message.
+                            float totMoney;
+                            float.TryParse(form.commoney, out totMoney);
                             if (totMoney > 0)
                             {
                                 var useSingleVoucher =
@@ -430,6 +437,7 @@ namespace MelreRo.FenneVex.App
                                     IntPtr ptr3 = Win32Api.FindWindow(null, "PayGoodsFrm");
                                     if (ptr3 != IntPtr.Zero)
                                     {
+                                        GlobalCacheService.Instance.ProgramConfig.UseSingleVoucher = useVoucher;
                                         return;
                                     }
                                     else
@@ -562,9 +570,9 @@ namespace MelreRo.FenneVex.App
             {
                 return true;
             }
-            // WinHandleMoneyValue must hold a number. An empty or non-numeric value makes
-            // float.Parse throw.
-            float money = float.Parse(GlobalCacheService.Instance.WinHandleMoneyValue);
+            // An empty or non-numeric WinHandleMoneyValue is read as zero.
+            float money;
+            float.TryParse(GlobalCacheService.Instance.WinHandleMoneyValue, out money);
             if (money > 0)
                 ShowGoodFrmOrPayFrm(auto, barstr, money);
             else

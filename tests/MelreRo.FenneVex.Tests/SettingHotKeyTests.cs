@@ -2,6 +2,9 @@ using System.Reflection;
 using System.Runtime.Serialization;
 using System.Windows.Forms;
 using MelreRo.FenneVex.App;
+using MelreRo.FenneVex.Application;
+using MelreRo.FenneVex.Domain.Config;
+using MelreRo.FenneVex.Domain.Model;
 using Xunit;
 
 namespace MelreRo.FenneVex.Tests
@@ -33,6 +36,22 @@ namespace MelreRo.FenneVex.Tests
                 Assert.Equal("F8", press(new[] { Keys.F8 }));
                 Assert.Equal("", press(new[] { Keys.R }));
                 Assert.Equal("", press(new[] { Keys.ControlKey | Keys.Control }));
+            }
+        }
+
+        /// <summary>
+        /// 收款快捷键：已有付款窗口时不再开窗，开着的单品券核销照旧开着
+        /// </summary>
+        [Fact]
+        public void SmartPayWhileAPaymentWindowIsOpenKeepsSingleVoucherOn()
+        {
+            GlobalCacheService.Instance.ProgramConfig = new ProgramConfig { UseSingleVoucher = true, DistinguishMode = DistinguishMode.ScanCom };
+            GlobalCacheService.Instance.Session = new UserEntity { rule_id = "1" };
+            using (Form open = new Form { Text = "PayTypeFrm" })
+            {
+                open.Show();
+                ((MainFrm)FormatterServices.GetUninitializedObject(typeof(MainFrm))).smartPay();
+                Assert.True(GlobalCacheService.Instance.ProgramConfig.UseSingleVoucher);
             }
         }
     }
