@@ -58,7 +58,7 @@ namespace MelreRo.FenneVex.App
                     // Runs even when Navigate returns false, such as when re-clicking the module
                     // already shown. Every form apart from these three is expected to expose
                     // txtFocus, because the dynamic call fails at run time otherwise.
-                    if (_currentPlugInFormName != "Cash" && _currentPlugInFormName != "PlugIn" && _currentPlugInFormName != "PrePay")
+                    if (_currentPlugInFormName != "Cash" && _currentPlugInFormName != "PlugIn" && _currentPlugInFormName != "PrePay" && _plugInForms.ContainsKey(_currentPlugInFormName))
                     {
                         ((dynamic)_plugInForms[_currentPlugInFormName]).txtFocus();
                     }
@@ -128,7 +128,7 @@ namespace MelreRo.FenneVex.App
                             _plugInForms[_currentPlugInFormName].Focus();
                             NavigateStyle(string.Format("navigate_{0}", navigateItem.Name));
                         }
-                        if (_currentPlugInFormName != "Cash" && _currentPlugInFormName != "PlugIn" && _currentPlugInFormName != "PrePay")
+                        if (_currentPlugInFormName != "Cash" && _currentPlugInFormName != "PlugIn" && _currentPlugInFormName != "PrePay" && _plugInForms.ContainsKey(_currentPlugInFormName))
                         {
                             ((dynamic)_plugInForms[_currentPlugInFormName]).txtFocus();
                         }
@@ -206,6 +206,10 @@ namespace MelreRo.FenneVex.App
                                 // could not be rebuilt or was never opened.
                                 return;
                             }
+                        }
+                        if (_currentPlugInFormName == navigateNameObj.ToString())
+                        {
+                            _currentPlugInFormName = string.Empty;
                         }
                         _plugInForms.Remove(GlobalCacheService.Instance.TemporaryObject.ToString());
                     }
@@ -457,7 +461,11 @@ namespace MelreRo.FenneVex.App
             {
                 // Control.FromHandle returns null for a window that this process does not own as a
                 // control.
-                sb.Append(Control.FromHandle(memberfrmHander).Name);
+                var memberControl = Control.FromHandle(memberfrmHander);
+                if (memberControl != null)
+                {
+                    sb.Append(memberControl.Name);
+                }
             }
             return sb.ToString();
         }
