@@ -259,10 +259,14 @@ namespace MelreRo.FenneVex.App
                     case 0x0007://获得焦点
                         if (GlobalCacheService.Instance.ProgramConfig.UserLongTouchYes)
                         {
+                            if (m_MHook != null)
+                            {
+                                m_MHook.UnLoadHook();
+                            }
                             m_MHook = new MouseHook();
                             m_MHook.MHookEvent += new MouseHook.MHookEventHandler(m_MHook_MHookEvent);
                             m_MHook.SetHook();
-                            if (_mouseTimer != null)
+                            if (_mouseTimer != null && (Control.MouseButtons & MouseButtons.Left) != 0)
                             {
                                 _mouseTimer.Start();
                             }
