@@ -107,6 +107,7 @@ namespace MelreRo.FenneVex.App
                 CloseFrom();
 
             };
+            this.Disposed += (s, e) => ColorService.Instance.OnAppColorChanged -= Instance_OnAppColorChanged;
 
             // The form has no border, so the title panel and its caption serve as the drag handle.
             pnlTitle.MouseDown += DragFromDown;
@@ -188,7 +189,7 @@ namespace MelreRo.FenneVex.App
                       // This closes the refund whose ID is held in the global cache, not this
                       // popup's _orderID.
                       iOnlineOrderService.ClosOrderRefund(GlobalCacheService.Instance.CurrentRefundOrderID);
-                      CloseFrom();
+                      this.Invoke(new Action(CloseFrom));
                       System.Threading.Thread.Sleep(2000);
 
                   }).ContinueWith(t =>
@@ -197,6 +198,7 @@ namespace MelreRo.FenneVex.App
                         // unobserved task exception is rethrown at finalization and ends the
                         // process.
                         var exception = t.Exception;
+                        LogUtil.BehaviorLog("退款弹窗发生错误", exception);
 
                     }, TaskContinuationOptions.OnlyOnFaulted).ContinueWith(t =>
 
@@ -256,7 +258,7 @@ namespace MelreRo.FenneVex.App
             // construction reaches 30. Close must run on the UI thread, hence Invoke.
             Task.Factory.StartNew(() =>
                 {
-                    while (true)
+                    while (!this.IsDisposed)
                     {
 
                         if ((DateTime.Now - _startTime).Minutes >= 30)                        
@@ -265,6 +267,7 @@ namespace MelreRo.FenneVex.App
                             {
                                 this.Invoke(new Action(Close));
                             }
+                            break;
                         }
 
                         System.Threading.Thread.Sleep(3000);
