@@ -20,6 +20,7 @@ namespace MelreRo.FenneVex.App.PrinterFrm
             InitEvent();
             InitControlColor();
             ColorService.Instance.OnAppColorChanged += Instance_OnAppColorChanged;
+            this.Disposed += (s, e) => ColorService.Instance.OnAppColorChanged -= Instance_OnAppColorChanged;
             // Keep the designer text while it still holds the {0} placeholder, because the Shown
             // handler overwrites lblFindMsg.Text for each printer.
             signLabMsg = lblFindMsg.Text;
@@ -51,6 +52,7 @@ namespace MelreRo.FenneVex.App.PrinterFrm
                 // Elements are dynamic, so each one must be a string at run time for the PrintTest
                 // call and the curPrinter assignment to bind.
                 List<dynamic> printerLst = PrinterList.Instance.Data;
+                bool anyPrinted = false;
                 printerLst.ForEach(doEvent =>
                 {
                     // Format from the saved template, since the label text no longer contains {0}
@@ -68,6 +70,7 @@ namespace MelreRo.FenneVex.App.PrinterFrm
                         lblAddPrinterErr.Enabled = false;
                         // Remember the last printer that printed, for the lblAddPrinter click.
                         curPrinter = doEvent;
+                        anyPrinted = true;
                         DialogResult result = MessageBox.Show("打印正常，是否添加到列表", "提示", MessageBoxButtons.YesNo);
                         if (result == DialogResult.Yes)
                         {
@@ -97,9 +100,9 @@ namespace MelreRo.FenneVex.App.PrinterFrm
                     }
                 });
 
-                // This is reached after every printer has been tried, whatever the results were,
-                // and OK closes the form.
-                if (MessageBox.Show("没有打印机可以查找", "查找打印机", MessageBoxButtons.OK) == DialogResult.OK)
+                // This is reached after every printer has been tried; the message shows only when
+                // none printed, and the form then closes.
+                if (anyPrinted || MessageBox.Show("没有打印机可以查找", "查找打印机", MessageBoxButtons.OK) == DialogResult.OK)
                 {
                     Close();
                 }
