@@ -179,11 +179,11 @@ namespace MelreRo.FenneVex.App
 						{
 							LFMessageBox.Show("当前网络正常, 您可以放心使用 ", "网络状态", true, this);
 						}
-						else if (!api1 && baseUrl)
+						else if (!api1 && baseUrl && api2)
 						{
 							LFMessageBox.Show("外网访问正常, 请修改用备选2服务器;", "网络状态", true, this);
 						}
-						else if (baseUrl && !api1 && api2)
+						else if (baseUrl && !api1 && !api2)
 						{
 							LFMessageBox.Show("外网访问正常, 收款服务器无法访问, 请联系客服处理;", "网络状态", true, this);
 						}
@@ -253,11 +253,25 @@ namespace MelreRo.FenneVex.App
 								lblSyncGoods.Text = "同步单品数据";
 							};
 							Invoke(action2);
+							return;
 						}
 					}
+
+					Invoke((Action)(() =>
+					{
+						lblSyncGoods.Enabled = true;
+						lblSyncGoods.Text = "同步单品数据";
+						LFMessageBox.Show("同步失败, 请稍后再试;", "同步单品数据", true, this);
+					}));
 				}).ContinueWith(t =>
 				{
 					var ex = t.Exception;
+					Invoke((Action)(() =>
+					{
+						lblSyncGoods.Enabled = true;
+						lblSyncGoods.Text = "同步单品数据";
+						LFMessageBox.Show("同步失败, 请稍后再试;", "同步单品数据", true, this);
+					}));
 				}, TaskContinuationOptions.OnlyOnFaulted).ContinueWith(t => t.Dispose());
 			};
 
@@ -359,7 +373,6 @@ namespace MelreRo.FenneVex.App
 							// "10,20,300,40.bmp" in TEMP. cbFontLibType rebuilds the same path to
 							// reload the image.
 							var tempFilePath = System.IO.Path.Combine(System.Environment.GetEnvironmentVariable("TEMP"), GlobalCacheService.Instance.ProgramConfig.XYWH_TEMP + ".bmp");
-							bitmap.Save(tempFilePath);
 
 							// The previous picture is disposed before it is replaced.
 							// Image.FromFile keeps its file open until the image is disposed.
@@ -367,6 +380,8 @@ namespace MelreRo.FenneVex.App
 							{
 								this.piclScreenDistinguishResultImage.Image.Dispose();
 							}
+
+							bitmap.Save(tempFilePath);
 
 							this.piclScreenDistinguishResultImage.Image = Image.FromFile(tempFilePath);
 
@@ -388,6 +403,10 @@ namespace MelreRo.FenneVex.App
 				var tempFilePath = System.IO.Path.Combine(System.Environment.GetEnvironmentVariable("TEMP"), GlobalCacheService.Instance.ProgramConfig.XYWH_TEMP + ".bmp");
 				if (System.IO.File.Exists(tempFilePath))
 				{
+					if (this.piclScreenDistinguishResultImage.Image != null)
+					{
+						this.piclScreenDistinguishResultImage.Image.Dispose();
+					}
 					this.piclScreenDistinguishResultImage.Image = Image.FromFile(tempFilePath);
 				}
 
