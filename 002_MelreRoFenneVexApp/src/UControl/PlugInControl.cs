@@ -64,6 +64,8 @@ namespace MelreRo.FenneVex.App.UControl
         {
             lblInstall.Click += lblInstall_Click;
             lblUninstall.Click += lblUninstall_Click;
+            pbPlugInImage.Click += pbPlugInImage_Click;
+            lblPlugInName.Click += lblPlugInName_Click;
         }
 
         /// <summary>
