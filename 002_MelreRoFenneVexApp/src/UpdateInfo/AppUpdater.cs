@@ -210,8 +210,8 @@ namespace MelreRo.FenneVex.App.UpdateInfo
                     {
                         string destFile = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal),
                             @"TALBERO\updatefile\update.zip");
-                        if (!File.Exists(destFile))
-                            DownloadFile(updater.downurl, destFile, false);
+                        if (!File.Exists(destFile) && !DownloadFile(updater.downurl, destFile, false))
+                            DeleteFile(destFile);
                     }
                 }
             }
