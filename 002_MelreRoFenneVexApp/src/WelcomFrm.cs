@@ -93,6 +93,7 @@ namespace MelreRo.FenneVex.App
             BackgroundImage = ImagesContainer.GetImage("welcomeBG.png");
             InitControlColor();
             ColorService.Instance.OnAppColorChanged += Instance_OnAppColorChanged;
+            this.FormClosed += (s, e) => ColorService.Instance.OnAppColorChanged -= Instance_OnAppColorChanged;
 
             // Off the UI thread, so a slow disk query does not delay the first paint. The message
             // box goes through InvokeAction for that reason.
@@ -629,6 +630,7 @@ namespace MelreRo.FenneVex.App
 
             // A key already present marks this as a key change. This method only sets tip_cmd to
             // true and never clears it.
+            if (GlobalCacheService.Instance.ProgramConfig == null) GlobalCacheService.Instance.ProgramConfig = new Domain.Config.ProgramConfig();
             if (!string.IsNullOrEmpty(GlobalCacheService.Instance.ProgramConfig.Key)) this.tip_cmd = true;
             plFirst.Visible = false;
             plLoad.Visible = true;
