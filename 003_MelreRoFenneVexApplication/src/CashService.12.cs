@@ -21,6 +21,12 @@ namespace MelreRo.FenneVex.Application
             // The reply is parsed into a dynamic object, so status and message are looked up at
             // runtime and throw if absent.
             response = Common.JsonHelper.Deserialize(response);
+            if (response == null)
+                return new ResultModel<object>()
+                {
+                    Result = ResultCode.Fail,
+                    Message = "无法获取撤销后详细信息，请重新操作！"
+                };
             // Throws if the status is not an integer string.
             if (int.Parse(response.status.ToString()) != 10000)
                 return new ResultModel<object>()
