@@ -144,7 +144,7 @@ namespace MelreRo.FenneVex.Application
                 }
                 #endregion
                 // 当前页金额
-                realAmount = orderWaterList != null ? orderWaterList.Where(t => t.Is_Refund == 0 && t.PayStatus == 1).Sum(t => t.PayMoney - t.CouponDiscount != null ? t.CouponDiscount : 0) : 0;
+                realAmount = orderWaterList != null ? orderWaterList.Where(t => t.Is_Refund == 0 && t.PayStatus == 1).Sum(t => t.PayMoney - (t.CouponDiscount != null ? t.CouponDiscount : 0)) : 0;
                 // 订单数量
                 count = orderWaterList != null ? orderWaterList.Count(t => t.Is_Refund == 0 && t.PayStatus == 1) : 0;
                 waterOrderInfo.Amount = waterOrderInfo2 != null ? waterOrderInfo2.Amount : 0;
