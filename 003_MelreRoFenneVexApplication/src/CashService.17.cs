@@ -130,18 +130,19 @@ namespace MelreRo.FenneVex.Application
                         list.Count = int.Parse(resultDate.total_items.ToString());
                         list.CountPage = int.Parse(resultDate.current_no.ToString());
                     }
-                    // A failed page leaves list.List empty, so the method returns with "暂无数据！" and
-                    // overwrites the earlier failure message. Pages already saved stay saved.
+                    // A failed page leaves list.List empty, so the method returns with the failure
+                    // message. Pages already saved stay saved.
                     if (list == null)
                     {
                         resultMsg = "获取订单信息失败！";
                         return;
                     }
-                    // An empty page also ends the sync early, and the final record-count message
-                    // is then never set.
+                    // An empty page also ends the sync early, reporting the records already written
+                    // or "暂无数据！" when there are none.
                     if (list.List == null || list.List.Count <= 0)
                     {
-                        resultMsg = "暂无数据！";
+                        resultMsg = !isSuccess ? "服务端获取非现金数据失败！"
+                            : count > 0 ? string.Format("操作记录：{0}条", count) : "暂无数据！";
                         return;
                     }
                     // Local shop settings replace the company, nickname and shop name sent by the
