@@ -5,6 +5,7 @@ using MelreRo.FenneVex.Domain.Enum;
 using MelreRo.FenneVex.Domain.Model;
 using MelreRo.FenneVex.Infrastructure;
 using System;
+using System.Globalization;
 
 namespace MelreRo.FenneVex.Application
 {
@@ -25,23 +26,35 @@ namespace MelreRo.FenneVex.Application
             if (requestApiObj != null && requestApiObj.status == "10000")
             {
                 OrderStatus orderStatus = new OrderStatus();
+                try
+                {
                 orderStatus.OrderId = requestApiObj.orderid.ToString();
                 orderStatus.TradeNo = requestApiObj.trade_no.ToString();
                 // A missing field here or below makes ToString throw on the null dynamic value. A
-                // non-numeric value makes Parse throw. Neither is caught, so the exception reaches
-                // the caller instead of a Fail result.
+                // non-numeric value makes Parse throw. Either is caught below and ends in a Fail
+                // result.
                 orderStatus.PayStatus = int.Parse(requestApiObj.paystatus.ToString());
-                // float.Parse uses the current culture, so the decimal separator the gateway sends
-                // must match that culture.
-                orderStatus.PayMoney = float.Parse(requestApiObj.paymoney.ToString());
-                orderStatus.Pri_PayMoney = float.Parse(requestApiObj.pri_paymoney.ToString());
+                // float.Parse reads the reply with the invariant culture, so a decimal point does
+                // not depend on the machine's locale.
+                orderStatus.PayMoney = float.Parse(requestApiObj.paymoney.ToString(), CultureInfo.InvariantCulture);
+                orderStatus.Pri_PayMoney = float.Parse(requestApiObj.pri_paymoney.ToString(), CultureInfo.InvariantCulture);
                 orderStatus.AddTime = int.Parse(requestApiObj.order_time.ToString());
                 orderStatus.Buyer_Account = requestApiObj.buyer_account.ToString();
-                orderStatus.CouponDiscount = float.Parse(requestApiObj.coupon_fee.ToString());
+                orderStatus.CouponDiscount = float.Parse(requestApiObj.coupon_fee.ToString(), CultureInfo.InvariantCulture);
                 orderStatus.PayTime = int.Parse(requestApiObj.paytime.ToString());
-                orderStatus.StoreDiscount = float.Parse(requestApiObj.storediscount.ToString());
-                orderStatus.RefundMoney = float.Parse(requestApiObj.refundmoney.ToString());
-                orderStatus.TotalMoney = float.Parse(requestApiObj.receipt_amount.ToString());
+                orderStatus.StoreDiscount = float.Parse(requestApiObj.storediscount.ToString(), CultureInfo.InvariantCulture);
+                orderStatus.RefundMoney = float.Parse(requestApiObj.refundmoney.ToString(), CultureInfo.InvariantCulture);
+                orderStatus.TotalMoney = float.Parse(requestApiObj.receipt_amount.ToString(), CultureInfo.InvariantCulture);
+                }
+                catch (Exception)
+                {
+                    return new ResultModel<OrderStatus>
+                    {
+                        Result = ResultCode.Fail,
+                        Data = null,
+                        Message = "订单支付失败！"
+                    };
+                }
                 #region 支持切换支付通道
                 if (!string.IsNullOrEmpty(payService))
                 {
