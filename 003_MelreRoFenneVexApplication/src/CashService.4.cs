@@ -4,6 +4,7 @@ using MelreRo.FenneVex.Domain.Enum;
 using Newtonsoft.Json;
 using System;
 using MelreRo.FenneVex.Common;
+using System.Globalization;
 
 namespace MelreRo.FenneVex.Application
 {
@@ -31,24 +32,36 @@ namespace MelreRo.FenneVex.Application
             // through to the failure result.
             if (result != null && result.status == "10000")
             {
-                // Every field is parsed unguarded, so a missing field or a non-numeric value
-                // throws instead of returning Failed. TotalMoney is filled from paymoney, not from
-                // a separate total.
-                var model = new OrderStatus
+                // A missing field or a non-numeric value returns Fail. TotalMoney is filled
+                // from paymoney, not from a separate total.
+                OrderStatus model;
+                try
                 {
-                    OrderId = result.orderid.ToString(),
-                    PayStatus = int.Parse(result.paystatus.ToString()),
-                    PayMoney = float.Parse(result.paymoney.ToString()),
-                    Pri_PayMoney = float.Parse(result.pri_paymoney.ToString()),
-                    AddTime = int.Parse(result.order_time.ToString()),
-                    PayTime = int.Parse(result.paytime.ToString()),
-                    TotalMoney = float.Parse(result.paymoney.ToString()),
-                    pretime = result.pretime.ToString(),
-                    is_pre = result.is_pre.ToString(),
-                    mchnt_order_no = result.mchnt_order_no.ToString(),
-                    buyer_account = result.buyer_account.ToString(),
-                    auth_mid = result.auth_mid.ToString(),
-                };
+                    model = new OrderStatus
+                    {
+                        OrderId = result.orderid.ToString(),
+                        PayStatus = int.Parse(result.paystatus.ToString()),
+                        PayMoney = float.Parse(result.paymoney.ToString(), CultureInfo.InvariantCulture),
+                        Pri_PayMoney = float.Parse(result.pri_paymoney.ToString(), CultureInfo.InvariantCulture),
+                        AddTime = int.Parse(result.order_time.ToString()),
+                        PayTime = int.Parse(result.paytime.ToString()),
+                        TotalMoney = float.Parse(result.paymoney.ToString(), CultureInfo.InvariantCulture),
+                        pretime = result.pretime.ToString(),
+                        is_pre = result.is_pre.ToString(),
+                        mchnt_order_no = result.mchnt_order_no.ToString(),
+                        buyer_account = result.buyer_account.ToString(),
+                        auth_mid = result.auth_mid.ToString(),
+                    };
+                }
+                catch (Exception)
+                {
+                    return new ResultModel<OrderStatus>
+                    {
+                        Result = ResultCode.Fail,
+                        Data = null,
+                        Message = "订单支付失败！"
+                    };
+                }
 
                 // payService is expected as "platform.type", e.g. "xx.weixin" gives m_paytype
                 // "weixin"; a non-empty value without a dot throws IndexOutOfRangeException on
