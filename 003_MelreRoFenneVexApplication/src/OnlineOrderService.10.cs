@@ -382,9 +382,8 @@ namespace MelreRo.FenneVex.Application
         public ConcurrentDictionary<OnlineOrderTypeEnum, OnlineOrderInfo> SyncOrderData()
         {
             var result = new ConcurrentDictionary<OnlineOrderTypeEnum, OnlineOrderInfo>();
-            // The format string holds no date specifiers, so this yields that fixed text whatever
-            // today is, making the lower bound of the range a constant day rather than today.
-            var addTimeEnd = DateTime.Now.ToString("2016-11-17 00:00:00");
+            // The lower bound of the range is midnight of today.
+            var addTimeEnd = DateTime.Now.ToString("yyyy-MM-dd 00:00:00");
             var addTimeEndLast = DateTime.Now.ToString("yyyy-MM-dd 23:59:59");
             addTimeEnd = UnixTimeUtil.GetUnixTime(DateTime.Parse(addTimeEnd)).ToString();
 
