@@ -522,7 +522,7 @@ namespace MelreRo.FenneVex.Application
             ResponseModel response = _onlineOrderRepository.SyncPrintNewOrderStatus(GlobalCacheService.Instance.ProgramConfig.LfKey, GlobalCacheService.Instance.ProgramConfig.LfSecretKey, order_status, addTime, orderId);
             // Only the transport Result is checked here, not Status, so any reply that arrives is
             // treated as success and its Data is passed back unchanged.
-            if (response.Result == RepositoryCode.Success)
+            if (response != null && response.Result == RepositoryCode.Success)
             {
                 return new ResultModel<object>
                 {
