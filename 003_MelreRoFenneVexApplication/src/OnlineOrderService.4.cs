@@ -28,7 +28,7 @@ namespace MelreRo.FenneVex.Application
             // whole receipt.
             List<ContentProperty> list = new List<ContentProperty>();
 
-            //总种类数
+            //合计数量
             int totalCount = 0;
 
             //打印头
@@ -196,6 +196,7 @@ namespace MelreRo.FenneVex.Application
                 // with nothing between them.
                 foreach (var item in orderItem.Info)
                 {
+                    totalCount += item.Count ?? 0;
                     // Each item takes two rows, the name alone and then quantity and subtotal.
                     // This lets long names wrap on their own row. Item rows use 8.7pt, slightly
                     // larger than the 8pt detail rows.

@@ -8,8 +8,10 @@ using System.Reflection;
 using System.Windows.Forms;
 using MelreRo.FenneVex.Application;
 using MelreRo.FenneVex.Common;
+using MelreRo.FenneVex.Common.PrintHelper;
 using MelreRo.FenneVex.Domain.Config;
 using MelreRo.FenneVex.Domain.Enum;
+using MelreRo.FenneVex.Domain.Model;
 using MelreRo.FenneVex.Infrastructure.Repository;
 using MelreRo.FenneVex.Plugin.OnlineOrder;
 using Newtonsoft.Json.Linq;
@@ -82,6 +84,17 @@ namespace MelreRo.FenneVex.Tests
             }
             Assert.Equal(1, _service.GetOrderList(new List<string> { orderId }).Count);
             Assert.DoesNotContain(orderId, _service.SyncPrintNewOrder("0", "", ""));
+        }
+
+        [Fact]
+        public void RetailReceiptTotalsTheQuantitiesOfItsItems()
+        {
+            GlobalCacheService.Instance.PrintConfig = new PrintConfig();
+            GlobalCacheService.Instance.OnlineOrderPrintConfig = new OnlineOrderPrintConfig();
+            var order = new OnlineOrderItem { OrderId = "R1", Info = new List<OnlineOrderProduct> { new OnlineOrderProduct { Name = "Tea", Count = 2, Price = 3m }, new OnlineOrderProduct { Name = "Cake", Count = 3, Price = 5m } } };
+            var receipt = (List<ContentProperty>)typeof(OnlineOrderService).GetMethod("CreatePrintRetailSource", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(_service, new object[] { order, PrintTypeEnum.Shop, GlobalCacheService.Instance.OnlineOrderPrintConfig, false });
+            Assert.Contains(receipt, c => (string)c.Content == "合计数量：5");
         }
 
         [Fact]
