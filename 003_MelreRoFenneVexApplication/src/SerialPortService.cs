@@ -206,18 +206,18 @@ namespace MelreRo.FenneVex.Application
                 //QA0023.86
                 //QA0031.81k
 
-                if (resultStr.Contains("\r"))
+                if (resultStr.IndexOf("\r", resultStr.IndexOf("QA")) >= 0)
                 {
                     // For example, with "QA+0031.68\r" the "\r" is at index 10 and "QA" at 0, so
                     // the length is 10 - 0 - 2 = 8. The substring is "+0031.68", which parses to
                     // 31.68.
-                    int qaStrLength = resultStr.IndexOf("\r") - resultStr.IndexOf("QA") - 2;
+                    int qaStrLength = resultStr.IndexOf("\r", resultStr.IndexOf("QA")) - resultStr.IndexOf("QA") - 2;
                     float.TryParse(resultStr.Substring(resultStr.IndexOf("QA") + 2, qaStrLength), out cacheReadValue);
                 }
                 else
                 {
-                    // Without "\r" the rest of the string is parsed. With "QA0031.81k" the
-                    // trailing "k" makes TryParse fail, and that sets the weight to 0.
+                    // Without "\r" after "QA" the rest of the string is parsed. With "QA0031.81k"
+                    // the trailing "k" makes TryParse fail, and that sets the weight to 0.
                     float.TryParse(resultStr.Substring(resultStr.IndexOf("QA") + 2), out cacheReadValue);
                 }
             }

@@ -4,6 +4,8 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Net;
+using System.Reflection;
+using System.Text;
 using System.Windows.Forms;
 using MelreRo.FenneVex.Application;
 using MelreRo.FenneVex.Common;
@@ -300,6 +302,15 @@ namespace MelreRo.FenneVex.Tests
 
             var past = cashService.GetSettlementItemList(new Page { CurrentPage = 1, PageSize = 20 }).Single(s => s.GuidValue == settled.GuidValue);
             PrintsToTheReceiptPrinter(() => cashService.PrintSettlementVoucher(past, true).Result);
+        }
+
+        [Fact]
+        public void ScaleWeightIsReadFromAFrameThatFollowsTheTailOfThePreviousOne()
+        {
+            // 电子秤串口一次读到上一帧的尾巴和一整帧
+            typeof(SerialPortService).GetMethod("serialPortListenProcessingData", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(SerialPortService.Instance, new object[] { Encoding.ASCII.GetBytes("1.68\rQA+0031.70\r") });
+            Assert.Equal(31.70f, SerialPortService.Instance.GetSerialPortValue());
         }
 
         [Theory]
