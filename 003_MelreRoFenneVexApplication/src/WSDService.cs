@@ -116,9 +116,20 @@ namespace MelreRo.FenneVex.Application
                     OnDataLoadCompeleted(this, args);
                 }
             }
-            catch
+            catch (ThreadAbortException)
             {
 
+            }
+            catch (Exception ex)
+            {
+                WSDServiceEventArgs failArgs = new WSDServiceEventArgs();
+                failArgs.Status = 0;
+                failArgs.Info = ex.Message;
+                EventHandler<WSDServiceEventArgs> handler = OnDataLoadCompeleted;
+                if (handler != null)
+                {
+                    handler(this, failArgs);
+                }
             }
             // Reached after both success and a caught failure, so a new LoadData can start.
             this.isLoading = false;
