@@ -31,6 +31,7 @@ namespace MelreRo.FenneVex.Module.MobilePay
             InitEvent();
             InitControlColor();
             ColorService.Instance.OnAppColorChanged += Instance_OnAppColorChanged;
+            this.Disposed += (s, e) => ColorService.Instance.OnAppColorChanged -= Instance_OnAppColorChanged;
             Location = new Point(Screen.PrimaryScreen.WorkingArea.Width/2 - 150,
                 Screen.PrimaryScreen.WorkingArea.Height/2 - 300);
 
@@ -185,7 +186,7 @@ namespace MelreRo.FenneVex.Module.MobilePay
             pbClose.MouseLeave += NavigateStyleTool.ImageMouseLeave;
             pbClose.MouseDown += NavigateStyleTool.ImageMouseDown;
             pbClose.MouseUp += NavigateStyleTool.ImageMouseUp;
-            pbClose.Click += (sender, args) => { CloseForm(); };
+            pbClose.Click += (sender, args) => { isclosed = true; CloseForm(); };
             pbClose.Click += pbClose_Click;
             pbClose.MouseEnter += NavigateStyleTool.MouseEnter;
             pbClose.MouseLeave += NavigateStyleTool.MouseLeave;

@@ -86,6 +86,22 @@ namespace MelreRo.FenneVex.Tests
             }
         }
 
+        [Fact]
+        public void AddGoodsWindowClosedByItsCloseButtonShowsNoSuccessAlert()
+        {
+            GlobalCacheService.Instance.WindFrmIntPtrs = GlobalCacheService.Instance.WindFrmIntPtrs ?? new Dictionary<string, IntPtr>();
+            int alerts = 0;
+            var look = new System.Windows.Forms.Timer { Interval = 10 };
+            look.Tick += (sender, e) => alerts += System.Windows.Forms.Application.OpenForms.OfType<LFAlertFrm>().Count();
+            var frm = new AddGoodItem(IntPtr.Zero);
+            frm.Show();
+            look.Start();
+            typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Field<PictureBox>(frm, "pbClose"), new object[] { EventArgs.Empty });
+            look.Stop();
+            Assert.True(frm.IsDisposed);
+            Assert.Equal(0, alerts);                                              // “添加单品成功！”只在添加后出现
+        }
+
         /// <summary>像程序一样：配置指向替身，取店铺信息，登录；本地库像程序启动时那样建好；不打印、不等待</summary>
         private void SignInWithLocalStore()
         {
