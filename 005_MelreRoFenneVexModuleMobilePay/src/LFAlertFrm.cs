@@ -211,7 +211,9 @@ namespace MelreRo.FenneVex.Module.MobilePay
         }
 
         private void LFCashForm_Disposed(object sender, EventArgs e)
-        { }
+        {
+            ColorService.Instance.OnAppColorChanged -= Instance_OnAppColorChanged;
+        }
 
         private bool paySucceed = false;
 
