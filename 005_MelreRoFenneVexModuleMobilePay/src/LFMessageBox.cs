@@ -37,8 +37,8 @@ namespace MelreRo.FenneVex.Module.MobilePay
                 dlg.BringToFront();
                 dlg.TopMost = true;
                 // btnSure sits outside the visible area at x = -80, so the action runs only
-                // through its Click. lblSure, Enter and the countdown all go through OkClick,
-                // which never invokes the action.
+                // through its Click. lblSure and Enter forward to that Click; the countdown goes
+                // through OkClick, which never invokes the action.
                 dlg.btnSure.Click += (sender, e) =>
                 {
                     if (action != null)
@@ -273,6 +273,7 @@ namespace MelreRo.FenneVex.Module.MobilePay
 
         private void InitEvent()
         {
+            this.FormClosed += (sender, e) => ColorService.Instance.OnAppColorChanged -= new EventHandler(Instance_OnAppColorChanged);
             this.topPanel.MouseDown += new MouseEventHandler(this.FormMouseDown);
             this.topPanel.MouseMove += new MouseEventHandler(this.FormMouseMove);
 
@@ -417,6 +418,11 @@ namespace MelreRo.FenneVex.Module.MobilePay
         /// </summary>
         private void OkClick(object sender, EventArgs e)
         {
+            if (sender == this.lblSure && this.AcceptButton == this.btnSure)
+            {
+                this.btnSure.PerformClick();
+                return;
+            }
             if (m_buttons == MessageBoxButtons.OKCancel)
             {
                 this.DialogResult = DialogResult.OK;
