@@ -47,6 +47,7 @@ namespace MelreRo.FenneVex.Module.MobilePay
             _mainHandle = mainHandle;
             InitControlColor();
             ColorService.Instance.OnAppColorChanged += new EventHandler(Instance_OnAppColorChanged);
+            this.Disposed += (s, e) => ColorService.Instance.OnAppColorChanged -= new EventHandler(Instance_OnAppColorChanged);
         }
 
         private void InitStyle()
@@ -208,7 +209,7 @@ namespace MelreRo.FenneVex.Module.MobilePay
                     break;
                 case 38:
                 case 40:
-                    k = ascii;
+                    k = -1;
                     tag = Domain.Enum.ComputeSignEnum.Ohter;
                     break;
             }

@@ -102,6 +102,20 @@ namespace MelreRo.FenneVex.Tests
             Assert.Equal(0, alerts);                                              // “添加单品成功！”只在添加后出现
         }
 
+        [Fact]
+        public void MemberAmountKeypadIgnoresTheArrowKeys()
+        {
+            using (var frm = new MemberKeyboardForPayFrm(IntPtr.Zero, "", false))
+            {
+                foreach (int key in new[] { 97, 38, 40 })                        // 1、上、下
+                {
+                    Call(frm, "KeyboardActionImplementation", key, 0);
+                    Call(frm, "KeyboardActionImplementation", key, 1);
+                }
+                Assert.Equal("1", Field<Label>(frm, "lblMoney").Text);
+            }
+        }
+
         /// <summary>像程序一样：配置指向替身，取店铺信息，登录；本地库像程序启动时那样建好；不打印、不等待</summary>
         private void SignInWithLocalStore()
         {
