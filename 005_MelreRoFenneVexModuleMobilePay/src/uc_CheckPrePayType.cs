@@ -541,6 +541,10 @@ namespace MelreRo.FenneVex.Module.MobilePay
 
         protected override void Dispose(bool disposing)
         {
+            if (disposing)
+            {
+                ColorService.Instance.OnAppColorChanged -= Instance_OnAppColorChanged;
+            }
             if (disposing && (components != null))
             {
                 components.Dispose();
