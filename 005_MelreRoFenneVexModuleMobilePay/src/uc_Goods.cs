@@ -46,6 +46,7 @@ namespace MelreRo.FenneVex.Module.MobilePay
         {
             base.OnLoad(e);
             ColorService.Instance.OnAppColorChanged += Instance_OnAppColorChanged;
+            this.Disposed += (s, e) => ColorService.Instance.OnAppColorChanged -= Instance_OnAppColorChanged;
             _iorderWaterRepository = new OrderRepository(new CommonResultRepository());
             KeyUp();
         }
@@ -189,7 +190,7 @@ namespace MelreRo.FenneVex.Module.MobilePay
             if (ctr.Count <= 4) return;
             if (type == 1)
             {
-                this.flpnlList.VerticalScroll.Value = this.flpnlList.VerticalScroll.Value - 45;
+                this.flpnlList.VerticalScroll.Value = Math.Max(0, this.flpnlList.VerticalScroll.Value - 45);
             }
             else
             {
@@ -498,6 +499,8 @@ namespace MelreRo.FenneVex.Module.MobilePay
             {
                 // DoGetList runs on the worker thread, so label and panel changes are passed to
                 // the UI thread through Invoke.
+                try
+                {
                 this.Invoke(new Action(() => {
                     // The notice panel stays visible while the cache is null or empty and hides
                     // once it has items.
@@ -518,6 +521,15 @@ namespace MelreRo.FenneVex.Module.MobilePay
                         this.lblNotify.Text = message;
                     }
                 }));
+                }
+                catch (InvalidOperationException)
+                {
+                    // The control was closed or disposed while the list was loading.
+                    if (!this.IsDisposed && this.IsHandleCreated)
+                    {
+                        throw;
+                    }
+                }
             }
         }
 
@@ -811,7 +823,7 @@ namespace MelreRo.FenneVex.Module.MobilePay
 
         public void SetpToSetp(Action<int> action)
         {
-            action.DynamicInvoke();
+            action.DynamicInvoke(this.currentStep);
         }
     }
 }

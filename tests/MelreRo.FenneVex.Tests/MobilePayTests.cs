@@ -116,6 +116,24 @@ namespace MelreRo.FenneVex.Tests
             }
         }
 
+        [Fact]
+        public void UpOnAScrolledGoodsListStopsAtTheTopRow()
+        {
+            SignInWithLocalStore();
+            GlobalCacheService.Instance.goodsListObj = new List<GoodsItem> { new GoodsItem { goods_id = "6901", goods_name = "可乐", goods_tag = "1", price = "3.00" } };
+            using (var host = new Form())
+            {
+                var goods = new uc_Goods();
+                host.Controls.Add(goods);
+                host.Show();
+                for (int i = 0; i < 6; i++)
+                    goods.AddGoodItem("6901");                                    // 滚到了最后一行
+                for (int i = 0; i < 6; i++)
+                    goods.Up();
+                Assert.Equal(0, Field<FlowLayoutPanel>(goods, "flpnlList").VerticalScroll.Value);
+            }
+        }
+
         /// <summary>像程序一样：配置指向替身，取店铺信息，登录；本地库像程序启动时那样建好；不打印、不等待</summary>
         private void SignInWithLocalStore()
         {
