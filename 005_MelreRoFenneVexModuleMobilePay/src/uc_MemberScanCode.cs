@@ -448,6 +448,12 @@ namespace MelreRo.FenneVex.Module.MobilePay
                     }).ContinueWith(t =>
                     {
                         Exception e2 = t.Exception;
+                        LogUtil.ErrorLog(string.Empty, e2);
+                        InvokeAction(() =>
+                        {
+                            txtBarCode.ReadOnly = false;
+                            lblPayTypeResultDescription.Text = "操作出错，请重新扫描/输入";
+                        });
                     }, TaskContinuationOptions.OnlyOnFaulted).ContinueWith(t => { t.Dispose(); });
 
                     #endregion
@@ -693,6 +699,12 @@ namespace MelreRo.FenneVex.Module.MobilePay
                     }).ContinueWith(t =>
                     {
                         Exception e2 = t.Exception;
+                        LogUtil.ErrorLog(string.Empty, e2);
+                        InvokeAction(() =>
+                        {
+                            txtBarCode.ReadOnly = false;
+                            lblPayTypeResultDescription.Text = "操作出错，请重新扫描/输入";
+                        });
                     }, TaskContinuationOptions.OnlyOnFaulted).ContinueWith(t => { t.Dispose(); });
 
                     #endregion
@@ -753,6 +765,7 @@ namespace MelreRo.FenneVex.Module.MobilePay
 
             // Keeps the scan image in step with the application theme.
             ColorService.Instance.OnAppColorChanged += Instance_OnAppColorChanged;
+            this.Disposed += (s, e) => ColorService.Instance.OnAppColorChanged -= Instance_OnAppColorChanged;
         }
 
         /// <summary>
@@ -892,8 +905,7 @@ namespace MelreRo.FenneVex.Module.MobilePay
         /// Runs the action on the UI thread through Control.Invoke, which blocks the calling worker
         /// until the action returns. Values the action assigns (payresult, canPay, res) are
         /// therefore visible to the caller afterwards. Nothing runs once the control is disposed.
-        /// An exception thrown inside the action is logged and swallowed, so the caller carries on
-        /// with whatever the action had set before it failed.
+        /// An exception thrown inside the action is logged and then passed on to the caller.
         /// </summary>
         private void InvokeAction(Action action)
         {
@@ -906,6 +918,7 @@ namespace MelreRo.FenneVex.Module.MobilePay
                 catch (Exception invokeException)
                 {
                     LogUtil.ErrorLog(string.Empty, invokeException);
+                    throw;
                 }
             }
         }
