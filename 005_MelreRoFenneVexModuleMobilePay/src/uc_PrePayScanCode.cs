@@ -313,6 +313,14 @@ namespace MelreRo.FenneVex.Module.MobilePay
                                 catch (Exception ee)
                                 {
                                     LogUtil.BehaviorLog("翼支付支付异常", ee);
+                                    this.Invoke(new Action(() =>
+                                    {
+                                        txtBarCode.ReadOnly = false;
+                                        IsLockEsc = false;
+                                        ((TextBox)sender).Text = string.Empty;
+                                        lblPayTypeResultDescription.Text = "翼支付支付异常,请重新扫描/输入";
+                                        txtBarCode.Focus();
+                                    }));
                                 }
                               
                             }).ContinueWith(t =>
@@ -327,11 +335,11 @@ namespace MelreRo.FenneVex.Module.MobilePay
                                 #region 龙支付
                                 String[] BI = GlobalCacheService.Instance.CommercialPayList.ToString().Split(',');
                                 IEnumerable<String> ienum = BI.Where(w => w.Contains("ccb_dgpay"));
-                                string number = ienum.FirstOrDefault().Trim();
-                                // Only a value of exactly "\"0\"" after the colon rejects the
-                                // code. Any other value goes on to payment. This branch runs on
+                                string number = (ienum.FirstOrDefault() ?? string.Empty).Trim();
+                                // A missing entry, or a value of exactly "\"0\"" after the colon,
+                                // rejects the code. Any other value goes on to payment. This branch runs on
                                 // the UI thread, not in a task, so the Invoke below runs at once.
-                                if (number.Split(':')[1].Trim() == "\"0\"")
+                                if (number.Length == 0 || number.Split(':')[1].Trim() == "\"0\"")
                                 {
                                     this.Invoke(new Action(() =>
                                     {
@@ -812,6 +820,7 @@ namespace MelreRo.FenneVex.Module.MobilePay
                 }
             };
             Application.ColorService.Instance.OnAppColorChanged += new EventHandler(Instance_OnAppColorChanged);
+            this.Disposed += (s, e) => Application.ColorService.Instance.OnAppColorChanged -= new EventHandler(Instance_OnAppColorChanged);
         }
 
         #region 供外部调用的方法
