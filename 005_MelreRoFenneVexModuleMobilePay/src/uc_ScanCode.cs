@@ -291,6 +291,12 @@ namespace MelreRo.FenneVex.Module.MobilePay
                                     catch (Exception ex)
                                     {
                                         LogUtil.BehaviorLog("翼支付支付异常", ex);
+                                        this.Invoke(new Action(() =>
+                                        {
+                                            this.txtBarCode.ReadOnly = false;
+                                            this.IsLockEsc = false;
+                                            this.txtBarCode.Focus();
+                                        }));
                                     }
                                 }).ContinueWith(t =>
                                 {
@@ -307,13 +313,13 @@ namespace MelreRo.FenneVex.Module.MobilePay
                                 //龙支付付款码
                                 if (barCodeFirst7 == "6240105")
                                 {
-                                    // Only the exact quoted value "0" blocks the payment. For
+                                    // A missing entry or the exact quoted value "0" blocks the payment. For
                                     // "ccb_dgpay":"0" the part after the colon is "0" with its
                                     // quotes; any other value goes on to submit.
                                     string[] AreaArry = GlobalCacheService.Instance.CommercialPayList.ToString().Split(',');
                                     var AreaEntity = AreaArry.Where(w => w.Contains("ccb_dgpay"));
-                                    string area2 = AreaEntity.FirstOrDefault().Trim();
-                                    if (area2.Split(':')[1].Trim() == "\"0\"")
+                                    string area2 = (AreaEntity.FirstOrDefault() ?? string.Empty).Trim();
+                                    if (area2.Length == 0 || area2.Split(':')[1].Trim() == "\"0\"")
                                     {
                                         this.Invoke(new Action(() =>
                                         {
@@ -827,6 +833,7 @@ namespace MelreRo.FenneVex.Module.MobilePay
             };
 
             ColorService.Instance.OnAppColorChanged += Instance_OnAppColorChanged;
+            this.Disposed += (s, e) => ColorService.Instance.OnAppColorChanged -= Instance_OnAppColorChanged;
         }
 
         /// <summary>

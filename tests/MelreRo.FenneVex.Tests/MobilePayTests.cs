@@ -352,6 +352,20 @@ namespace MelreRo.FenneVex.Tests
             }
         }
 
+        [Fact]
+        public void DgPayCodeWithNoDgPayEntryInTheMerchantsChannelsIsRefusedAtTheCounter()
+        {
+            SignInWithLocalStore();
+            GlobalCacheService.Instance.CommercialPayList = JObject.Parse("{\"alipay\":\"1\",\"wxpay\":\"1\"}");
+            using (var host = new Form())
+            {
+                var scan = ScanCodePanel(host, () => 1);
+                Scan(scan, "6240105" + DateTime.Now.Ticks);
+                Assert.False(Field<TextBox>(scan, "txtBarCode").ReadOnly);
+                Assert.Equal("商家未开通龙支付通道", Field<Label>(scan, "lblPayTypeResultDescription").Text);
+            }
+        }
+
         [Theory]
         [InlineData("99", "无效条码,请重新扫描/输入")]
         [InlineData("51", "商家未开通翼支付通道")]
