@@ -56,6 +56,7 @@ namespace MelreRo.FenneVex.Module.MobilePay
             lblBrandName.Click += uc_SkuItem_Click;
             InitControlColor();
             ColorService.Instance.OnAppColorChanged += Instance_OnAppColorChanged;
+            this.Disposed += (s, e) => ColorService.Instance.OnAppColorChanged -= Instance_OnAppColorChanged;
         }
 
         void uc_SkuItem_Click(object sender, EventArgs e)
