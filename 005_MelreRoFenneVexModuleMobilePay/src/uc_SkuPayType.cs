@@ -34,6 +34,7 @@ namespace MelreRo.FenneVex.Module.MobilePay
             InitializeComponent();
             InitControlColor();
             ColorService.Instance.OnAppColorChanged += Instance_OnAppColorChanged;
+            this.Disposed += (s, e) => ColorService.Instance.OnAppColorChanged -= Instance_OnAppColorChanged;
         }
 
         Thread threadLoadSkuList;
@@ -312,6 +313,8 @@ namespace MelreRo.FenneVex.Module.MobilePay
 
             if (this != null && !this.IsDisposed) 
             {
+                try
+                {
                 // The controls belong to the UI thread, so every update is marshalled through
                 // Invoke.
                 this.Invoke(new Action(() => 
@@ -336,6 +339,16 @@ namespace MelreRo.FenneVex.Module.MobilePay
 
                     BindData();
                 }));
+                }
+                catch (InvalidOperationException ex)
+                {
+                    // The control was closed or its handle destroyed while loading.
+                    if (!this.IsDisposed && this.IsHandleCreated)
+                    {
+                        throw;
+                    }
+                    LogUtil.ErrorLog("获取单品券列表异常", ex);
+                }
             }            
         }
 
