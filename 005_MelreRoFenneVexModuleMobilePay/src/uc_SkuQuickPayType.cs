@@ -30,6 +30,7 @@ namespace MelreRo.FenneVex.Module.MobilePay
             InitControlColor();
             //计算器颜色变更
             ColorService.Instance.OnAppColorChanged += new EventHandler(Instance_OnAppColorChanged);
+            this.Disposed += (s, e) => ColorService.Instance.OnAppColorChanged -= new EventHandler(Instance_OnAppColorChanged);
         }
 
         /// <summary>
@@ -289,6 +290,8 @@ namespace MelreRo.FenneVex.Module.MobilePay
             {
                 // Controls may only be touched on the UI thread, so the notice and list binding
                 // are marshalled there.
+                try
+                {
                 Invoke(new Action(() =>
                 {
                     // The notice panel shows only when there are no coupons to list.
@@ -306,6 +309,15 @@ namespace MelreRo.FenneVex.Module.MobilePay
                     }
                     BindData();
                 }));
+                }
+                catch (InvalidOperationException)
+                {
+                    // The control was closed or disposed while the load was running.
+                    if (!this.IsDisposed && this.IsHandleCreated)
+                    {
+                        throw;
+                    }
+                }
             }
 
         }
