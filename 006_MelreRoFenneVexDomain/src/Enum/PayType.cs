@@ -54,7 +54,7 @@ namespace MelreRo.FenneVex.Domain.Enum
                 case PayTypeEnum.WeiXinPay:
                     result = "wxpay";
                     break;
-                // Returns "best", which GetPayTypeEnum does not map, so it falls back to AliPay.
+                // Returns "best"; GetPayTypeEnum maps it back to BestPay.
                 case PayTypeEnum.BestPay:
                     result = "best";
                     break;
@@ -65,7 +65,7 @@ namespace MelreRo.FenneVex.Domain.Enum
                 case PayTypeEnum.YunShanPay:
                     result = "unpay";
                     break;
-                // "dgpay" is also not mapped by GetPayTypeEnum and comes back as AliPay.
+                // "dgpay" is mapped back to DgPay by GetPayTypeEnum.
                 case PayTypeEnum.DgPay:
                     result = "dgpay";
                     break;
@@ -101,12 +101,14 @@ namespace MelreRo.FenneVex.Domain.Enum
                 case "现金支付":
                     return PayTypeEnum.CashPay;
                 case "翼支付":
+                case "best":
                     return PayTypeEnum.BestPay;
                 case "unpay":
                 case "unipay":
                 case "云闪付":
                     return PayTypeEnum.YunShanPay;
                 case "龙支付":
+                case "dgpay":
                     return PayTypeEnum.DgPay;
                 default:
                     return PayTypeEnum.AliPay;
