@@ -497,11 +497,11 @@
                                           if (string.IsNullOrEmpty(Application.GlobalCacheService.Instance.ProgramConfig.ProcessName) == false)
                                           {
                                               // commoney is the amount text held by this form.
-                                              // float.Parse throws on text that is not a plain
-                                              // number, and nothing here catches that.
+                                              // Text that is not a plain number is read as zero.
                                               if (string.IsNullOrEmpty(commoney) == false)
                                               {
-                                                  float commoneyValue = float.Parse(commoney);
+                                                  float commoneyValue;
+                                                  float.TryParse(commoney, out commoneyValue);
                                                   // Zero or negative parsed amounts count as no data.
                                                   if (commoneyValue > 0)
                                                   {
