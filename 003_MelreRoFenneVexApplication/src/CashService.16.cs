@@ -227,11 +227,12 @@ namespace MelreRo.FenneVex.Application
                         return;
                     }
 
-                    // An empty page ends the sync with the no-data message and skips the final
-                    // total message, even when earlier pages were saved.
+                    // An empty page ends the sync, reporting a failed list, the records already
+                    // written or "暂无数据！" when there are none.
                     if (objOrderInfo.List == null || objOrderInfo.List.Count <= 0)
                     {
-                        resultMsg = "暂无数据！";
+                        resultMsg = !isCashLst ? "服务端获取现金数据失败！" : !isFreeLst ? "服务端获取非现金数据失败！"
+                            : total > 0 ? string.Format("操作记录：{0}条", total) : "暂无数据！";
                         return;
                     }
 
