@@ -123,6 +123,7 @@ namespace MelreRo.FenneVex.Module.MobilePay
         /// </summary>
         void LFCashForm_Disposed(object sender, EventArgs e)
         {
+            ColorService.Instance.OnAppColorChanged -= Instance_OnAppColorChanged;
             if (MelreRo.FenneVex.Common.Win32Api.FindWindow(null, "PayTypeFrm") != IntPtr.Zero)
             {
                 StopFocus();
