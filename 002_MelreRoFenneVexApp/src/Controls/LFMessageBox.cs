@@ -315,6 +315,7 @@ namespace MelreRo.FenneVex.App.Controls
         /// </summary>
         private void InitEvent()
         {
+            this.FormClosed += (sender, e) => ColorService.Instance.OnAppColorChanged -= Instance_OnAppColorChanged;
             //窗体事件绑定
             this.topPanel.MouseDown += FormMouseDown;
             this.topPanel.MouseMove += FormMouseMove;
