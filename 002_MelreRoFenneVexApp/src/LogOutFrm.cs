@@ -55,6 +55,7 @@ namespace MelreRo.FenneVex.App
             InitEvent();
             InitControlColor();
             ColorService.Instance.OnAppColorChanged += Instance_OnAppColorChanged;
+            this.Disposed += (s, e) => ColorService.Instance.OnAppColorChanged -= Instance_OnAppColorChanged;
             ((dynamic)Control.FromHandle(mainHandle)).SetOpaqueLayerFrmShow();
             _userService = new UserService(new UserRepository(new CommonResultRepository()));
         }
