@@ -39,6 +39,7 @@ namespace MelreRo.FenneVex.App
             InitEvent();
             InitControlColor();
             ColorService.Instance.OnAppColorChanged += Instance_OnAppColorChanged;
+            this.Disposed += (s, e) => ColorService.Instance.OnAppColorChanged -= Instance_OnAppColorChanged;
         }
 
         protected override CreateParams CreateParams
