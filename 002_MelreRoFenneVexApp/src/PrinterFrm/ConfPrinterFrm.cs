@@ -55,6 +55,7 @@ namespace MelreRo.FenneVex.App.PrinterFrm
             // get the shadow too.
             SetClassLong(this.Handle, GCL_STYLE, GetClassLong(Handle, GCL_STYLE) | CS_DropSHADOW);
             ColorService.Instance.OnAppColorChanged += Instance_OnAppColorChanged;
+            this.Disposed += (s, e) => ColorService.Instance.OnAppColorChanged -= Instance_OnAppColorChanged;
             // This handler is added after the Load handler in InitEvent, so it runs after
             // InitPrinterListSelf. By then flpPrinters already holds a row, so InitListHeader
             // skips its header block and only resets margins.
