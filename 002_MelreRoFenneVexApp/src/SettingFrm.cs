@@ -285,6 +285,7 @@ namespace MelreRo.FenneVex.App
             // The handler is added to a singleton's event. The form stays referenced by
             // ColorService until the handler is removed.
             ColorService.Instance.OnAppColorChanged += Instance_OnAppColorChanged;
+            this.Disposed += (s, e) => ColorService.Instance.OnAppColorChanged -= Instance_OnAppColorChanged;
             // The placeholder handlers for the receipt header are attached in the constructor.
             // They rely on textboxHasText starting at its default of false.
             txtPrintHeader.Leave += new EventHandler(txtPrintHeader_Leave);
