@@ -29,6 +29,7 @@ namespace MelreRo.FenneVex.App
 
             this.InitControlColor();
             ColorService.Instance.OnAppColorChanged += this.Instance_OnAppColorChanged;
+            this.Disposed += (s, e) => ColorService.Instance.OnAppColorChanged -= this.Instance_OnAppColorChanged;
         }
 
         private void InitStyle()
