@@ -74,6 +74,7 @@ namespace MelreRo.FenneVex.Module.MobilePay
             // Header and input colors follow later theme changes, not only the one at
             // construction.
             ColorService.Instance.OnAppColorChanged += Instance_OnAppColorChanged;
+            this.Disposed += (s, e) => ColorService.Instance.OnAppColorChanged -= Instance_OnAppColorChanged;
         }
 
 
