@@ -30,6 +30,7 @@ namespace MelreRo.FenneVex.Module.MobilePay
             InitializeComponent();
             InitControlColor();
             ColorService.Instance.OnAppColorChanged += new EventHandler(Instance_OnAppColorChanged);
+            this.Disposed += (s, e) => ColorService.Instance.OnAppColorChanged -= new EventHandler(Instance_OnAppColorChanged);
         }
         private void InitControlColor()
         {
