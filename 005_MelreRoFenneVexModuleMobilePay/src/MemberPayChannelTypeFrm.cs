@@ -711,6 +711,7 @@ namespace MelreRo.FenneVex.Module.MobilePay
             InitControlColor();
             // The header follows later theme changes through the shared ColorService instance.
             ColorService.Instance.OnAppColorChanged += Instance_OnAppColorChanged;
+            this.Disposed += (s, e) => ColorService.Instance.OnAppColorChanged -= Instance_OnAppColorChanged;
             // The balance panel starts highlighted, which makes balance the default for Enter. For
             // a theme other than orange, blue or green, neither panel is painted here.
             if (ColorService.Instance.ColorType == ColorType.orange)
