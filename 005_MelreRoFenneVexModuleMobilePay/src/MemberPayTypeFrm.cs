@@ -234,6 +234,7 @@ namespace MelreRo.FenneVex.Module.MobilePay
             timer.Start();
             InitControlColor();
             ColorService.Instance.OnAppColorChanged += new EventHandler(Instance_OnAppColorChanged);
+            this.Disposed += (s, e) => ColorService.Instance.OnAppColorChanged -= new EventHandler(Instance_OnAppColorChanged);
         }
 
         public void ChangeMoneyLabelAddAfterFolding(string addText)
