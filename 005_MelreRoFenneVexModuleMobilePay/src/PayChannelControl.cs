@@ -83,6 +83,7 @@ namespace MelreRo.FenneVex.Module.MobilePay
             InitializeComponent();
             InitControlColor();
             ColorService.Instance.OnAppColorChanged += Instance_OnAppColorChanged;
+            this.Disposed += (s, e) => ColorService.Instance.OnAppColorChanged -= Instance_OnAppColorChanged;
             UnistallGoods();
         }
 
