@@ -65,6 +65,7 @@ namespace MelreRo.FenneVex.Module.MobilePay
 
             // The header and border colours are reapplied each time the app theme changes.
             ColorService.Instance.OnAppColorChanged += Instance_OnAppColorChanged;
+            this.Disposed += (s, e) => ColorService.Instance.OnAppColorChanged -= Instance_OnAppColorChanged;
             // The amount is shown exactly as passed in, with no formatting. For example, "12.5"
             // becomes "12.5元".
             lblPayMoney.Text = _money + "元";
