@@ -169,6 +169,7 @@ namespace MelreRo.FenneVex.Module.MobilePay
             timer.Start();
             InitControlColor();
             ColorService.Instance.OnAppColorChanged += Instance_OnAppColorChanged;
+            this.Disposed += (s, e) => ColorService.Instance.OnAppColorChanged -= Instance_OnAppColorChanged;
         }
         private void uc_CashPayType_DisPrewWinEv(bool b)
         {
