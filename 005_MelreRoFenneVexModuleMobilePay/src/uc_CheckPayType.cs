@@ -31,6 +31,7 @@ namespace MelreRo.FenneVex.Module.MobilePay {
         private void uc_CheckPayType_Load(object sender, EventArgs e) {
             InitControlColor();
             ColorService.Instance.OnAppColorChanged += Instance_OnAppColorChanged;
+            this.Disposed += (s, e) => ColorService.Instance.OnAppColorChanged -= Instance_OnAppColorChanged;
         }
 
         /// <summary>
