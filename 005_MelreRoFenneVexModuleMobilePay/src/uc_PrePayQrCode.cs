@@ -40,6 +40,7 @@ namespace MelreRo.FenneVex.Module.MobilePay
 
             // On a theme change the handler reapplies the normal channel images.
             ColorService.Instance.OnAppColorChanged += Instance_OnAppColorChanged;
+            this.Disposed += (s, e) => ColorService.Instance.OnAppColorChanged -= Instance_OnAppColorChanged;
         }
 
         /// <summary>
