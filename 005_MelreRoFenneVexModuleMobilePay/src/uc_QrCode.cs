@@ -114,6 +114,7 @@ namespace MelreRo.FenneVex.Module.MobilePay
             // The buttons are restyled each time the application color changes, because all their
             // images depend on the color type.
             ColorService.Instance.OnAppColorChanged += Instance_OnAppColorChanged;
+            this.Disposed += (s, e) => ColorService.Instance.OnAppColorChanged -= Instance_OnAppColorChanged;
         }
 
         protected override void WndProc(ref Message m)
