@@ -86,6 +86,54 @@ namespace MelreRo.FenneVex.Tests
             }
         }
 
+        [Fact]
+        public void AddGoodsWindowClosedByItsCloseButtonShowsNoSuccessAlert()
+        {
+            GlobalCacheService.Instance.WindFrmIntPtrs = GlobalCacheService.Instance.WindFrmIntPtrs ?? new Dictionary<string, IntPtr>();
+            int alerts = 0;
+            var look = new System.Windows.Forms.Timer { Interval = 10 };
+            look.Tick += (sender, e) => alerts += System.Windows.Forms.Application.OpenForms.OfType<LFAlertFrm>().Count();
+            var frm = new AddGoodItem(IntPtr.Zero);
+            frm.Show();
+            look.Start();
+            typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Field<PictureBox>(frm, "pbClose"), new object[] { EventArgs.Empty });
+            look.Stop();
+            Assert.True(frm.IsDisposed);
+            Assert.Equal(0, alerts);                                              // “添加单品成功！”只在添加后出现
+        }
+
+        [Fact]
+        public void MemberAmountKeypadIgnoresTheArrowKeys()
+        {
+            using (var frm = new MemberKeyboardForPayFrm(IntPtr.Zero, "", false))
+            {
+                foreach (int key in new[] { 97, 38, 40 })                        // 1、上、下
+                {
+                    Call(frm, "KeyboardActionImplementation", key, 0);
+                    Call(frm, "KeyboardActionImplementation", key, 1);
+                }
+                Assert.Equal("1", Field<Label>(frm, "lblMoney").Text);
+            }
+        }
+
+        [Fact]
+        public void UpOnAScrolledGoodsListStopsAtTheTopRow()
+        {
+            SignInWithLocalStore();
+            GlobalCacheService.Instance.goodsListObj = new List<GoodsItem> { new GoodsItem { goods_id = "6901", goods_name = "可乐", goods_tag = "1", price = "3.00" } };
+            using (var host = new Form())
+            {
+                var goods = new uc_Goods();
+                host.Controls.Add(goods);
+                host.Show();
+                for (int i = 0; i < 6; i++)
+                    goods.AddGoodItem("6901");                                    // 滚到了最后一行
+                for (int i = 0; i < 6; i++)
+                    goods.Up();
+                Assert.Equal(0, Field<FlowLayoutPanel>(goods, "flpnlList").VerticalScroll.Value);
+            }
+        }
+
         /// <summary>像程序一样：配置指向替身，取店铺信息，登录；本地库像程序启动时那样建好；不打印、不等待</summary>
         private void SignInWithLocalStore()
         {
@@ -301,6 +349,20 @@ namespace MelreRo.FenneVex.Tests
                 OrderStatus finished = cashService.GetPreOrderDepositStatus(result.OrderId).Data;
                 Assert.Equal("1", finished.is_pre);
                 Assert.Equal(80f, finished.Pri_PayMoney);
+            }
+        }
+
+        [Fact]
+        public void DgPayCodeWithNoDgPayEntryInTheMerchantsChannelsIsRefusedAtTheCounter()
+        {
+            SignInWithLocalStore();
+            GlobalCacheService.Instance.CommercialPayList = JObject.Parse("{\"alipay\":\"1\",\"wxpay\":\"1\"}");
+            using (var host = new Form())
+            {
+                var scan = ScanCodePanel(host, () => 1);
+                Scan(scan, "6240105" + DateTime.Now.Ticks);
+                Assert.False(Field<TextBox>(scan, "txtBarCode").ReadOnly);
+                Assert.Equal("商家未开通龙支付通道", Field<Label>(scan, "lblPayTypeResultDescription").Text);
             }
         }
 
