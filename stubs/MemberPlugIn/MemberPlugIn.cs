@@ -28,7 +28,7 @@ namespace MelreRo.FenneVex.Plugin.Member
     public class MemberPlugInFrm : StandInModuleFrm
     {
         /// <summary>
-        /// 主窗体注册会员快捷消费热键所用的编号（MainFrm.2）
+        /// 主窗体注册会员快捷消费热键所用的编号（MainFrm.InitData）
         /// </summary>
         private const int QuickConsumeHotKeyId = 3;
 
