@@ -7,7 +7,7 @@
 set -euo pipefail
 cd "$(dirname "$0")"
 root=$PWD
-app=$root/002_MelreRoFenneVexApp/bin/Debug
+app=$root/MelreRo.FenneVex.App/bin/Debug
 server=$root/stubs/PayServer/bin/Debug/PayServer.exe
 run=$root/run
 port=8090  # the port Config/ProgramConfig.xml names
