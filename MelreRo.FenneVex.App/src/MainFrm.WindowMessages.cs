@@ -7,6 +7,7 @@
   using MelreRo.FenneVex.App.Common;
   using MelreRo.FenneVex.App.Controls;
   using MelreRo.FenneVex.Common;
+  using MelreRo.FenneVex.Domain.Config;
   using MelreRo.FenneVex.Module.MobilePay;
   using MelreRo.FenneVex.PluginApi;
   using MelreRo.FenneVex.TesseractOcr;
@@ -675,7 +676,7 @@
                   break;
                   // WParam 1 shows the customer display only when a second screen is enabled. Any
                   // other value hides it.
-                  case 1127:
+                  case WinformMessageConfig.CustomerFrmStatus:
                   //打开客显窗体
                   if ((int)m.WParam == 1)
                   {
@@ -692,7 +693,7 @@
                       }
                   }
                   break;
-                  case 1128:
+                  case WinformMessageConfig.CustomerFrmAction:
                   //客显信息操作
                   if ((int)m.WParam == 0)
                   {
@@ -765,7 +766,7 @@
                       }
                   }
                   break;
-                  case 1129:
+                  case WinformMessageConfig.MiniFrmStatus:
                   //打开小窗体
                   if ((int)m.WParam == 1)
                   {
@@ -787,14 +788,14 @@
                       }
                   }
                   break;
-              case 1130://改变导航条左右顺序
+              case WinformMessageConfig.UpdateNavigate://改变导航条左右顺序
                   {
                       // WParam carries the new left-to-right order value for the navigation bar.
                       int value = m.WParam.ToInt32();
                       UpdateNavigateSort(value);
                   }
                   break;
-                  case 1131://隐藏未获取到工作机构的
+                  case WinformMessageConfig.PluginUpdateTipClose://隐藏未获取到工作机构的
                   {
                       // Tag "Y" records that the no-work-organisation tip was hidden by this
                       // message.
@@ -805,7 +806,7 @@
                       }
                   }
                   break;
-                  case 1132://显示系统托盘气泡--发送到界面显示
+                  case WinformMessageConfig.OnlineOrderMessage://显示系统托盘气泡--发送到界面显示
                   {
                       DatalParam dp = new DatalParam();
                       Type t = dp.GetType();
@@ -817,7 +818,7 @@
                       _notifyFrm.ShowMessage(dp.Data.ToString());
                   }
                   break;
-                  case 1133://隐藏显示透明层
+                  case WinformMessageConfig.OpaqueLayerMessage://隐藏显示透明层
                   {
                       // 0 shows the transparent layer and 1 hides it. Other values are ignored.
                       switch (m.WParam.ToInt32())

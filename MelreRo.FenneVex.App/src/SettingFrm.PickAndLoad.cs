@@ -270,12 +270,12 @@ namespace MelreRo.FenneVex.App
         {
             // Message 1133 to the main window with 1,1 hides its opaque layer;
             // SetOpaqueLayerFrmShow sends the same message with 0,0 to show it.
-            Win32Utils.SendMessage(handle, 1133, 1, 1);
+            Win32Utils.SendMessage(handle, WinformMessageConfig.OpaqueLayerMessage, 1, 1);
         }
 
         public static void SetOpaqueLayerFrmShow(IntPtr handle)
         {
-            Win32Utils.SendMessage(handle, 1133, 0, 0);
+            Win32Utils.SendMessage(handle, WinformMessageConfig.OpaqueLayerMessage, 0, 0);
         }
         #region 打印机设置
 

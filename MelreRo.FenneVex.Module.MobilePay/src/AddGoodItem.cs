@@ -8,6 +8,7 @@ using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using MelreRo.FenneVex.Application;
 using MelreRo.FenneVex.Common;
+using MelreRo.FenneVex.Domain.Config;
 using MelreRo.FenneVex.Domain.Model;
 using MelreRo.FenneVex.PluginApi;
 using MelreRo.FenneVex.Resources;
@@ -86,7 +87,7 @@ namespace MelreRo.FenneVex.Module.MobilePay
 
         public static void SetOpaqueLayerFrmHide(IntPtr handle)
         {
-            SendMessage(handle, 1133, 1, 1);
+            SendMessage(handle, WinformMessageConfig.OpaqueLayerMessage, 1, 1);
         }
 
         public static void SetOpaqueLayerFrmShow(IntPtr handle)
@@ -97,13 +98,13 @@ namespace MelreRo.FenneVex.Module.MobilePay
                 // repeated opens do not send it again.
                 if (((dynamic)Control.FromHandle(handle))._opaqueLayerFrm == null)
                 {
-                    SendMessage(handle, 1133, 0, 0);
+                    SendMessage(handle, WinformMessageConfig.OpaqueLayerMessage, 0, 0);
                 }
                 else
                 {
                     if (((dynamic)Control.FromHandle(handle))._opaqueLayerFrm.Visible == false)
                     {
-                        SendMessage(handle, 1133, 0, 0);
+                        SendMessage(handle, WinformMessageConfig.OpaqueLayerMessage, 0, 0);
                     }
                 }
             }
