@@ -85,11 +85,11 @@ namespace MelreRo.FenneVex.Application
                 Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8f, FontStyle.Regular),
                 Brush = new SolidBrush(Color.Black)
             });
-            // Each flag stays true until the first order of its kind is seen, so each section
+            // Each heading flag stays true until the first order of its kind is seen, so each section
             // heading is printed at most once. A section with no orders gets no heading at all. An
             // empty list prints only the header, the period lines and the print time.
-            bool flag = true;
-            bool flag2 = true;
+            bool wxHeadingPending = true;
+            bool aliHeadingPending = true;
             for (int i = 0; i < list.Count; i++)
             {
                 // Only an exact "wxpay" goes to the WeChat section. Every other pay type,
@@ -97,9 +97,9 @@ namespace MelreRo.FenneVex.Application
                 // heading.
                 if (list[i].m_paytype == "wxpay")
                 {
-                    if (flag)
+                    if (wxHeadingPending)
                     {
-                        flag = false;
+                        wxHeadingPending = false;
                         source.Add(new ContentProperty
                         {
                             ContentType = ContentTypeEnum.Text,
@@ -139,41 +139,41 @@ namespace MelreRo.FenneVex.Application
                         Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8f, FontStyle.Regular),
                         Brush = new SolidBrush(Color.Black)
                     });
-                    string text4;
+                    string wxPayTimeLine;
                     // A pay time is printed only when paystatus is "1" and paytime is non-empty.
                     // The value must parse as an int of Unix seconds, or int.Parse throws and the
                     // whole slip fails to build.
                     if (list[i].paystatus.ToString() == "1" && list[i].paytime != null && list[i].paytime.ToString() != "")
                     {
-                        text4 = "支付时间：" + UnixTimeUtil.UnixTimeToDateTime(int.Parse(list[i].paytime.ToString()));
+                        wxPayTimeLine = "支付时间：" + UnixTimeUtil.UnixTimeToDateTime(int.Parse(list[i].paytime.ToString()));
                     }
                     else
                     {
-                        text4 = "支付时间：---";
+                        wxPayTimeLine = "支付时间：---";
                     }
                     source.Add(new ContentProperty
                     {
                         ContentType = ContentTypeEnum.Text,
-                        Content = text4,
+                        Content = wxPayTimeLine,
                         Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8f, FontStyle.Regular),
                         Brush = new SolidBrush(Color.Black)
                     });
-                    string text5;
+                    string wxSettleTimeLine;
                     // A settlement time needs is_pre to be "1" as well as a non-empty pretime, so
                     // an order not marked as pre-authorised shows "---" even if pretime is filled.
                     // A non-numeric pretime throws in int.Parse.
                     if (list[i].is_pre != null && list[i].is_pre.ToString() == "1" && list[i].pretime != null && list[i].pretime.ToString() != "")
                     {
-                        text5 = "结算时间：" + UnixTimeUtil.UnixTimeToDateTime(int.Parse(list[i].pretime.ToString()));
+                        wxSettleTimeLine = "结算时间：" + UnixTimeUtil.UnixTimeToDateTime(int.Parse(list[i].pretime.ToString()));
                     }
                     else
                     {
-                        text5 = "结算时间：---";
+                        wxSettleTimeLine = "结算时间：---";
                     }
                     source.Add(new ContentProperty
                     {
                         ContentType = ContentTypeEnum.Text,
-                        Content = text5,
+                        Content = wxSettleTimeLine,
                         Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8f, FontStyle.Regular),
                         Brush = new SolidBrush(Color.Black)
                     });
@@ -190,9 +190,9 @@ namespace MelreRo.FenneVex.Application
                 // From here to the end of the loop body is the same row layout as the WeChat
                 // branch, but written to tailSource. A change to one branch has to be made in both
                 // so the two sections stay alike.
-                if (flag2)
+                if (aliHeadingPending)
                 {
-                    flag2 = false;
+                    aliHeadingPending = false;
                     tailSource.Add(new ContentProperty
                     {
                         ContentType = ContentTypeEnum.Text,
@@ -212,7 +212,7 @@ namespace MelreRo.FenneVex.Application
                 // The Alipay amount line follows the same rule as the WeChat one: the settled
                 // amount is shown only for is_pre "1".
                 string str4 = list[i].paymoney.ToString() + "元/";
-                string text3;
+                string aliPayTimeLine;
                 if (list[i].is_pre != null && list[i].is_pre.ToString() == "1")
                 {
                     str4 += list[i].pri_paymoney.ToString() + "元";
@@ -230,32 +230,32 @@ namespace MelreRo.FenneVex.Application
                 });
                 if (list[i].paystatus.ToString() == "1" && list[i].paytime != null && list[i].paytime.ToString() != "")
                 {
-                    text3 = "支付时间：" + UnixTimeUtil.UnixTimeToDateTime(int.Parse(list[i].paytime.ToString()));
+                    aliPayTimeLine = "支付时间：" + UnixTimeUtil.UnixTimeToDateTime(int.Parse(list[i].paytime.ToString()));
                 }
                 else
                 {
-                    text3 = "支付时间：---";
+                    aliPayTimeLine = "支付时间：---";
                 }
                 tailSource.Add(new ContentProperty
                 {
                     ContentType = ContentTypeEnum.Text,
-                    Content = text3,
+                    Content = aliPayTimeLine,
                     Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8f, FontStyle.Regular),
                     Brush = new SolidBrush(Color.Black)
                 });
-                string text6;
+                string aliSettleTimeLine;
                 if (list[i].is_pre != null && list[i].is_pre.ToString() == "1" && list[i].pretime != null && list[i].pretime.ToString() != "")
                 {
-                    text6 = "结算时间：" + UnixTimeUtil.UnixTimeToDateTime(int.Parse(list[i].pretime.ToString()));
+                    aliSettleTimeLine = "结算时间：" + UnixTimeUtil.UnixTimeToDateTime(int.Parse(list[i].pretime.ToString()));
                 }
                 else
                 {
-                    text6 = "结算时间：---";
+                    aliSettleTimeLine = "结算时间：---";
                 }
                 tailSource.Add(new ContentProperty
                 {
                     ContentType = ContentTypeEnum.Text,
-                    Content = text6,
+                    Content = aliSettleTimeLine,
                     Font = new Font(GlobalCacheService.Instance.PrintConfig.FontName, 8f, FontStyle.Regular),
                     Brush = new SolidBrush(Color.Black)
                 });

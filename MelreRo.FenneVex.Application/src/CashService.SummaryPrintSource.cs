@@ -57,12 +57,12 @@ namespace MelreRo.FenneVex.Application
             // The title is padded with AddDataEmptySplit at width 12 and printed in a 12-point
             // font, larger than the 8-point body lines.
             string devicestr = "汇总单";
-            int num1 = 12;
+            int titleWidth = 12;
 
             contentSource.Add(new ContentProperty()
             {
                 ContentType = ContentTypeEnum.Text,
-                Content = AddDataEmptySplit(num1, devicestr) + devicestr,
+                Content = AddDataEmptySplit(titleWidth, devicestr) + devicestr,
                 Font = new System.Drawing.Font(GlobalCacheService.Instance.PrintConfig.FontName, 12, System.Drawing.FontStyle.Regular),
                 Brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black),
             });

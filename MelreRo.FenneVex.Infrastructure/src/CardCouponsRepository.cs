@@ -176,9 +176,9 @@ namespace MelreRo.FenneVex.Infrastructure.Repository
 
                     // Every matching row is loaded only to count it, so the total grows with the
                     // table.
-                    var list0 = conn.Query<VerifyCode>(sql).ToList();
+                    var allRows = conn.Query<VerifyCode>(sql).ToList();
                     // DataCount is written back to the caller's page object as a side effect.
-                    page.DataCount = list0.Count;
+                    page.DataCount = allRows.Count;
 
                     // SQLite takes the offset and count as LIMIT offset, count, so sIndex must
                     // come first.
