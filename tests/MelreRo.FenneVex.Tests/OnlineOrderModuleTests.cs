@@ -39,13 +39,14 @@ namespace MelreRo.FenneVex.Tests
         }
 
         /// <summary>顾客下单（替身的管理请求），返回订单号</summary>
-        private string CustomerOrders()
+        private string CustomerOrders(DateTime? placed = null)
         {
-            string orderId = "M" + DateTime.Now.ToString("yyyyMMddHHmmssfff");
+            DateTime time = placed ?? DateTime.Now;
+            string orderId = "M" + time.ToString("yyyyMMddHHmmssfff");
             var order = new JObject
             {
                 ["orderid"] = orderId, ["order_type"] = "food", ["truename"] = "Han Meimei", ["tel"] = "13900000000", ["tableno"] = "A3",
-                ["time"] = UnixTimeUtil.GetUnixTime(DateTime.Now), ["paid"] = "1", ["din_status"] = "0", ["totalprice"] = "36.00", ["actualprice"] = "36.00",
+                ["time"] = UnixTimeUtil.GetUnixTime(time), ["addtime"] = UnixTimeUtil.GetUnixTime(time).ToString(), ["paid"] = "1", ["din_status"] = "0", ["totalprice"] = "36.00", ["actualprice"] = "36.00",
                 ["info"] = new JArray(new JObject { ["name"] = "Noodles", ["count"] = 2, ["price"] = "18.00" }),
             };
             using (var client = new WebClient())
@@ -84,6 +85,20 @@ namespace MelreRo.FenneVex.Tests
             }
             Assert.Equal(1, _service.GetOrderList(new List<string> { orderId }).Count);
             Assert.DoesNotContain(orderId, _service.SyncPrintNewOrder("0", "", ""));
+        }
+
+        [Fact]
+        public void SyncFetchesTodaysOrdersButNotYesterdays()
+        {
+            File.Delete(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "data.db3"));   // 本地还没有今天的订单
+            LocalRecordTests.CreateLocalStore();
+            string yesterdays = CustomerOrders(DateTime.Now.AddDays(-1)), todays = CustomerOrders();
+            GlobalCacheService.Instance.OnlineOrderPrintConfig = new OnlineOrderPrintConfig { FoodShopPrintName = "ReceiptPDF" };
+
+            _service.SyncOrderData();
+
+            Assert.Single(_service.GetOrderList(new List<string> { todays }));
+            Assert.Empty(_service.GetOrderList(new List<string> { yesterdays }));
         }
 
         [Fact]
