@@ -168,11 +168,11 @@ namespace MelreRo.FenneVex.Module.MobilePay
 
             // 确认或计算绑定事件
             lblEnter.Click += (sender, e) => { KeyboardActionImplementation(Convert.ToInt32(((Control)sender).Tag), 2); };
-            _keyboardDic[13] = (action) => { KeyboardStyleImplementation(lblEnter, action); };
+            _keyboardDic[KeyboardAction.KeyEnter] = (action) => { KeyboardStyleImplementation(lblEnter, action); };
 
             //重置事件绑定
             lblReset.Click += (sender, e) => { KeyboardActionImplementation(Convert.ToInt32(((Control)sender).Tag), 2); };
-            _keyboardDic[27] = (action) => { KeyboardStyleImplementation(lblReset, action); };
+            _keyboardDic[KeyboardAction.KeyEsc] = (action) => { KeyboardStyleImplementation(lblReset, action); };
 
             // 小数点绑定
             lblKDot.Click += (sender, e) => { KeyboardActionImplementation(Convert.ToInt32(((Control)sender).Tag), 2); };
@@ -260,16 +260,16 @@ namespace MelreRo.FenneVex.Module.MobilePay
                     flag = 110;
                     saveTag = ComputeSignEnum.Dot;
                     break;
-                case 13:
+                case KeyboardAction.KeyEnter:
                     flag = ascii;
                     saveTag = ComputeSignEnum.Enter;
                     break;
-                case 27:
+                case KeyboardAction.KeyEsc:
                     flag = ascii;
                     saveTag = ComputeSignEnum.Reset;
                     break;
-                case 38:
-                case 40:
+                case KeyboardAction.KeyUp:
+                case KeyboardAction.KeyDown:
                     flag = ascii;
                     saveTag = ComputeSignEnum.Ohter;
                     break;

@@ -117,7 +117,7 @@ namespace MelreRo.FenneVex.Module.MobilePay
             {
                 KeyboardActionImplementation(Convert.ToInt32(((Control)sender).Tag), 2);
             };
-            _keyboardDic[27] = (action) => { KeyboardStyleImplementation(lblReset, action); };
+            _keyboardDic[KeyboardAction.KeyEsc] = (action) => { KeyboardStyleImplementation(lblReset, action); };
             lblKDot.Click += (object sender, EventArgs e) =>
             {
                 KeyboardActionImplementation(Convert.ToInt32(((Control)sender).Tag), 2);
@@ -196,7 +196,7 @@ namespace MelreRo.FenneVex.Module.MobilePay
                     k = ascii;
                     tag = Domain.Enum.ComputeSignEnum.Enter;
                     break;
-                case 27:
+                case KeyboardAction.KeyEsc:
                     k = ascii;
                     tag = Domain.Enum.ComputeSignEnum.Reset;
                     break;
@@ -207,8 +207,8 @@ namespace MelreRo.FenneVex.Module.MobilePay
                     k = 110;
                     tag = Domain.Enum.ComputeSignEnum.Dot;
                     break;
-                case 38:
-                case 40:
+                case KeyboardAction.KeyUp:
+                case KeyboardAction.KeyDown:
                     k = -1;
                     tag = Domain.Enum.ComputeSignEnum.Ohter;
                     break;

@@ -81,11 +81,11 @@ namespace MelreRo.FenneVex.Module.MobilePay
             ComputeSignEnum comSignE = ComputeSignEnum.Ohter;
             switch (realAscii)
             {
-                case 13:
+                case KeyboardAction.KeyEnter:
                     styleKey = ascii;
                     comSignE = ComputeSignEnum.Enter;
                     break;
-                case 27:
+                case KeyboardAction.KeyEsc:
                     styleKey = ascii;
                     comSignE = ComputeSignEnum.Reset;
                     break;
@@ -327,16 +327,16 @@ namespace MelreRo.FenneVex.Module.MobilePay
             _keyboardDic[-1] = (action) =>
             {
             };
-            _keyboardDic[13] = (action) =>
+            _keyboardDic[KeyboardAction.KeyEnter] = (action) =>
             {
             };
-            _keyboardDic[27] = (action) =>
+            _keyboardDic[KeyboardAction.KeyEsc] = (action) =>
             {
             };
-            _keyboardDic[38] = (action) =>
+            _keyboardDic[KeyboardAction.KeyUp] = (action) =>
             {
             };
-            _keyboardDic[40] = (action) =>
+            _keyboardDic[KeyboardAction.KeyDown] = (action) =>
             {
             };
             this.lblEnter.Click += (sender, e) =>

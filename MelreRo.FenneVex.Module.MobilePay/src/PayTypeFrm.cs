@@ -670,12 +670,12 @@ namespace MelreRo.FenneVex.Module.MobilePay
                     case ComputeSignEnum.Ohter:
                         // 38 and 40 are the Windows virtual-key codes for the Up and Down arrows.
                         // 46 is Delete.
-                        if (key == 38)
+                        if (key == KeyboardAction.KeyUp)
                         {
                             payChannelControl.Up();
                             break;
                         }
-                        if (key == 40)
+                        if (key == KeyboardAction.KeyDown)
                         {
                             payChannelControl.Down();
                             break;
@@ -694,7 +694,7 @@ namespace MelreRo.FenneVex.Module.MobilePay
                         break;
 
                     case ComputeSignEnum.Delete:
-                        if (key == 46)
+                        if (key == KeyboardAction.KeyDel)
                         {
                             payChannelControl.Delete();
                         }
