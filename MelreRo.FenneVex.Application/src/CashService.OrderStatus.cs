@@ -28,23 +28,23 @@ namespace MelreRo.FenneVex.Application
                 OrderStatus orderStatus = new OrderStatus();
                 try
                 {
-                orderStatus.OrderId = requestApiObj.orderid.ToString();
-                orderStatus.TradeNo = requestApiObj.trade_no.ToString();
-                // A missing field here or below makes ToString throw on the null dynamic value. A
-                // non-numeric value makes Parse throw. Either is caught below and ends in a Fail
-                // result.
-                orderStatus.PayStatus = int.Parse(requestApiObj.paystatus.ToString());
-                // float.Parse reads the reply with the invariant culture, so a decimal point does
-                // not depend on the machine's locale.
-                orderStatus.PayMoney = float.Parse(requestApiObj.paymoney.ToString(), CultureInfo.InvariantCulture);
-                orderStatus.Pri_PayMoney = float.Parse(requestApiObj.pri_paymoney.ToString(), CultureInfo.InvariantCulture);
-                orderStatus.AddTime = int.Parse(requestApiObj.order_time.ToString());
-                orderStatus.Buyer_Account = requestApiObj.buyer_account.ToString();
-                orderStatus.CouponDiscount = float.Parse(requestApiObj.coupon_fee.ToString(), CultureInfo.InvariantCulture);
-                orderStatus.PayTime = int.Parse(requestApiObj.paytime.ToString());
-                orderStatus.StoreDiscount = float.Parse(requestApiObj.storediscount.ToString(), CultureInfo.InvariantCulture);
-                orderStatus.RefundMoney = float.Parse(requestApiObj.refundmoney.ToString(), CultureInfo.InvariantCulture);
-                orderStatus.TotalMoney = float.Parse(requestApiObj.receipt_amount.ToString(), CultureInfo.InvariantCulture);
+                    orderStatus.OrderId = requestApiObj.orderid.ToString();
+                    orderStatus.TradeNo = requestApiObj.trade_no.ToString();
+                    // A missing field here or below makes ToString throw on the null dynamic value. A
+                    // non-numeric value makes Parse throw. Either is caught below and ends in a Fail
+                    // result.
+                    orderStatus.PayStatus = int.Parse(requestApiObj.paystatus.ToString());
+                    // float.Parse reads the reply with the invariant culture, so a decimal point does
+                    // not depend on the machine's locale.
+                    orderStatus.PayMoney = float.Parse(requestApiObj.paymoney.ToString(), CultureInfo.InvariantCulture);
+                    orderStatus.Pri_PayMoney = float.Parse(requestApiObj.pri_paymoney.ToString(), CultureInfo.InvariantCulture);
+                    orderStatus.AddTime = int.Parse(requestApiObj.order_time.ToString());
+                    orderStatus.Buyer_Account = requestApiObj.buyer_account.ToString();
+                    orderStatus.CouponDiscount = float.Parse(requestApiObj.coupon_fee.ToString(), CultureInfo.InvariantCulture);
+                    orderStatus.PayTime = int.Parse(requestApiObj.paytime.ToString());
+                    orderStatus.StoreDiscount = float.Parse(requestApiObj.storediscount.ToString(), CultureInfo.InvariantCulture);
+                    orderStatus.RefundMoney = float.Parse(requestApiObj.refundmoney.ToString(), CultureInfo.InvariantCulture);
+                    orderStatus.TotalMoney = float.Parse(requestApiObj.receipt_amount.ToString(), CultureInfo.InvariantCulture);
                 }
                 catch (Exception)
                 {

@@ -24,24 +24,24 @@ namespace MelreRo.FenneVex.Application
                     var t = new OrderStatus();
                     try
                     {
-                    t.OrderId = ret.orderid.ToString();
-                    t.TradeNo = ret.trade_no.ToString();
-                    // The int.Parse and float.Parse calls throw if a field is missing or not
-                    // numeric; such a reply yields the failure result.
-                    t.PayStatus = int.Parse(ret.paystatus.ToString());
-                    // float.Parse reads the reply with the invariant culture, so a decimal point
-                    // does not depend on the machine's locale.
-                    t.PayMoney = float.Parse(ret.paymoney.ToString(), CultureInfo.InvariantCulture);
-                    t.Pri_PayMoney = float.Parse(ret.pri_paymoney.ToString(), CultureInfo.InvariantCulture);
-                    t.AddTime = int.Parse(ret.order_time.ToString());
-                    t.PayTime = int.Parse(ret.paytime.ToString());
-                    // TotalMoney is filled from paymoney, the same field as PayMoney, so the two
-                    // always match here.
-                    t.TotalMoney = float.Parse(ret.paymoney.ToString(), CultureInfo.InvariantCulture);
-                    t.pretime = ret.pretime.ToString();
-                    t.is_pre = ret.is_pre.ToString();
-                    t.Buyer_Account = ret.buyer_account.ToString();
-                    t.buyer_account = ret.buyer_account.ToString();
+                        t.OrderId = ret.orderid.ToString();
+                        t.TradeNo = ret.trade_no.ToString();
+                        // The int.Parse and float.Parse calls throw if a field is missing or not
+                        // numeric; such a reply yields the failure result.
+                        t.PayStatus = int.Parse(ret.paystatus.ToString());
+                        // float.Parse reads the reply with the invariant culture, so a decimal point
+                        // does not depend on the machine's locale.
+                        t.PayMoney = float.Parse(ret.paymoney.ToString(), CultureInfo.InvariantCulture);
+                        t.Pri_PayMoney = float.Parse(ret.pri_paymoney.ToString(), CultureInfo.InvariantCulture);
+                        t.AddTime = int.Parse(ret.order_time.ToString());
+                        t.PayTime = int.Parse(ret.paytime.ToString());
+                        // TotalMoney is filled from paymoney, the same field as PayMoney, so the two
+                        // always match here.
+                        t.TotalMoney = float.Parse(ret.paymoney.ToString(), CultureInfo.InvariantCulture);
+                        t.pretime = ret.pretime.ToString();
+                        t.is_pre = ret.is_pre.ToString();
+                        t.Buyer_Account = ret.buyer_account.ToString();
+                        t.buyer_account = ret.buyer_account.ToString();
                     }
                     catch (Exception)
                     {

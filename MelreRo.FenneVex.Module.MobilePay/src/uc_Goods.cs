@@ -501,26 +501,26 @@ namespace MelreRo.FenneVex.Module.MobilePay
                 // the UI thread through Invoke.
                 try
                 {
-                this.Invoke(new Action(() => {
-                    // The notice panel stays visible while the cache is null or empty and hides
-                    // once it has items.
-                    pnlNotifyContainer.Visible = GlobalCacheService.Instance.goodsListObj != null && GlobalCacheService.Instance.goodsListObj.Count > 0 ? false : true;
-                    if (string.IsNullOrEmpty(message))
-                    {
-                        if (GlobalCacheService.Instance.goodsListObj == null || GlobalCacheService.Instance.goodsListObj.Count() <= 0)
+                    this.Invoke(new Action(() => {
+                        // The notice panel stays visible while the cache is null or empty and hides
+                        // once it has items.
+                        pnlNotifyContainer.Visible = GlobalCacheService.Instance.goodsListObj != null && GlobalCacheService.Instance.goodsListObj.Count > 0 ? false : true;
+                        if (string.IsNullOrEmpty(message))
                         {
-                            this.lblNotify.Text = "当前没有单品优惠\r\n" + "建议关闭单品优惠设置";
+                            if (GlobalCacheService.Instance.goodsListObj == null || GlobalCacheService.Instance.goodsListObj.Count() <= 0)
+                            {
+                                this.lblNotify.Text = "当前没有单品优惠\r\n" + "建议关闭单品优惠设置";
+                            }
+                            else
+                            {
+                                this.lblNotify.Text = "请" + "添加参与活动的商品";
+                            }
                         }
                         else
                         {
-                            this.lblNotify.Text = "请" + "添加参与活动的商品";
+                            this.lblNotify.Text = message;
                         }
-                    }
-                    else
-                    {
-                        this.lblNotify.Text = message;
-                    }
-                }));
+                    }));
                 }
                 catch (InvalidOperationException)
                 {

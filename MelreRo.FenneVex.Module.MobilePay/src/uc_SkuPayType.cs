@@ -315,30 +315,30 @@ namespace MelreRo.FenneVex.Module.MobilePay
             {
                 try
                 {
-                // The controls belong to the UI thread, so every update is marshalled through
-                // Invoke.
-                this.Invoke(new Action(() => 
-                {
-                    if (listAliCouponInfos != null && listAliCouponInfos.Count > 0)
+                    // The controls belong to the UI thread, so every update is marshalled through
+                    // Invoke.
+                    this.Invoke(new Action(() => 
                     {
-                        pnlNotifyContainer.Visible = false;
-                    }
-                    else
-                    {
-                        pnlNotifyContainer.Visible = true;
-                    }
+                        if (listAliCouponInfos != null && listAliCouponInfos.Count > 0)
+                        {
+                            pnlNotifyContainer.Visible = false;
+                        }
+                        else
+                        {
+                            pnlNotifyContainer.Visible = true;
+                        }
 
-                    if (string.IsNullOrEmpty(tempNotify))
-                    {
-                        lblNotify.Text = "当前没有单品优惠\r\n建议关闭单品优惠设置";
-                    }
-                    else
-                    {
-                        lblNotify.Text = tempNotify;
-                    }
+                        if (string.IsNullOrEmpty(tempNotify))
+                        {
+                            lblNotify.Text = "当前没有单品优惠\r\n建议关闭单品优惠设置";
+                        }
+                        else
+                        {
+                            lblNotify.Text = tempNotify;
+                        }
 
-                    BindData();
-                }));
+                        BindData();
+                    }));
                 }
                 catch (InvalidOperationException ex)
                 {

@@ -292,23 +292,23 @@ namespace MelreRo.FenneVex.Module.MobilePay
                 // are marshalled there.
                 try
                 {
-                Invoke(new Action(() =>
-                {
-                    // The notice panel shows only when there are no coupons to list.
-                    pnlNotifyContainer.Visible = (listAliCouponInfos == null || listAliCouponInfos.Count <= 0);
+                    Invoke(new Action(() =>
+                    {
+                        // The notice panel shows only when there are no coupons to list.
+                        pnlNotifyContainer.Visible = (listAliCouponInfos == null || listAliCouponInfos.Count <= 0);
 
-                    // An exception leaves message empty, so the default "no coupons" text is
-                    // shown.
-                    if (string.IsNullOrEmpty(message))
-                    {
-                        lblNotify.Text = "当前没有单品优惠\r\n建议关闭单品优惠设置";
-                    }
-                    else
-                    {
-                        lblNotify.Text = message;
-                    }
-                    BindData();
-                }));
+                        // An exception leaves message empty, so the default "no coupons" text is
+                        // shown.
+                        if (string.IsNullOrEmpty(message))
+                        {
+                            lblNotify.Text = "当前没有单品优惠\r\n建议关闭单品优惠设置";
+                        }
+                        else
+                        {
+                            lblNotify.Text = message;
+                        }
+                        BindData();
+                    }));
                 }
                 catch (InvalidOperationException)
                 {
