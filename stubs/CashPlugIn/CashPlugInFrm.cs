@@ -21,7 +21,7 @@ using System.Windows.Forms;
 namespace MelreRo.FenneVex.Plugin.Cash
 {
     /// <summary>
-    /// 收款界面：金额框和收款按钮启动付款控件（005 PayChannelControl）；本班汇总、退款、交班结算；
+    /// 收款界面：金额框和收款按钮启动付款控件（MobilePay 的 PayChannelControl）；本班汇总、退款、交班结算；
     /// 订单流水（同步、筛选、打印、退款记录）和结算记录补打
     /// </summary>
     public class CashPlugInFrm : BaseForm

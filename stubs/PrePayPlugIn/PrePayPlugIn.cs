@@ -2,7 +2,7 @@
 // MelreRo.FenneVex.Plugin.PrePay), outside code that is not in this repository: the main window
 // loads it from PlugIns\PrePay\ through IPlugIn, hands the scanner's code to the deposit pay control
 // of the form registered as "PrePayPlugInFrm" and calls its two deposit hotkey members. Each job
-// runs through the deposit screens of 005 (PrePayChannelControl) and CashService's deposit jobs.
+// runs through the deposit screens of MobilePay (PrePayChannelControl) and CashService's deposit jobs.
 using MelreRo.FenneVex.Application;
 using MelreRo.FenneVex.Common;
 using MelreRo.FenneVex.Domain;

@@ -19,7 +19,7 @@ using Xunit;
 namespace MelreRo.FenneVex.Tests
 {
     /// <summary>
-    /// 003 的服务按程序的接法（PayTypeFrm、LoginFrm、MemberPayTypeFrm …）对着支付服务器替身工作
+    /// Application 的服务按程序的接法（PayTypeFrm、LoginFrm、MemberPayTypeFrm …）对着支付服务器替身工作
     /// </summary>
     [Collection("PayServer")]
     public class ApplicationServiceTests

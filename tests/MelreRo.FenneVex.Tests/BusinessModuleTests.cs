@@ -10,7 +10,7 @@ using Xunit;
 namespace MelreRo.FenneVex.Tests
 {
     /// <summary>
-    /// 会员管理、会员签到、卡券营销模块的业务，按模块的调法经 003 的服务对着支付服务器替身做
+    /// 会员管理、会员签到、卡券营销模块的业务，按模块的调法经 Application 的服务对着支付服务器替身做
     /// </summary>
     [Collection("PayServer")]
     public class BusinessModuleTests

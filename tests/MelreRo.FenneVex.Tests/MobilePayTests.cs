@@ -20,7 +20,7 @@ using Xunit;
 namespace MelreRo.FenneVex.Tests
 {
     /// <summary>
-    /// 005 的付款窗口：金额键盘的规则，付款码按前缀走各钱包，条码付款对着支付服务器替身直到本地流水；押金收款到结算
+    /// MobilePay 的付款窗口：金额键盘的规则，付款码按前缀走各钱包，条码付款对着支付服务器替身直到本地流水；押金收款到结算
     /// </summary>
     [Collection("PayServer")]
     public class MobilePayTests
