@@ -357,9 +357,9 @@ namespace MelreRo.FenneVex.App
             }
 
 
-            // Both ends being blank or whitespace also hides the label. One non-empty end is
+            // Both ends being null, blank or whitespace also hides the label. One non-empty end is
             // enough to show it.
-            if (string.IsNullOrEmpty(ContactData.First().Trim()) && string.IsNullOrEmpty(ContactData.Last().Trim()))
+            if (string.IsNullOrWhiteSpace(ContactData.First()) && string.IsNullOrWhiteSpace(ContactData.Last()))
             {
                 this.Invoke(new Action(() => {
                     lbContactService.Visible = false;

@@ -18,8 +18,11 @@ namespace MelreRo.FenneVex.Tests
     [Collection("PayServer")]
     public class PlugInTests
     {
+        private readonly PayServerFixture _server;
+
         public PlugInTests(PayServerFixture server)
         {
+            _server = server;
         }
 
         [Fact]
@@ -45,6 +48,21 @@ namespace MelreRo.FenneVex.Tests
                 Assert.Same(main, form.MdiParent);
                 Assert.Equal(form.Handle, GlobalCacheService.Instance.WindFrmIntPtrs["CashPlugInFrm"]);
                 Assert.NotNull(((dynamic)form).payChannelControl);
+            }
+        }
+
+        /// <summary>
+        /// 切换账号后主窗体重置（LogOutFrm 调 CleanPrewData）：店铺只留了客服电话、没有 QQ 时照常显示联系客服
+        /// </summary>
+        [Fact]
+        public void SwitchingAccountResetsTheMainWindowWhenTheShopHasOnlyAServicePhone()
+        {
+            _server.SignIn();
+            using (var main = new MainFrm())
+            {
+                Assert.NotEqual(IntPtr.Zero, main.Handle);
+                main.CleanPrewData();
+                Assert.Equal("商家助手(demo)-Demo Shop", main.Text);
             }
         }
     }
