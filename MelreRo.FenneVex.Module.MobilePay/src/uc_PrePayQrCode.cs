@@ -223,12 +223,13 @@ namespace MelreRo.FenneVex.Module.MobilePay
             _activeSetup = 0;
             _resultEnter = resultEnter;
          
-            // Init fixes the channel table: WeChat and Alipay on, the others off. The table must
-            // be set before InitStyle and InitEvent, because both read it.
+            // Init fixes the channel table: WeChat and Alipay as the caller's channel map (the
+            // shop's pay channel authority) has them, the others off. The table must be set
+            // before InitStyle and InitEvent, because both read it.
             _payChannel = new Dictionary<string, bool>
             {
-                {"wx", true},
-                {"alipay", true},
+                {"wx", payChannel["wx"]},
+                {"alipay", payChannel["alipay"]},
                 { "bd",false},
                 { "uni",false},
                 { "dg",false}

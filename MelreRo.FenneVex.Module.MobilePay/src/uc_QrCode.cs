@@ -551,10 +551,9 @@ namespace MelreRo.FenneVex.Module.MobilePay
 
             this._resultEnter = resultEnter;
 
-            // Every channel key is set to true here, so all four buttons are wired and can be
-            // selected.
-            this._payChannel = new Dictionary<string, bool>()
-            { {"wx",true},{"alipay",true},{"bd",true},{"uni",true},{"dg",true} };
+            // The caller's channel map (the shop's pay channel authority) decides which buttons
+            // are wired and can be selected.
+            this._payChannel = payChannel;
 
             this._cashService = cashService;
 

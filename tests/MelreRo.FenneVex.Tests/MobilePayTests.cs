@@ -305,7 +305,7 @@ namespace MelreRo.FenneVex.Tests
                 host.Controls.Add(qr);
                 host.Show();
                 var cashService = new CashService(new OrderRepository(new CommonResultRepository()), new OrderRepository(new CommonResultRepository()), new WinformNotifyService());
-                qr.Init(cashService, () => ++entered, null, null);
+                qr.Init(cashService, () => ++entered, GlobalCacheService.Instance.ShopConfig.GetPayChannelAuthority(), null); // 如 PayTypeFrm
                 qr.Active("4.40");
                 qr.Enter();                                                       // 默认的钱包，出示二维码
                 WaitFor(() => qr.GetResult() != null);
@@ -316,6 +316,25 @@ namespace MelreRo.FenneVex.Tests
                     client.UploadString(_server.BaseUrl + "/admin/pay?orderid=" + orderId + "&buyer=buyer@demo", "");
                 WaitFor(() => entered > 0);                                       // 付款成功消息到了本窗口
                 Assert.Equal(1, cashService.GetOrderItemByOrderId(orderId).PayStatus);
+            }
+        }
+
+        [Fact]
+        public void QrPanelOffersOnlyTheChannelsTheShopHasEnabled()
+        {
+            SignInWithLocalStore();
+            GlobalCacheService.Instance.ShopConfig.Ali_C = 0;                     // 店铺未开通支付宝
+            using (var host = new Form())
+            {
+                var qr = new uc_QrCode();
+                host.Controls.Add(qr);
+                host.Show();
+                var cashService = new CashService(new OrderRepository(new CommonResultRepository()), new OrderRepository(new CommonResultRepository()), new WinformNotifyService());
+                qr.Init(cashService, () => 0, GlobalCacheService.Instance.ShopConfig.GetPayChannelAuthority(), null);
+                qr.Active("2.20");
+                qr.Enter();                                                       // 默认选中的是第一个开通的钱包
+                WaitFor(() => qr.GetResult() != null);
+                Assert.Equal("wxpay", qr.GetResult().Payment);
             }
         }
 
@@ -331,7 +350,7 @@ namespace MelreRo.FenneVex.Tests
                 host.Controls.Add(deposit);
                 host.Show();
                 int closed = 0;
-                deposit.Init(cashService, new Dictionary<string, Action> { { "resultAction", () => ++closed } }, IntPtr.Zero, IntPtr.Zero, null);
+                deposit.Init(cashService, new Dictionary<string, Action> { { "resultAction", () => ++closed } }, IntPtr.Zero, IntPtr.Zero, GlobalCacheService.Instance.ShopConfig.GetPayChannelAuthority());
                 deposit.Active("100.00");
                 deposit.Down();                                                   // 备注 → 付款码
                 deposit.Enter();                                                  // 扫码界面
