@@ -1,12 +1,19 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
+using System.Windows.Forms;
+using MelreRo.FenneVex.App.Controls;
+using MelreRo.FenneVex.App.PrinterFrm;
+using MelreRo.FenneVex.Application;
 using MelreRo.FenneVex.Common.BarCode;
 using MelreRo.FenneVex.Common.PrintHelper;
 using MelreRo.FenneVex.Common.QrCodeHelper;
+using MelreRo.FenneVex.Domain.Config;
 using Xunit;
 using ZXing;
 
@@ -57,6 +64,26 @@ namespace MelreRo.FenneVex.Tests
             {
                 File.Delete(png + ".png");
             }
+        }
+
+        /// <summary>
+        /// 配置打印机窗口：删掉的一行在关窗时不再记进临时打印机列表（ProgramConfig.tempPrints）
+        /// </summary>
+        [Fact]
+        public void PrinterDeletedFromTheCustomListIsLeftOutOfTheStoredList()
+        {
+            GlobalCacheService.Instance.ProgramConfig = new ProgramConfig();
+            GlobalCacheService.Instance.PrintConfig = new PrintConfig { PrintName = "关闭打印功能", SelfPrinters = new List<string>() };
+            using (var frm = new ConfPrinterFrm(IntPtr.Zero))
+            {
+                frm.Show();
+                frm.add_dy_printRow(Printer, "本地打印机");                       // 新增打印机 → 确定
+                var rows = (FlowLayoutPanel)typeof(ConfPrinterFrm).GetField("flpPrinters", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(frm);
+                var row = rows.Controls.OfType<PrinterRow>().Single(r => r.PrinterName == Printer);
+                typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(row.linkLblDel, new object[] { EventArgs.Empty }); // 删除
+                frm.Close();
+            }
+            Assert.DoesNotContain(Printer, GlobalCacheService.Instance.ProgramConfig.tempPrints);
         }
 
         internal static string[] Receipts()

@@ -68,7 +68,7 @@ namespace MelreRo.FenneVex.App.PrinterFrm
             // Runs on every way out: the Save button and the close button both close the dialog,
             // and the settings window then disposes it. It stores the current row names in
             // tempPrints. The printers list is used only when no rows are left, and removing a row
-            // never removes its name from printers.
+            // removes its name from printers.
             this.Disposed += (s, e) =>
             {
                 List<String> atemp = new List<String>();
@@ -147,10 +147,11 @@ namespace MelreRo.FenneVex.App.PrinterFrm
             }
             var ctrlpoint = prow.DoControlPoint;
 
-            // Removes only the row from the panel. The name stays in printers.
+            // Removes the row from the panel and its name from printers.
             prow.linkLblDel.Click += (s, e) =>
                 {
                     flpPrinters.Controls.Remove(prow);
+                    printers.Remove(printer);
                 };
             ToolTip tips = new ToolTip();
             tips.SetToolTip(prow.lblPrinterName, printName);
