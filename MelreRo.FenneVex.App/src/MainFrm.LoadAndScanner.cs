@@ -210,10 +210,11 @@ namespace MelreRo.FenneVex.App
                         Regex r = new Regex(pattern); 
 
                         //开始匹配；
-                        Match m = r.Match(money);
+                        // Thousands separators are dropped first, so "1,234.50" matches whole.
+                        Match m = r.Match(money.Replace(",", ""));
                         // The pattern matches a plain number such as "12.50" whole. When the match
                         // is longer than one character, the next numeric run is appended to it,
-                        // e.g. "12" then ".50" gives "12.50".
+                        // e.g. "12" then "345.50" gives "12345.50".
                         if(m.Length >1)
                         {
                             money = m.Value + m.NextMatch().Value;
@@ -223,10 +224,10 @@ namespace MelreRo.FenneVex.App
                             money = m.Value;
                         }
 
-                        // Convert.ToDecimal throws on an empty match, so text with no digits makes
-                        // this Invoke throw back into GetMoney. With valid input, "12.5" is shown
-                        // as "12.50".
-                        decimal msg = Convert.ToDecimal(money);
+                        // Text with no digits gives an empty match and is shown as "0.00". With
+                        // valid input, "12.5" is shown as "12.50".
+                        decimal msg;
+                        decimal.TryParse(money, out msg);
                         money = msg.ToString("f2");                        
                     }
                     GlobalCacheService.Instance.SmartMoneyValue = money;
