@@ -358,11 +358,13 @@ namespace MelreRo.FenneVex.Module.MobilePay
             else
             {
                 // Without simulation entries, only custom-weigh mode is touched: the scale value
-                // goes back to "0.00" and the main form's _isfirst flag is cleared.
+                // goes back to "0.00" and the main form's _isfirst flag is cleared when the form
+                // was given the main form's handle.
                 if (GlobalCacheService.Instance.ProgramConfig.DistinguishMode == DistinguishMode.Intelligent)
                 {
                     GlobalCacheService.Instance.SmartMoneyValue = "0.00";    //秤数据等于0，且识别模式为自定义称重时，需要给它初始化　2015-1-29
-                    ((dynamic)Control.FromHandle(_maIntPtr))._isfirst = false;
+                    if (_maIntPtr != IntPtr.Zero)
+                        ((dynamic)Control.FromHandle(_maIntPtr))._isfirst = false;
                 }
             }
         }
