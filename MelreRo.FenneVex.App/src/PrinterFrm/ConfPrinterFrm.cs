@@ -66,9 +66,9 @@ namespace MelreRo.FenneVex.App.PrinterFrm
                 printers.Add("关闭打印机");
             };
             // Runs on every way out: the Save button and the close button both close the dialog,
-            // and the settings window then disposes it. It stores the current row names in
-            // tempPrints. The printers list is used only when no rows are left, and removing a row
-            // removes its name from printers.
+            // and the settings window then disposes it. It stores the row names in tempPrints, or
+            // the printers list when no rows are left; by Disposed the rows are already gone, so
+            // printers is what is stored, and removing a row removes its name from it.
             this.Disposed += (s, e) =>
             {
                 List<String> atemp = new List<String>();
